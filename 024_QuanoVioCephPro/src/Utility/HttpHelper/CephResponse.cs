@@ -1,0 +1,10 @@
+using System;
+
+namespace QuanoVio.CephPro.Utility.HttpHelper
+{
+    [Serializable]
+    public class CephResponse : BaseResponse
+    {
+        public string CephResult { get; set; }
+    }
+}

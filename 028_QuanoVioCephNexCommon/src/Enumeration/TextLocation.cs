@@ -1,0 +1,16 @@
+namespace QuanoVio.CephNex.Common.Enumeration
+{
+    /// <summary>
+    /// 文本显示位置
+    /// </summary>
+    public enum TextLocation
+    {
+        /// <summary>
+        /// Implicit values 0 to 3, so inserting a member shifts the numbers of those after it.
+        /// </summary>
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight
+    }
+}

@@ -1,0 +1,12 @@
+namespace QuanoVio.CephPro.Entity
+{
+    /// <summary>
+    /// How a notification is shown to the user.
+    /// </summary>
+    public enum NotifyTypeEnum
+    {
+        MessageBox,
+        AlertMessage,
+        AlertWithClick,
+    }
+}
