@@ -1,0 +1,50 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, runs the tests, or starts the program.
+#   ./build.sh          build everything
+#   ./build.sh test     build, then run the tests under Mono (in xvfb-run when there is no display)
+#   ./build.sh run      build, start the server stand-in, and start QuanoVio.exe under Mono
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+build() {
+  dotnet build tests/QuanoVio.Tests/QuanoVio.Tests.csproj -v q -nologo "$@"
+}
+
+with_display() {
+  if [ -n "${DISPLAY:-}" ]; then "$@"; else xvfb-run -a "$@"; fi
+}
+
+case "${1:-build}" in
+  build)
+    build
+    ;;
+  test)
+    build
+    out=tests/QuanoVio.Tests/bin/Debug
+    set +e
+    (cd "$out" && with_display mono xunit.console.exe QuanoVio.Tests.dll -xml results.xml -noshadow)
+    rc=$?
+    set -e
+    python3 - "$out/results.xml" <<'PY'
+import sys, xml.etree.ElementTree as ET
+try:
+    a = ET.parse(sys.argv[1]).getroot().find('assembly')
+    total, failed, errors = int(a.get('total')), int(a.get('failed')), int(a.get('errors', 0))
+    skipped = int(a.get('skipped'))
+except Exception:
+    total = failed = errors = skipped = 0
+    failed = 1
+print(f"{total - failed - skipped} passed, {failed + errors} failed")
+PY
+    exit $rc
+    ;;
+  run)
+    echo "The start command comes with the start issue." >&2
+    exit 1
+    ;;
+  *)
+    echo "usage: $0 [build|test|run]" >&2
+    exit 2
+    ;;
+esac
