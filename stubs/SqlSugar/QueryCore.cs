@@ -16,6 +16,9 @@ namespace SqlSugar
             public JoinType Kind;
             public Func<object[], bool> On;
             public string Text;
+            // From an a.X == b.Y part of the condition: the new table's side and the earlier
+            // tables' side, so that rows are matched through a hash lookup, not every pair.
+            public Func<object[], object> NewKey, OldKey;
         }
 
         private sealed class ReferenceComparer : IEqualityComparer<object>
@@ -80,7 +83,29 @@ namespace SqlSugar
                 aliases.Add(on.Parameters[0].Name);
             types.Add(type);
             aliases.Add(on.Parameters[types.Count - 1].Name);
-            joins.Add(new Join { Kind = kind, On = RowLambda.Compile<bool>(on, true), Text = on.Body.ToString() });
+            var join = new Join { Kind = kind, On = RowLambda.Compile<bool>(on, true), Text = on.Body.ToString() };
+            var added = on.Parameters[types.Count - 1];
+            foreach (var part in Conjuncts(on.Body).OfType<BinaryExpression>().Where(b => b.NodeType == ExpressionType.Equal))
+            {
+                var left = RowLambda.Parameters(part.Left);
+                var right = RowLambda.Parameters(part.Right);
+                bool newOnLeft = left.SetEquals(new[] { added });
+                var other = newOnLeft ? right : left;
+                if (newOnLeft == right.SetEquals(new[] { added }) || other.Count == 0 || other.Contains(added))
+                    continue;
+                Expression newSide = newOnLeft ? part.Left : part.Right, oldSide = newOnLeft ? part.Right : part.Left;
+                join.NewKey = RowLambda.Compile<object>(Expression.Lambda(newSide, on.Parameters), true);
+                join.OldKey = RowLambda.Compile<object>(Expression.Lambda(oldSide, on.Parameters), true);
+                break;
+            }
+            joins.Add(join);
+        }
+
+        private static IEnumerable<Expression> Conjuncts(Expression e)
+        {
+            return e.NodeType == ExpressionType.AndAlso
+                ? Conjuncts(((BinaryExpression)e).Left).Concat(Conjuncts(((BinaryExpression)e).Right))
+                : new[] { e };
         }
 
         public void AddWhere(LambdaExpression predicate)
@@ -140,21 +165,30 @@ namespace SqlSugar
             var rows = tables[0].Select(e => { var r = new object[types.Count]; r[0] = e; return r; }).ToList();
             for (int j = 1; j < types.Count; j++)
             {
+                var join = joins[j - 1];
+                ILookup<object, object> byKey = null;
+                if (join.NewKey != null)
+                {
+                    var probe = new object[types.Count];
+                    byKey = tables[j].Select(e => { probe[j] = e; return new { key = join.NewKey(probe), e }; })
+                        .Where(x => x.key != null).ToLookup(x => x.key, x => x.e);
+                }
                 var joined = new List<object[]>();
                 foreach (var row in rows)
                 {
                     bool found = false;
-                    foreach (var entity in tables[j])
+                    object key = byKey == null ? null : join.OldKey(row);
+                    foreach (var entity in byKey == null ? tables[j] : key == null ? Enumerable.Empty<object>() : byKey[key])
                     {
                         row[j] = entity;
-                        if (joins[j - 1].On(row))
+                        if (join.On(row))
                         {
                             joined.Add((object[])row.Clone());
                             found = true;
                         }
                     }
                     row[j] = null;
-                    if (!found && joins[j - 1].Kind == JoinType.Left)
+                    if (!found && join.Kind == JoinType.Left)
                         joined.Add((object[])row.Clone());
                 }
                 rows = joined;

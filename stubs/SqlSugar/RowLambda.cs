@@ -25,6 +25,14 @@ namespace SqlSugar
             return Expression.Lambda<Func<object[], TResult>>(body, row).Compile();
         }
 
+        /// <summary>The lambda parameters an expression reads.</summary>
+        public static HashSet<ParameterExpression> Parameters(Expression e)
+        {
+            var found = new HashSet<ParameterExpression>();
+            new Collector(found).Visit(e);
+            return found;
+        }
+
         private sealed class SqlSemantics : ExpressionVisitor
         {
             private static readonly Expression NullString = Expression.Constant(null, typeof(string));
@@ -61,7 +69,7 @@ namespace SqlSugar
                 bool comparison = node.NodeType == ExpressionType.Equal || node.NodeType == ExpressionType.NotEqual
                     || node.NodeType == ExpressionType.LessThan || node.NodeType == ExpressionType.LessThanOrEqual
                     || node.NodeType == ExpressionType.GreaterThan || node.NodeType == ExpressionType.GreaterThanOrEqual;
-                var used = Used(node).Where(optional.Contains).ToList();
+                var used = Parameters(node).Where(optional.Contains).ToList();
                 if (!comparison || used.Count == 0)
                     return visited;
                 var present = used.Select(p => (Expression)Expression.NotEqual(slots[p], Expression.Constant(null, p.Type))).Aggregate(Expression.AndAlso);
@@ -105,12 +113,6 @@ namespace SqlSugar
                 return e is ConstantExpression c && c.Value == null;
             }
 
-            private static IEnumerable<ParameterExpression> Used(Expression e)
-            {
-                var found = new HashSet<ParameterExpression>();
-                new Collector(found).Visit(e);
-                return found;
-            }
         }
 
         private sealed class Collector : ExpressionVisitor
