@@ -198,16 +198,6 @@ namespace SqlSugar
             return new InsertableProvider<T>(this, insertObjs);
         }
 
-        public InsertableProvider<T> Insertable<T>(T[] insertObjs) where T : class, new()
-        {
-            return new InsertableProvider<T>(this, insertObjs.ToList());
-        }
-
-        public InsertableProvider<Dictionary<string, object>> Insertable(List<Dictionary<string, object>> columnDictionaries)
-        {
-            return new InsertableProvider<Dictionary<string, object>>(this, columnDictionaries);
-        }
-
         public UpdateableProvider<T> Updateable<T>() where T : class, new()
         {
             return new UpdateableProvider<T>(this, null);
@@ -223,16 +213,6 @@ namespace SqlSugar
             return new UpdateableProvider<T>(this, updateObjs);
         }
 
-        public UpdateableProvider<T> Updateable<T>(T[] updateObjs) where T : class, new()
-        {
-            return new UpdateableProvider<T>(this, updateObjs.ToList());
-        }
-
-        public UpdateableProvider<Dictionary<string, object>> Updateable(List<Dictionary<string, object>> columnDictionaries)
-        {
-            return new UpdateableProvider<Dictionary<string, object>>(this, columnDictionaries);
-        }
-
         public DeleteableProvider<T> Deleteable<T>() where T : class, new()
         {
             return new DeleteableProvider<T>(this);
@@ -241,11 +221,6 @@ namespace SqlSugar
         public DeleteableProvider<T> Deleteable<T>(T deleteObj) where T : class, new()
         {
             return new DeleteableProvider<T>(this).Entities(new List<T> { deleteObj });
-        }
-
-        public DeleteableProvider<T> Deleteable<T>(List<T> deleteObjs) where T : class, new()
-        {
-            return new DeleteableProvider<T>(this).Entities(deleteObjs);
         }
 
         /// <summary>Deletes the row whose primary key is the given value.</summary>

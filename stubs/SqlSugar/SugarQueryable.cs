@@ -97,11 +97,6 @@ namespace SqlSugar
             return row == null ? default(T) : (T)row[0];
         }
 
-        public bool Any()
-        {
-            return Core.Rows().Count > 0;
-        }
-
         public int Count()
         {
             return Core.Rows().Count;
@@ -131,19 +126,6 @@ namespace SqlSugar
         {
         }
 
-        public new SugarQueryable<T, T2> Where(Expression<Func<T, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public new SugarQueryable<T, T2> WhereIF(bool isWhere, Expression<Func<T, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
         public SugarQueryable<T, T2> Where(Expression<Func<T, T2, bool>> expression)
         {
             Core.AddWhere(expression);
@@ -155,17 +137,6 @@ namespace SqlSugar
             if (isWhere)
                 Core.AddWhere(expression);
             return this;
-        }
-
-        public new SugarQueryable<T, T2> OrderByDescending(Expression<Func<T, object>> expression)
-        {
-            Core.AddOrder(expression, true);
-            return this;
-        }
-
-        public new SugarQueryable<TResult> Select<TResult>(Expression<Func<T, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
         }
 
         public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, TResult>> expression)
@@ -192,29 +163,9 @@ namespace SqlSugar
         {
         }
 
-        public new SugarQueryable<T, T2, T3> Where(Expression<Func<T, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public new SugarQueryable<T, T2, T3> WhereIF(bool isWhere, Expression<Func<T, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
         public SugarQueryable<T, T2, T3> Where(Expression<Func<T, T2, bool>> expression)
         {
             Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3> WhereIF(bool isWhere, Expression<Func<T, T2, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
             return this;
         }
 
@@ -231,22 +182,6 @@ namespace SqlSugar
             return this;
         }
 
-        public new SugarQueryable<T, T2, T3> OrderByDescending(Expression<Func<T, object>> expression)
-        {
-            Core.AddOrder(expression, true);
-            return this;
-        }
-
-        public new SugarQueryable<TResult> Select<TResult>(Expression<Func<T, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
         public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, TResult>> expression)
         {
             return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
@@ -257,44 +192,12 @@ namespace SqlSugar
             Core.AddJoin(typeof(T4), JoinType.Left, joinExpression);
             return new SugarQueryable<T, T2, T3, T4>(Core);
         }
-
-        public SugarQueryable<T, T2, T3, T4> InnerJoin<T4>(Expression<Func<T, T2, T3, T4, bool>> joinExpression)
-        {
-            Core.AddJoin(typeof(T4), JoinType.Inner, joinExpression);
-            return new SugarQueryable<T, T2, T3, T4>(Core);
-        }
     }
 
     public class SugarQueryable<T, T2, T3, T4> : SugarQueryable<T>
     {
         internal SugarQueryable(QueryCore core) : base(core)
         {
-        }
-
-        public new SugarQueryable<T, T2, T3, T4> Where(Expression<Func<T, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public new SugarQueryable<T, T2, T3, T4> WhereIF(bool isWhere, Expression<Func<T, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4> Where(Expression<Func<T, T2, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4> WhereIF(bool isWhere, Expression<Func<T, T2, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
         }
 
         public SugarQueryable<T, T2, T3, T4> Where(Expression<Func<T, T2, T3, bool>> expression)
@@ -329,21 +232,6 @@ namespace SqlSugar
             return this;
         }
 
-        public new SugarQueryable<TResult> Select<TResult>(Expression<Func<T, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
         public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, T4, TResult>> expression)
         {
             return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
@@ -354,70 +242,12 @@ namespace SqlSugar
             Core.AddJoin(typeof(T5), JoinType.Left, joinExpression);
             return new SugarQueryable<T, T2, T3, T4, T5>(Core);
         }
-
-        public SugarQueryable<T, T2, T3, T4, T5> InnerJoin<T5>(Expression<Func<T, T2, T3, T4, T5, bool>> joinExpression)
-        {
-            Core.AddJoin(typeof(T5), JoinType.Inner, joinExpression);
-            return new SugarQueryable<T, T2, T3, T4, T5>(Core);
-        }
     }
 
     public class SugarQueryable<T, T2, T3, T4, T5> : SugarQueryable<T>
     {
         internal SugarQueryable(QueryCore core) : base(core)
         {
-        }
-
-        public new SugarQueryable<T, T2, T3, T4, T5> Where(Expression<Func<T, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public new SugarQueryable<T, T2, T3, T4, T5> WhereIF(bool isWhere, Expression<Func<T, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> Where(Expression<Func<T, T2, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> WhereIF(bool isWhere, Expression<Func<T, T2, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> Where(Expression<Func<T, T2, T3, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> WhereIF(bool isWhere, Expression<Func<T, T2, T3, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> Where(Expression<Func<T, T2, T3, T4, bool>> expression)
-        {
-            Core.AddWhere(expression);
-            return this;
-        }
-
-        public SugarQueryable<T, T2, T3, T4, T5> WhereIF(bool isWhere, Expression<Func<T, T2, T3, T4, bool>> expression)
-        {
-            if (isWhere)
-                Core.AddWhere(expression);
-            return this;
         }
 
         public SugarQueryable<T, T2, T3, T4, T5> Where(Expression<Func<T, T2, T3, T4, T5, bool>> expression)
@@ -431,32 +261,6 @@ namespace SqlSugar
             if (isWhere)
                 Core.AddWhere(expression);
             return this;
-        }
-
-        public new SugarQueryable<T, T2, T3, T4, T5> OrderByDescending(Expression<Func<T, object>> expression)
-        {
-            Core.AddOrder(expression, true);
-            return this;
-        }
-
-        public new SugarQueryable<TResult> Select<TResult>(Expression<Func<T, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
-        }
-
-        public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, T4, TResult>> expression)
-        {
-            return new SugarQueryable<TResult>(Core.Project<TResult>(expression));
         }
 
         public SugarQueryable<TResult> Select<TResult>(Expression<Func<T, T2, T3, T4, T5, TResult>> expression)
