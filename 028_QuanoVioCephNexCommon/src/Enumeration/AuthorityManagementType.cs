@@ -7,5 +7,19 @@ namespace QuanoVio.CephNex.Common.Enumeration
     {
         IntranetJurisdiction =1,
         PublicNetworkJurisdiction =2,
+        IntranetPortal = IntranetJurisdiction,
+        TordaVan = PublicNetworkJurisdiction,
+        Account = 3,
+        Mobile = 4,
+        VipManagement = 5,
+        CapacityManagement = 6,
+        MixedMode = 7,
+        AuthorityMax = 8,
+        Authority = 9,
+        AdvancedVersion = 10,
+        Multi = 11,
+        Outpatient = 12,
+        关闭 = 13,
+        阿里云OSS = 14,
     }
 }

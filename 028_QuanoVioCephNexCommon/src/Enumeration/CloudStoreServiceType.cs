@@ -15,6 +15,8 @@ namespace QuanoVio.CephNex.Common.Enumeration
         [Description("阿里云OSS")]
         AliOss = 1,
         [Description("windows共享文件")]
-        WindowsShare = 2
+        WindowsShare = 2,
+        融云存储 = 3,
+        麓影存储 = 4
     }
 }

@@ -11,6 +11,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
         Sqlite = 0,
         MySql = 1,
         SqlServer = 2,
-        Oracle = 3
+        Oracle = 3,
+        Sqlserver = SqlServer
     }
 }

@@ -19,5 +19,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
 		/// 马赛克文件
 		/// </summary>
 		Mosaic = 3,
+
+		OriginalFile = Original,
 	}
 }

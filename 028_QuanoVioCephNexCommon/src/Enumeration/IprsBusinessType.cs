@@ -13,5 +13,25 @@ namespace QuanoVio.CephNex.Common.Enumeration
         /// 人面分析专属
         /// </summary>
         FaceAnalyse = 1,
+        /// <summary>
+        /// 全部类型（查询用）
+        /// </summary>
+        All = -1,
+        Ceph = CephProMesure,
+        CEPH = CephProMesure,
+        ceph = CephProMesure,
+        Cephlometric = CephProMesure,
+        CephBusiness = CephProMesure,
+        CephPlatform = CephProMesure,
+        Generic = CephProMesure,
+        Reconstruction = CephProMesure,
+        口扫2D = CephProMesure,
+        Face = FaceAnalyse,
+        FaceAnalytics = FaceAnalyse,
+        CephFace = FaceAnalyse,
+        FMA = FaceAnalyse,
+        Screen = FaceAnalyse,
+        frontfaceiprs = FaceAnalyse,
+        面像 = FaceAnalyse,
     }
 }

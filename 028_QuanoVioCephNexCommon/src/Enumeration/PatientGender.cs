@@ -14,5 +14,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
         Female = 2,
         [Description("其他")]
         Other = 9,
+        [Description("女")]
+        FeMale = Female,
     }
 }

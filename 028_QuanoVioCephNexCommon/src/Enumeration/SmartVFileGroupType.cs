@@ -12,5 +12,10 @@ namespace QuanoVio.CephNex.Common.Enumeration
         Head = 4,
         Model = 5,
         Tooth = 6,
+        VideoFile = 7,
+        AllFileType = All,
+        PhotoPicture = Image,
+        PanaromicFilm = Pano,
+        Projection = Head,
     }
 }

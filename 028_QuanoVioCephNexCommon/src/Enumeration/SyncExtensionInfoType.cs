@@ -14,6 +14,25 @@ namespace QuanoVio.CephNex.Common.Enumeration
         LocalToCloud = 2,
 
         [Description("云端到本地")]
-        CloudToLocal = 3
+        CloudToLocal = 3,
+        /// <summary>
+        /// 病历下发
+        /// </summary>
+        [Description("云端到本地")]
+        PatientInfoLoad = CloudToLocal,
+        [Description("本地到云端")]
+        MustSyncPatientBusinessInfo = LocalToCloud,
+        /// <summary>
+        /// 离线制作记录
+        /// </summary>
+        MHW_OfflineMakeRecordTableSync = 4,
+        /// <summary>
+        /// 文件变动
+        /// </summary>
+        PatientFileInfoSync = 5,
+        Image = 6,
+        Patient = 7,
+        ConfigDiffer = 8,
+        CreateDiffer = 9
     }
 }

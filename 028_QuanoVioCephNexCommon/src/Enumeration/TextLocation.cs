@@ -11,6 +11,13 @@ namespace QuanoVio.CephNex.Common.Enumeration
         TopLeft,
         TopRight,
         BottomLeft,
-        BottomRight
+        BottomRight,
+        LefTop = TopLeft,
+        LeftTop = TopLeft,
+        LeftUp = TopLeft,
+        RightTop = TopRight,
+        RightUp = TopRight,
+        LeftBottom = BottomLeft,
+        RightBottom = BottomRight
     }
 }
