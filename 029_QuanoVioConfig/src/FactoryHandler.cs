@@ -15,7 +15,8 @@ namespace QuanoVio.Config
                     // not deriving from AbstractConfigFactory also yields null.
                     return System.Reflection.Assembly.Load("QuanoVio.SmartvPro.GlobalConfig").CreateInstance("QuanoVio.SmartvPro.GlobalConfig.SmartVConfigFactory") as AbstractConfigFactory;
                 case "cephpro":
-                    return System.Reflection.Assembly.Load("QuanoVio.CephPro.Config").CreateInstance("QuanoVio.CephPro.Config.CephproConfigFactory") as AbstractConfigFactory;
+                    // CephPro.Config is built into this same assembly.
+                    return typeof(FactoryHandler).Assembly.CreateInstance("QuanoVio.CephPro.Config.CephproConfigFactory") as AbstractConfigFactory;
                 default:
                     return null;
             }

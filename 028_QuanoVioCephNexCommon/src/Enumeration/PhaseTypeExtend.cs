@@ -25,7 +25,7 @@ public static class PhaseTypeExtend
     /// <summary>
     /// The texts go through translation. Any phase other than these four returns an empty string.
     /// </summary>
-    public static string GetPhaseString(PhaseType phase)
+    public static string GetPhaseString(this PhaseType phase)
     {
         string stageStr = string.Empty;
         switch (phase)

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
-using QuanoVio.CephPro.Utility;
 
 namespace QuanoVio.CephPro.Entity
 {

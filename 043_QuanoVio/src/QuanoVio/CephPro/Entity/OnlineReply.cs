@@ -1,5 +1,4 @@
 using QuanoVio.CephPro.Entity.UserCenter;
-using QuanoVio.CephPro.Utility;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

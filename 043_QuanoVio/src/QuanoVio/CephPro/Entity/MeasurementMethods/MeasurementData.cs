@@ -1,5 +1,4 @@
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephPro.Utility;
 using System;
 using System.Collections.Generic;
 

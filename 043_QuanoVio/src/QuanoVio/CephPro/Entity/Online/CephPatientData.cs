@@ -1,5 +1,4 @@
 using QuanoVio.CephPro.Entity.PatientManage;
-using QuanoVio.CephPro.Utility;
 using System;
 
 namespace QuanoVio.CephPro.Entity.Online
