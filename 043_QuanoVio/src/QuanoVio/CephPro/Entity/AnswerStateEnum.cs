@@ -18,6 +18,21 @@ namespace QuanoVio.CephPro.Entity
         [Description("问答未回复")]
         ReplyUnanswered = 3,
         [Description("问答已回复")]
-        ReplyAnswered = 4
+        ReplyAnswered = 4,
+        None = All,
+        ANSWERED = 5,
+        ANSWERED_ALL = 6,
+        ANSWERERD = 7,
+        Answered = 8,
+        AnsweredAndSolved = 9,
+        AnsweredAndSolving = 10,
+        Asking = 11,
+        UNANSWERED = 12,
+        UNANSWERED_ALL = 13,
+        Uanswering = 14,
+        UnChecked = 15,
+        Unanswered = 16,
+        UnansweredAndSolved = 17,
+        UnansweredAndSolving = 18,
     }
 }

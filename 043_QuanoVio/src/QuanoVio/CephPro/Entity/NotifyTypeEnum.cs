@@ -8,5 +8,8 @@ namespace QuanoVio.CephPro.Entity
         MessageBox,
         AlertMessage,
         AlertWithClick,
+        Alert = AlertMessage,
+        CloudConsole = 3,
+        CloudMessage = 4,
     }
 }

@@ -14,6 +14,17 @@ namespace QuanoVio.CephPro.Entity
         [Description("已审核")]
         Success = 2,
         [Description("已拒绝")]
-        Rejected = 3
+        Rejected = 3,
+        [Description("已审核")]
+        Authenticated = Success,
+        [Description("审核中")]
+        CERTIFICATION = Reviewing,
+        [Description("已审核")]
+        Certified = Success,
+        [Description("已拒绝")]
+        Reject = Rejected,
+        [Description("待审核")]
+        UnCertified = BeforeReview,
+        Disable = 4,
     }
 }

@@ -10,6 +10,8 @@ namespace QuanoVio.CephPro.Entity
         /// </summary>
         Normal = 0,
         Student = 1,
-        Expert = 2
+        Expert = 2,
+        Certification = 3,
+        CloudDiagnosis = 4,
     }
 }

@@ -14,6 +14,7 @@ namespace QuanoVio.CephPro.Entity.Config
         /// 高清3D
         /// </summary>
         HIRES3D = 1,
+        UNDEFINED = -1,
 
     }
 }

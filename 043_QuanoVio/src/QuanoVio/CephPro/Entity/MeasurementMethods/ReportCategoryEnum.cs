@@ -8,5 +8,7 @@ namespace QuanoVio.CephPro.Entity.MeasurementMethods
         Bony = 0,
         Dentin =1,
         SoftTissue =2,
+        Dental = Dentin,
+        Skeletal = Bony,
     }
 }

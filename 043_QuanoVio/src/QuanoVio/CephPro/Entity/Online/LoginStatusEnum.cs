@@ -19,6 +19,16 @@ namespace QuanoVio.CephPro.Entity.Online
         /// Failure covers any other login error.
         /// </summary>
         [Description("登录异常")]
-        Failure=4
+        Failure=4,
+        [Description("当前Online帐号未开通Ceph云诊疗权限，请联系管理人员！")]
+        CephProWithoutPermission = Unregister,
+        [Description("登录异常")]
+        Error = Failure,
+        [Description("登录成功")]
+        LoginSuccess = Success,
+        [Description("当前Online帐号尚未审核请耐心等待！")]
+        Uncertified = UnVerify,
+        [Description("当前Online帐号审核未通过，如需重新审核请联系管理员！")]
+        UncertifiedReject = VerifyNoPass,
     }
 }

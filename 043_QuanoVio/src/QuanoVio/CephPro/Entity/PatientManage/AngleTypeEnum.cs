@@ -23,6 +23,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         /// <summary>
         /// III类。
         /// </summary>
-        III
+        III,
+        Unknown = 4,
     }
 }

@@ -9,6 +9,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         /// Whether the search filters must all match or any may match.
         /// </summary>
         Intersection = 0,
-        Union = 1
+        Union = 1,
+        AND = Intersection,
     }
 }

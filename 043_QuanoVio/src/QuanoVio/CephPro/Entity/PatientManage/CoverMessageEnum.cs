@@ -19,5 +19,9 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         CancelAndPrompt=5,
         [Description("取消且忽略提示")]
         CancelAndIgnore=6,
+        CoverAll = 7,
+        Ignore = 8,
+        IgnoreAll = 9,
+        NotCoverAll = 10,
     }
 }

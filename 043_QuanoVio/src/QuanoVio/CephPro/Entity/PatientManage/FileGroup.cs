@@ -71,5 +71,76 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         /// </summary>
         [Description("病例总结")]
         SummaryReport = 13,
+        [Description("图片")]
+        Image = PICTURE,
+        [Description("图片")]
+        Photo = PICTURE,
+        [Description("图片")]
+        Jpg = PICTURE,
+        [Description("图片")]
+        ImagesFile = PICTURE,
+        [Description("dicom文件组")]
+        DICOM = DICOMFILE,
+        [Description("dicom文件组")]
+        DCM = DICOMFILE,
+        [Description("dicom文件组")]
+        DicomImage = DICOMFILE,
+        [Description("raw数据")]
+        RAW = RAWFILE,
+        [Description("raw数据")]
+        Raw = RAWFILE,
+        [Description("Report文件")]
+        ReporterWord = REPORTFILE,
+        [Description("病例总结")]
+        Summary = SummaryReport,
+        Artifact = 100,
+        BackUpPack = 101,
+        CBCT = 102,
+        CameraShoot = 103,
+        Case = 104,
+        Cbct = 105,
+        CephLateral = 106,
+        Cephalometry = 107,
+        CommonFile = 108,
+        Data = 109,
+        DcmSeries = 110,
+        DcmSeriesDirect = 111,
+        DicomForm = 112,
+        DicomImage3D = 113,
+        DicomThree = 114,
+        Doc = 115,
+        EDS = 116,
+        Empty = 117,
+        External = 118,
+        FACEIPS = 119,
+        Face = 120,
+        Files = 121,
+        Folder = 122,
+        Image2DAndDcmFile = 123,
+        Image2DAndRawFile = 124,
+        Imported = 125,
+        Ips = 126,
+        Lateral = 127,
+        LateralSubsection = 128,
+        Measurement = 129,
+        Model3D = 130,
+        MosaicImage = 131,
+        New = 132,
+        Origin = 133,
+        Panoramic = 134,
+        Prescription = 135,
+        Process = 136,
+        SCS = 137,
+        STIPS = 138,
+        ServiceFile = 139,
+        Teeth = 140,
+        Thumbnail = 141,
+        TireLateral = 142,
+        七天白名单文件 = 143,
+        共享文件 = 144,
+        文件夹 = 145,
+        术后分析 = 146,
+        筋膜生信 = 147,
+        诊所文件 = 148,
     }
 }

@@ -58,6 +58,28 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         /// </summary>
         [Description("病例总结")]
         SummaryReport = 13,
+        [Description("面相照")]
+        面相 = FacePicture,
+        [Description("面相照")]
+        Extraoral = FacePicture,
+        [Description("X光片")]
+        X光照 = XRay,
+        [Description("口内照")]
+        口内照 = MouthPicture,
+        [Description("数字模型")]
+        STL扫描 = StlModel,
+        [Description("其它")]
+        其他图片 = Others,
+        PhotoAndImage = 14,
+        CBCT = 15,
+        Raw = 16,
+        Cache = 17,
+        Ceph = 18,
+        Document = 19,
+        PanoX = 20,
+        FileAndFolder = 21,
+        患者端客户端发送消息 = 22,
+        诊所文件 = 23,
 
     }
 }

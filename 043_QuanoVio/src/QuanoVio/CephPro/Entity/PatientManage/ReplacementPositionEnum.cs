@@ -12,5 +12,8 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         Footer = 1,
         Text = 2,
         All = 3,
+        Body = Text,
+        DOWN = Footer,
+        UP = Header,
     }
 }

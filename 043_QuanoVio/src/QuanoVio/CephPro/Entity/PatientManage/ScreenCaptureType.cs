@@ -72,5 +72,17 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         OriginalCrossY = 33,
         [Description("种植切片原图")]
         OriginalResliceCross = 34,
+        Ceph = CephScreenShoot,
+        [Description("三维横断面")]
+        CuttingTransverse = ResliceAxial,
+        [Description("三维冠状面")]
+        CuttingCoronal = ResliceCoronal,
+        [Description("三维矢状面")]
+        CuttingSagittal = ResliceSagittal,
+        RoutineImage = 35,
+        HugeDense = 36,
+        IPS_4_YG = 37,
+        IPS_TEETH_COMPARE_YG = 38,
+        IPS_FACE_COMPARE_YG = 39,
     }
 }

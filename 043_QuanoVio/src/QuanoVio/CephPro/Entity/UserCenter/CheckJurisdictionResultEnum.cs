@@ -47,5 +47,19 @@ namespace QuanoVio.CephPro.Entity.UserCenter
         /// </summary>
         [Description("会员但一键病例小结次数用完")]
         CaseSummaryNumFinished = 14,
+        [Description("会员但云存储空间已满")]
+        云存储空间不足不通过 = CloudStorageSpaceInsufficient,
+        [Description("会员失效")]
+        会员已到期不通过 = MemberFailure,
+        [Description("非会员")]
+        未开通会员不通过 = Nonmember,
+        [Description("会员但无当前功能权限")]
+        管理权限不含有对应权限不通过 = NotJurisdiction,
+        [Description("权限通过")]
+        管理权限全部通过 = AccessThrough,
+        [Description("无网络")]
+        网络不可用不通过 = NotNetwork,
+        影像传输次数不足不通过 = 15,
+        影像标注次数不足不通过 = 16,
     }
 }

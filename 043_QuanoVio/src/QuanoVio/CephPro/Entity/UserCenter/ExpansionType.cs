@@ -21,6 +21,9 @@ namespace QuanoVio.CephPro.Entity.UserCenter
         /// 一键病例小结
         /// </summary>
         [Description("一键病例小结")]
-        CaseSummary = 3
+        CaseSummary = 3,
+        影像传输扩容 = 4,
+        数据盘扩容 = 5,
+        标注预览扩容 = 6,
     }
 }

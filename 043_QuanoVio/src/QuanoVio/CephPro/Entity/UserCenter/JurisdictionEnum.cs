@@ -55,6 +55,28 @@ namespace QuanoVio.CephPro.Entity.UserCenter
         /// 数据云端存储
         /// </summary>
         [Description("数据云端存储")]
-        CloudStorage = 9
+        CloudStorage = 9,
+        [Description("数据云端存储")]
+        CloudStorageCapacity = CloudStorage,
+        [Description("自定义测量方法")]
+        CustomMeasurementMethod = CustomMethod,
+        [Description("一键病例小结")]
+        GenerateSummary = CaseSummary,
+        [Description("智能重叠")]
+        OverlappingPatient = Overlap,
+        FRAMEWORK_INTERFACE_Five_Section_Diagnosis = 10,
+        LargeCloudStorageSpace = 11,
+        MAN_DATAMGMT_MODIFY = 12,
+        ReportExport = 13,
+        SpaceCharacteristic = 14,
+        XTGL_MEASUREMENT_METHOD_EDIT = 15,
+        全部权限 = 16,
+        勾选存储 = 17,
+        容量备份页签 = 18,
+        影像传输 = 19,
+        患者共享 = 20,
+        扩容空间 = 21,
+        操作3DImplant模块 = 22,
+        标注预览 = 23,
     }
 }

@@ -7,6 +7,7 @@ namespace QuanoVio.CephPro.Entity.UserCenter
     {
         Default=0,
         Success = 1,
-        Failed = 2
+        Failed = 2,
+        AllStatus = -1,
     }
 }
