@@ -3,11 +3,14 @@
 #   ./build.sh          build everything
 #   ./build.sh test     build, then run the tests under Mono (in xvfb-run when there is no display)
 #   ./build.sh run      build, start the server stand-in, and start QuanoVio.exe under Mono
+#   ./build.sh server   build and start the back-end stand-in (stubs/Server) in the foreground;
+#                       more arguments go to it, e.g. --urls http://127.0.0.1:5090
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 build() {
+  dotnet build stubs/Server -v q -nologo
   dotnet build tests/QuanoVio.Tests/QuanoVio.Tests.csproj -v q -nologo "$@"
 }
 
@@ -39,12 +42,17 @@ print(f"{total - failed - skipped} passed, {failed + errors} failed")
 PY
     exit $rc
     ;;
+  server)
+    shift
+    dotnet build stubs/Server -v q -nologo
+    exec dotnet stubs/Server/bin/Debug/Server.dll "$@"
+    ;;
   run)
     echo "The start command comes with the start issue." >&2
     exit 1
     ;;
   *)
-    echo "usage: $0 [build|test|run]" >&2
+    echo "usage: $0 [build|test|run|server]" >&2
     exit 2
     ;;
 esac
