@@ -16,9 +16,12 @@ static class Cloud
     /// <summary>Online users: the settings' and the registered ones (the latter win).</summary>
     static List<JsonObject> Users()
     {
-        var registered = Db.Part("onlineUsers").Select(p => (JsonObject)p.Value).ToList();
-        return registered.Concat(Settings["CloudUsers"].AsArray().Select(u => (JsonObject)u)
-            .Where(u => registered.All(r => Str(r["OnLineUserId"]) != Str(u["OnLineUserId"])))).ToList();
+        lock (Db.Sync)
+        {
+            var registered = Db.Part("onlineUsers").Select(p => (JsonObject)p.Value).ToList();
+            return registered.Concat(Settings["CloudUsers"].AsArray().Select(u => (JsonObject)u)
+                .Where(u => registered.All(r => Str(r["OnLineUserId"]) != Str(u["OnLineUserId"])))).ToList();
+        }
     }
 
     static JsonObject OnlineUser(string key) => Users().FirstOrDefault(u => !string.IsNullOrEmpty(key) &&

@@ -12,8 +12,7 @@ static class Gateway
     static IEnumerable<(string Table, DateTime Since)> Pairs(JsonNode n) =>
         (n as JsonObject ?? new JsonObject()).Select(p => (p.Key, Db.Time(p.Value)));
 
-    static bool Between(JsonObject r, DateTime since, DateTime until) =>
-        Db.Time(r["updatetime"]) is var t && t > since && t <= until;
+    static bool After(JsonObject r, DateTime since) => Db.Time(r["updatetime"]) > since;
 
     static List<string> List(JsonNode n) => (n as JsonArray ?? new JsonArray()).Select(Str).ToList();
 
@@ -45,7 +44,7 @@ static class Gateway
                 && (string.IsNullOrEmpty(q["searchText"]) || new[] { "patient_name", "code", "keyword", "s_name", "tel" }.Any(col => Has(p, col, q["searchText"])))
                 && Has(p, "code", q["code"]) && Has(p, "patient_name", q["name"]) && Has(p, "org_id", q["orgId"])
                 && (begin == null || Db.Time(p["createtime"]) >= begin) && (end == null || Db.Time(p["createtime"]) <= end)
-                && (young + old == 0 || ((int?)p["age"] ?? 0) >= young && ((int?)p["age"] ?? 0) <= old)
+                && (young + old == 0 || int.TryParse(Str(p["age"]), out var age) && age >= young && age <= old)
                 && (tags.Length == 0 || Db.Rows("patient_tags").Any(t => Str(t["patient_id"]) == Str(p["id"]) && Db.Alive(t) && tags.Contains(Str(t["tag_id"])))))
             .OrderByDescending(p => Db.Time(p["createtime"])).ThenByDescending(p => Str(p["id"])).ToList();
     }
@@ -53,17 +52,19 @@ static class Gateway
     public static void Map(RouteGroupBuilder g)
     {
         // ---- sync: the cloud copy of the client's tables ----
+        // Rows changed after each table's last sync time (the patient's every row when it must
+        // sync now), of the doctor's patients for the business tables; no upper bound, since the
+        // client's currSyncTime comes without its fraction of a second.
         g.MapPost("syncApi/CephNEXClientSyncService/GetNeedCludSyncData", async (HttpContext c) =>
         {
             var b = await Body(c);
             var userId = Str(b["userid"]);
-            var until = Db.Time(b["currSyncTime"]);
             var result = new Dictionary<string, string>();
             lock (Db.Sync)
             {
                 foreach (var (table, since) in Pairs(b["syncNoBusinessTableData"]))
                     result[table] = new JsonArray(Db.Rows(table)
-                        .Where(r => Str(r["create_user_id"]) is var u && (u == userId || u == "admin") && Between(r, since, until))
+                        .Where(r => Str(r["create_user_id"]) is var u && (u == userId || u == "admin") && After(r, since))
                         .Select(r => r.DeepClone()).ToArray()).ToJsonString();
                 var wanted = DoctorPatients(userId);
                 wanted.UnionWith(List(b["patientIds"]));
@@ -79,7 +80,7 @@ static class Gateway
                     {
                         var patient = Db.PatientOf(table, r);
                         if (patient == null || !wanted.Contains(patient) || (table == "doctor_patient" && Str(r["user_id"]) != userId)) continue;
-                        if (!Between(r, must.Contains(patient) ? DateTime.MinValue : since, until)) continue;
+                        if (!must.Contains(patient) && !After(r, since)) continue;
                         rows.Add(r.DeepClone());
                         relation[Str(r["id"])] = patient;
                         patients.Add(patient);
@@ -367,7 +368,7 @@ static class Gateway
             {
                 if (Db.Row("file_info", fileId) is not JsonObject file) return Fail("文件不存在");
                 var old = LinksOf("stage_files", "file_id", fileId).ToList();
-                foreach (var r in old) Db.Table("stage_files").Remove(Str(r["id"]));
+                foreach (var r in old) Db.Touch(r, true);
                 var now = Db.Now();
                 var link = new JsonObject
                 {

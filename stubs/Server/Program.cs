@@ -105,9 +105,8 @@ static class Api
     /// <summary>An account of the settings or one registered here, by id, user name or phone.</summary>
     public static JsonObject Account(string key)
     {
-        var all = Db.Part("accounts").Select(p => (JsonObject)p.Value)
-            .Concat(Settings["Accounts"].AsArray().Select(a => (JsonObject)a));
-        return all.FirstOrDefault(a => !string.IsNullOrEmpty(key) &&
+        lock (Db.Sync)
+            return Db.Part("accounts").Select(p => (JsonObject)p.Value).Concat(Settings["Accounts"].AsArray().Select(a => (JsonObject)a)).FirstOrDefault(a => !string.IsNullOrEmpty(key) &&
             (Str(a["UserId"]) == key || Str(a["UserName"]) == key || Str(a["PhoneNumber"]) == key));
     }
 
