@@ -597,6 +597,11 @@ namespace Transfer
 
         private void tscbLoad_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono raises this with nothing selected when the selected item is removed.
+            if (tscbLoad.SelectedItem == null)
+            {
+                return;
+            }
             if (isLoad)//在读取模式下
             {
                 try
@@ -706,12 +711,13 @@ namespace Transfer
         /// </summary>
         private void trackBarMin_Enter(object sender, EventArgs e)
         {
-            this.ActiveControl = renderMap;
+            // While renderMap is being disposed it is no longer a child, and focus stays.
+            if (this.Contains(renderMap)) this.ActiveControl = renderMap;
         }
 
         private void trackBarMax_Enter(object sender, EventArgs e)
         {
-            this.ActiveControl = renderMap;
+            if (this.Contains(renderMap)) this.ActiveControl = renderMap;
         }
 
         private void tsbtnLoadOrDelete_Click(object sender, EventArgs e)

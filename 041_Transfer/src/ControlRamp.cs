@@ -428,11 +428,11 @@ namespace Transfer
             isZoom = !isZoom;
             if (isZoom)
             {
-                tsbChangeZoomStyle.Text = Properties.Resources.tsbChangeZoomStyle_Click_enterZoomMode;
+                tsbChangeZoomStyle.Text = Properties.Resources.tsbChangeZoomStyle_Click_exitZoomMode;
             }
             else
             {
-                tsbChangeZoomStyle.Text = Properties.Resources.tsbChangeZoomStyle_Click_exitZoomMode;
+                tsbChangeZoomStyle.Text = Properties.Resources.tsbChangeZoomStyle_Click_enterZoomMode;
             }
 
             renderRamp.IsZoom = isZoom;
@@ -736,6 +736,11 @@ namespace Transfer
         /// <param name="e"></param>
         private void tscbLoad_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono raises this with nothing selected when the selected item is removed.
+            if (tscbLoad.SelectedItem == null)
+            {
+                return;
+            }
             //////////////// 加载模式 //////////////////
             if (isLoad)
             {
@@ -783,13 +788,13 @@ namespace Transfer
         private void trackBarMin_Enter(object sender, EventArgs e)
         {
             // Focus is moved off the trackbars and onto the render area as soon as one of them is
-            // entered.
-            this.ActiveControl = renderRamp;
+            // entered. While renderRamp is being disposed it is no longer a child, and focus stays.
+            if (this.Contains(renderRamp)) this.ActiveControl = renderRamp;
         }
 
         private void trackBarMax_Enter(object sender, EventArgs e)
         {
-            this.ActiveControl = renderRamp;
+            if (this.Contains(renderRamp)) this.ActiveControl = renderRamp;
         }
         /// <summary>
         /// 加载模式还是删除模式

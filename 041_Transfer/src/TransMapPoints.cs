@@ -253,8 +253,8 @@ namespace Transfer
                     }
                 }
 
-                data[sum + 6 - 3] = thresRight;
-                data[sum + 6 - 2] = thresRight;
+                data[sum + 6 - 3] = thresRightReserve;
+                data[sum + 6 - 2] = thresRightReserve;
 
                 data[sum + 6 - 1] = listPointData[listPointData.Count - 1].Position;
                 #endregion
@@ -494,7 +494,7 @@ namespace Transfer
 
                 #region << the last point >>
                 // Above the window the table is transparent black, unless the window reaches 4095.
-                if (thresRight != 4095)
+                if (thresRightReserve != 4095)
                 {
                     data[(sum + 6 - 1) * 4] = Color.Black.R;
                     data[(sum + 6 - 1) * 4 + 1] = Color.Black.G;
