@@ -7,6 +7,7 @@ namespace FTGL
 	/// </summary>
 	public enum FontType : int
 		{
+		UNICODE = 8,
 		TextureFont = 7,
 		PolygonFont = 6,
 		PixmapFont = 5,

@@ -22,7 +22,6 @@ using QuanoVio.CephNex.Common;
 using NLog;
 using QuanoVio.CephPro.Utility.LvMosaicProcess;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using QuanoVio.CephPro.ImageUtility;
 using QuanoVio.I18N;
 using MessageCenter;

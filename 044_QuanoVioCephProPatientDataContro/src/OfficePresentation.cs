@@ -30,7 +30,7 @@ namespace QuanoVio.CephPro.PatientDataControl
 
         public OfficePresentation(string pptPath)
         {
-            powerPoint = (Microsoft.Office.Interop.PowerPoint.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("91493441-5A91-11CF-8700-00AA0060263B")));
+            powerPoint = new Microsoft.Office.Interop.PowerPoint.Application();
             // Opens the file read-write, without an untitled copy and without a window.
             presentation = powerPoint.Presentations.Open(pptPath, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoFalse);
         }

@@ -1,5 +1,4 @@
 using Aspose.Slides;
-using Aspose.Slides.Drawing;
 using Aspose.Slides.Export;
 using QuanoVio.CephPro.Config;
 using QuanoVio.Interface.DataType.Database;

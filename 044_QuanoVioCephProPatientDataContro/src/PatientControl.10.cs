@@ -41,7 +41,6 @@ using QuanoVio.TelteRel.LvForm;
 using QuanoVio.TelteRel.LvUserDefine;
 using QuanoVio.TelteRel.Utility;
 using QuanoVio.Progress;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json;
 using NLog;
 using System;

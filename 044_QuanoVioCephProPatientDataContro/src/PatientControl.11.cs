@@ -27,7 +27,6 @@ using QuanoVio.CephPro.Utility;
 using QuanoVio.CephPro.Utility.ImageTool;
 using QuanoVio.CephPro.Utility.Utils.CephPro;
 using TelteRel.Utils;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using NLog;

@@ -33,7 +33,6 @@ using MessageCenter;
 using Newtonsoft.Json;
 using NLog;
 using Timer = System.Timers.Timer;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {

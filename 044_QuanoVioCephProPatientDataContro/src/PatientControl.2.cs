@@ -46,7 +46,6 @@ namespace QuanoVio.CephPro.PatientDataControl
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraGrid.Registrator;
     using DevExpress.Utils.Taskbar;
-    using Microsoft.WindowsAPICodePack.Taskbar;
     using QuanoVio.CephNEX.Sync.Business;
     using QuanoVio.CephNEX.Sync;
     using DevExpress.XtraGrid.Views.Tile;

@@ -26,7 +26,6 @@ using QuanoVio.CephPro.Utility;
 using QuanoVio.DicomLibrary;
 using QuanoVio.ImageUtility;
 using MessageCenter;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json;
 using NLog;
 using System;

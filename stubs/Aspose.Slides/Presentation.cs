@@ -1,0 +1,74 @@
+// Stands in for Aspose.Slides' Presentation (not to be used): a .pptx held in memory through
+// DocumentFormat.OpenXml, saved as .pptx or as PDF.
+using System;
+using System.Drawing.Imaging;
+using System.IO;
+using Aspose.Slides.Export;
+using DocumentFormat.OpenXml.Packaging;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+
+namespace Aspose.Slides
+{
+    public class Presentation : IDisposable
+    {
+        private readonly PresentationDocument document;
+
+        /// <summary>Reads the whole stream; the presentation is then edited in memory.</summary>
+        public Presentation(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            document = PresentationDocument.Open(copy, true);
+            Slides = new SlideCollection(document.PresentationPart);
+            Images = new ImageCollection();
+        }
+
+        public SlideCollection Slides { get; }
+
+        public ImageCollection Images { get; }
+
+        public void Save(string fname, SaveFormat format)
+        {
+            Save(fname, format, null);
+        }
+
+        /// <summary>As PDF, each slide becomes one page: the slide drawn at the options' resolution.</summary>
+        public void Save(string fname, SaveFormat format, PdfOptions options)
+        {
+            if (format == SaveFormat.Pptx)
+            {
+                document.Clone(fname).Dispose();
+                return;
+            }
+            var size = document.PresentationPart.Presentation.SlideSize;
+            float dpi = options?.SufficientResolution ?? 150;
+            using (var pdf = new PdfDocument())
+            {
+                foreach (Slide slide in Slides)
+                {
+                    var page = pdf.AddPage();
+                    page.Width = XUnit.FromPoint(size.Cx / 12700.0);
+                    page.Height = XUnit.FromPoint(size.Cy / 12700.0);
+                    using (var bitmap = SlideRenderer.Render(slide.Part, size.Cx, size.Cy, dpi))
+                    using (var jpeg = new MemoryStream())
+                    {
+                        bitmap.Save(jpeg, ImageFormat.Jpeg);
+                        jpeg.Position = 0;
+                        using (var gfx = XGraphics.FromPdfPage(page))
+                        using (var image = XImage.FromStream(jpeg))
+                        {
+                            gfx.DrawImage(image, 0, 0, page.Width.Point, page.Height.Point);
+                        }
+                    }
+                }
+                pdf.Save(fname);
+            }
+        }
+
+        public void Dispose()
+        {
+            document.Dispose();
+        }
+    }
+}

@@ -1,0 +1,66 @@
+// Stands in for the Qiniu SDK's BucketManager (object storage, not served): stat, delete and list
+// on this machine's storage folder. A missing object answers 404.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Qiniu.Http;
+using Qiniu.Util;
+
+namespace Qiniu.Storage
+{
+    public class BucketManager
+    {
+        public BucketManager(Mac mac, Config config)
+        {
+        }
+
+        public HttpResult Stat(string bucket, string key)
+        {
+            return new HttpResult { Code = File.Exists(LocalStorage.ObjectPath(bucket, key)) ? 200 : 404 };
+        }
+
+        public HttpResult Delete(string bucket, string key)
+        {
+            var path = LocalStorage.ObjectPath(bucket, key);
+            if (!File.Exists(path))
+            {
+                return new HttpResult { Code = 404 };
+            }
+            File.Delete(path);
+            return new HttpResult { Code = 200 };
+        }
+
+        /// <summary>
+        /// Keys under the prefix at every depth, in ordinal order, after the marker (the last key of
+        /// the page before), at most limit of them. Keys are not grouped by the delimiter.
+        /// </summary>
+        public ListResult ListFiles(string bucket, string prefix, string marker, int limit, string delimiter)
+        {
+            var folder = LocalStorage.BucketPath(bucket);
+            var files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0];
+            var items = files
+                .Select(f => new ListItem { Key = f.Substring(folder.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/') })
+                .Where(i => i.Key.StartsWith(prefix ?? "", StringComparison.Ordinal) && string.CompareOrdinal(i.Key, marker ?? "") > 0)
+                .OrderBy(i => i.Key, StringComparer.Ordinal)
+                .Take(limit)
+                .ToList();
+            return new ListResult { Code = 200, Result = new ListInfo { Items = items } };
+        }
+    }
+
+    public class ListResult : HttpResult
+    {
+        public ListInfo Result { get; set; }
+    }
+
+    public class ListInfo
+    {
+        public List<ListItem> Items { get; set; }
+    }
+
+    public class ListItem
+    {
+        public string Key { get; set; }
+    }
+}
