@@ -1,7 +1,6 @@
 using Dicom;
 using Dicom.Network;
 using QuanoVio.DicomLibrary.DataType;
-using QuanoVio.DicomLibrary.Imp;
 using NLog;
 using System;
 using System.Net.Sockets;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using Dicom;
-using Dicom.Log;
 using Dicom.Network;
 using QuanoVio.DicomLibrary.DataType;
 using QuanoVio.DicomLibrary.Client;

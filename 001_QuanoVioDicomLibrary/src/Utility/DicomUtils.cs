@@ -55,7 +55,7 @@ namespace QuanoVio.DicomLibrary.Utility
         /// 获取ImageHeader信息
         /// </summary>
         /// <param name="file"></param>
-        public static void FillDcmItem(string file, out LvImageHeader imageHeader, out LvImageInfo imageInfo)
+        public static void FillDcmItem(string file, ref LvImageHeader imageHeader, ref LvImageInfo imageInfo)
         {
             imageHeader = new LvImageHeader();
             imageInfo = new LvImageInfo();
@@ -134,7 +134,7 @@ namespace QuanoVio.DicomLibrary.Utility
                     if (IsQuanoVioDicomFile(filelist[0]))
                     {
                         var item = new LvSeriesDataInfo();
-                        FillDcmItem(filelist[0], out var h, out var i);
+                        LvImageHeader h = null; LvImageInfo i = null; FillDcmItem(filelist[0], ref h, ref i);
                         item.ImageHeader = h;
                         item.DicomInfo = i;
                         item.HeaderPath = filelist[0];

@@ -8,6 +8,7 @@ using QuanoVio.Interface.DataType.Database;
 using QuanoVio.Interface.DataType.ScsDpc;
 using QuanoVio.Interface.LvImageFormat;
 using QuanoVio.Interface.Serialize;
+using QuanoVio.CephNex.Common.Enumeration;
 using NLog;
 using System;
 using System.IO;
@@ -55,7 +56,7 @@ namespace QuanoVio.DicomLibrary.Utility
                     outdt.Add(a);
                     outdt.Add(DicomTag.PatientID, new string[] { dataItem.RefPatient.Uid });
                     // Any gender other than Male is written as "F".
-                    outdt.Add(DicomTag.PatientSex, new string[] { dataItem.RefPatient.Gender == LvPatientGender.Male ? "M" : "F" });
+                    outdt.Add(DicomTag.PatientSex, new string[] { dataItem.RefPatient.Gender == PatientGender.Male ? "M" : "F" });
                     // Age comes from the header, not from RefPatient; when missing it is written
                     // as "0Y".
                     outdt.Add(DicomTag.PatientAge, new string[] { (header.PatientInfo.PatientAge.HasValue ? header.PatientInfo.PatientAge.ToString() : "0") + "Y" });

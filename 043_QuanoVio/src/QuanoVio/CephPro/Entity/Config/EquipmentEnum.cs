@@ -15,5 +15,10 @@ namespace QuanoVio.CephPro.Entity.Config
         /// </summary>
         HIRES3D = 1,
 
+        /// <summary>
+        /// 未知
+        /// </summary>
+        UNDEFINED = -1,
+
     }
 }
