@@ -61,7 +61,7 @@ namespace QuanoVio.DicomLibrary.Utility
             imageInfo = new LvImageInfo();
             try
             {
-                // Any failure while reading leaves both out values as the fresh objects made
+                // Any failure while reading leaves both values as the fresh objects made
                 // above, partly filled up to the failing field, and only logs the message.
                 DicomDataset dt = DicomFile.Open(file).Dataset;
                 //加载相关头文件信息
