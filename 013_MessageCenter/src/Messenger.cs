@@ -33,7 +33,7 @@ namespace MessageCenter
         /// <summary>
         /// 发送消息
         /// </summary>
-        public static void SendMessage(string name, object message)
+        public static void SendMessage(string name, object message = null)
         {
             lock (subscribeCenter)
             {

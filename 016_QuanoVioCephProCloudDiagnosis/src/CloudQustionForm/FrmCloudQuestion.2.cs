@@ -707,7 +707,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                         // 2D data is copied whole into the server image folder under patient name
                         // plus UID and the new id, and the record points at that folder.
                         var serverImagePath = Path.Combine(SystemConfigService.GetSystemConfig().ResultInfo.ServerImagePath, $"{imageHeader.PatientInfo.PatientName}{imageHeader.PatientInfo.PatientUID}", "image", uuid);
-                        DirectoryHelper.DirectoryCopy(dir, serverImagePath, true);
+                        CommonHelper.DirectoryCopy(dir, serverImagePath, true);
 
                         //创建图片记录
                         var imageObj = new FileInfoVO()
