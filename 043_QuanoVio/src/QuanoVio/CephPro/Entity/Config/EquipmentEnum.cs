@@ -14,7 +14,6 @@ namespace QuanoVio.CephPro.Entity.Config
         /// 高清3D
         /// </summary>
         HIRES3D = 1,
-        UNDEFINED = -1,
 
         /// <summary>
         /// 未知
