@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
-using DevExpress.XtraRichEdit.Export.Rtf;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephPro.Config;

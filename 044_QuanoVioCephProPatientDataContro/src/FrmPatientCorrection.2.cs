@@ -1,4 +1,3 @@
-using DevExpress.DataProcessing;
 using DevExpress.Utils;
 using DevExpress.Utils.CommonDialogs.Internal;
 using DevExpress.XtraEditors;

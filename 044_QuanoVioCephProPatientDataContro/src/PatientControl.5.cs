@@ -53,7 +53,6 @@ using Sync.Utility;
 using System.Linq.Expressions;
 using Dicom.Imaging;
 using System.Globalization;
-using DevExpress.Pdf.Native;
 using QuanoVio.CephPro.UserCenter;
 using QuanoVio.CephPro.Components;
 using QuanoVio.CephPro.Dal.Impl.DataMetrics;

@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.Utils;
 using QuanoVio.CephPro.Utility;
 using DevExpress.LookAndFeel;
-using DevExpress.Accessibility;
 using System;
 using QuanoVio.CephPro.Entity;
 

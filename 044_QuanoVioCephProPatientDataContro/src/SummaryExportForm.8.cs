@@ -7,7 +7,6 @@ using DevExpress.XtraPdfViewer;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Commands;
-using DevExpress.XtraRichEdit.Layout;
 using DevExpress.XtraRichEdit.Menu;
 using TordaVan.Entity;
 using I18N;

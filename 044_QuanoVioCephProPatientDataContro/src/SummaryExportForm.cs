@@ -1,4 +1,3 @@
-using DevExpress.Pdf;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;

@@ -1,0 +1,90 @@
+// Stands in for the DevExpress PDF Viewer (XtraPdfViewer), which no registry serves: the pages of
+// a PDF file are rendered with Docnet.Core (pdfium) and shown one under another in a scrolling
+// panel. The file is read into memory, so it is not held open while shown.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using DevExpress.XtraPrinting;
+using Docnet.Core;
+using Docnet.Core.Models;
+
+namespace DevExpress.XtraPdfViewer
+{
+    public enum PdfNavigationPaneVisibility { Default, Visible, Collapsed, Expanded, Hidden }
+
+    public enum PdfZoomMode { Custom, ActualSize, PageLevel, FitToWidth, FitToVisible }
+
+    public class PdfViewer : Control
+    {
+        private readonly FlowLayoutPanel pages = new FlowLayoutPanel
+        {
+            Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = Color.Gray
+        };
+        private byte[] document;
+
+        public PdfViewer()
+        {
+            Controls.Add(pages);
+        }
+
+        public PdfNavigationPaneVisibility NavigationPaneInitialVisibility { get; set; }
+        public bool ReadOnly { get; set; }
+        public PdfZoomMode ZoomMode { get; set; } = PdfZoomMode.PageLevel;
+
+        /// <summary>The file shown, or null.</summary>
+        public string DocumentFilePath { get; private set; }
+
+        public void LoadDocument(string path)
+        {
+            document = File.ReadAllBytes(path);
+            DocumentFilePath = path;
+            ShowPages();
+        }
+
+        public void LoadDocument(Stream stream)
+        {
+            var ms = new MemoryStream();
+            stream.CopyTo(ms);
+            document = ms.ToArray();
+            ShowPages();
+        }
+
+        public void CloseDocument()
+        {
+            document = null;
+            DocumentFilePath = null;
+            ClearPages();
+        }
+
+        private void ClearPages()
+        {
+            foreach (Control c in pages.Controls)
+                (c as PictureBox)?.Image?.Dispose();
+            pages.Controls.Clear();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (document != null && ZoomMode != PdfZoomMode.ActualSize) ShowPages();
+        }
+
+        /// <summary>Renders each page to fit the width (PageLevel: the whole page in view).</summary>
+        private void ShowPages()
+        {
+            ClearPages();
+            if (document == null) return;
+            int w = Math.Max(100, ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 12);
+            int h = ZoomMode == PdfZoomMode.PageLevel ? Math.Max(100, ClientSize.Height - 12) : w * 4;
+            var dims = ZoomMode == PdfZoomMode.ActualSize ? new PageDimensions(1.3333) : new PageDimensions(w, h);
+            using (var reader = DocLib.Instance.GetDocReader(document, dims))
+                for (int i = 0; i < reader.GetPageCount(); i++)
+                    using (var page = reader.GetPageReader(i))
+                    {
+                        var bmp = PrintingSystem.ToBitmap(page.GetImage(), page.GetPageWidth(), page.GetPageHeight());
+                        pages.Controls.Add(new PictureBox { Image = bmp, Size = bmp.Size, Margin = new Padding(6) });
+                    }
+        }
+    }
+}
