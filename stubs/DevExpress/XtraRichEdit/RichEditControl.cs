@@ -263,7 +263,7 @@ namespace DevExpress.XtraRichEdit
             if (!editing)
             {
                 ShowDocument();
-                Modified = true;
+                Modified = !Document.Loading;
             }
             ContentChanged?.Invoke(this, EventArgs.Empty);
         }

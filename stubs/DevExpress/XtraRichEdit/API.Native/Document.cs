@@ -213,6 +213,9 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         internal event EventHandler ContentChanged;
 
+        /// <summary>True while ContentChanged reports a newly loaded or created document.</summary>
+        internal bool Loading { get; private set; }
+
         internal MainDocumentPart MainPart => package.MainDocumentPart;
 
         internal WordprocessingDocument Package => package;
@@ -320,7 +323,9 @@ namespace DevExpress.XtraRichEdit.API.Native
             var bg = MainPart.Document.DocumentBackground?.Color?.Value;
             pageBackColor = Formatting.ParseColor(bg);
             Story = new Story(body, MainPart);
-            RaiseChanged();
+            Loading = true;
+            try { RaiseChanged(); }
+            finally { Loading = false; }
         }
 
         /// <summary>The document as .docx bytes.</summary>
