@@ -1,0 +1,25 @@
+// Stands in for the DevExpress library (DevExpress.LookAndFeel): skin names and styles. Skins are
+// not drawn; the names are kept so the code that sets and reads them works.
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
+        public string SkinName { get; set; } = "DevExpress Style";
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
+        public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
+
+        public void SetSkinStyle(string skinName) { SkinName = skinName; }
+    }
+
+    public class DefaultLookAndFeel : System.ComponentModel.Component
+    {
+        public DefaultLookAndFeel() { }
+        public DefaultLookAndFeel(System.ComponentModel.IContainer container) { container.Add(this); }
+        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
+    }
+}

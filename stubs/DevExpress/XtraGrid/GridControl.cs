@@ -1,0 +1,134 @@
+// Stands in for the DevExpress library (DevExpress.XtraGrid): the grid control. It hosts its main
+// view's display and hands the view its DataSource; RefreshDataSource re-reads the rows.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        public const int InvalidRowHandle = int.MinValue;
+        public const int NewItemRowHandle = int.MinValue + 1;
+
+        private BaseView mainView;
+        private object dataSource;
+        private Control display;
+        private ToolTipController toolTipController;
+
+        public GridControl()
+        {
+            ViewCollection = new ViewCollectionList(this);
+        }
+
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                dataSource = value;
+                foreach (var v in ViewCollection) if (v.GridControl == this) v.OnDataSourceChanged();
+            }
+        }
+
+        public string DataMember { get; set; }
+
+        public BaseView MainView
+        {
+            get => mainView;
+            set
+            {
+                if (mainView == value) return;
+                if (display != null) { Controls.Remove(display); display.Dispose(); display = null; }
+                mainView = value;
+                if (value == null) return;
+                if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                value.GridControl = this;
+                display = value.CreateDisplay();
+                Controls.Add(display);
+                display.BringToFront();
+                value.OnDataSourceChanged();
+            }
+        }
+
+        public BaseView DefaultView => mainView;
+        public BaseView FocusedView { get; set; }
+        public ViewCollectionList ViewCollection { get; }
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
+        public bool ShowOnlyPredefinedDetails { get; set; }
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>Asks its GetActiveObjectInfo handlers for a tip as the mouse moves over the rows.</summary>
+        public ToolTipController ToolTipController
+        {
+            get => toolTipController;
+            set
+            {
+                toolTipController = value;
+                if (display != null && value != null) display.MouseMove += (s, e) => value.RaiseGetActiveObjectInfo(this, new Point(e.X + display.Left, e.Y + display.Top));
+            }
+        }
+
+        public void RefreshDataSource()
+        {
+            foreach (var v in ViewCollection)
+            {
+                if (v.GridControl != this) continue;
+                v.OnDataSourceChanged();
+                (v as ColumnView)?.ReloadServerRows();
+            }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+        public void BeginUpdate() => SuspendLayout();
+        public void EndUpdate() { ResumeLayout(); mainView?.RefreshData(); }
+
+        public class ViewCollectionList : NotifyingCollection<BaseView>
+        {
+            private readonly GridControl grid;
+            internal ViewCollectionList(GridControl grid) { this.grid = grid; }
+
+            protected override void InsertItem(int index, BaseView item)
+            {
+                if (item.GridControl == null) item.GridControl = grid;
+                base.InsertItem(index, item);
+            }
+        }
+    }
+
+    public class GridLevelTree
+    {
+        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
+    }
+
+    public class GridLevelNode
+    {
+        public BaseView LevelTemplate { get; set; }
+        public string RelationName { get; set; }
+        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
+    }
+
+    /// <summary>The grid's navigator; the grid shows none unless UseEmbeddedNavigator is set.</summary>
+    public class GridControlNavigator
+    {
+        public event NavigatorButtonClickEventHandler ButtonClick;
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public NavigatorButtons Buttons { get; } = new NavigatorButtons();
+        public NotifyingCollection<NavigatorCustomButton> CustomButtons { get; } = new NotifyingCollection<NavigatorCustomButton>();
+        public Padding Margin { get; set; }
+        public string TextStringFormat { get; set; }
+        public NavigatorButtonsTextLocation TextLocation { get; set; }
+    }
+}

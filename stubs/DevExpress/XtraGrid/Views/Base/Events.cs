@@ -1,0 +1,45 @@
+// Stands in for the DevExpress library (DevExpress.XtraGrid.Views.Base): the views' event arguments.
+using System;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public class FocusedRowChangedEventArgs : EventArgs
+    {
+        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        {
+            PrevFocusedRowHandle = prevFocusedRowHandle;
+            FocusedRowHandle = focusedRowHandle;
+        }
+
+        public int PrevFocusedRowHandle { get; }
+        public int FocusedRowHandle { get; }
+    }
+
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value) { RowHandle = rowHandle; Column = column; Value = value; }
+        public int RowHandle { get; }
+        public GridColumn Column { get; }
+        public object Value { get; }
+    }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int listSourceRowIndex)
+        {
+            Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = listSourceRowIndex;
+        }
+
+        public GridColumn Column { get; }
+        public object Value { get; }
+        public string DisplayText { get; set; }
+        public int ListSourceRowIndex { get; }
+    }
+}
