@@ -20,7 +20,6 @@ using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using QuanoVio.CephNex.EntityVO.SignalR.Request;
 using QuanoVio.CephNEX.Sync;
-using DevExpress.XtraEditors.DXErrorProvider;
 using QuanoVio.CephNex.Components;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.Interface.DataType.Database;

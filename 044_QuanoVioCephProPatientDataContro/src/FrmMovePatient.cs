@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.Enumeration;

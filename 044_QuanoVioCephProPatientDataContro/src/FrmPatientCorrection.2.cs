@@ -1,8 +1,6 @@
 using DevExpress.DataProcessing;
 using DevExpress.Utils;
-using DevExpress.Utils.CommonDialogs.Internal;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Components;

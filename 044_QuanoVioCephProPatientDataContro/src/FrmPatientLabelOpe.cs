@@ -1,4 +1,3 @@
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System;

@@ -2,8 +2,6 @@
 
 using System.Drawing;
 using DevExpress.Utils;
-using DevExpress.XtraBars.Ribbon.Internal;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 
 #endregion

@@ -36,22 +36,17 @@ namespace QuanoVio.CephPro.PatientDataControl
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Views.Layout;
     using System.Collections.Generic;
-    using DevExpress.XtraGrid.Views.Layout.Events;
     using DevExpress.Utils;
     using DevExpress.XtraGrid.Views.Layout.ViewInfo;
-    using DevExpress.XtraEditors.ViewInfo;
     using DevExpress.XtraTab;
     using DevExpress.Utils.Layout;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraGrid.Views.Grid;
-    using DevExpress.XtraGrid.Registrator;
-    using DevExpress.Utils.Taskbar;
     using Microsoft.WindowsAPICodePack.Taskbar;
     using QuanoVio.CephNEX.Sync.Business;
     using QuanoVio.CephNEX.Sync;
     using DevExpress.XtraGrid.Views.Tile;
     using QuanoVio.CephNex.EntityVO.Achievement;
-    using DevExpress.XtraGrid.Views.Card;
 
     public partial class PatientControl : DevExpress.XtraEditors.XtraUserControl
     {

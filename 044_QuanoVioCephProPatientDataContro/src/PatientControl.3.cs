@@ -33,7 +33,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using QuanoVio.CephNex.Service.ImageOption;
 using QuanoVio.CephPro.CloudStore;
-using DevExpress.XtraLayout.Helpers;
 using DevExpress.XtraGrid.Views.Base;
 using QuanoVio.CephPro.PatientDataControl.UC;
 using Newtonsoft.Json;
@@ -55,19 +54,12 @@ using Color = System.Drawing.Color;
 using DevExpress.Export;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraEditors.ViewInfo;
 using QuanoVio.CephPro.UserCenter;
 using DevExpress.XtraPdfViewer.Commands;
 using QuanoVio.CephPro.UI.SkinUI;
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010.Views;
-using DevExpress.XtraBars.Docking2010.Views.WindowsUI;
 using QuanoVio.CephPro.CloudStore.Models;
-using DevExpress.XtraBars.Docking.Helpers;
 using QuanoVio.CephPro.UtilityTool.UC;
 using System.Drawing;
-using DevExpress.XtraEditors.Drawing;
-using DevExpress.Data.Async;
 using QuanoVio.CephNex.Service.Task;
 using QuanoVio.CephPro.Utility.UI.LvResource;
 using static QuanoVio.CephNex.Common.Constant.GlobalVariable;
@@ -78,7 +70,6 @@ using static QuanoVio.CephPro.Config.SystemConfig;
 using QuanoVio.CephNex.EntityVO.Enums.Extensions;
 using QuanoVio.CephPro.PatientDataControl.UI.ExportFile;
 using System.Security.Cryptography;
-using DevExpress.XtraBars.Docking2010.Views.Widget;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {

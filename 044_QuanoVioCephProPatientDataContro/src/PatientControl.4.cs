@@ -4,7 +4,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.EntityVO;

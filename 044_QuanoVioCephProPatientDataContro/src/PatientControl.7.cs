@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraLayout.Customization.Controls;
 using DevExpress.XtraTab;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.Constant;

@@ -4,7 +4,6 @@ namespace QuanoVio.CephPro.PatientDataControl
     using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.BandedGrid;
-    using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
     using DevExpress.XtraGrid.Views.Grid;
     using DevExpress.XtraLayout;
     using DevExpress.XtraLayout.Utils;

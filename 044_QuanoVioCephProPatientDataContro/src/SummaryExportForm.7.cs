@@ -1,4 +1,3 @@
-using DevExpress.Utils.Win;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using QuanoVio.CephNex.Common;

@@ -1,6 +1,5 @@
 using DevExpress.Pdf;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraPdfViewer;

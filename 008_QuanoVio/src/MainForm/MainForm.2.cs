@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.XtraBars.Ribbon.ViewInfo;
 
 using QuanoVio.CephPro.BaseUI;
 using QuanoVio.CephPro.DBRecordLib;

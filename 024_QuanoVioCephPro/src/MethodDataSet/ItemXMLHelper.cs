@@ -1,5 +1,4 @@
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephPro.MethodDataSet;

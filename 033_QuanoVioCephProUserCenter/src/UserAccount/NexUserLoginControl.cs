@@ -1,6 +1,7 @@
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Extension;

@@ -4,7 +4,6 @@ using System.Collections;
 using QuanoVio.CephNex.Common.Constant;
 using DevExpress.Utils;
 using QuanoVio.I18N;
-using DevExpress.Skins;
 using DevExpress.Utils.Menu;
 using Newtonsoft.Json.Linq;
 using QuanoVio.CephNex.EntityVO;

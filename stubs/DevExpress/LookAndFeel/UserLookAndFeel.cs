@@ -12,6 +12,7 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public bool UseWindowsXPTheme { get; set; }
+        public Utils.DefaultBoolean TouchUIMode { get; set; }
 
         public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }

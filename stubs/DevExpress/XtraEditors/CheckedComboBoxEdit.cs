@@ -51,18 +51,15 @@ namespace DevExpress.XtraEditors
             return Properties.HasCustomDisplayText ? Properties.GetDisplayText(value) : text;
         }
 
+        /// <summary>The popup: a container holding the list of the items' check boxes.</summary>
         protected override Control CreatePopupControl()
         {
-            var list = new CheckedListBox { CheckOnClick = true, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, IntegralHeight = false };
+            var list = new CheckedListBoxControl { Dock = DockStyle.Fill, Items = Properties.Items };
             Properties.AppearanceDropDown.ApplyTo(list);
-            foreach (var item in Properties.Items) list.Items.Add(item.ToString(), item.CheckState);
-            list.Height = Math.Max(1, Math.Min(Properties.Items.Count, 10)) * list.ItemHeight + 6;
-            list.ItemCheck += (s, e) =>
-            {
-                Properties.Items[e.Index].CheckState = e.NewValue;
-                Properties.RaiseItemCheck(this, new Controls.ItemCheckEventArgs(e.Index, e.NewValue));
-            };
-            return list;
+            list.ItemCheck += (s, e) => Properties.RaiseItemCheck(this, e);
+            var container = new PopupContainerControl { Height = Math.Max(1, Math.Min(Properties.Items.Count, 10)) * list.ItemHeight + 6 };
+            container.Controls.Add(list);
+            return container;
         }
 
         protected override void OnPopupClosing(PopupCloseMode mode) => RefreshEditValue();

@@ -8,7 +8,13 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class PopupBaseEdit : ButtonEdit
+    /// <summary>An editor with a popup window.</summary>
+    public interface IPopupControl
+    {
+        Control PopupWindow { get; }
+    }
+
+    public class PopupBaseEdit : ButtonEdit, IPopupControl
     {
         private ToolStripDropDown dropDown;
         private PopupCloseMode closeMode;
@@ -31,6 +37,9 @@ namespace DevExpress.XtraEditors
         public event System.ComponentModel.CancelEventHandler QueryPopUp { add => Properties.QueryPopUp += value; remove => Properties.QueryPopUp -= value; }
 
         public bool IsPopupOpen => dropDown != null && dropDown.Visible;
+
+        /// <summary>The window the popup is shown in, while it is open.</summary>
+        public Control PopupWindow => dropDown;
 
         /// <summary>The control the popup shows; null for no popup.</summary>
         protected virtual Control CreatePopupControl() => null;
