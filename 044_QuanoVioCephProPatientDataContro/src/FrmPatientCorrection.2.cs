@@ -1,7 +1,5 @@
 using DevExpress.Utils;
-using DevExpress.Utils.CommonDialogs.Internal;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Components;

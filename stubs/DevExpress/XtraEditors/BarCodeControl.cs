@@ -1,31 +1,25 @@
-// Stands in for the DevExpress editors library (XtraEditors.BarCodeControl), which no registry
-// serves: a control that draws its Text as the bar code of its Symbology (ZXing.Net makes it).
+// Stands in for the DevExpress library (DevExpress.XtraEditors): a control that draws its Text as
+// a QR code, through ZXing.Net. Symbology holds the designer's generator settings.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraPrinting.BarCode;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public partial class BarCodeControl : Control
+    public class BarCodeControl : Control
     {
-        private BarCodeGeneratorBase symbology = new QRCodeGenerator();
-
         public BarCodeControl()
         {
-            DoubleBuffered = true;
-            SetStyle(ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             BackColor = Color.White;
         }
 
+        public object Symbology { get; set; }
         public bool AutoModule { get; set; }
         public bool ShowText { get; set; } = true;
-
-        public BarCodeGeneratorBase Symbology
-        {
-            get => symbology;
-            set { symbology = value; Invalidate(); }
-        }
+        public HorzAlignment HorizontalAlignment { get; set; }
+        public VertAlignment VerticalAlignment { get; set; }
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -36,17 +30,16 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            int textH = ShowText ? Font.Height : 0;
-            int size = Math.Min(ClientSize.Width, ClientSize.Height - textH);
-            using (var code = symbology?.Render(Text, size))
+            if (string.IsNullOrEmpty(Text)) return;
+            int side = Math.Max(21, Math.Min(Width, Height) - (ShowText ? Font.Height : 0));
+            var writer = new ZXing.BarcodeWriter
             {
-                if (code == null) return;
-                var (x, y) = Place(code.Size, textH);
-                e.Graphics.DrawImage(code, x, y, code.Width, code.Height);
-                if (ShowText)
-                    TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, y + code.Height, ClientSize.Width, textH), ForeColor,
-                        TextFormatFlags.HorizontalCenter);
-            }
+                Format = ZXing.BarcodeFormat.QR_CODE,
+                Options = new ZXing.QrCode.QrCodeEncodingOptions { Width = side, Height = side, Margin = 1, CharacterSet = "UTF-8" },
+            };
+            using (var bitmap = writer.Write(Text))
+                e.Graphics.DrawImage(bitmap, (Width - bitmap.Width) / 2, (Height - bitmap.Height - (ShowText ? Font.Height : 0)) / 2, bitmap.Width, bitmap.Height);
+            if (ShowText) TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, Height - Font.Height, Width, Font.Height), ForeColor, TextFormatFlags.HorizontalCenter);
         }
     }
 }

@@ -15,6 +15,19 @@ namespace DevExpress.XtraPdfViewer
 
     public enum PdfZoomMode { Custom, ActualSize, PageLevel, FitToWidth, FitToVisible }
 
+    /// <summary>The viewer's context menu (zoom modes); DisposeManager removes it.</summary>
+    public class PdfViewerMenuManager
+    {
+        private readonly PdfViewer viewer;
+        internal PdfViewerMenuManager(PdfViewer viewer) { this.viewer = viewer; }
+
+        public void DisposeManager()
+        {
+            viewer.Pages.ContextMenuStrip?.Dispose();
+            viewer.Pages.ContextMenuStrip = null;
+        }
+    }
+
     public class PdfViewer : Control
     {
         private readonly FlowLayoutPanel pages = new FlowLayoutPanel
@@ -26,7 +39,16 @@ namespace DevExpress.XtraPdfViewer
         public PdfViewer()
         {
             Controls.Add(pages);
+            MenuManager = new PdfViewerMenuManager(this);
+            var menu = new ContextMenuStrip();
+            foreach (var mode in new[] { PdfZoomMode.ActualSize, PdfZoomMode.PageLevel, PdfZoomMode.FitToWidth })
+                menu.Items.Add(mode.ToString(), null, (s, e) => { ZoomMode = mode; ShowPages(); });
+            pages.ContextMenuStrip = menu;
         }
+
+        internal FlowLayoutPanel Pages => pages;
+
+        public PdfViewerMenuManager MenuManager { get; }
 
         public PdfNavigationPaneVisibility NavigationPaneInitialVisibility { get; set; }
         public bool ReadOnly { get; set; }

@@ -19,7 +19,7 @@ namespace DevExpress.XtraRichEdit.Commands
         /// <summary>The state the command runs with, set by ForceExecute.</summary>
         protected ICommandUIState State { get; private set; }
 
-        public virtual ICommandUIState CreateDefaultCommandUIState() => new DefaultCommandUIState();
+        public virtual ICommandUIState CreateDefaultCommandUIState() => new CommandUIState();
 
         public virtual void Execute() => ForceExecute(CreateDefaultCommandUIState());
 
@@ -53,5 +53,13 @@ namespace DevExpress.XtraRichEdit.Commands
         {
             if (Control is RichEditControl c) c.Box.ZoomFactor = 1f;
         }
+    }
+
+    internal class CommandUIState : ICommandUIState
+    {
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public bool Checked { get; set; }
+        public object EditValue { get; set; }
     }
 }
