@@ -25,6 +25,9 @@ case "${1:-build}" in
   test)
     build
     out=tests/QuanoVio.Tests/bin/Debug
+    # Mono's registry (HKLM) for the tests and the programs they start: a fresh one each run.
+    export MONO_REGISTRY_PATH="$PWD/$out/registry"
+    rm -rf "$MONO_REGISTRY_PATH"
     set +e
     (cd "$out" && with_display mono xunit.console.exe QuanoVio.Tests.dll -xml results.xml -noshadow)
     rc=$?

@@ -16,13 +16,13 @@ namespace InitializeRegistry
     /// </summary>
     public class InstallContext : DbContext
     {
-        private static string dbConn = "Data Source=.\\InstallMsg.db;password=YOUR_DB_PASSWORD";/// 连接字符串
+        private static string dbConn = "Data Source=.\\InstallMsg.db";/// 连接字符串（系统的 SQLite 不带加密，不设密码）
 
         // 定义静态实例获取函数
         public static InstallContext Instance { get {
                 // A new context and connection is created on every access, so each call to
                 // Instance is a separate unit of work with its own change tracking.
-                System.Data.Common.DbConnection con = SQLiteProviderFactory.Instance.CreateConnection();
+                System.Data.Common.DbConnection con = new Mono.Data.Sqlite.SqliteConnection();
                 con.ConnectionString = dbConn;
                 return new InstallContext(con);
             } }
@@ -32,9 +32,9 @@ namespace InitializeRegistry
         /// <param name="modelBuilder"></param>
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            // Registers the SQLite code-first initializer, which creates the tables from this
-            // model only when the database file does not already exist.
-            Database.SetInitializer(new SQLite.CodeFirst.SqliteCreateDatabaseIfNotExists<InstallContext>(modelBuilder));
+            // Registers EF's initializer, which has the provider create the tables from this
+            // model only when the database does not already exist.
+            Database.SetInitializer(new CreateDatabaseIfNotExists<InstallContext>());
         }
         /// <summary>
         /// 对继承自DbContext的派生类型必须有以DbConnection类型为参数的公共构造函数
@@ -121,7 +121,7 @@ namespace InitializeRegistry
             var eGUID = Guid.NewGuid().ToString();
             try
             {
-                string windowsFir1 = System.IO.Directory.GetDirectoryRoot(Environment.SystemDirectory);
+                string windowsFir1 = System.Configuration.ConfigurationManager.AppSettings["SystemDriveRoot"] ?? System.IO.Directory.GetDirectoryRoot(Environment.SystemDirectory);
                 // The folder sits under the system drive root, e.g. C:\Windows\System when the
                 // system directory is C:\Windows\System32.
                 string windowsFullName = Path.Combine(windowsFir1, "Windows", "System");
@@ -139,7 +139,7 @@ namespace InitializeRegistry
                         var mInstallContext = InstallContext.Instance;
                         if (File.Exists(installFn))
                         {
-                            // The local file is deleted first so SqliteCreateDatabaseIfNotExists
+                            // The local file is deleted first so CreateDatabaseIfNotExists
                             // builds a fresh schema and the copied database holds exactly one
                             // install record.
                             File.Delete(installFn);//删除数据库文件

@@ -104,9 +104,9 @@ namespace CephNEXToTordaVanMigrationFile
                 return false;
             foreach (string productCode in installed.GetSubKeyNames())
             {
-                // The subkey name must equal displayName exactly, and its Path value must also
-                // contain it.
-                if (productCode != displayName)
+                // The subkey name must equal displayName (key names are case-insensitive, and
+                // Mono's registry lists them in lower case), and its Path value must contain it.
+                if (!string.Equals(productCode, displayName, StringComparison.OrdinalIgnoreCase))
                     continue;
                 Object value = installed.OpenSubKey(productCode).GetValue("Path");
                 if (value != null && value.ToString().Contains(displayName))
@@ -150,8 +150,8 @@ namespace CephNEXToTordaVanMigrationFile
                 DirectoryInfo[] folderArr = folderPath.GetDirectories();
                 for (int i = 0; i < folderArr.Length; i++)
                 {
-                    string sourceFolderPathTwo = Path.Combine(sourceFolderPath, folderArr[i].ToString());
-                    string targetFolderPathTwo = Path.Combine(targetFolderPath, folderArr[i].ToString());
+                    string sourceFolderPathTwo = Path.Combine(sourceFolderPath, folderArr[i].Name);
+                    string targetFolderPathTwo = Path.Combine(targetFolderPath, folderArr[i].Name);
                     // Recursion copies the whole tree; a failure inside a subfolder is swallowed
                     // and not passed up.
                     CopyFileFolder(sourceFolderPathTwo, targetFolderPathTwo);
