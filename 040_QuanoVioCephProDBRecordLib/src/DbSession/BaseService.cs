@@ -1,5 +1,6 @@
 using QuanoVio.CephPro.Entity;
 using LinqKit;
+using LinqKit.Core;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
