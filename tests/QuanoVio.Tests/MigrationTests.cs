@@ -29,7 +29,8 @@ namespace QuanoVio.Tests
 
         public void Dispose()
         {
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio\CephNEX", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio\TordaVan", false);
             Directory.Delete(root, true);
         }
 
