@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
-using DevExpress.XtraGrid.Controls;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -33,7 +31,6 @@ using MessageCenter;
 using Newtonsoft.Json;
 using NLog;
 using Timer = System.Timers.Timer;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {

@@ -1,6 +1,4 @@
-using DevExpress.Pdf;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraPdfViewer;

@@ -14,6 +14,10 @@ namespace QuanoVio.CephPro.Entity.Config
         /// 高清3D
         /// </summary>
         HIRES3D = 1,
+
+        /// <summary>
+        /// 未知
+        /// </summary>
         UNDEFINED = -1,
 
     }
