@@ -82,8 +82,9 @@ static class Ai
             return Ok("");
         });
 
-        // Chunked upload (sliceIndex 1..total, or one request without it); the answer is also
-        // kept by the image hash for HashResult.
+        // Chunked upload (sliceIndex 1..total, or one request without it); the joined file must
+        // have the MD5 the client names as its hash. The answer is also kept by that hash for
+        // HashResult.
         app.MapPost("ai/GetClassifyResult", async (HttpContext c, string imageUID, string hash, int sliceIndex = 0, int total = 0) =>
         {
             var chunk = await Upload(c);
@@ -93,6 +94,8 @@ static class Ai
             if (sliceIndex < total) return Results.Json(new { Result = "uploading", Message = "" });
             var image = File.ReadAllBytes(part);
             File.Delete(part);
+            if (hash != null && !hash.Equals(Md5(image), StringComparison.OrdinalIgnoreCase))
+                return Results.Json(new { Result = "failure", Message = "哈希不符" });
             if (Size(image) is not { } size) return Results.Json(new { Result = "failure", Message = "不是图像" });
             var result = JsonSerializer.Serialize(new { type = AutoType(size), FlipFlag = false });
             lock (Db.Sync) { Db.Part("hashResults")[hash ?? Md5(image)] = result; Db.Save(); }
