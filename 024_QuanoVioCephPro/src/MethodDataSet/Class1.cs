@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using QuanoVio.CephNex.Common.Enumeration;
-using QuanoVio.CephNex.Common.Common;
 
 namespace QuanoVio.CephPro.MethodDataSet
 {

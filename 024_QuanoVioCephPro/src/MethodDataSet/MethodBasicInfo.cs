@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using QuanoVio.CephNex.Common.Enumeration;
-using QuanoVio.CephNex.Common.Common;
 
 namespace QuanoVio.CephPro.MethodDataSet
 {

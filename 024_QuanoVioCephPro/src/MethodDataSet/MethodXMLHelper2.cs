@@ -1,4 +1,3 @@
-using QuanoVio.CephNex.Common.Log;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -257,5 +257,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
         AngleRatio = 72,
         HeightRatio = 73,
         Area = 74,
+        LinearMeasure = Linear,
+        DistanceMeasure = 75,
     }
 }

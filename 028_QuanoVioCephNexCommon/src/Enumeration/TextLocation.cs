@@ -18,6 +18,13 @@ namespace QuanoVio.CephNex.Common.Enumeration
         RightTop = TopRight,
         RightUp = TopRight,
         LeftBottom = BottomLeft,
-        RightBottom = BottomRight
+        RightBottom = BottomRight,
+        /// <summary>
+        /// The old measurement data set's names for the stored values 0 to 3.
+        /// </summary>
+        Left = TopLeft,
+        Top = TopRight,
+        Right = BottomLeft,
+        Bottom = BottomRight
     }
 }

@@ -2,7 +2,6 @@ using System.Data.Common;
 using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
-using QuanoVio.CephPro.Common;
 namespace QuanoVio.CephPro.Utility.ImageTool
 {
     /// <summary>
