@@ -37,7 +37,6 @@ namespace QuanoVio.CephPro.PatientDataControl
     using DevExpress.XtraGrid.Views.Layout;
     using System.Collections.Generic;
     using DevExpress.Utils;
-    using DevExpress.XtraGrid.Views.Layout.ViewInfo;
     using DevExpress.XtraTab;
     using DevExpress.Utils.Layout;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;

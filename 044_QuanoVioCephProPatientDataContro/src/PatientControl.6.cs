@@ -6,7 +6,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.RESTResult;
 using QuanoVio.CephNex.Common.Result;

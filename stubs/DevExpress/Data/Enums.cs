@@ -4,18 +4,12 @@ using System.ComponentModel;
 
 namespace DevExpress.Data
 {
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
     public enum ColumnSortOrder { None, Ascending, Descending }
     public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    public class SelectionChangedEventArgs : EventArgs
-    {
-        public SelectionChangedEventArgs(CollectionChangeAction action, int controllerRow) { Action = action; ControllerRow = controllerRow; }
-        public CollectionChangeAction Action { get; }
-        public int ControllerRow { get; }
-    }
+    public class SelectionChangedEventArgs : EventArgs { }
 }
 
 namespace DevExpress.Data.Filtering

@@ -93,7 +93,6 @@ namespace DevExpress.Data
 
         public VirtualServerModeConfigurationInfo ConfigurationInfo { get; }
         public CancellationToken CancellationToken { get; }
-        public object UserData { get; set; }
 
         /// <summary>The page being fetched; the source takes its rows as it completes.</summary>
         public Task<VirtualServerModeRowsTaskResult> RowsTask
@@ -105,16 +104,14 @@ namespace DevExpress.Data
 
     public class VirtualServerModeRowsTaskResult
     {
-        public VirtualServerModeRowsTaskResult(ICollection rows, bool moreRowsAvailable, object userData = null)
+        public VirtualServerModeRowsTaskResult(ICollection rows, bool moreRowsAvailable)
         {
             Rows = rows;
             MoreRowsAvailable = moreRowsAvailable;
-            UserData = userData;
         }
 
         public ICollection Rows { get; }
         public bool MoreRowsAvailable { get; }
-        public object UserData { get; }
     }
 
     public class VirtualServerModeConfigurationInfo

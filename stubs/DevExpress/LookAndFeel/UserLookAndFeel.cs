@@ -11,10 +11,8 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "DevExpress Style";
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
         public Utils.DefaultBoolean TouchUIMode { get; set; }
 
-        public void SetSkinStyle(string skinName) { SkinName = skinName; }
     }
 
     public class DefaultLookAndFeel : System.ComponentModel.Component

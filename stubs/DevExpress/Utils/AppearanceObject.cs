@@ -33,8 +33,6 @@ namespace DevExpress.Utils
         public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; } }
         public Image Image { get => image; set { image = value; Options.UseImage = value != null; } }
 
-        public Font GetFont() => Options.UseFont && font != null ? font : SystemFonts.DefaultFont;
-
         /// <summary>Applies the used values to a control.</summary>
         public void ApplyTo(System.Windows.Forms.Control control)
         {
@@ -45,15 +43,6 @@ namespace DevExpress.Utils
                 try { control.BackColor = backColor; }
                 catch (ArgumentException) { control.BackColor = Color.FromArgb(255, backColor); }
             }
-        }
-
-        public void Assign(AppearanceObject source)
-        {
-            font = source.font; foreColor = source.foreColor; backColor = source.backColor;
-            backColor2 = source.backColor2; borderColor = source.borderColor; image = source.image;
-            Options.Assign(source.Options);
-            TextOptions.Assign(source.TextOptions);
-            OnChanged();
         }
 
         internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -76,12 +65,6 @@ namespace DevExpress.Utils
         public bool UseBorderColor { get => useBorderColor; set { useBorderColor = value; owner.OnChanged(); } }
         public bool UseTextOptions { get => useTextOptions; set { useTextOptions = value; owner.OnChanged(); } }
         public bool UseImage { get => useImage; set { useImage = value; owner.OnChanged(); } }
-
-        internal void Assign(AppearanceOptions o)
-        {
-            useFont = o.useFont; useForeColor = o.useForeColor; useBackColor = o.useBackColor;
-            useBorderColor = o.useBorderColor; useTextOptions = o.useTextOptions; useImage = o.useImage;
-        }
     }
 
     public class TextOptions
@@ -94,12 +77,11 @@ namespace DevExpress.Utils
 
         public HorzAlignment HAlignment { get => hAlignment; set { hAlignment = value; owner.OnChanged(); } }
         public VertAlignment VAlignment { get => vAlignment; set { vAlignment = value; owner.OnChanged(); } }
-        public WordWrap WordWrap { get; set; }
         public Trimming Trimming { get; set; }
         public HKeyPrefix HotkeyPrefix { get; set; }
 
         /// <summary>The alignment as a WinForms ContentAlignment.</summary>
-        public System.Drawing.ContentAlignment ToContentAlignment(System.Drawing.ContentAlignment fallback)
+        internal System.Drawing.ContentAlignment ToContentAlignment(System.Drawing.ContentAlignment fallback)
         {
             int col = hAlignment == HorzAlignment.Near ? 0 : hAlignment == HorzAlignment.Center ? 1 : hAlignment == HorzAlignment.Far ? 2 : -1;
             int row = vAlignment == VertAlignment.Top ? 0 : vAlignment == VertAlignment.Center ? 1 : vAlignment == VertAlignment.Bottom ? 2 : -1;
@@ -107,12 +89,6 @@ namespace DevExpress.Utils
             if (col < 0) col = fb % 4;
             if (row < 0) row = fb / 4;
             return (System.Drawing.ContentAlignment)(1 << (row * 4 + col));
-        }
-
-        internal void Assign(TextOptions o)
-        {
-            hAlignment = o.hAlignment; vAlignment = o.vAlignment; WordWrap = o.WordWrap;
-            Trimming = o.Trimming; HotkeyPrefix = o.HotkeyPrefix;
         }
     }
 }

@@ -11,11 +11,9 @@ namespace DevExpress.Utils
 
         public Control OwnerControl { get; set; }
 
-        public void ShowBeakForm() => ShowPopup();
-
-        public void ShowPopup()
+        public void ShowBeakForm()
         {
-            HidePopup();
+            dropDown?.Close();
             var host = new ToolStripControlHost(this) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = Size };
             dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             dropDown.Items.Add(host);
@@ -25,14 +23,5 @@ namespace DevExpress.Utils
             else dropDown.Show(Cursor.Position);
         }
 
-        public void HideBeakForm() => HidePopup();
-
-        public void HidePopup()
-        {
-            if (dropDown == null) return;
-            var old = dropDown;
-            dropDown = null;
-            old.Close();
-        }
     }
 }

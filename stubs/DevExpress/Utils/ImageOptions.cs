@@ -40,7 +40,6 @@ namespace DevExpress.XtraEditors
 {
     public class SimpleButtonImageOptions : DevExpress.Utils.ImageOptions { }
     public class LabelControlImageOptions : DevExpress.Utils.ImageOptions { }
-    public class GroupCaptionImageOptions : DevExpress.Utils.ImageOptions { }
 }
 
 namespace DevExpress.XtraEditors.Controls

@@ -6,9 +6,7 @@ namespace DevExpress.Utils
 {
     public class KeyShortcut
     {
-        public static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);
-        public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
+        public KeyShortcut(Keys key) { }
     }
 
     /// <summary>How a value is turned into display text.</summary>
@@ -16,25 +14,19 @@ namespace DevExpress.Utils
     {
         public FormatType FormatType { get; set; }
         public string FormatString { get; set; } = "";
-        public IFormatProvider Format { get; set; }
 
         public string GetDisplayText(object value)
         {
             if (value == null || value is DBNull) return "";
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable f)
-                return FormatString.Contains("{") ? string.Format(Format, FormatString, value) : f.ToString(FormatString, Format);
+                return FormatString.Contains("{") ? string.Format(FormatString, value) : f.ToString(FormatString, null);
             return value.ToString();
         }
     }
 
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
-    public class HyperlinkClickEventArgs : EventArgs
-    {
-        public string Link { get; set; }
-        public string Text { get; set; }
-        public MouseEventArgs MouseArgs { get; set; }
-    }
+    public class HyperlinkClickEventArgs : EventArgs { }
 
     public class DXMouseEventArgs : MouseEventArgs
     {

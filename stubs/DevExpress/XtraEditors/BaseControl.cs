@@ -1,6 +1,5 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): the base of the editors and
-// styled controls, a WinForms Control with an appearance and a tooltip.
-using System;
+// styled controls, a WinForms Control with a look-and-feel and a tooltip.
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -9,14 +8,10 @@ namespace DevExpress.XtraEditors
 {
     public class BaseControl : Control
     {
-        private string toolTip;
         private static readonly ToolTip tips = new ToolTip();
+        private string toolTip;
 
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public ToolTipController ToolTipController { get; set; }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipIconType ToolTipIconType { get; set; }
-        public string ToolTipTitle { get; set; }
 
         public string ToolTip
         {

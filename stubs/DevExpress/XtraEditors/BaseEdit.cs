@@ -47,13 +47,9 @@ namespace DevExpress.XtraEditors
             set => SetEditValue(value, true);
         }
 
-        public bool IsModified { get; set; }
         public object MenuManager { get; set; }
         public bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
-        public string ErrorText { get; set; }
-        public bool EnterMoveNextControl { get; set; }
         public new BorderStyles BorderStyle { get => properties.BorderStyle; set => properties.BorderStyle = value; }
-        public bool IsEditorActive => Inner != null && Inner.Focused;
 
         /// <summary>Sets the value, letting EditValueChanging refuse it; shows it when asked.</summary>
         protected bool SetEditValue(object value, bool show)
@@ -61,7 +57,6 @@ namespace DevExpress.XtraEditors
             if (Equals(editValue, value)) { if (show) UpdateDisplay(); return true; }
             var e = new ChangingEventArgs(editValue, value);
             EditValueChanging?.Invoke(this, e);
-            properties.RaiseEditValueChanging(this, e);
             if (e.Cancel) { UpdateDisplay(); return false; }
             editValue = e.NewValue;
             if (show || !Equals(e.NewValue, value)) UpdateDisplay();
@@ -69,12 +64,7 @@ namespace DevExpress.XtraEditors
             return true;
         }
 
-        protected virtual void OnEditValueChanged()
-        {
-            IsModified = true;
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
-            properties.RaiseEditValueChanged(this);
-        }
+        protected virtual void OnEditValueChanged() => EditValueChanged?.Invoke(this, EventArgs.Empty);
 
         /// <summary>Shows the EditValue in the inner control.</summary>
         protected virtual void UpdateDisplay() { }
@@ -87,10 +77,6 @@ namespace DevExpress.XtraEditors
             if (!properties.AllowFocused) Inner.TabStop = false;
             UpdateDisplay();
         }
-
-        public virtual string GetDisplayText(object value) => properties.GetDisplayText(value);
-
-        public bool DoValidate() => true;
 
         public void BeginInit() => initializing++;
 
@@ -105,10 +91,10 @@ namespace DevExpress.XtraEditors
             Inner = inner;
             inner.Dock = DockStyle.Fill;
             Controls.Add(inner);
-            inner.KeyDown += (s, e) => { OnKeyDown(e); properties.RaiseKeyDown(this, e); };
+            inner.KeyDown += (s, e) => OnKeyDown(e);
             inner.KeyUp += (s, e) => OnKeyUp(e);
             inner.KeyPress += (s, e) => { OnKeyPress(e); properties.RaiseKeyPress(this, e); };
-            inner.Click += (s, e) => { OnClick(e); properties.RaiseClick(this); };
+            inner.Click += (s, e) => OnClick(e);
             inner.DoubleClick += (s, e) => OnDoubleClick(e);
             inner.MouseDown += (s, e) => OnMouseDown(Shift(e));
             inner.MouseUp += (s, e) => OnMouseUp(Shift(e));
@@ -138,14 +124,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnLeave(e);
             properties.RaiseLeave(this);
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            if (Inner == null) return;
-            if (Enabled) properties.Appearance.ApplyTo(Inner);
-            else properties.AppearanceDisabled.ApplyTo(Inner);
         }
 
         protected override Size DefaultSize => new Size(100, 20);

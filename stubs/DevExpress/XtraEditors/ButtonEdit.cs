@@ -1,7 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a text editor with buttons at its
 // side, each raising ButtonClick.
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -22,25 +21,15 @@ namespace DevExpress.XtraEditors
             remove => Properties.ButtonClick -= value;
         }
 
-        public event ButtonPressedEventHandler ButtonPressed
-        {
-            add => Properties.ButtonPressed += value;
-            remove => Properties.ButtonPressed -= value;
-        }
-
-        /// <summary>Whether a button is drawn for this kind (a combo's own arrow may be hidden).</summary>
-        protected virtual bool ShowsButton(EditorButton button) => button.Visible;
-
         protected override void OnPropertiesChanged()
         {
             foreach (var b in buttons) { Controls.Remove(b); b.Dispose(); }
             buttons.Clear();
-            var list = Properties.Buttons;
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < Properties.Buttons.Count; i++)
             {
-                var eb = list[i];
+                var eb = Properties.Buttons[i];
                 eb.Index = i;
-                if (!ShowsButton(eb)) continue;
+                if (!eb.Visible) continue;
                 var image = eb.ImageOptions.GetImage();
                 var b = new Button
                 {
@@ -64,8 +53,6 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Raises ButtonClick for a button; popup editors open their popup instead.</summary>
-        public virtual void PerformClick(EditorButton button) => OnClickButton(button);
-
         protected virtual void OnClickButton(EditorButton button) => Properties.RaiseButtonClick(this, button);
     }
 }

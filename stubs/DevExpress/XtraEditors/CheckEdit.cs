@@ -1,8 +1,7 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a check box (CheckEdit) and an
-// on/off switch (ToggleSwitch), on a WinForms CheckBox.
+// on/off switch (ToggleSwitch), on a WinForms CheckBox; EditValue is whether it is checked.
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -15,12 +14,7 @@ namespace DevExpress.XtraEditors
         {
             CheckBox = new CheckBox { AutoSize = false, UseVisualStyleBackColor = true };
             AttachInner(CheckBox);
-            CheckBox.CheckStateChanged += (s, e) =>
-            {
-                if (showing) return;
-                EditValue = CheckBox.CheckState == CheckState.Checked ? Properties.ValueChecked
-                    : CheckBox.CheckState == CheckState.Indeterminate ? Properties.ValueGrayed : Properties.ValueUnchecked;
-            };
+            CheckBox.CheckedChanged += (s, e) => { if (!showing) EditValue = CheckBox.Checked; };
             base.EditValue = false;
         }
 
@@ -36,19 +30,10 @@ namespace DevExpress.XtraEditors
             remove => Properties.CheckedChanged -= value;
         }
 
-        public event EventHandler CheckStateChanged;
-
         public bool Checked
         {
-            get => CheckState == CheckState.Checked;
-            set => EditValue = value ? Properties.ValueChecked : Properties.ValueUnchecked;
-        }
-
-        public CheckState CheckState
-        {
-            get => Equals(EditValue, Properties.ValueChecked) ? CheckState.Checked
-                : Properties.AllowGrayed && Equals(EditValue, Properties.ValueGrayed) ? CheckState.Indeterminate : CheckState.Unchecked;
-            set => EditValue = value == CheckState.Checked ? Properties.ValueChecked : value == CheckState.Indeterminate ? Properties.ValueGrayed : Properties.ValueUnchecked;
+            get => EditValue is bool b && b;
+            set => EditValue = value;
         }
 
         public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
@@ -56,7 +41,7 @@ namespace DevExpress.XtraEditors
         protected override void UpdateDisplay()
         {
             showing = true;
-            CheckBox.CheckState = CheckState;
+            CheckBox.Checked = Checked;
             showing = false;
         }
 
@@ -64,13 +49,11 @@ namespace DevExpress.XtraEditors
         {
             base.OnEditValueChanged();
             Properties.RaiseCheckedChanged(this);
-            CheckStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected override void OnPropertiesChanged()
         {
             CheckBox.Text = Properties.Caption;
-            CheckBox.ThreeState = Properties.AllowGrayed;
             CheckBox.AutoCheck = !Properties.ReadOnly;
             base.OnPropertiesChanged();
         }
@@ -86,8 +69,6 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemToggleSwitch();
 
-        public new RepositoryItemToggleSwitch Properties => (RepositoryItemToggleSwitch)base.Properties;
-
         public event EventHandler Toggled;
 
         public bool IsOn { get => Checked; set => Checked = value; }
@@ -101,13 +82,7 @@ namespace DevExpress.XtraEditors
         protected override void UpdateDisplay()
         {
             base.UpdateDisplay();
-            CheckBox.Text = Properties.ShowText ? (IsOn ? Properties.OnText : Properties.OffText) : "";
-        }
-
-        protected override void OnPropertiesChanged()
-        {
-            base.OnPropertiesChanged();
-            UpdateDisplay();
+            CheckBox.Text = IsOn ? "On" : "Off";
         }
     }
 }

@@ -1,10 +1,9 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a drop-down of check boxes. Its
-// EditValue lists the checked items' values: as a List<object> or as separated text.
+// EditValue lists the checked items' values: as a List<object> or as comma-separated text.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -13,6 +12,8 @@ namespace DevExpress.XtraEditors
 
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
+        private const char Separator = ',';
+
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckedComboBoxEdit();
 
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
@@ -23,23 +24,10 @@ namespace DevExpress.XtraEditors
             TextBox.ReadOnly = true;
         }
 
-        /// <summary>Sets EditValue from the checked items.</summary>
-        public void RefreshEditValue()
-        {
-            var values = Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
-            EditValue = Properties.EditValueType == EditValueTypeCollection.List
-                ? (object)values
-                : string.Join(Properties.SeparatorChar + " ", values.Select(v => Convert.ToString(v)));
-        }
-
-        public void SetEditValue(object value) => EditValue = value;
-
-        public void CheckAll() { foreach (var i in Properties.Items) i.CheckState = CheckState.Checked; RefreshEditValue(); }
-
         protected override void OnEditValueChanged()
         {
             var values = EditValue is IEnumerable<object> list ? list.Select(v => Convert.ToString(v)).ToList()
-                : Convert.ToString(EditValue).Split(Properties.SeparatorChar).Select(s => s.Trim()).ToList();
+                : Convert.ToString(EditValue).Split(Separator).Select(s => s.Trim()).ToList();
             foreach (var item in Properties.Items)
                 item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
             base.OnEditValueChanged();
@@ -47,7 +35,7 @@ namespace DevExpress.XtraEditors
 
         protected override string DisplayText(object value)
         {
-            var text = string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+            var text = string.Join(Separator + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
             return Properties.HasCustomDisplayText ? Properties.GetDisplayText(value) : text;
         }
 
@@ -56,12 +44,18 @@ namespace DevExpress.XtraEditors
         {
             var list = new CheckedListBoxControl { Dock = DockStyle.Fill, Items = Properties.Items };
             Properties.AppearanceDropDown.ApplyTo(list);
-            list.ItemCheck += (s, e) => Properties.RaiseItemCheck(this, e);
             var container = new PopupContainerControl { Height = Math.Max(1, Math.Min(Properties.Items.Count, 10)) * list.ItemHeight + 6 };
             container.Controls.Add(list);
             return container;
         }
 
-        protected override void OnPopupClosing(PopupCloseMode mode) => RefreshEditValue();
+        /// <summary>Takes the checked items as the value.</summary>
+        protected override void OnPopupClosing()
+        {
+            var values = Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
+            EditValue = Properties.EditValueType == EditValueTypeCollection.List
+                ? (object)values
+                : string.Join(Separator + " ", values.Select(v => Convert.ToString(v)));
+        }
     }
 }

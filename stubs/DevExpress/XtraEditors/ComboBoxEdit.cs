@@ -34,39 +34,29 @@ namespace DevExpress.XtraEditors
             remove => Properties.SelectedIndexChanged -= value;
         }
 
-        public event EventHandler SelectedValueChanged
-        {
-            add => Properties.SelectedValueChanged += value;
-            remove => Properties.SelectedValueChanged -= value;
-        }
-
-        /// <summary>The items the popup lists.</summary>
-        protected virtual IList Items => Properties.Items;
-
-        /// <summary>The EditValue an item stands for.</summary>
-        protected virtual object ItemValue(object item) => item;
+        private IList Items => Properties.Items;
 
         public int SelectedIndex
         {
             get
             {
                 for (int i = 0; i < Items.Count; i++)
-                    if (Equals(ItemValue(Items[i]), EditValue) || (EditValue is string s && s == Convert.ToString(Items[i]) && s != "")) return i;
+                    if (Equals(Items[i], EditValue) || (EditValue is string s && s == Convert.ToString(Items[i]) && s != "")) return i;
                 return -1;
             }
-            set => EditValue = value >= 0 && value < Items.Count ? ItemValue(Items[value]) : null;
+            set => EditValue = value >= 0 && value < Items.Count ? Items[value] : null;
         }
 
         public object SelectedItem
         {
             get { int i = SelectedIndex; return i >= 0 ? Items[i] : EditValue; }
-            set { int i = Items.IndexOf(value); EditValue = i >= 0 ? ItemValue(value) : value; }
+            set { int i = Items.IndexOf(value); EditValue = i >= 0 ? value : value; }
         }
 
         protected override string DisplayText(object value)
         {
             foreach (var item in Items)
-                if (Equals(ItemValue(item), value)) return Properties.HasCustomDisplayText ? Properties.GetDisplayText(value) : Convert.ToString(item);
+                if (Equals(item, value)) return Properties.HasCustomDisplayText ? Properties.GetDisplayText(value) : Convert.ToString(item);
             return base.DisplayText(value);
         }
 
@@ -85,7 +75,7 @@ namespace DevExpress.XtraEditors
             Properties.AppearanceDropDown.ApplyTo(list);
             foreach (var item in Items) list.Items.Add(Convert.ToString(item));
             list.SelectedIndex = SelectedIndex;
-            list.Height = Math.Max(1, Math.Min(Items.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
+            list.Height = Math.Max(1, Math.Min(Items.Count, 7)) * list.ItemHeight + 4;
             list.MouseClick += (s, e) =>
             {
                 int i = list.IndexFromPoint(e.Location);
@@ -96,20 +86,9 @@ namespace DevExpress.XtraEditors
             list.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter && list.SelectedIndex >= 0) { SelectedIndex = list.SelectedIndex; ClosePopup(); }
-                else if (e.KeyCode == Keys.Escape) CancelPopup();
+                else if (e.KeyCode == Keys.Escape) ClosePopup();
             };
             return list;
         }
-    }
-
-    public class ImageComboBoxEdit : ComboBoxEdit
-    {
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemImageComboBox();
-
-        public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
-
-        protected override IList Items => Properties.Items;
-
-        protected override object ItemValue(object item) => item is ImageComboBoxItem ic ? ic.Value : item;
     }
 }

@@ -70,7 +70,6 @@ namespace DevExpress.XtraEditors
     {
         public NavigatorButtonClickEventArgs(NavigatorButtonBase button) { Button = button; }
         public NavigatorButtonBase Button { get; }
-        public bool Handled { get; set; }
     }
 
     public class DataNavigator : Control
@@ -94,7 +93,6 @@ namespace DevExpress.XtraEditors
         public bool ShowToolTips { get; set; }
         private NavigatorButtonsTextLocation textLocation = NavigatorButtonsTextLocation.Center;
         public NavigatorButtonsTextLocation TextLocation { get => textLocation; set { textLocation = value; Rebuild(); } }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public string TextStringFormat
         {
@@ -102,8 +100,7 @@ namespace DevExpress.XtraEditors
             set { textStringFormat = value ?? ""; label.Text = textStringFormat; }
         }
 
-        /// <summary>Raises ButtonClick for a button, as a click on it does.</summary>
-        public void PerformClick(NavigatorButtonBase button) => ButtonClick?.Invoke(this, new NavigatorButtonClickEventArgs(button));
+        private void PerformClick(NavigatorButtonBase button) => ButtonClick?.Invoke(this, new NavigatorButtonClickEventArgs(button));
 
         private void Rebuild()
         {

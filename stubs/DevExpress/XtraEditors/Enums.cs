@@ -5,7 +5,6 @@ namespace DevExpress.XtraEditors
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum TileItemContentAlignment { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Manual }
     public enum TileItemImageScaleMode { Default, NoScale, Squeeze, Stretch, ZoomInside, ZoomOutside, StretchVertical, StretchHorizontal }
     public enum TileItemBorderVisibility { Auto, Always, Never }

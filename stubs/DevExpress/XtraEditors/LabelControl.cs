@@ -24,8 +24,6 @@ namespace DevExpress.XtraEditors
         public LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; AdjustSize(); } }
         public LabelControlImageOptions ImageOptions { get; } = new LabelControlImageOptions();
         public ImageAlignToText ImageAlignToText { get; set; }
-        public bool AllowHtmlString { get; set; }
-        public bool LineVisible { get; set; }
         public LinkBehavior LinkBehavior { get; set; }
 
         /// <summary>The text as drawn: without HTML tags.</summary>
@@ -50,7 +48,7 @@ namespace DevExpress.XtraEditors
             AdjustSize();
         }
 
-        private bool Wraps => autoSizeMode == LabelAutoSizeMode.Vertical || autoSizeMode == LabelAutoSizeMode.None && Appearance.TextOptions.WordWrap == WordWrap.Wrap;
+        private bool Wraps => autoSizeMode == LabelAutoSizeMode.Vertical;
 
         private void AdjustSize()
         {
@@ -116,8 +114,7 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (e.Button == MouseButtons.Left)
-                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Link = HtmlText.FirstLink(Text), Text = ShownText, MouseArgs = e });
+            if (e.Button == MouseButtons.Left) HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs());
         }
     }
 }

@@ -18,15 +18,13 @@ namespace DevExpress.XtraEditors
 
         public int ItemIndex
         {
-            get => Properties.GetRows().IndexOf(GetSelectedDataRow());
+            get => Properties.GetRows().IndexOf(Properties.GetRowByKeyValue(EditValue));
             set
             {
                 var rows = Properties.GetRows();
-                EditValue = value >= 0 && value < rows.Count ? Properties.GetRowValue(rows[value], Properties.ValueMember) : null;
+                EditValue = value >= 0 && value < rows.Count ? RepositoryItemLookUpEditBase.GetRowValue(rows[value], Properties.ValueMember) : null;
             }
         }
-
-        public object GetSelectedDataRow() => Properties.GetRowByKeyValue(EditValue);
 
         protected override string DisplayText(object value) => Properties.GetDisplayText(value);
 
@@ -35,15 +33,15 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.AcceptEditorTextAsNewValue == Utils.DefaultBoolean.True) return text;
             foreach (var row in Properties.GetRows())
-                if (Convert.ToString(Properties.GetRowValue(row, Properties.DisplayMember)) == text)
-                    return Properties.GetRowValue(row, Properties.ValueMember);
+                if (Convert.ToString(RepositoryItemLookUpEditBase.GetRowValue(row, Properties.DisplayMember)) == text)
+                    return RepositoryItemLookUpEditBase.GetRowValue(row, Properties.ValueMember);
             return EditValue;
         }
 
         /// <summary>Picks a row and closes the popup.</summary>
         protected void PickRow(object row)
         {
-            EditValue = Properties.GetRowValue(row, Properties.ValueMember);
+            EditValue = RepositoryItemLookUpEditBase.GetRowValue(row, Properties.ValueMember);
             ClosePopup();
         }
     }
@@ -65,9 +63,9 @@ namespace DevExpress.XtraEditors
             var rows = Properties.GetRows();
             var list = new ListBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, IntegralHeight = false };
             Properties.AppearanceDropDown.ApplyTo(list);
-            foreach (var row in rows) list.Items.Add(Convert.ToString(Properties.GetRowValue(row, Properties.DisplayMember)));
+            foreach (var row in rows) list.Items.Add(Convert.ToString(RepositoryItemLookUpEditBase.GetRowValue(row, Properties.DisplayMember)));
             list.SelectedIndex = ItemIndex;
-            list.Height = Math.Max(1, Math.Min(rows.Count, Properties.DropDownRows)) * list.ItemHeight + 4;
+            list.Height = Math.Max(1, Math.Min(rows.Count, 7)) * list.ItemHeight + 4;
             list.MouseClick += (s, e) =>
             {
                 int i = list.IndexFromPoint(e.Location);
@@ -98,7 +96,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreatePopupControl()
         {
-            var view = Properties.View;
+            var view = Properties.PopupView;
             var grid = new XtraGrid.GridControl { Size = new System.Drawing.Size(Math.Max(Width, 200), 240) };
             grid.MainView = view;
             grid.DataSource = Properties.DataSource;
@@ -110,7 +108,7 @@ namespace DevExpress.XtraEditors
 
         private void OnPopupRowClick(object sender, XtraGrid.Views.Grid.RowClickEventArgs e)
         {
-            var row = Properties.View.GetRow(e.RowHandle);
+            var row = Properties.PopupView.GetRow(e.RowHandle);
             if (row != null) PickRow(row);
         }
     }

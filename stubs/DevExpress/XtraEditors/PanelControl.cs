@@ -54,7 +54,6 @@ namespace DevExpress.XtraEditors
         public GroupStyle GroupStyle { get; set; }
         public bool ShowCaption { get; set; } = true;
         public GroupElementLocation CustomHeaderButtonsLocation { get; set; }
-        public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
         public NotifyingCollection<IBaseButton> CustomHeaderButtons { get; } = new NotifyingCollection<IBaseButton>();
 
         private int CaptionHeight => ShowCaption ? (AppearanceCaption.Options.UseFont && AppearanceCaption.Font != null ? AppearanceCaption.Font : Font).Height + 8 : 0;

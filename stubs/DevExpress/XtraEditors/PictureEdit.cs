@@ -48,7 +48,7 @@ namespace DevExpress.XtraEditors
                 catch (ArgumentException) { PictureBox.Image = null; }
             }
             else if (EditValue is Utils.Svg.SvgImage svg)
-                PictureBox.Image = svg.Render(Properties.SvgImageSize.IsEmpty ? (Size.Empty == ClientSize ? new Size(16, 16) : ClientSize) : Properties.SvgImageSize);
+                PictureBox.Image = svg.Render(Properties.SvgImageSize.IsEmpty ? ClientSize : Properties.SvgImageSize);
             else PictureBox.Image = EditValue as Image;
             FitImage();
         }
@@ -81,13 +81,6 @@ namespace DevExpress.XtraEditors
         {
             PictureBox.BorderStyle = Properties.BorderStyle == BorderStyles.NoBorder || Properties.BorderStyle == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             base.OnPropertiesChanged();
-        }
-
-        /// <summary>Asks for an image file and shows it.</summary>
-        public void LoadImage()
-        {
-            using (var dialog = new OpenFileDialog { Filter = "Images|*.bmp;*.jpg;*.jpeg;*.png;*.gif;*.tif;*.tiff|All|*.*" })
-                if (dialog.ShowDialog(FindForm()) == DialogResult.OK) Image = Image.FromFile(dialog.FileName);
         }
 
         protected override Size DefaultSize => new Size(100, 96);

@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit, IPopupControl
     {
         private ToolStripDropDown dropDown;
-        private PopupCloseMode closeMode;
 
         public PopupBaseEdit()
         {
@@ -34,7 +33,6 @@ namespace DevExpress.XtraEditors
 
         public event ClosedEventHandler Closed { add => Properties.Closed += value; remove => Properties.Closed -= value; }
         public event EventHandler Popup { add => Properties.Popup += value; remove => Properties.Popup -= value; }
-        public event System.ComponentModel.CancelEventHandler QueryPopUp { add => Properties.QueryPopUp += value; remove => Properties.QueryPopUp -= value; }
 
         public bool IsPopupOpen => dropDown != null && dropDown.Visible;
 
@@ -48,11 +46,11 @@ namespace DevExpress.XtraEditors
         protected virtual bool DisposesPopupControl => true;
 
         /// <summary>Called as the popup closes, before Closed is raised.</summary>
-        protected virtual void OnPopupClosing(PopupCloseMode mode) { }
+        protected virtual void OnPopupClosing() { }
 
-        public virtual void ShowPopup()
+        public void ShowPopup()
         {
-            if (IsPopupOpen || Properties.ReadOnly || !Enabled || !Properties.RaiseQueryPopUp(this)) return;
+            if (IsPopupOpen || Properties.ReadOnly || !Enabled) return;
             var content = CreatePopupControl();
             if (content == null) return;
             var size = Properties.PopupFormSize;
@@ -60,33 +58,21 @@ namespace DevExpress.XtraEditors
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
             dropDown.Items.Add(host);
-            closeMode = PopupCloseMode.Normal;
             dropDown.Closed += (s, e) =>
             {
                 var dd = (ToolStripDropDown)s;
-                OnPopupClosing(closeMode);
+                OnPopupClosing();
                 if (!DisposesPopupControl) { content.Visible = false; content.Parent = null; }
-                Properties.RaiseClosed(this, closeMode);
-                BeginInvokeIfCreated(() => dd.Dispose());
+                Properties.RaiseClosed(this);
+                if (IsHandleCreated) BeginInvoke(new Action(dd.Dispose)); else dd.Dispose();
             };
             dropDown.Show(this, new Point(0, Height));
             Properties.RaisePopup(this);
         }
 
-        public void ClosePopup() => ClosePopup(PopupCloseMode.Normal);
-
-        public void CancelPopup() => ClosePopup(PopupCloseMode.Cancel);
-
-        protected void ClosePopup(PopupCloseMode mode)
+        public void ClosePopup()
         {
-            if (!IsPopupOpen) return;
-            closeMode = mode;
-            dropDown.Close();
-        }
-
-        private void BeginInvokeIfCreated(Action action)
-        {
-            if (IsHandleCreated) BeginInvoke(action); else action();
+            if (IsPopupOpen) dropDown.Close();
         }
 
         protected override void OnClickButton(EditorButton button)

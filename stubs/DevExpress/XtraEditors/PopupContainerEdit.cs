@@ -5,10 +5,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class PopupContainerControl : PanelControl
-    {
-        public PopupContainerEdit OwnerEdit { get; internal set; }
-    }
+    public class PopupContainerControl : PanelControl { }
 
     public class PopupContainerEdit : PopupBaseEdit
     {
@@ -22,7 +19,6 @@ namespace DevExpress.XtraEditors
         {
             var panel = Properties.PopupControl;
             if (panel == null) return null;
-            panel.OwnerEdit = this;
             panel.Parent?.Controls.Remove(panel);
             panel.Visible = true;
             return panel;

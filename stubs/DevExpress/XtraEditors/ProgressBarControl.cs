@@ -1,4 +1,4 @@
-// Stands in for the DevExpress library (DevExpress.XtraEditors): progress bars on a WinForms ProgressBar.
+// Stands in for the DevExpress library (DevExpress.XtraEditors): a progress bar on a WinForms ProgressBar.
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
@@ -26,9 +26,6 @@ namespace DevExpress.XtraEditors
             set => EditValue = Math.Max(Properties.Minimum, Math.Min(Properties.Maximum, value));
         }
 
-        public void PerformStep() => Position += Properties.Step;
-        public void Increment(int value) => Position += value;
-
         protected override void UpdateDisplay() => ProgressBar.Value = Math.Max(ProgressBar.Minimum, Math.Min(ProgressBar.Maximum, Position));
 
         protected override void OnPropertiesChanged()
@@ -37,14 +34,5 @@ namespace DevExpress.XtraEditors
             ProgressBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
             base.OnPropertiesChanged();
         }
-    }
-
-    public class MarqueeProgressBarControl : ProgressBarControl
-    {
-        public MarqueeProgressBarControl() { ProgressBar.Style = ProgressBarStyle.Marquee; }
-
-        protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMarqueeProgressBar();
-
-        public new RepositoryItemMarqueeProgressBar Properties => (RepositoryItemMarqueeProgressBar)base.Properties;
     }
 }

@@ -32,7 +32,6 @@ namespace DevExpress.XtraEditors
         public DefaultBoolean ShowFocusRectangle { get; set; }
         public PaintStyles PaintStyle { get; set; }
         public new BorderStyles BorderStyle { get => buttonStyle; set => ButtonStyle = value; }
-        public bool AllowGlyphSkinning { get; set; }
 
         public BorderStyles ButtonStyle
         {
@@ -58,8 +57,6 @@ namespace DevExpress.XtraEditors
         }
 
         public new Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
-
-        public ImageLocation ImageLocation { get => ImageOptions.Location; set { ImageOptions.Location = value; ApplyImage(); } }
 
         private void ApplyAppearance()
         {
@@ -105,7 +102,6 @@ namespace DevExpress.XtraEditors
         public event EventHandler CheckedChanged;
 
         public int GroupIndex { get; set; } = -1;
-        public bool AllowAllUnchecked { get; set; }
 
         public bool Checked
         {
@@ -125,7 +121,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnClick(EventArgs e)
         {
-            if (!Checked || GroupIndex < 0 || AllowAllUnchecked) Checked = !Checked;
+            if (!Checked || GroupIndex < 0) Checked = !Checked;
             base.OnClick(e);
         }
     }

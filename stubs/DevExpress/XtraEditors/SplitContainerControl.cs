@@ -29,8 +29,6 @@ namespace DevExpress.XtraEditors
 
         public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
         public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
-        public SplitFixedPanel FixedPanel { get; set; } = SplitFixedPanel.Panel1;
-        public bool IsSplitterFixed { get; set; }
 
         /// <summary>True: the panels stand side by side.</summary>
         public bool Horizontal { get => horizontal; set { horizontal = value; Cursor = value ? Cursors.VSplit : Cursors.HSplit; PerformLayout(); } }
@@ -49,7 +47,7 @@ namespace DevExpress.XtraEditors
             if (panelVisibility == SplitPanelVisibility.Panel1) { Panel1.Bounds = r; return; }
             if (panelVisibility == SplitPanelVisibility.Panel2) { Panel2.Bounds = r; return; }
             int total = horizontal ? r.Width : r.Height;
-            int first = FixedPanel == SplitFixedPanel.Panel2 ? total - splitterPosition - SplitterWidth : splitterPosition;
+            int first = splitterPosition;
             first = Math.Max(Panel1.MinSize, Math.Min(total - SplitterWidth - Panel2.MinSize, first));
             first = Math.Max(0, first);
             int second = Math.Max(0, total - first - SplitterWidth);
@@ -68,15 +66,14 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            dragging = !IsSplitterFixed && e.Button == MouseButtons.Left;
+            dragging = e.Button == MouseButtons.Left;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
             if (!dragging) return;
-            int pos = horizontal ? e.X : e.Y;
-            SplitterPosition = FixedPanel == SplitFixedPanel.Panel2 ? (horizontal ? Width : Height) - pos - SplitterWidth : pos;
+            SplitterPosition = horizontal ? e.X : e.Y;
         }
 
         protected override void OnMouseUp(MouseEventArgs e)

@@ -1,5 +1,5 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a row of steps, each a dot with
-// its captions; the steps up to SelectedItemIndex are drawn as done.
+// its caption below.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,22 +10,15 @@ namespace DevExpress.XtraEditors
     public class StepProgressBarItemContentBlock
     {
         public string Caption { get; set; }
-        public string Description { get; set; }
     }
 
     public class StepProgressBarItem
     {
-        public StepProgressBarItem() { }
-        public StepProgressBarItem(string caption) { ContentBlock2.Caption = caption; }
-        public string Name { get; set; }
-        public StepProgressBarItemContentBlock ContentBlock1 { get; } = new StepProgressBarItemContentBlock();
         public StepProgressBarItemContentBlock ContentBlock2 { get; } = new StepProgressBarItemContentBlock();
     }
 
     public class StepProgressBar : Control
     {
-        private int selectedItemIndex = -1;
-
         public StepProgressBar()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
@@ -33,7 +26,6 @@ namespace DevExpress.XtraEditors
         }
 
         public NotifyingCollection<StepProgressBarItem> Items { get; } = new NotifyingCollection<StepProgressBarItem>();
-        public int SelectedItemIndex { get => selectedItemIndex; set { selectedItemIndex = value; Invalidate(); } }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -44,12 +36,10 @@ namespace DevExpress.XtraEditors
             for (int i = 0; i < n; i++)
             {
                 int x = step * i + step / 2;
-                bool done = i <= selectedItemIndex;
                 if (i > 0)
-                    using (var pen = new Pen(done ? SystemColors.Highlight : SystemColors.ControlDark, 2)) e.Graphics.DrawLine(pen, x - step + r, y, x - r, y);
-                e.Graphics.FillEllipse(done ? SystemBrushes.Highlight : SystemBrushes.ControlDark, x - r, y - r, 2 * r, 2 * r);
+                    using (var pen = new Pen(SystemColors.Highlight, 2)) e.Graphics.DrawLine(pen, x - step + r, y, x - r, y);
+                e.Graphics.FillEllipse(SystemBrushes.Highlight, x - r, y - r, 2 * r, 2 * r);
                 var item = Items[i];
-                TextRenderer.DrawText(e.Graphics, item.ContentBlock1.Caption ?? "", Font, new Rectangle(x - step / 2, 0, step, Font.Height + 2), ForeColor, TextFormatFlags.HorizontalCenter);
                 TextRenderer.DrawText(e.Graphics, item.ContentBlock2.Caption ?? "", Font, new Rectangle(x - step / 2, y + r + 4, step, Font.Height + 2), ForeColor, TextFormatFlags.HorizontalCenter);
             }
         }

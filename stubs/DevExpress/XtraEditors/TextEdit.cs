@@ -1,5 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a text editor on a TextBox. Its
-// EditValue is the text typed, or the value set, shown through the display format.
+// EditValue is the text typed, or the value set, shown through the display format; an empty
+// editor shows Properties.NullValuePrompt in grey.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ namespace DevExpress.XtraEditors
 {
     public class TextEdit : BaseEdit
     {
+        private readonly Label prompt = new Label { Dock = DockStyle.Fill, ForeColor = SystemColors.GrayText, BackColor = Color.Transparent, Visible = false };
         private bool showing;
         private string acceptedText = "";
 
@@ -18,6 +20,10 @@ namespace DevExpress.XtraEditors
             TextBox = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
             AttachInner(TextBox);
             TextBox.TextChanged += OnInnerTextChanged;
+            TextBox.Controls.Add(prompt);
+            prompt.Click += (s, e) => TextBox.Focus();
+            TextBox.GotFocus += (s, e) => ShowPrompt();
+            TextBox.LostFocus += (s, e) => ShowPrompt();
         }
 
         /// <summary>The TextBox that holds the text.</summary>
@@ -35,14 +41,10 @@ namespace DevExpress.XtraEditors
 
         public int SelectionStart { get => TextBox.SelectionStart; set => TextBox.SelectionStart = value; }
         public int SelectionLength { get => TextBox.SelectionLength; set => TextBox.SelectionLength = value; }
-        public string SelectedText { get => TextBox.SelectedText; set => TextBox.SelectedText = value; }
-        public void SelectAll() => TextBox.SelectAll();
-        public void Select(int start, int length) => TextBox.Select(start, length);
-        public void DeselectAll() => TextBox.DeselectAll();
-        public void ScrollToCaret() => TextBox.ScrollToCaret();
 
         private void OnInnerTextChanged(object sender, EventArgs e)
         {
+            ShowPrompt();
             if (showing) { OnTextChanged(e); return; }
             if (!Properties.Mask.Accepts(TextBox.Text))
             {
@@ -56,6 +58,13 @@ namespace DevExpress.XtraEditors
             acceptedText = TextBox.Text;
             if (!SetEditValue(TextValue(TextBox.Text), false)) return;
             OnTextChanged(e);
+        }
+
+        private void ShowPrompt()
+        {
+            prompt.Text = Properties.NullValuePrompt ?? "";
+            prompt.Font = TextBox.Font;
+            prompt.Visible = prompt.Text.Length > 0 && TextBox.Text.Length == 0 && !TextBox.Focused;
         }
 
         /// <summary>The value the typed text stands for.</summary>
@@ -82,17 +91,10 @@ namespace DevExpress.XtraEditors
         {
             TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
             TextBox.UseSystemPasswordChar = Properties.UseSystemPasswordChar;
-            TextBox.PasswordChar = Properties.PasswordChar;
             TextBox.ReadOnly = Properties.ReadOnly;
-            TextBox.CharacterCasing = Properties.CharacterCasing;
             TextBox.BorderStyle = Properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
             base.OnPropertiesChanged();
-        }
-
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            base.OnKeyDown(e);
-            if (e.KeyCode == Keys.Enter && EnterMoveNextControl && !e.Handled) Parent?.SelectNextControl(this, true, true, true, true);
+            ShowPrompt();
         }
     }
 
@@ -110,12 +112,9 @@ namespace DevExpress.XtraEditors
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 
-        public string[] Lines { get => TextBox.Lines; set => TextBox.Lines = value; }
-
         protected override void OnPropertiesChanged()
         {
             TextBox.ScrollBars = Properties.ScrollBars;
-            TextBox.WordWrap = Properties.WordWrap;
             base.OnPropertiesChanged();
         }
 

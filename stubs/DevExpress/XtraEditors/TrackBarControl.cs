@@ -14,7 +14,6 @@ namespace DevExpress.XtraEditors
             TrackBar = new TrackBar();
             AttachInner(TrackBar);
             TrackBar.ValueChanged += (s, e) => { if (!showing) EditValue = TrackBar.Value; };
-            TrackBar.Scroll += (s, e) => Scroll?.Invoke(this, e);
             base.EditValue = 0;
         }
 
@@ -25,7 +24,6 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTrackBar Properties => (RepositoryItemTrackBar)base.Properties;
 
         public event EventHandler ValueChanged;
-        public event EventHandler Scroll;
 
         public int Value
         {
@@ -51,11 +49,8 @@ namespace DevExpress.XtraEditors
             showing = true;
             TrackBar.Minimum = Properties.Minimum;
             TrackBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
-            TrackBar.TickFrequency = Math.Max(1, Properties.TickFrequency);
             TrackBar.TickStyle = Properties.TickStyle;
             TrackBar.Orientation = Properties.Orientation;
-            TrackBar.SmallChange = Properties.SmallChange;
-            TrackBar.LargeChange = Properties.LargeChange;
             TrackBar.Enabled = !Properties.ReadOnly;
             showing = false;
             base.OnPropertiesChanged();

@@ -39,27 +39,16 @@ namespace DevExpress.XtraEditors
     public class XtraScrollableControl : Panel
     {
         public XtraScrollableControl() { AutoScroll = true; }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     /// <summary>Message boxes: the WinForms MessageBox, returning the user's answer.</summary>
     public static class XtraMessageBox
     {
-        public static bool AllowHtmlText { get; set; }
-        public static bool SmartTextWrap { get; set; }
-
         public static DialogResult Show(string text) => MessageBox.Show(HtmlText.Strip(text));
         public static DialogResult Show(string text, string caption) => MessageBox.Show(HtmlText.Strip(text), caption);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(HtmlText.Strip(text), caption, buttons);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(HtmlText.Strip(text), caption, buttons, icon);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(HtmlText.Strip(text), caption, buttons, icon, defaultButton);
-        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, HtmlText.Strip(text));
-        public static DialogResult Show(IWin32Window owner, string text, string caption) => MessageBox.Show(owner, HtmlText.Strip(text), caption);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(owner, HtmlText.Strip(text), caption, buttons);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, HtmlText.Strip(text), caption, buttons, icon);
         public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(HtmlText.Strip(text), caption, buttons, icon);
-        public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(HtmlText.Strip(text), caption, buttons);
     }
 }

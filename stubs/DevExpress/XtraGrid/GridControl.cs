@@ -16,7 +16,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : UserControl, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
 
         private BaseView mainView;
         private object dataSource;
@@ -38,7 +37,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public string DataMember { get; set; }
 
         public BaseView MainView
         {
@@ -64,7 +62,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
         public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
         public bool ShowOnlyPredefinedDetails { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
@@ -114,12 +111,10 @@ namespace DevExpress.XtraGrid
 
     public class GridLevelNode
     {
-        public BaseView LevelTemplate { get; set; }
         public string RelationName { get; set; }
-        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
     }
 
-    /// <summary>The grid's navigator; the grid shows none unless UseEmbeddedNavigator is set.</summary>
+    /// <summary>The grid's navigator settings; the grid shows no navigator.</summary>
     public class GridControlNavigator
     {
         public event NavigatorButtonClickEventHandler ButtonClick;

@@ -29,8 +29,6 @@ namespace DevExpress.XtraLayout
         public SizeConstraintsType SizeConstraintsType { get; set; }
         public Utils.Padding Padding { get; set; }
         public Utils.Padding Spacing { get; set; }
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
-        public LayoutVisibility Visibility { get; set; }
 
         public Point Location { get => location; set { location = value; OnChanged(); } }
         public Size Size { get => size; set { size = value; OnChanged(); } }
@@ -43,7 +41,6 @@ namespace DevExpress.XtraLayout
         public void EndInit() => OnChanged();
     }
 
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 
     public class LayoutControlItem : BaseLayoutItem
     {

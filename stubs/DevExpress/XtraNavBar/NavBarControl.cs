@@ -1,6 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraNavBar): a navigation bar drawn by the
 // stand-in: each group's caption with its links below; clicking a link selects it, raising
-// LinkClicked and SelectedLinkChanged.
+// SelectedLinkChanged.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,15 +12,13 @@ using DevExpress.XtraNavBar.ViewInfo;
 
 namespace DevExpress.XtraNavBar
 {
-    public enum NavBarDragDrop { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 8 }
+    [Flags] public enum NavBarDragDrop { None = 0, AllowDrag = 1, AllowDrop = 2, AllowOuterDrop = 4, Default = 8 }
     public enum LinkSelectionModeType { None, OneInGroup, OneInControl }
     public enum NavBarViewKind { Default, ExplorerBar, SideBar, NavigationPane }
 
     public class NavBarAppearances
     {
         public AppearanceObject Item { get; } = new AppearanceObject();
-        public AppearanceObject ItemActive { get; } = new AppearanceObject();
-        public AppearanceObject GroupHeader { get; } = new AppearanceObject();
     }
 
     public class NavPaneOptions
@@ -32,71 +30,30 @@ namespace DevExpress.XtraNavBar
         public bool ShowSplitter { get; set; } = true;
     }
 
-    public class NavElement : Component
+    public class NavBarItem : Component
     {
-        private string caption;
-        internal event EventHandler Changed;
-
         public string Name { get; set; }
-        public object Tag { get; set; }
-        public Image SmallImage { get; set; }
-        public Image LargeImage { get; set; }
+        public string Caption { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
-        public string Caption { get => caption; set { caption = value; OnChanged(); } }
-
-        protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
-    }
-
-    public class NavBarItem : NavElement
-    {
-        public NavBarItem() { }
-        public NavBarItem(string caption) { Caption = caption; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-
-        public event NavBarLinkEventHandler LinkClicked;
-        internal void RaiseLinkClicked(object sender, NavBarItemLink link) => LinkClicked?.Invoke(sender, new NavBarLinkEventArgs(link));
     }
 
     public class NavBarItemLink
     {
-        internal NavBarItemLink(NavBarItem item, NavBarGroup group) { Item = item; Group = group; }
+        public NavBarItemLink(NavBarItem item) { Item = item; }
         public NavBarItem Item { get; }
-        public NavBarGroup Group { get; }
-        public string Caption => Item.Caption;
+        public NavBarGroup Group { get; internal set; }
         public string ItemName => Item.Name;
     }
 
-    public class NavLinkCollection : NotifyingCollection<NavBarItemLink>
+    public class NavBarGroup : Component
     {
-        private readonly NavBarGroup group;
-        internal NavLinkCollection(NavBarGroup group) { this.group = group; }
-        public NavBarItemLink Add(NavBarItem item) { var link = new NavBarItemLink(item, group); Add(link); return link; }
-    }
+        public NavBarGroup() { ItemLinks.CollectionChanged += (s, e) => { foreach (var l in ItemLinks) l.Group = this; }; }
 
-    public class NavBarGroup : NavElement
-    {
-        public NavBarGroup() { ItemLinks = new NavLinkCollection(this); ItemLinks.CollectionChanged += (s, e) => OnChanged(); }
-        public NavBarGroup(string caption) : this() { Caption = caption; }
-
-        public NavLinkCollection ItemLinks { get; }
+        public string Caption { get; set; }
+        public NotifyingCollection<NavBarItemLink> ItemLinks { get; } = new NotifyingCollection<NavBarItemLink>();
         public bool Expanded { get; set; } = true;
-        public bool Visible { get; set; } = true;
         public bool NavigationPaneVisible { get; set; } = true;
         public DefaultBoolean ShowIcons { get; set; }
-        public NavBarGroupStyle GroupStyle { get; set; }
-        public NavBarControl NavBar { get; internal set; }
-
-        public LinksInfo ItemLinksPersist => new LinksInfo(ItemLinks);
-    }
-
-    public enum NavBarGroupStyle { Default, LargeIconsText, SmallIconsText, LargeIconsList, SmallIconsList, ControlContainer }
-
-    public class LinksInfo
-    {
-        private readonly NavLinkCollection links;
-        internal LinksInfo(NavLinkCollection links) { this.links = links; }
-        public void AddRange(IEnumerable<NavBarItem> items) { foreach (var i in items) links.Add(i); }
     }
 
     public class NavBarControl : Control, ISupportInitialize
@@ -107,12 +64,10 @@ namespace DevExpress.XtraNavBar
         public NavBarControl()
         {
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
-            Groups.CollectionChanged += (s, e) => { foreach (var g in Groups) { g.NavBar = this; g.Changed -= OnElementChanged; g.Changed += OnElementChanged; } Invalidate(); };
-            Items.CollectionChanged += (s, e) => { foreach (var i in Items) { i.Changed -= OnElementChanged; i.Changed += OnElementChanged; } Invalidate(); };
+            Groups.CollectionChanged += (s, e) => Invalidate();
         }
 
         public event NavBarSelectedLinkChangedEventHandler SelectedLinkChanged;
-        public event NavBarLinkEventHandler LinkClicked;
 
         public NotifyingCollection<NavBarGroup> Groups { get; } = new NotifyingCollection<NavBarGroup>();
         public NotifyingCollection<NavBarItem> Items { get; } = new NotifyingCollection<NavBarItem>();
@@ -123,7 +78,6 @@ namespace DevExpress.XtraNavBar
         public NavBarViewKind PaintStyleKind { get; set; }
         public DefaultBoolean ShowIcons { get; set; }
         public bool StoreDefaultPaintStyleName { get; set; }
-        public NavBarGroup ActiveGroup { get; set; }
 
         public NavBarItemLink SelectedLink
         {
@@ -133,14 +87,12 @@ namespace DevExpress.XtraNavBar
                 if (selected == value) return;
                 selected = value;
                 Invalidate();
-                SelectedLinkChanged?.Invoke(this, new NavBarSelectedLinkChangedEventArgs(value?.Group, value));
+                SelectedLinkChanged?.Invoke(this, new NavBarSelectedLinkChangedEventArgs(value));
             }
         }
 
         public void BeginInit() { }
         public void EndInit() => Invalidate();
-
-        private void OnElementChanged(object sender, EventArgs e) => Invalidate();
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -148,7 +100,7 @@ namespace DevExpress.XtraNavBar
             areas.Clear();
             int y = 0;
             var itemFont = Appearance.Item.Options.UseFont && Appearance.Item.Font != null ? Appearance.Item.Font : Font;
-            foreach (var group in Groups.Where(g => g.Visible))
+            foreach (var group in Groups)
             {
                 if (PaintStyleKind != NavBarViewKind.NavigationPane || group.NavigationPaneVisible)
                 {
@@ -159,15 +111,15 @@ namespace DevExpress.XtraNavBar
                     y = header.Bottom;
                 }
                 if (!group.Expanded) continue;
-                foreach (var link in group.ItemLinks.Where(l => l.Item.Visible))
+                foreach (var link in group.ItemLinks)
                 {
                     var r = new Rectangle(0, y, Width, itemFont.Height + 12);
                     if (link == selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, r);
-                    var image = ShowIcons != DefaultBoolean.False && group.ShowIcons != DefaultBoolean.False ? link.Item.ImageOptions.GetImage() ?? link.Item.SmallImage : null;
+                    var image = ShowIcons != DefaultBoolean.False && group.ShowIcons != DefaultBoolean.False ? link.Item.ImageOptions.GetImage() : null;
                     int x = 8;
                     if (image != null) { e.Graphics.DrawImage(image, x, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height); x += image.Width + 4; }
-                    TextRenderer.DrawText(e.Graphics, XtraEditors.HtmlText.Strip(link.Caption), itemFont, new Rectangle(x, r.Y, Width - x, r.Height),
-                        link == selected ? SystemColors.HighlightText : link.Item.Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                    TextRenderer.DrawText(e.Graphics, XtraEditors.HtmlText.Strip(link.Item.Caption), itemFont, new Rectangle(x, r.Y, Width - x, r.Height),
+                        link == selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
                     areas.Add(new KeyValuePair<Rectangle, object>(r, link));
                     y = r.Bottom;
                 }
@@ -181,25 +133,11 @@ namespace DevExpress.XtraNavBar
             {
                 if (!area.Key.Contains(e.Location)) continue;
                 if (area.Value is NavBarGroup group) { group.Expanded = !group.Expanded; Invalidate(); }
-                else if (area.Value is NavBarItemLink link && link.Item.Enabled)
-                {
-                    link.Item.RaiseLinkClicked(this, link);
-                    LinkClicked?.Invoke(this, new NavBarLinkEventArgs(link));
-                    if (LinkSelectionMode != LinkSelectionModeType.None) SelectedLink = link;
-                }
+                else if (area.Value is NavBarItemLink link && LinkSelectionMode != LinkSelectionModeType.None) SelectedLink = link;
                 return;
             }
         }
     }
-
-    public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
-
-    public class NavBarLinkEventArgs : EventArgs
-    {
-        public NavBarLinkEventArgs(NavBarItemLink link) { Link = link; }
-        public NavBarItemLink Link { get; }
-    }
-
 }
 
 namespace DevExpress.XtraNavBar.ViewInfo
@@ -208,8 +146,7 @@ namespace DevExpress.XtraNavBar.ViewInfo
 
     public class NavBarSelectedLinkChangedEventArgs : EventArgs
     {
-        public NavBarSelectedLinkChangedEventArgs(NavBarGroup group, NavBarItemLink link) { Group = group; Link = link; }
-        public NavBarGroup Group { get; }
+        public NavBarSelectedLinkChangedEventArgs(NavBarItemLink link) { Link = link; }
         public NavBarItemLink Link { get; }
     }
 }

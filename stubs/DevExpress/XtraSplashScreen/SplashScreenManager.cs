@@ -17,8 +17,6 @@ namespace DevExpress.XtraSplashScreen
         /// <summary>The manager of the wait form being shown; null when none is.</summary>
         public static SplashScreenManager Default { get; private set; }
 
-        public static bool IsSplashFormVisible => Default != null;
-
         public static void ShowForm(Type formType) => ShowForm(null, formType);
 
         public static void ShowForm(Form parentForm, Type formType)
@@ -72,7 +70,6 @@ namespace DevExpress.XtraWaitForm
 
         public virtual void SetCaption(string caption) { }
         public virtual void SetDescription(string description) { }
-        public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 
     /// <summary>A caption and description under a marquee bar, as a wait form shows.</summary>
@@ -91,9 +88,5 @@ namespace DevExpress.XtraWaitForm
 
         public string Caption { get => caption.Text; set => caption.Text = value; }
         public string Description { get => description.Text; set => description.Text = value; }
-        public bool ShowCaption { get => caption.Visible; set => caption.Visible = value; }
-        public bool ShowDescription { get => description.Visible; set => description.Visible = value; }
-        public Utils.AppearanceObject AppearanceCaption { get; } = new Utils.AppearanceObject();
-        public Utils.AppearanceObject AppearanceDescription { get; } = new Utils.AppearanceObject();
     }
 }

@@ -20,14 +20,12 @@ namespace DevExpress.XtraTab
     public enum TabOrientation { Default, Horizontal, Vertical }
     [Flags] public enum TabButtons { None = 0, Prev = 1, Next = 2, Close = 4, Default = 8 }
     public enum TabMiddleClickFiringMode { Default, None, MouseDown, MouseUp }
-    public enum TabPageChangeAction { Selecting, Deselecting, Selected, Deselected }
 
     public class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
         public AppearanceObject HeaderActive { get; } = new AppearanceObject();
         public AppearanceObject HeaderHotTracked { get; } = new AppearanceObject();
-        public AppearanceObject HeaderDisabled { get; } = new AppearanceObject();
         public AppearanceObject PageClient { get; } = new AppearanceObject();
     }
 
@@ -80,7 +78,6 @@ namespace DevExpress.XtraTab
 
         public event TabPageChangingEventHandler SelectedPageChanging;
         public new event TabPageCancelEventHandler Selecting;
-        public new event TabPageCancelEventHandler Deselecting;
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event CustomHeaderButtonEventHandler CustomHeaderButtonClick;
 
@@ -129,7 +126,7 @@ namespace DevExpress.XtraTab
         {
             var font = HeaderFont(page, page == selected);
             var text = TextRenderer.MeasureText(page.Text ?? "", font);
-            var image = page.ImageOptions.GetImage();
+            var image = page.Image;
             int w = TabPageWidth > 0 ? TabPageWidth : text.Width + 16 + (image != null ? image.Width + 4 : 0);
             int h = Math.Max(text.Height, image?.Height ?? 0) + 10;
             return new Size(w, h);
@@ -206,16 +203,10 @@ namespace DevExpress.XtraTab
         private void Select(XtraTabPage page)
         {
             var prev = selected;
-            if (prev != null)
-            {
-                var leaving = new TabPageCancelEventArgs(prev, TabPages.IndexOf(prev), TabPageChangeAction.Deselecting);
-                Deselecting?.Invoke(this, leaving);
-                if (leaving.Cancel) return;
-            }
             var changing = new TabPageChangingEventArgs(prev, page);
             SelectedPageChanging?.Invoke(this, changing);
             if (changing.Cancel) return;
-            var selecting = new TabPageCancelEventArgs(page, TabPages.IndexOf(page), TabPageChangeAction.Selecting);
+            var selecting = new TabPageCancelEventArgs(page);
             Selecting?.Invoke(this, selecting);
             if (selecting.Cancel) return;
             selected = page;
@@ -251,9 +242,9 @@ namespace DevExpress.XtraTab
                 using (var brush = new SolidBrush(back)) g.FillRectangle(brush, r);
                 using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
                 var foreLook = active ? (AppearancePage.HeaderActive.Options.UseForeColor ? AppearancePage.HeaderActive : AppearancePage.Header) : AppearancePage.Header;
-                var fore = !page.PageEnabled ? SystemColors.GrayText : foreLook.Options.UseForeColor ? foreLook.ForeColor : ForeColor;
+                var fore = foreLook.Options.UseForeColor ? foreLook.ForeColor : ForeColor;
                 var textRect = r;
-                var image = page.ImageOptions.GetImage();
+                var image = page.Image;
                 if (image != null)
                 {
                     g.DrawImage(image, r.X + 6, r.Y + (r.Height - image.Height) / 2, image.Width, image.Height);
@@ -281,9 +272,9 @@ namespace DevExpress.XtraTab
             foreach (var area in hitAreas)
             {
                 if (!area.Key.Contains(e.Location)) continue;
-                if (area.Value is XtraTabPage page && page.PageEnabled) SelectedTabPage = page;
+                if (area.Value is XtraTabPage page) SelectedTabPage = page;
                 else if (area.Value is CustomHeaderButton button && button.Enabled)
-                    CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button, selected));
+                    CustomHeaderButtonClick?.Invoke(this, new CustomHeaderButtonEventArgs(button));
                 return;
             }
         }
@@ -291,32 +282,22 @@ namespace DevExpress.XtraTab
 
     public class XtraTabPage : Panel
     {
-        private bool pageVisible = true, pageEnabled = true;
+        private bool pageVisible = true;
+        private Image image;
 
         public XtraTabPage()
         {
-            ImageOptions.Changed += (s, e) => (Parent as XtraTabControl)?.Invalidate();
             Appearance.PageClient.Changed += (s, e) => Appearance.PageClient.ApplyTo(this);
         }
 
         public PageAppearance Appearance { get; } = new PageAppearance();
-        public ImageOptions ImageOptions { get; } = new ImageOptions();
-        public int TabPageWidth { get; set; }
-        public string Tooltip { get; set; }
-        public DefaultBoolean ShowCloseButton { get; set; }
 
-        public Image Image { get => ImageOptions.Image; set => ImageOptions.Image = value; }
+        public Image Image { get => image; set { image = value; (Parent as XtraTabControl)?.Invalidate(); } }
 
         public bool PageVisible
         {
             get => pageVisible;
             set { pageVisible = value; (Parent as XtraTabControl)?.OnPageChanged(this); }
-        }
-
-        public bool PageEnabled
-        {
-            get => pageEnabled;
-            set { pageEnabled = value; Enabled = value; (Parent as XtraTabControl)?.Invalidate(); }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -348,10 +329,8 @@ namespace DevExpress.XtraTab
 
     public class TabPageCancelEventArgs : CancelEventArgs
     {
-        public TabPageCancelEventArgs(XtraTabPage page, int pageIndex, TabPageChangeAction action) { Page = page; TabPageIndex = pageIndex; Action = action; }
+        public TabPageCancelEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
-        public int TabPageIndex { get; }
-        public TabPageChangeAction Action { get; }
     }
 }
 
@@ -359,7 +338,6 @@ namespace DevExpress.XtraTab.Buttons
 {
     public class CustomHeaderButton : EditorButton
     {
-        public CustomHeaderButton() : base(ButtonPredefines.Glyph) { }
         public CustomHeaderButton(ButtonPredefines kind) : base(kind) { }
     }
 
@@ -372,8 +350,7 @@ namespace DevExpress.XtraTab.ViewInfo
 
     public class CustomHeaderButtonEventArgs : EventArgs
     {
-        public CustomHeaderButtonEventArgs(Buttons.CustomHeaderButton button, XtraTabPage activePage) { Button = button; ActivePage = activePage; }
+        public CustomHeaderButtonEventArgs(Buttons.CustomHeaderButton button) { Button = button; }
         public Buttons.CustomHeaderButton Button { get; }
-        public XtraTabPage ActivePage { get; }
     }
 }

@@ -77,7 +77,6 @@ namespace DevExpress.Utils.Layout
         public TablePanelEntityCollection<TablePanelRow> Rows { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool UseSkinIndents { get; set; }
         public bool AllowTouchScroll { get; set; }
         public bool FireScrollEventOnMouseWheel { get; set; }
         public bool InvertTouchScroll { get; set; }
@@ -126,18 +125,8 @@ namespace DevExpress.Utils.Layout
         }
     }
 
-    public enum StackPanelFlowDirection { LeftToRight, TopDown, RightToLeft, BottomUp }
-
     public class StackPanel : FlowLayoutPanel
     {
         public StackPanel() { WrapContents = false; }
-
-        public StackPanelFlowDirection LayoutDirection
-        {
-            get => (StackPanelFlowDirection)FlowDirection;
-            set => FlowDirection = (FlowDirection)value;
-        }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 }

@@ -21,7 +21,6 @@ namespace DevExpress.Utils.Svg
             using (var fs = File.OpenRead(path)) return new SvgImage(fs);
         }
 
-        public static SvgImage FromStream(Stream stream) => new SvgImage(stream);
 
         public static implicit operator SvgImage(byte[] data) => data == null ? null : new SvgImage(new MemoryStream(data));
 

@@ -58,7 +58,6 @@ namespace DevExpress.XtraBars.Navigation
         }
 
         public event SelectedPageChangedEventHandler SelectedPageChanged;
-        public event SelectedPageChangingEventHandler SelectedPageChanging;
 
         public NotifyingCollection<NavigationPageBase> Pages { get; } = new NotifyingCollection<NavigationPageBase>();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -73,15 +72,11 @@ namespace DevExpress.XtraBars.Navigation
             set
             {
                 if (value == selected || value == null) return;
-                var changing = new SelectedPageChangingEventArgs(selected, value);
-                SelectedPageChanging?.Invoke(this, changing);
-                if (changing.Cancel) return;
-                var old = selected;
                 selected = value;
                 foreach (var p in Pages) p.Visible = p == value;
                 value.BringToFront();
                 UpdateButtons();
-                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, value));
+                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(value));
             }
         }
 
@@ -138,17 +133,7 @@ namespace DevExpress.XtraBars.Navigation
 
     public class SelectedPageChangedEventArgs : EventArgs
     {
-        public SelectedPageChangedEventArgs(NavigationPageBase oldPage, NavigationPageBase page) { OldPage = oldPage; Page = page; }
-        public NavigationPageBase OldPage { get; }
-        public NavigationPageBase Page { get; }
-    }
-
-    public delegate void SelectedPageChangingEventHandler(object sender, SelectedPageChangingEventArgs e);
-
-    public class SelectedPageChangingEventArgs : CancelEventArgs
-    {
-        public SelectedPageChangingEventArgs(NavigationPageBase oldPage, NavigationPageBase page) { OldPage = oldPage; Page = page; }
-        public NavigationPageBase OldPage { get; }
+        public SelectedPageChangedEventArgs(NavigationPageBase page) { Page = page; }
         public NavigationPageBase Page { get; }
     }
 }

@@ -13,22 +13,15 @@ namespace DevExpress.XtraBars.Ribbon
         internal event System.EventHandler Changed;
 
         public RibbonPageGroup() { ItemLinks.CollectionChanged += (s, e) => Changed?.Invoke(this, e); }
-        public RibbonPageGroup(string text) : this() { Text = text; }
 
         public string Text { get; set; }
-        public string Name { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public bool Visible { get => visible; set { visible = value; Changed?.Invoke(this, System.EventArgs.Empty); } }
     }
 
     public class RibbonPage
     {
-        public RibbonPage() { }
-        public RibbonPage(string text) { Text = text; }
-
         public string Text { get; set; }
-        public string Name { get; set; }
-        public bool Visible { get; set; } = true;
         public NotifyingCollection<RibbonPageGroup> Groups { get; } = new NotifyingCollection<RibbonPageGroup>();
     }
 
@@ -47,7 +40,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Rebuild()
         {
             Items.Clear();
-            var page = Pages.FirstOrDefault(p => p.Visible);
+            var page = Pages.FirstOrDefault();
             if (page == null) return;
             foreach (var group in page.Groups)
             {

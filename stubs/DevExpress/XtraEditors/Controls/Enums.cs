@@ -8,5 +8,4 @@ namespace DevExpress.XtraEditors.Controls
     public enum TextEditStyles { Standard, HideTextEditor, DisableTextEditor }
     public enum PaintStyles { Default, Light }
     public enum CheckBoxStyle { Default, Custom, Radio, SvgCheckBox1, SvgToggle1, SvgStar1, SvgFlag1, SvgHeart1, SvgThumb1, SvgLock1, SvgRadio1, SvgRadio2 }
-    public enum PopupCloseMode { Normal, ButtonClick, Cancel, Immediate, CloseUpKey }
 }

@@ -12,8 +12,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public RadioGroupItem() { }
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
-        public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
-        public RadioGroupItem(object value, string description, bool enabled, object tag, string tagName) : this(value, description, enabled) { Tag = tag; }
+        public RadioGroupItem(object value, string description, bool enabled, object tag, string tagName) : this(value, description) { Enabled = enabled; Tag = tag; }
         public object Value { get; set; }
         public string Description { get; set; }
         public bool Enabled { get; set; } = true;
@@ -25,53 +24,34 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ImageComboBoxItem
     {
-        public ImageComboBoxItem() { }
         public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
-        public ImageComboBoxItem(string description, object value) : this(description, value, -1) { }
-        public ImageComboBoxItem(object value) : this(value?.ToString(), value, -1) { }
         public string Description { get; set; }
         public object Value { get; set; }
         public int ImageIndex { get; set; }
         public override string ToString() => Description;
     }
 
-    public class ImageComboBoxItemCollection : NotifyingCollection<object>
-    {
-        public void Add(string description, object value, int imageIndex) => Add(new ImageComboBoxItem(description, value, imageIndex));
-    }
+    public class ImageComboBoxItemCollection : NotifyingCollection<object> { }
 
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem() { }
-        public CheckedListBoxItem(object value) { Value = value; }
-        public CheckedListBoxItem(object value, string description) { Value = value; Description = description; }
-        public CheckedListBoxItem(object value, bool isChecked) { Value = value; CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
-        public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { CheckState = state; }
+        public CheckedListBoxItem(object value, string description, CheckState state) { Value = value; Description = description; CheckState = state; }
         public object Value { get; set; }
         public string Description { get; set; }
         public CheckState CheckState { get; set; }
         public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
         public override string ToString() => Description ?? Value?.ToString();
     }
 
     public class CheckedListBoxItemCollection : NotifyingCollection<CheckedListBoxItem>
     {
-        public void Add(object value) => Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
-        public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
-        public void Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
         public void Add(object value, string description, CheckState checkState, bool enabled) => Add(new CheckedListBoxItem(value, description, checkState) { Enabled = enabled });
     }
 
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
-        public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
         public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
-        public int Width { get; set; }
     }
 
     public class LookUpColumnInfoCollection : NotifyingCollection<LookUpColumnInfo> { }
@@ -88,8 +68,7 @@ namespace DevExpress.XtraEditors.Controls
         {
             Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft;
             ImageOptions = imageOptions ?? new EditorButtonImageOptions();
-            if (appearance != null) Appearance.Assign(appearance);
-            ToolTip = toolTip; Tag = tag;
+            Tag = tag;
         }
 
         public ButtonPredefines Kind { get; set; }
@@ -98,11 +77,10 @@ namespace DevExpress.XtraEditors.Controls
         public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
         public bool IsLeft { get; set; }
-        public bool IsDefaultButton { get; set; }
-        public string ToolTip { get; set; }
         public object Tag { get; set; }
         public EditorButtonImageOptions ImageOptions { get; set; } = new EditorButtonImageOptions();
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        /// <summary>The button's position in its editor's Buttons.</summary>
         public int Index { get; internal set; }
 
         /// <summary>The text a plain button shows for this kind.</summary>
@@ -136,11 +114,6 @@ namespace DevExpress.XtraEditors.Controls
             if (DefaultButton != null) { Remove(DefaultButton); DefaultButton = null; }
             base.AddRange(buttons);
         }
-
-        public EditorButton this[string caption]
-        {
-            get { foreach (var b in this) if (b.Caption == caption) return b; return null; }
-        }
     }
 
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
@@ -155,8 +128,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; }
+        public ChangingEventArgs(object oldValue, object newValue) { NewValue = newValue; }
         public object NewValue { get; set; }
     }
 
@@ -171,11 +143,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
-    public class ClosedEventArgs : EventArgs
-    {
-        public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
-        public PopupCloseMode CloseMode { get; }
-    }
+    public class ClosedEventArgs : EventArgs { }
 
     public delegate void LookUpEditAutoSearchEventHandler(object sender, LookUpEditAutoSearchEventArgs e);
 
@@ -206,8 +174,6 @@ namespace DevExpress.XtraEditors
 {
     public class CustomItemDisplayTextEventArgs : EventArgs
     {
-        public CustomItemDisplayTextEventArgs(object value, string displayText) { Value = value; DisplayText = displayText; }
-        public object Value { get; }
         public string DisplayText { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace DevExpress.XtraEditors.ImageEditor
 
     public class ToolMenuControl : Panel
     {
-        internal readonly StackPanel Buttons = new StackPanel { Dock = DockStyle.Fill, LayoutDirection = StackPanelFlowDirection.LeftToRight };
+        internal readonly StackPanel Buttons = new StackPanel { Dock = DockStyle.Fill };
         public ToolMenuControl() { Controls.Add(Buttons); }
     }
 

@@ -14,10 +14,7 @@ namespace DevExpress.XtraEditors.Mask
         public bool ShowPlaceHolders { get; set; } = true;
         public bool SaveLiteral { get; set; } = true;
         public bool IgnoreMaskBlank { get; set; } = true;
-        public bool UseMaskAsDisplayFormat { get; set; }
         public AutoCompleteType AutoComplete { get; set; }
-        public char PlaceHolder { get; set; } = '_';
-        public bool BeepOnError { get; set; }
 
         private const string Completions = "0123456789.-aZ一_";
 

@@ -14,17 +14,13 @@ namespace DevExpress.XtraEditors.Repository
 
         public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnChanged(); } }
         public bool ShowMenu { get; set; } = true;
-        public System.Drawing.Size SvgImageSize { get; set; }
-        public PictureEditCaption Caption { get; } = new PictureEditCaption();
-        public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
         public DefaultBoolean ShowEditMenuItem { get; set; }
-        public DefaultBoolean ShowZoomSubMenu { get; set; }
+        public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
         public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
         public InterpolationMode PictureInterpolationMode { get; set; }
         public bool AllowDisposeImage { get; set; }
-        public int ZoomPercent { get; set; } = 100;
-        public DefaultBoolean AllowScrollViaMouseDrag { get; set; }
-        public bool ShowScrollBars { get; set; }
+        public Size SvgImageSize { get; set; }
+        public PictureEditCaption Caption { get; } = new PictureEditCaption();
     }
 
     /// <summary>A caption drawn over the picture.</summary>
@@ -42,13 +38,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
         public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
-        public int TickFrequency { get; set; } = 1;
         public TickStyle TickStyle { get; set; } = TickStyle.BottomRight;
         public Orientation Orientation { get; set; }
-        public int SmallChange { get; set; } = 1;
-        public int LargeChange { get; set; } = 5;
-        public bool ShowLabels { get; set; }
-        public DefaultBoolean ShowValueToolTip { get; set; }
         public AppearanceObject LabelAppearance { get; } = new AppearanceObject();
     }
 
@@ -58,15 +49,5 @@ namespace DevExpress.XtraEditors.Repository
 
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
         public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
-        public int Step { get; set; } = 10;
-        public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; } = true;
-        public Color StartColor { get; set; }
-        public Color EndColor { get; set; }
-    }
-
-    public class RepositoryItemMarqueeProgressBar : RepositoryItemProgressBar
-    {
-        public int MarqueeAnimationSpeed { get; set; } = 100;
     }
 }

@@ -4,12 +4,9 @@ using System.Collections.Generic;
 
 namespace DevExpress.XtraEditors.TableLayout
 {
-    public enum TableDefinitionLengthType { Star, Pixel }
-
     public class TableDefinitionLength
     {
         public double Value { get; set; } = 1;
-        public TableDefinitionLengthType Type { get; set; }
     }
 
     public class TableColumnDefinition
@@ -30,17 +27,15 @@ namespace DevExpress.XtraEditors.TableLayout
         public int ColumnSpan { get; set; } = 1;
     }
 
-    /// <summary>Splits a length among definitions: pixels first, then shares of the rest.</summary>
+    /// <summary>Splits a length among definitions in proportion to their values.</summary>
     internal static class TableLengths
     {
         public static int[] Split(IList<TableDefinitionLength> lengths, int total)
         {
             var result = new int[lengths.Count];
-            double pixels = 0, stars = 0;
-            foreach (var l in lengths) if (l.Type == TableDefinitionLengthType.Pixel) pixels += l.Value; else stars += l.Value;
-            double rest = System.Math.Max(0, total - pixels);
-            for (int i = 0; i < lengths.Count; i++)
-                result[i] = (int)(lengths[i].Type == TableDefinitionLengthType.Pixel ? lengths[i].Value : stars > 0 ? rest * lengths[i].Value / stars : 0);
+            double sum = 0;
+            foreach (var l in lengths) sum += l.Value;
+            for (int i = 0; i < lengths.Count; i++) result[i] = sum > 0 ? (int)(total * lengths[i].Value / sum) : 0;
             return result;
         }
     }

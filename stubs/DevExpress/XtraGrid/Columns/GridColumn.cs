@@ -24,11 +24,8 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnView View { get; internal set; }
         public string Name { get; set; } = "";
         public string FieldName { get; set; } = "";
-        public object Tag { get; set; }
-        public string ToolTip { get; set; }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
-        public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
@@ -36,16 +33,13 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public ColumnFilterMode FilterMode { get; set; }
         public ColumnSortMode SortMode { get; set; }
-        public ColumnSortOrder SortOrder { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public UnboundColumnType UnboundType { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
 
         public string Caption { get => caption ?? FieldName; set { caption = value; Changed(); } }
         public int Width { get => width; set { width = value; Changed(); } }
         public RepositoryItem ColumnEdit { get => columnEdit; set { columnEdit = value; Changed(); } }
-        public RepositoryItem RealColumnEdit => columnEdit;
 
         public bool Visible
         {
@@ -69,14 +63,12 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
-        public bool ReadOnly { get; set; }
         public DefaultBoolean AllowSort { get; set; }
         public bool AllowSize { get; set; } = true;
         public bool AllowMove { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool ShowInCustomizationForm { get; set; } = true;
         public bool ShowInExpressionEditor { get; set; } = true;
-        public bool FixedWidth { get; set; }
     }
 
     public class OptionsColumnFilter
@@ -90,36 +82,6 @@ namespace DevExpress.XtraGrid.Columns
         private readonly ColumnView view;
 
         internal GridColumnCollection(ColumnView view) { this.view = view; }
-
-        public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
-
-        public GridColumn ColumnByFieldName(string fieldName)
-        {
-            foreach (var c in this) if (c.FieldName == fieldName) return c;
-            return null;
-        }
-
-        public GridColumn ColumnByName(string name)
-        {
-            foreach (var c in this) if (c.Name == name) return c;
-            return null;
-        }
-
-        public GridColumn AddField(string fieldName)
-        {
-            var c = view.CreateColumn();
-            c.FieldName = fieldName;
-            Add(c);
-            return c;
-        }
-
-        public GridColumn AddVisible(string fieldName, string caption = null)
-        {
-            var c = AddField(fieldName);
-            c.Caption = caption ?? fieldName;
-            c.Visible = true;
-            return c;
-        }
 
         protected override void InsertItem(int index, GridColumn item)
         {
@@ -142,20 +104,11 @@ namespace DevExpress.XtraGrid
     public enum ColumnFilterMode { Value, DisplayText }
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
-    public class GridSummaryItem
-    {
-        public GridSummaryItem() { }
-        public GridSummaryItem(SummaryItemType type, string fieldName, string displayFormat) { SummaryType = type; FieldName = fieldName; DisplayFormat = displayFormat; }
-        public SummaryItemType SummaryType { get; set; }
-        public string FieldName { get; set; }
-        public string DisplayFormat { get; set; }
-        public object Tag { get; set; }
-    }
+    public class GridSummaryItem { }
 
     public class GridColumnSummaryItem : GridSummaryItem
     {
-        public GridColumnSummaryItem() { }
-        public GridColumnSummaryItem(SummaryItemType type, string fieldName, string displayFormat) : base(type, fieldName, displayFormat) { }
+        public GridColumnSummaryItem(SummaryItemType summaryType) { }
     }
 
     public class GridColumnSummaryItemCollection : NotifyingCollection<GridSummaryItem> { }

@@ -28,7 +28,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event KeyEventHandler KeyDown;
-        public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
@@ -45,9 +44,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() => OnColumnsChanged();
         public void BeginUpdate() { }
         public void EndUpdate() => RefreshData();
-        public void BeginDataUpdate() { }
-        public void EndDataUpdate() => RefreshData();
-        public void LayoutChanged() => OnColumnsChanged();
 
         public abstract void RefreshData();
 
@@ -67,7 +63,6 @@ namespace DevExpress.XtraGrid.Views.Base
             display.Click += (s, e) => Click?.Invoke(this, e is MouseEventArgs m ? ToGrid(m) : e);
             display.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e is MouseEventArgs m ? ToGrid(m) : e);
             display.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
-            display.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
             display.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
             display.MouseDown += (s, e) => { if (GridControl != null) GridControl.FocusedView = this; MouseDown?.Invoke(this, ToGrid(e)); };
             display.MouseUp += (s, e) => MouseUp?.Invoke(this, ToGrid(e));

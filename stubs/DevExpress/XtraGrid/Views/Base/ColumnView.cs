@@ -30,7 +30,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public GridColumnCollection Columns { get; }
-        public GridColumn FocusedColumn { get; set; }
         public int DetailHeight { get; set; } = 350;
         public System.Drawing.Color FocusBorderColor { get; set; }
         public ViewAppearances Appearance { get; } = new ViewAppearances();
@@ -50,15 +49,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event EventHandler EndSorting;
-
-        public virtual GridColumn CreateColumn() => new GridColumn();
 
         internal int NextVisibleIndex() => Columns.Count == 0 ? 0 : Columns.Max(c => c.VisibleIndex) + 1;
 
+        /// <summary>The sort a header click set, for the display's sort mark.</summary>
+        internal ColumnSortOrder SortOrderOf(GridColumn column) => column == sortColumn ? sortOrder : ColumnSortOrder.None;
+
         /// <summary>The visible columns in their order.</summary>
-        public IList<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+        internal IList<GridColumn> VisibleColumns => Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
 
         public int RowCount => order.Count;
         public int DataRowCount => order.Count;
@@ -133,26 +132,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void RefreshRow(int rowHandle) => RefreshDisplayRow(rowHandle);
         public void UpdateCurrentRow() => RefreshDisplayRow(focusedRowHandle);
-        public void RefreshRowCell(int rowHandle, GridColumn column) => RefreshDisplayRow(rowHandle);
 
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < order.Count;
 
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? order[rowHandle] : -1;
 
-        public int GetRowHandle(int dataSourceIndex) => order.IndexOf(dataSourceIndex);
-
         public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? list[order[rowHandle]] : null;
 
         public object GetFocusedRow() => GetRow(focusedRowHandle);
 
-        public System.Data.DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as System.Data.DataRowView)?.Row;
-
         public object GetRowCellValue(int rowHandle, GridColumn column) => GetFieldValue(GetRow(rowHandle), column?.FieldName);
-        public object GetRowCellValue(int rowHandle, string fieldName) => GetFieldValue(GetRow(rowHandle), fieldName);
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRowHandle, fieldName);
-        public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(focusedRowHandle, column);
-
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column) => GetDisplayText(GetRow(rowHandle), column, rowHandle);
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
@@ -166,8 +155,6 @@ namespace DevExpress.XtraGrid.Views.Base
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
 
-        public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName), value);
-
         /// <summary>The value of a field of a row: a property, or a column of a DataRowView.</summary>
         public static object GetFieldValue(object row, string fieldName)
         {
@@ -176,17 +163,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return p?.GetValue(row);
         }
 
-        /// <summary>The text a cell shows: its editor's or format's text, then CustomColumnDisplayText.</summary>
-        protected internal string GetDisplayText(object row, GridColumn column, int rowHandle = -1)
+        /// <summary>The text a cell shows: its editor's or its format's text.</summary>
+        protected internal string GetDisplayText(object row, GridColumn column)
         {
             var value = GetFieldValue(row, column.FieldName);
-            string text = column.ColumnEdit != null && !(column.ColumnEdit is RepositoryItemTextEdit && column.ColumnEdit.GetType() == typeof(RepositoryItemTextEdit))
-                ? column.ColumnEdit.GetDisplayText(value)
-                : column.DisplayFormat.GetDisplayText(value);
-            if (CustomColumnDisplayText == null) return text;
-            var e = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle >= 0 ? GetDataSourceRowIndex(rowHandle) : list.IndexOf(row));
-            CustomColumnDisplayText(this, e);
-            return e.DisplayText;
+            return column.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value) : column.DisplayFormat.GetDisplayText(value);
         }
 
         // ---- focus and selection ----
@@ -206,7 +187,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 bool changed = selected.Count != (handle >= 0 ? 1 : 0) || (handle >= 0 && !selected.Contains(handle));
                 selected.Clear();
                 if (handle >= 0) selected.Add(handle);
-                if (changed) OnSelectionChanged(CollectionChangeAction.Refresh, handle);
+                if (changed) OnSelectionChanged();
             }
             focusedRowHandle = handle;
             ShowFocusedRow(handle);
@@ -223,18 +204,17 @@ namespace DevExpress.XtraGrid.Views.Base
             selected.Clear();
             selected.UnionWith(now);
             focusedRowHandle = handle;
-            if (changed) OnSelectionChanged(CollectionChangeAction.Refresh, handle);
+            if (changed) OnSelectionChanged();
             if (old != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, handle));
         }
 
-        private void OnSelectionChanged(CollectionChangeAction action, int handle)
+        private void OnSelectionChanged()
         {
             ShowSelection();
-            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(action, handle));
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 
         public int[] GetSelectedRows() => selected.Where(IsValidRowHandle).ToArray();
-        public int SelectedRowsCount => GetSelectedRows().Length;
         public bool IsRowSelected(int rowHandle) => selected.Contains(rowHandle);
 
         public void SelectRow(int rowHandle)
@@ -242,7 +222,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsValidRowHandle(rowHandle) || selected.Contains(rowHandle)) return;
             if (!OptionsSelection.MultiSelect) { FocusedRowHandle = rowHandle; return; }
             selected.Add(rowHandle);
-            OnSelectionChanged(CollectionChangeAction.Add, rowHandle);
+            OnSelectionChanged();
         }
 
         public void SelectRows(int startRowHandle, int endRowHandle)
@@ -250,41 +230,23 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!OptionsSelection.MultiSelect) { FocusedRowHandle = endRowHandle; return; }
             for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++)
                 if (IsValidRowHandle(h)) selected.Add(h);
-            OnSelectionChanged(CollectionChangeAction.Add, endRowHandle);
-        }
-
-        public void UnselectRow(int rowHandle)
-        {
-            if (selected.Remove(rowHandle)) OnSelectionChanged(CollectionChangeAction.Remove, rowHandle);
+            OnSelectionChanged();
         }
 
         public void ClearSelection()
         {
             if (selected.Count == 0) return;
             selected.Clear();
-            OnSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
+            OnSelectionChanged();
         }
-
-        public void SelectAll()
-        {
-            if (!OptionsSelection.MultiSelect) return;
-            selected.UnionWith(Enumerable.Range(0, order.Count));
-            OnSelectionChanged(CollectionChangeAction.Refresh, GridControl.InvalidRowHandle);
-        }
-
-        public void MoveFirst() => FocusedRowHandle = 0;
-        public void MoveLast() => FocusedRowHandle = order.Count - 1;
-        public void MoveNext() => FocusedRowHandle = Math.Min(order.Count - 1, focusedRowHandle + 1);
-        public void MovePrev() => FocusedRowHandle = Math.Max(0, focusedRowHandle - 1);
 
         // ---- sorting ----
 
         /// <summary>Sorts by a column (a header click), raising EndSorting.</summary>
-        public void SortBy(GridColumn column, ColumnSortOrder sortOrder)
+        private void SortBy(GridColumn column, ColumnSortOrder sortOrder)
         {
             sortColumn = column;
             this.sortOrder = sortOrder;
-            foreach (var c in Columns) c.SortOrder = c == column ? sortOrder : ColumnSortOrder.None;
             if (serverSource != null) ReloadServerRows(); else RefreshData();
             EndSorting?.Invoke(this, EventArgs.Empty);
         }

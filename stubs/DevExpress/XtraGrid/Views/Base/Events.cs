@@ -27,19 +27,4 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; }
         public object Value { get; }
     }
-
-    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
-
-    public class CustomColumnDisplayTextEventArgs : EventArgs
-    {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int listSourceRowIndex)
-        {
-            Column = column; Value = value; DisplayText = displayText; ListSourceRowIndex = listSourceRowIndex;
-        }
-
-        public GridColumn Column { get; }
-        public object Value { get; }
-        public string DisplayText { get; set; }
-        public int ListSourceRowIndex { get; }
-    }
 }

@@ -62,7 +62,6 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
-        public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public DefaultBoolean ShowCheckBoxSelectorInGroupRow { get; set; }
         public string CheckBoxSelectorField { get; set; }
@@ -74,7 +73,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
         public DefaultBoolean ShowVerticalLines { get; set; }
-        public DefaultBoolean ShowHorizontalLines { get; set; }
         public bool ShowFooter { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowBands { get; set; } = true;

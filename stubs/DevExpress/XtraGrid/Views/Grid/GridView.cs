@@ -34,7 +34,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int DetailVerticalIndent { get; set; }
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public GridColumn AutoFillColumn { get; set; }
-        public string GroupPanelText { get; set; }
 
         public event RowClickEventHandler RowClick;
         public event RowCellClickEventHandler RowCellClick;
@@ -62,7 +61,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellMouseClick += OnCellMouseClick;
             grid.ColumnHeaderMouseClick += (s, e) =>
             {
-                if (e.Button == MouseButtons.Left && e.ColumnIndex >= 0 && e.ColumnIndex < shown.Count) ToggleSort(shown[e.ColumnIndex]);
+                if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= shown.Count) return;
+                ToggleSort(shown[e.ColumnIndex]);
+                for (int i = 0; i < shown.Count && i < grid.Columns.Count; i++)
+                {
+                    var order = SortOrderOf(shown[i]);
+                    grid.Columns[i].HeaderCell.SortGlyphDirection = order == Data.ColumnSortOrder.Ascending ? SortOrder.Ascending : order == Data.ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+                }
             };
             grid.MouseDown += OnGridMouseDown;
             grid.Scroll += (s, e) => CheckLastRowShown();
@@ -103,7 +108,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             col.Width = Math.Max(c.MinWidth, c.Width);
             col.MinimumWidth = Math.Max(2, c.MinWidth);
             col.FillWeight = Math.Max(1, c.Width);
-            col.ReadOnly = !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || c.ColumnEdit?.ReadOnly == true;
+            col.ReadOnly = !c.OptionsColumn.AllowEdit || c.ColumnEdit?.ReadOnly == true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             var cell = c.AppearanceCell;
             if (cell.Options.UseFont && cell.Font != null) col.DefaultCellStyle.Font = cell.Font;
@@ -136,9 +141,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             if (IndicatorWidth > 0) grid.RowHeadersWidth = IndicatorWidth;
-            bool vertical = OptionsView.ShowVerticalLines != DefaultBoolean.False, horizontal = OptionsView.ShowHorizontalLines != DefaultBoolean.False;
-            grid.CellBorderStyle = vertical && horizontal ? DataGridViewCellBorderStyle.Single
-                : horizontal ? DataGridViewCellBorderStyle.SingleHorizontal : vertical ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.None;
+            grid.CellBorderStyle = OptionsView.ShowVerticalLines != DefaultBoolean.False ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.SingleHorizontal;
             grid.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             grid.MultiSelect = OptionsSelection.MultiSelect;
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
@@ -154,8 +157,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(e.RowIndex);
             switch (column.ColumnEdit)
             {
-                case RepositoryItemCheckEdit ce:
-                    e.Value = Equals(GetFieldValue(row, column.FieldName), ce.ValueChecked);
+                case RepositoryItemCheckEdit _:
+                    e.Value = Equals(GetFieldValue(row, column.FieldName), true);
                     break;
                 case RepositoryItemPictureEdit _:
                     var value = GetFieldValue(row, column.FieldName);
@@ -168,7 +171,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Value = be.Buttons.Count > 0 ? be.Buttons[0].Caption : "";
                     break;
                 default:
-                    e.Value = GetDisplayText(row, column, e.RowIndex);
+                    e.Value = GetDisplayText(row, column);
                     break;
             }
         }
@@ -245,7 +248,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var location = new Point(bounds.X + e.X + grid.Left, bounds.Y + e.Y + grid.Top);
             if (column?.ColumnEdit is RepositoryItemButtonEdit be && be.Buttons.Count > 0 && !(column.ColumnEdit is RepositoryItemPopupBase))
                 be.RaiseButtonClick(this, be.Buttons[0]);
-            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, 0), e.RowIndex, column, column == null ? null : GetRowCellValue(e.RowIndex, column)));
+            RowCellClick?.Invoke(this, new RowCellClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, 0), e.RowIndex));
             RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, location.X, location.Y, 0), e.RowIndex));
         }
 
@@ -255,31 +258,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             var hit = grid.HitTest(e.X, e.Y);
             if (hit.RowIndex >= 0 && !IsRowSelected(hit.RowIndex)) FocusedRowHandle = hit.RowIndex;
             var p = new Point(e.X + grid.Left, e.Y + grid.Top);
-            var args = new PopupMenuShowingEventArgs(CalcHitInfo(p), p);
+            var args = new PopupMenuShowingEventArgs(CalcHitInfo(p));
             PopupMenuShowing?.Invoke(this, args);
         }
 
         public GridHitInfo CalcHitInfo(Point point)
         {
-            var info = new GridHitInfo { HitPoint = point, View = this };
+            var info = new GridHitInfo();
             if (grid == null) return info;
             var hit = grid.HitTest(point.X - grid.Left, point.Y - grid.Top);
             if (hit.ColumnIndex >= 0 && hit.ColumnIndex < shown.Count) info.Column = shown[hit.ColumnIndex];
-            switch (hit.Type)
-            {
-                case DataGridViewHitTestType.Cell:
-                    info.RowHandle = hit.RowIndex; info.HitTest = GridHitTest.RowCell; break;
-                case DataGridViewHitTestType.RowHeader:
-                    info.RowHandle = hit.RowIndex; info.HitTest = GridHitTest.RowIndicator; break;
-                case DataGridViewHitTestType.ColumnHeader:
-                    info.HitTest = GridHitTest.Column; break;
-                case DataGridViewHitTestType.None:
-                    info.HitTest = GridHitTest.EmptyRow; break;
-            }
+            if (hit.Type == DataGridViewHitTestType.Cell || hit.Type == DataGridViewHitTestType.RowHeader) info.RowHandle = hit.RowIndex;
             return info;
         }
-
-        public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
     }
 
     public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
@@ -294,52 +285,26 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellClickEventArgs : DXMouseEventArgs
     {
-        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle, GridColumn column, object cellValue) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta)
-        {
-            RowHandle = rowHandle; Column = column; CellValue = cellValue;
-        }
-
+        public RowCellClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; }
         public int RowHandle { get; }
-        public GridColumn Column { get; }
-        public object CellValue { get; }
     }
-
-    public enum GridMenuType { User, Column, Group, Summary, Row }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
     {
-        public PopupMenuShowingEventArgs(GridHitInfo hitInfo, Point point)
-        {
-            HitInfo = hitInfo; Point = point;
-            MenuType = hitInfo.InRow ? GridMenuType.Row : hitInfo.InColumn ? GridMenuType.Column : GridMenuType.User;
-        }
+        public PopupMenuShowingEventArgs(GridHitInfo hitInfo) { HitInfo = hitInfo; }
 
         public GridHitInfo HitInfo { get; }
-        public Point Point { get; }
-        public GridMenuType MenuType { get; }
         public Utils.Menu.DXPopupMenu Menu { get; set; }
-        public bool Allow { get; set; } = true;
     }
 }
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Column, ColumnEdge, RowCell, RowIndicator, Row, EmptyRow, GroupPanel }
-
     public class GridHitInfo
     {
         public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
         public GridColumn Column { get; set; }
-        public GridHitTest HitTest { get; set; }
-        public Point HitPoint { get; set; }
-        public GridView View { get; set; }
-        public bool InRow => RowHandle >= 0;
-        public bool InRowCell => HitTest == GridHitTest.RowCell;
-        public bool InDataRow => RowHandle >= 0;
-        public bool InColumn => HitTest == GridHitTest.Column;
-        public bool InColumnPanel => HitTest == GridHitTest.Column;
-        public bool IsValid => HitTest != GridHitTest.None;
     }
 }

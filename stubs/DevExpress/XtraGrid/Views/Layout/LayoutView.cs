@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Layout
 {
@@ -30,9 +29,6 @@ namespace DevExpress.XtraGrid.Views.Layout
         public LayoutViewOptionsCarouselMode OptionsCarouselMode { get; } = new LayoutViewOptionsCarouselMode();
         public LayoutViewOptionsRecordMode OptionsSingleRecordMode { get; } = new LayoutViewOptionsRecordMode();
         public LayoutViewOptionsRecordMode OptionsMultiRecordMode { get; } = new LayoutViewOptionsRecordMode();
-        public ViewOptions OptionsCustomizationForm { get; } = new ViewOptions();
-
-        public override GridColumn CreateColumn() => new LayoutViewColumn();
 
         protected override int Gap => Math.Max(CardHorzInterval, 2);
 
@@ -42,8 +38,6 @@ namespace DevExpress.XtraGrid.Views.Layout
                 : CardMinSize;
 
         protected override bool FlowsDown => OptionsView.ViewMode == LayoutViewMode.Column || OptionsView.ViewMode == LayoutViewMode.MultiColumn;
-
-        public LayoutViewHitInfo CalcHitInfo(Point point) => new LayoutViewHitInfo { RowHandle = RowAt(point), HitPoint = point };
 
         protected override void DrawCard(Graphics g, Rectangle bounds, int rowHandle, bool focused, bool selected)
         {
@@ -76,7 +70,7 @@ namespace DevExpress.XtraGrid.Views.Layout
                     y += pictureHeight;
                     continue;
                 }
-                var text = (showCaption ? c.Caption + ": " : "") + GetDisplayText(row, c, rowHandle);
+                var text = (showCaption ? c.Caption + ": " : "") + GetDisplayText(row, c);
                 TextRenderer.DrawText(g, text, font, new Rectangle(bounds.X + 4, y, bounds.Width - 8, lineHeight), SystemColors.ControlText,
                     TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 y += lineHeight;
@@ -114,15 +108,6 @@ namespace DevExpress.XtraGrid.Views.Layout
     public class LayoutViewOptionsRecordMode
     {
         public bool StretchCardToViewWidth { get; set; }
-    }
-}
-
-namespace DevExpress.XtraGrid.Views.Layout.ViewInfo
-{
-    public class LayoutViewHitInfo
-    {
-        public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
-        public Point HitPoint { get; set; }
     }
 }
 

@@ -33,8 +33,6 @@ namespace DevExpress.XtraGrid.Views.Tile
         public event TileViewItemClickEventHandler ItemRightClick;
         public event ThumbnailImageEventHandler GetThumbnailImage;
 
-        public override GridColumn CreateColumn() => new TileViewColumn();
-
         protected override Size CardSize => OptionsTiles.ItemSize;
         protected override bool FlowsDown => OptionsTiles.Orientation == Orientation.Horizontal && !OptionsTiles.StretchItems;
 
@@ -44,7 +42,7 @@ namespace DevExpress.XtraGrid.Views.Tile
             base.RefreshData();
         }
 
-        public TileViewHitInfo CalcHitInfo(Point point) => new TileViewHitInfo { RowHandle = RowAt(point), HitPoint = point };
+        public TileViewHitInfo CalcHitInfo(Point point) => new TileViewHitInfo { RowHandle = RowAt(point) };
 
         protected override void OnCardClick(int rowHandle, MouseEventArgs e)
         {
@@ -62,7 +60,7 @@ namespace DevExpress.XtraGrid.Views.Tile
             if (thumbnails.TryGetValue(index, out var image)) return image;
             if (GetThumbnailImage != null)
             {
-                var e = new ThumbnailImageEventArgs(index, OptionsTiles.ItemSize);
+                var e = new ThumbnailImageEventArgs(index);
                 GetThumbnailImage(this, e);
                 image = e.ThumbnailImage;
             }
@@ -94,7 +92,7 @@ namespace DevExpress.XtraGrid.Views.Tile
                 }
                 var elementImage = element.ImageOptions.GetImage();
                 if (elementImage != null) DrawImage(g, elementImage, cell, element.ImageOptions.ImageAlignment, element.ImageOptions.ImageScaleMode);
-                var text = element.Column != null ? GetDisplayText(row, element.Column, rowHandle) : element.Text;
+                var text = element.Column != null ? GetDisplayText(row, element.Column) : element.Text;
                 if (string.IsNullOrEmpty(text)) continue;
                 var a = element.Appearance.Normal;
                 var font = a.Options.UseFont && a.Font != null ? a.Font : (GridControl?.Font ?? SystemFonts.DefaultFont);
@@ -222,8 +220,6 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
     public class TileViewHitInfo
     {
         public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
-        public Point HitPoint { get; set; }
-        public bool InItem => RowHandle >= 0;
     }
 }
 
@@ -234,9 +230,8 @@ namespace DevExpress.Utils
     /// <summary>Asks for the picture of a row; DataSourceIndex is the row's index in the data source.</summary>
     public class ThumbnailImageEventArgs : EventArgs
     {
-        public ThumbnailImageEventArgs(int dataSourceIndex, Size desiredSize) { DataSourceIndex = dataSourceIndex; DesiredThumbnailSize = desiredSize; }
+        public ThumbnailImageEventArgs(int dataSourceIndex) { DataSourceIndex = dataSourceIndex; }
         public int DataSourceIndex { get; }
-        public Size DesiredThumbnailSize { get; }
         public Image ThumbnailImage { get; set; }
     }
 }
