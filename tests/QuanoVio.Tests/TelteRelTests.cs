@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using TelteRel;
 using TelteRel.DataAnalytics;
@@ -48,8 +49,11 @@ namespace QuanoVio.Tests
             {
                 var grid = new LvGridControl { Dock = DockStyle.Fill };
                 var view = (GridView)grid.MainView;
-                view.Columns.AddVisible("Name");
-                view.Columns.AddVisible("Age");
+                view.Columns.AddRange(new[]
+                {
+                    new GridColumn { FieldName = "Name", Caption = "Name", Visible = true, VisibleIndex = 0 },
+                    new GridColumn { FieldName = "Age", Caption = "Age", Visible = true, VisibleIndex = 1 },
+                });
                 form.Controls.Add(grid);
                 grid.DataSource = patients;
                 form.Show();
