@@ -12,13 +12,5 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public Utils.DefaultBoolean TouchUIMode { get; set; }
-
-    }
-
-    public class DefaultLookAndFeel : System.ComponentModel.Component
-    {
-        public DefaultLookAndFeel() { }
-        public DefaultLookAndFeel(System.ComponentModel.IContainer container) { container.Add(this); }
-        public UserLookAndFeel LookAndFeel => UserLookAndFeel.Default;
     }
 }

@@ -41,15 +41,12 @@ namespace DevExpress.XtraLayout
         public void EndInit() => OnChanged();
     }
 
-
     public class LayoutControlItem : BaseLayoutItem
     {
         private Control control;
 
         public Control Control { get => control; set { control = value; OnChanged(); } }
     }
-
-    public class EmptySpaceItem : BaseLayoutItem { }
 
     public class LayoutControlGroup : BaseLayoutItem
     {

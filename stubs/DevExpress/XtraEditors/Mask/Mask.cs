@@ -38,10 +38,4 @@ namespace DevExpress.XtraEditors.Mask
             return true;
         }
     }
-
-    public class MaskSettings
-    {
-        public MaskType MaskType { get; set; }
-        public string EditMask { get; set; } = "";
-    }
 }

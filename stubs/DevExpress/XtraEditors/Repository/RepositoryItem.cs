@@ -40,8 +40,13 @@ namespace DevExpress.XtraEditors.Repository
         public string NullText { get => nullText; set { nullText = value ?? ""; OnChanged(); } }
         public BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; OnChanged(); } }
 
-        public void BeginInit() { }
-        public void EndInit() => OnChanged();
+        /// <summary>Holds back the owner's updates while the designer sets the properties.</summary>
+        public void BeginInit() => OwnerEdit?.BeginInit();
+
+        public void EndInit()
+        {
+            if (OwnerEdit != null) OwnerEdit.EndInit(); else OnChanged();
+        }
 
         protected void OnChanged() => PropertiesChanged?.Invoke(this, EventArgs.Empty);
 

@@ -15,8 +15,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Bands { get; }
     }
 
-    public class AdvBandedGridView : BandedGridView { }
-
     public class BandedGridColumn : GridColumn { }
 
     public class GridBand
