@@ -153,6 +153,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void OnCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             if (e.ColumnIndex >= shown.Count) return;
+            if (e.RowIndex == RowCount - 1) OnLastRowShown();
             var column = shown[e.ColumnIndex];
             var row = GetRow(e.RowIndex);
             switch (column.ColumnEdit)
@@ -231,6 +232,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var selection = grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).ToList();
             if (selection.Count == 0 && handle >= 0) selection.Add(handle);
             OnUserFocusChanged(handle, selection);
+            if (handle == RowCount - 1) OnLastRowShown();
         }
 
         private void CheckLastRowShown()
