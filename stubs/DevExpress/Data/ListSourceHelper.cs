@@ -5,7 +5,7 @@ using System.ComponentModel;
 
 namespace DevExpress.Data
 {
-    public static class ListSourceHelper
+    internal static class ListSourceHelper
     {
         public static IList GetList(object dataSource)
         {

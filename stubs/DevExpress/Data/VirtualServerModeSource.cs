@@ -16,18 +16,17 @@ namespace DevExpress.Data
         private CancellationTokenSource cancel;
         private bool fetching;
 
-        public VirtualServerModeSource() { }
         public VirtualServerModeSource(IContainer container) { container?.Add(this); }
 
         public event EventHandler<VirtualServerModeRowsEventArgs> ConfigurationChanged;
         public event EventHandler<VirtualServerModeRowsEventArgs> MoreRows;
 
         /// <summary>Raised when rows arrive, on the thread the fetch was started from when it has a message loop.</summary>
-        public event EventHandler RowsChanged;
+        internal event EventHandler RowsChanged;
 
         public Type RowType { get; set; }
-        public bool HasMoreRows { get; private set; } = true;
-        public VirtualServerModeConfigurationInfo ConfigurationInfo { get; private set; } = new VirtualServerModeConfigurationInfo(null);
+        internal bool HasMoreRows { get; private set; } = true;
+        internal VirtualServerModeConfigurationInfo ConfigurationInfo { get; private set; } = new VirtualServerModeConfigurationInfo(null);
 
         public bool ContainsListCollection => false;
         public IList GetList() => rows;
@@ -36,7 +35,7 @@ namespace DevExpress.Data
         public void EndInit() { }
 
         /// <summary>Drops the rows and starts again from the first page with the given sort.</summary>
-        public void Reload(VirtualServerModeConfigurationInfo configuration)
+        internal void Reload(VirtualServerModeConfigurationInfo configuration)
         {
             cancel?.Cancel();
             cancel = new CancellationTokenSource();
@@ -50,7 +49,7 @@ namespace DevExpress.Data
         }
 
         /// <summary>Asks the handlers for the next page, unless one is on its way or none is left.</summary>
-        public void FetchMore()
+        internal void FetchMore()
         {
             if (fetching || !HasMoreRows || MoreRows == null) return;
             if (cancel == null) cancel = new CancellationTokenSource();
@@ -84,7 +83,7 @@ namespace DevExpress.Data
         private readonly VirtualServerModeSource source;
         private Task<VirtualServerModeRowsTaskResult> rowsTask;
 
-        public VirtualServerModeRowsEventArgs(VirtualServerModeSource source, VirtualServerModeConfigurationInfo configuration, CancellationToken token)
+        internal VirtualServerModeRowsEventArgs(VirtualServerModeSource source, VirtualServerModeConfigurationInfo configuration, CancellationToken token)
         {
             this.source = source;
             ConfigurationInfo = configuration;
