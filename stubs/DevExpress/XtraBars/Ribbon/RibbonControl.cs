@@ -12,7 +12,11 @@ namespace DevExpress.XtraBars.Ribbon
         private bool visible = true;
         internal event System.EventHandler Changed;
 
-        public RibbonPageGroup() { ItemLinks.CollectionChanged += (s, e) => Changed?.Invoke(this, e); }
+        public RibbonPageGroup(string text)
+        {
+            Text = text;
+            ItemLinks.CollectionChanged += (s, e) => Changed?.Invoke(this, e);
+        }
 
         public string Text { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
@@ -21,6 +25,8 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class RibbonPage
     {
+        public RibbonPage(string text) { Text = text; }
+
         public string Text { get; set; }
         public NotifyingCollection<RibbonPageGroup> Groups { get; } = new NotifyingCollection<RibbonPageGroup>();
     }
