@@ -1310,6 +1310,35 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             }
         }
         /// <summary>
+        /// 获取文件id集合中已打码的图像
+        /// </summary>
+        /// <param name="fileIds"></param>
+        /// <returns></returns>
+        public List<FileInfoVO> GetMosaicImages(List<string> fileIds)
+        {
+            try
+            {
+                return DB.Queryable<FileInfo>()
+                    .Where(b => fileIds.Contains(b.Id) && b.IsDelete == 0 && b.IsMosaic == true)
+                    .Select(b => new FileInfoVO
+                    {
+                        Id = b.Id,
+                        Path = b.Path,
+                        Thumbnail = b.Thumbnail,
+                        Type = b.Type,
+                        Md5 = b.Md5,
+                        IsMosaic = b.IsMosaic,
+                        LocalMosaicPath = b.LocalMosaicPath,
+                        LocalMosaicThumbnail = b.LocalMosaicThumbnail
+                    }).ToList();
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "获取已打码图像失败");
+                throw ex;
+            }
+        }
+        /// <summary>
         /// 通过文件id集合获取文件的ips集合
         /// </summary>
         /// <param name="fileIds"></param>

@@ -5,6 +5,7 @@ using SqlSugar;
 using NLog;
 using QuanoVio.CephNex.SqlSuagr;
 using QuanoVio.CephNex.Common;
+using Constant = QuanoVio.CephNex.Common.Constant;
 using TordaVan.Entity;
 using QuanoVio.CephNex.EntityVO;
 

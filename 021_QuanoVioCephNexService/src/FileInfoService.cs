@@ -688,7 +688,7 @@ namespace QuanoVio.CephNex.Service
                     // single-file detail row copies FileSize.
                     fileInfo.FileSize = Convert.ToDouble(CommonHelper.GetFileSize(fileInfo.Path));
                     // New rows always start as WaitingSync, whatever value the caller sent.
-                    fileInfo.FileSyncState = (int)FileSyncType.WaitingSync;//文件表中文件默认表示本机上传
+                    fileInfo.FileSyncState = (int)QuanoVio.CephNex.LocalEntity.Sync.FileSyncState.WaitingSync;//文件表中文件默认表示本机上传
                     fileInfo.Updatetime = serverDate;
                     fileInfo.UpdateUserId = GlobalVariable.CerphNexUserId;
                     fileInfo.CreateUserId = GlobalVariable.CerphNexUserId;
@@ -1268,6 +1268,29 @@ namespace QuanoVio.CephNex.Service
                         resultList.Add(AutoMapperHelper.AutoMapper<FileInfo, FileInfoVO>(item));
                     }
                     result.ResultSuccess(resultList, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                result.ResultFail(ex.Message, "");
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 获取文件id集合中已打码的图像
+        /// </summary>
+        /// <param name="fileIds"></param>
+        /// <returns></returns>
+        public static Result<List<FileInfoVO>> GetMosaicImages(List<string> fileIds)
+        {
+            Result<List<FileInfoVO>> result = new Result<List<FileInfoVO>>();
+            result.Success = true;
+            try
+            {
+                using (FileInfoDao dao = new FileInfoDao())
+                {
+                    result.ResultSuccess(dao.GetMosaicImages(fileIds), 0);
                 }
             }
             catch (Exception ex)

@@ -1,11 +1,9 @@
 using TordaVan.Entity;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Helper;
-using QuanoVio.CephNex.Common.LogProxy;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.ImpSqlSugar;
-using QuanoVio.CephNex.Service.Repository;
 using QuanoVio.CephNex.SqlSuagr;
 using System;
 using System.Collections.Generic;

@@ -9,13 +9,11 @@ using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.ImpSqlSugar;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Common.Helper;
-using QuanoVio.CephNex.Common.Encrypt;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.SqlSuagr;
 using QuanoVio.CephNex.EntityVO.UserDefine;
 using QuanoVio.CephPro.Entity.Web;
 using QuanoVio.CephNex.ImpSqlSugar.Sync;
-using QuanoVio.CephNex.EntityVO.Sync;
 
 namespace QuanoVio.CephNex.Service
 {

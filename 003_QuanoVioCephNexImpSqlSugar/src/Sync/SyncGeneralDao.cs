@@ -14,7 +14,6 @@ using QuanoVio.CephNex.Constans.Helper;
 using QuanoVio.CephPro.Entity;
 using System.ComponentModel;
 using QuanoVio.CephNex.LocalEntity.Sync;
-using QuanoVio.CephPro.Command;
 using QuanoVio.CephPro.EntityDTO;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephPro.Entity.PatientManage;
@@ -509,7 +508,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                 {
                     if (record.SyncState == (int)FileSyncState.回写成功)
                     {
-                        if (record.SyncDirection == (int)SynchroDirectionEnum.DownLoad)//下载到本地的时候更改本地存储路径+本地缺陷图路径
+                        if (record.SyncDirection == (int)QuanoVio.CephNEX.Sync.SyncDirectionEnum.CloudToLocal)//下载到本地的时候更改本地存储路径+本地缺陷图路径
                         {
                             if (record.TableName == SysTableName.FILE_DETAIL_INFO)
                             {
@@ -1381,6 +1380,24 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
             catch (Exception ex)
             {
                 logger.Error(ex, "获取医生患者数据失败，当前用户：" + userId);
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 获取要同步的患者Id（当前用户的医生患者关系中已开启同步的患者）
+        /// </summary>
+        /// <param name="userId"></param>
+        /// <returns></returns>
+        public List<string> GetSyncPatientIds(string userId)
+        {
+            try
+            {
+                return DB.Queryable<DoctorPatient>().Where(t => t.UserId == userId && t.IsSynchro == true).Select(t => t.PatientId).ToList();
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "获取同步患者Id失败，当前用户：" + userId);
                 throw ex;
             }
         }
