@@ -29,9 +29,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             List<RolesLocalVO> roles = new List<RolesLocalVO>();
             try
             {
-                // The VO type is queried directly as the mapped table, and only the listed columns
-                // are filled.
-                roles = DB.Queryable<RolesLocalVO>().Select(p => new RolesLocalVO
+                // The roles table is read, and only the listed columns are filled.
+                roles = DB.Queryable<Roles>().Select(p => new RolesLocalVO
                 {
                     Id = p.Id,
                     Name = p.Name,
