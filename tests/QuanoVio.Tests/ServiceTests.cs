@@ -1,12 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using QuanoVio.CephNex.Common.Constant;
+using QuanoVio.CephNex.Common.Enumeration;
+using QuanoVio.CephNex.ImpSqlSugar.Sync;
+using QuanoVio.CephNex.LocalEntity;
+using QuanoVio.CephNex.LocalEntity.Sync;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
+using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.PatientManage;
+using QuanoVio.CephPro.Entity.UserCenter;
 using Xunit;
 
 namespace QuanoVio.Tests
@@ -288,6 +295,137 @@ namespace QuanoVio.Tests
             Assert.True(Ok(TagTypeService.DeleteLabelGroupAndPatientLabels(group)));
             Assert.Empty(Ok(PatientTagsService.GetPatientLabelsByPtId(patient)));
             Assert.Empty(Ok(TagTypeService.GetDicLabelGroups()));
+        }
+
+        [Fact]
+        public void SeededImageTypesAndSmartVClassesFilterThePatientsImages()
+        {
+            var types = Ok(DictTypeService.GetDicTypes());
+            Assert.Equal("侧位X线", types.Single(t => t.Key == (int)ImageTypeEnum.LateralHead).Value);
+            Assert.Equal((int)ImageTypeGroupEnum.FacePicture, types.Single(t => t.Key == (int)ImageTypeEnum.FaceSmile).Group);
+            var classes = Ok(DictTypeClassService.GetDicTypeClasssList());
+            Assert.Equal((int)SmartVFileGroupType.Image, classes.First().Id);
+
+            string patient = Ok(PatientService.CreatePatient(NewPatient("P001", "Patient")));
+            string stage = NewStage(patient, "Visit");
+            string ceph = NewImage(patient, stage, ImageTypeEnum.LateralHead, "ceph.png");
+            string smile = NewImage(patient, stage, ImageTypeEnum.FaceSmile, "smile.jpg");
+
+            Assert.Equal(new[] { ceph }, Ok(FileInfoService.GetFileInfoByPtIdAndSmartVType(patient, (int)SmartVFileGroupType.Head)).Select(f => f.Id));
+            Assert.Equal(new[] { smile }, Ok(FileInfoService.GetFileInfoByPtIdAndSmartVType(patient, (int)SmartVFileGroupType.Image)).Select(f => f.Id));
+        }
+
+        [Fact]
+        public void MethodItemAndPointsAreDefinedLinkedAndDeleted()
+        {
+            int ceph = (int)IprsBusinessType.Ceph;
+            var s = new PointVO { BusinessType = ceph, NameStr = "S" };
+            var n = new PointVO { BusinessType = ceph, NameStr = "N" };
+            s.Id = Ok(PointService.CreatePoint(s));
+            n.Id = Ok(PointService.CreatePoint(n));
+            Assert.Equal("", Ok(PointService.CreatePoint(new PointVO { BusinessType = ceph, NameStr = "S" })));
+            Assert.True(Ok(PointService.IsPointNameExist("N")));
+
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { BusinessType = ceph, NameStr = "S-N", Points = new List<PointVO> { s, n } })));
+            var item = Ok(ItemService.GetItems(ceph)).Single();
+            Assert.Equal(new[] { "S", "N" }, Ok(ItemService.GetPointsList(item.Id)).Select(p => p.Name));
+
+            Assert.True(Ok(MethodService.CreateorUpdateMethod(new MethodVO { BusinessType = ceph, NameStr = "Steiner", Items = new List<ItemVO> { item } })));
+            var method = Ok(MethodService.GetMethods(ceph)).Single();
+            Assert.Equal(new[] { item.Id }, Ok(MethodService.GetItemList(method.Id)).Select(i => i.Id));
+            Assert.Equal(1, Ok(ItemService.MethodCount(item.Id)));
+            Assert.Equal(1, Ok(PointService.GetReferCount(s.Id)));
+
+            Assert.True(Ok(MethodService.DeleteMethod(method.Id)));
+            Assert.Empty(Ok(MethodService.GetMethods(ceph)));
+            Assert.Equal(0, Ok(ItemService.MethodCount(item.Id)));
+            Assert.True(Ok(ItemService.DeleteItem(item.Id)));
+            Assert.Empty(Ok(ItemService.GetItems(ceph)));
+            Assert.True(Ok(PointService.DeletePoint(s)));
+            Assert.Equal(new[] { "N" }, Ok(PointService.GetPoints(ceph)).Select(p => p.Name));
+        }
+
+        [Fact]
+        public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
+        {
+            Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
+            Assert.Equal("成功", Ok(IpsCephMeasureService.SaveMeasureData(new IpsCephAnalysis { Id = "ai", FileId = "f1", MeasureType = 0, Sna = "80" })));
+            Assert.Equal("80", Ok(IpsCephMeasureService.QueryNewAnalysisData("f1")).Sna);
+
+            Ok(IpsCephMeasureService.SaveMeasureData(new IpsCephAnalysis { Id = "m1", FileId = "f1", MeasureType = 1, Sna = "82" }));
+            Ok(IpsCephMeasureService.SaveMeasureData(new IpsCephAnalysis { Id = "m2", FileId = "f1", MeasureType = 1, Sna = "84", Snb = "79" }));
+
+            var manual = Ok(IpsCephMeasureService.QueryNewAnalysisData("f1"));
+            Assert.Equal(new[] { "m1", "84", "79" }, new[] { manual.Id, manual.Sna, manual.Snb });
+            Assert.Equal("80", Ok(IpsCephMeasureService.QueryAIMeasureData("f1")).Sna);
+        }
+
+        [Fact]
+        public void ThumbnailCacheKeepsTheFirstPathOfAnImage()
+        {
+            Assert.Null(Ok(ThumbnailCacheService.GetThumbnailCache("f1")));
+            Assert.True(Ok(ThumbnailCacheService.InsertThumbnailCache(new ThumbnailCacheVO { FileId = "f1", LocalPath = "a.jpg" })));
+            Assert.True(Ok(ThumbnailCacheService.InsertThumbnailCache(new ThumbnailCacheVO { FileId = "f1", LocalPath = "b.jpg" })));
+            Assert.Equal("a.jpg", Ok(ThumbnailCacheService.GetThumbnailCache("f1")));
+        }
+
+        [Fact]
+        public void InputHistoryKeepsTheLatestEntriesUpToItsCap()
+        {
+            Assert.True(Ok(ControlInputRecordService.SaveInputRecords("nurse", "remark", "first", 2)));
+            Assert.True(Ok(ControlInputRecordService.SaveInputRecords("nurse", "remark", "second", 2)));
+            Assert.True(Ok(ControlInputRecordService.SaveInputRecords("nurse", "remark", "first", 2)));
+            Assert.True(Ok(ControlInputRecordService.SaveInputRecords("nurse", "remark", "third", 2)));
+            Assert.Equal(new[] { "second", "third" }, Ok(ControlInputRecordService.GetInputRecords("nurse", "remark")).Select(r => r.RecordContent).OrderBy(c => c));
+
+            Assert.True(Ok(ControlInputRecordService.DeleteInputRecord("nurse", "remark", "third")));
+            Assert.Equal("second", Ok(ControlInputRecordService.GetInputRecords("nurse", "remark")).Single().RecordContent);
+            Assert.False(ControlInputRecordService.SaveInputRecords("nurse", "remark", " ").Success);
+        }
+
+        [Fact]
+        public void ImportRecordsAreListedByTimeAndStatus()
+        {
+            Ok(ImportRecordService.CreateImportRecord(new ImportRecordVO { Path = "/in/a", PatientName = "A", ImageNumber = "3", Loadtime = 100, Status = "1" }));
+            Ok(ImportRecordService.CreateImportRecord(new ImportRecordVO { Path = "/in/b", PatientName = "B", ImageNumber = "1", Loadtime = 200, Status = "2" }));
+
+            Assert.Equal(2, Ok(ImportRecordService.GetImportRecords(new SearchImportRecordParameter { Staus = StatusEnum.AllStatus })).Count());
+            Assert.Equal("B", Ok(ImportRecordService.GetImportRecords(new SearchImportRecordParameter { Staus = StatusEnum.Failed })).Single().PatientName);
+            Assert.Equal("A", Ok(ImportRecordService.GetImportRecords(new SearchImportRecordParameter { StartTime = 50, EndTime = 150, Staus = StatusEnum.AllStatus })).Single().PatientName);
+        }
+
+        [Fact]
+        public void SyncedPatientRowsReadHereAreWrittenIntoAnotherInstallWithTheirSyncRecords()
+        {
+            var synced = NewPatient("P001", "Synced");
+            synced.IsSynchro = true;
+            string id = Ok(PatientService.CreatePatient(synced));
+            Ok(PatientService.CreatePatient(NewPatient("P002", "Local only")));
+            var tables = new List<DataTable>();
+            var dao = new SyncGeneralDao();
+            Assert.Equal(new[] { id }, dao.GetSyncPatientIds("doctor1"));
+            foreach (string table in new[] { "patient", "doctor_patient" })
+            {
+                var rows = dao.GetDataTable(table, "doctor1", DateTime.MinValue, DateTime.Now.AddMinutes(1), true);
+                rows.TableName = table;
+                tables.Add(rows);
+            }
+
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(folder, "other") + Path.DirectorySeparatorChar);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            Assert.Null(Ok(PatientService.GetPatientById(id)));
+            var record = new TableSyncRecord { Id = "r1", UserId = "doctor1", TableName = "patient", SyncTime = DateTime.Now, CreateUserId = "doctor1", UpdateUserId = "doctor1" };
+            // As DataSync does, the sync record DAO (which makes the local tables) exists before the rows arrive.
+            using (var records = new TableSyncRecordDao())
+            {
+                dao = new SyncGeneralDao();
+                Assert.True(dao.HandleLocalSyncData(tables, new List<DataTable>(), new List<string>(), new List<TableSyncRecord> { record }, new List<FileSyncRecord>(),
+                    new List<string>(), DateTime.Now, "doctor1", new List<string>(), out _, new List<string>(), new List<string>()));
+                Assert.Equal(new[] { id }, dao.GetSyncPatientIds("doctor1"));
+                Assert.Equal("patient", records.GetSyncRecordByUserId("doctor1").Single().TableName);
+            }
+            Assert.Equal("Synced", Ok(PatientService.GetPatientById(id)).PatientName);
         }
     }
 }
