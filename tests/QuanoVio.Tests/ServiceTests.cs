@@ -14,6 +14,7 @@ using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.Entity.UserCenter;
+using QuanoVio.CephPro.Utility.ChnChar;
 using Xunit;
 
 namespace QuanoVio.Tests
@@ -426,6 +427,104 @@ namespace QuanoVio.Tests
                 Assert.Equal("patient", records.GetSyncRecordByUserId("doctor1").Single().TableName);
             }
             Assert.Equal("Synced", Ok(PatientService.GetPatientById(id)).PatientName);
+        }
+
+        [Fact]
+        public void PatientSearchFiltersByInitialsLabelAgeSyncStateAndDoctor()
+        {
+            var zhang = NewPatient("P001", "张三");
+            zhang.Keyword = PinyinHelper.ConvertToFirstSpell(zhang.PatientName);
+            string zhangId = Ok(PatientService.CreatePatient(zhang));
+            var li = NewPatient("P002", "李四");
+            li.Birthday = DateTime.Today.AddYears(-30);
+            li.IsSynchro = true;
+            Ok(PatientService.CreatePatient(li));
+            GlobalVariable.CerphNexUserId = "doctor2";
+            Ok(PatientService.CreatePatient(NewPatient("P003", "张三")));
+            GlobalVariable.CerphNexUserId = "doctor1";
+            string group = Ok(TagTypeService.CreateDicLabelGroup(new TagTypeVO { Text = "Plan" }));
+            Ok(TagTypeService.BatchSaveOrUpdate(new List<TagTypeVO>(), new List<TagVO> { new TagVO { Text = "Braces", TagsTypeId = group } }));
+            string tag = Ok(TagService.GetDicLabelsByGroupId(group)).Single().Id;
+            Ok(PatientTagsService.BatchSavePatientLabels(new List<PatientTagsVO> { new PatientTagsVO { PatientId = zhangId, TagId = tag, TagTypeId = group } }));
+
+            Assert.Equal(new[] { "P001" }, Ok(PatientService.GetPatientsInfo(AllPatients("zs"), "")).Select(p => p.Code));
+            Assert.Equal(new[] { "P001" }, Ok(PatientService.GetPatientsInfo(AllPatients("Braces"), "")).Select(p => p.Code));
+            var tagged = AllPatients();
+            tagged.TagStrs = new List<string> { tag };
+            Assert.Equal(new[] { "P001" }, Ok(PatientService.GetPatientsInfo(tagged, "")).Select(p => p.Code));
+            var adults = AllPatients();
+            adults.LowerLimitAge = 18;
+            Assert.Equal(new[] { "P002" }, Ok(PatientService.GetPatientsInfo(adults, "")).Select(p => p.Code));
+            var later = AllPatients();
+            later.StartTime = DateTime.Today.AddDays(1);
+            later.EndTime = DateTime.Today.AddDays(2);
+            Assert.Empty(Ok(PatientService.GetPatientsInfo(later, "")));
+            var synced = AllPatients();
+            synced.IsSync = true;
+            Assert.Equal(new[] { 2, 1 }, new[] { Ok(PatientService.GetPatientCount(AllPatients())), Ok(PatientService.GetPatientCount(synced)) });
+        }
+
+        [Fact]
+        public void TwoDatabaseCreateQueuesThePatientForSyncAndRollsBackBothOnError()
+        {
+            using (var queue = new SyncExtensionInfoDao())
+            {
+                var patient = NewPatient("P001", "Patient");
+                string id = Ok(PatientService.CreatePatient(patient, true, null, true, new List<string> { "f1" }));
+                var info = queue.GetMustSyncPatientBusinessInfo("doctor1", out _).Single();
+                Assert.Equal(new object[] { id, "f1" }, new object[] { info.PatientId, info.FileIds.Single() });
+
+                // The same id again: the doctor link is written, then the patient row fails.
+                patient.Id = id;
+                Assert.False(PatientService.CreatePatient(patient, true, null, true, null).Success);
+                Assert.Single(new SyncGeneralDao().GetDataTable("doctor_patient", "doctor1", DateTime.MinValue, DateTime.Now.AddMinutes(1)).Rows);
+                Assert.Single(queue.GetMustSyncPatientBusinessInfo("doctor1", out _));
+            }
+        }
+
+
+        [Fact]
+        public void CloudRowsThatFailLeaveNeitherRowsNorSyncRecordsBehind()
+        {
+            Ok(PatientService.CreatePatient(NewPatient("P001", "From the cloud")));
+            var rows = new SyncGeneralDao().GetDataTable("patient", "doctor1", DateTime.MinValue, DateTime.Now.AddMinutes(1));
+            rows.TableName = "patient";
+            var again = rows.Copy();
+
+            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(folder, "other") + Path.DirectorySeparatorChar);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            Assert.Equal(0, Ok(PatientService.GetPatientCount(AllPatients())));
+            var record = new TableSyncRecord { Id = "r1", UserId = "doctor1", TableName = "patient", SyncTime = DateTime.Now, CreateUserId = "doctor1", UpdateUserId = "doctor1" };
+            using (var records = new TableSyncRecordDao())
+            {
+                // The second copy of the row breaks the primary key after the first is written.
+                Assert.False(new SyncGeneralDao().HandleLocalSyncData(new List<DataTable> { rows, again }, new List<DataTable>(), new List<string>(), new List<TableSyncRecord> { record },
+                    new List<FileSyncRecord>(), new List<string>(), DateTime.Now, "doctor1", new List<string>(), out _, new List<string>(), new List<string>()));
+                Assert.Empty(records.GetSyncRecordByUserId("doctor1"));
+            }
+            Assert.Empty(new SyncGeneralDao().GetDataTable("patient", "doctor1", DateTime.MinValue, DateTime.Now.AddMinutes(1)).Rows);
+        }
+
+        [Fact]
+        public void ImageFolderGetsADetailRowPerFileAndAMissingPathSavesNothing()
+        {
+            string patient = Ok(PatientService.CreatePatient(NewPatient("P001", "Patient")));
+            string scan = Path.Combine(folder, "ct");
+            Directory.CreateDirectory(Path.Combine(scan, "series"));
+            File.WriteAllText(Path.Combine(scan, "a.dcm"), "abc");
+            File.WriteAllText(Path.Combine(scan, "series", "b.dcm"), "b");
+            var image = new FileInfoVO { PatientId = patient, Path = scan, Filename = "ct", Thumbnail = scan, Md5 = "m", Type = (int)ImageTypeEnum.CBCT, FileIpsExpansionVO = new FileIpsExpansionVO() };
+            string id = Ok(FileInfoService.CreateImage(image, false));
+
+            var details = Ok(FileDetailInfoService.GetIpsFilesInfo(new List<string> { id })).OrderBy(d => d.Filename).ToList();
+            Assert.Equal(new[] { "a.dcm", "b.dcm" }, details.Select(d => d.Filename));
+            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", details[0].Md5);
+
+            image.Id = null;
+            image.Path = Path.Combine(folder, "gone");
+            Assert.Contains("该文件类型异常", FileInfoService.CreateImage(image, false).Error.message);
+            Assert.Single(Ok(FileInfoService.GetImagesByPatientID(patient)));
         }
     }
 }

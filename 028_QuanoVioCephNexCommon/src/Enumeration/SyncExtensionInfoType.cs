@@ -20,8 +20,8 @@ namespace QuanoVio.CephNex.Common.Enumeration
         /// </summary>
         [Description("云端到本地")]
         PatientInfoLoad = CloudToLocal,
-        [Description("本地到云端")]
-        MustSyncPatientBusinessInfo = LocalToCloud,
+        [Description("云端到本地")]
+        MustSyncPatientBusinessInfo = PatientInfoLoad,
         /// <summary>
         /// 离线制作记录
         /// </summary>
