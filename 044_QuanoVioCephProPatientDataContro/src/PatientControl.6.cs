@@ -1,12 +1,11 @@
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
+using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.RESTResult;
 using QuanoVio.CephNex.Common.Result;
