@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Text;
-using CommonTools.Extensions;
 using CommonTools.Helper;
 using System.Threading;
 using TaskCenter.Data.Tasks;

@@ -2,7 +2,6 @@ using IPCChannel.Clinent;
 using IPCChannel;
 using IPCChannel.Service;
 using Newtonsoft.Json;
-using CommonTools.Extensions;
 using TaskCenter.Data.Tasks;
 using TaskCenterAPI.CenterClient;
 
@@ -11,7 +10,7 @@ namespace TaskCenterAPI
     /// <summary>
     /// Holds the remoting object and peer name for the TaskCenter side of the channel.
     /// </summary>
-    public class TaskCenterServer 
+    public class TaskCenterServer : StartSatus
     {
         public IPCClinent _iPCClinent;
         public RemotingObject _remotingObject;

@@ -20,8 +20,17 @@ namespace TaskCenter.Data.Enum
         /// <summary>
         /// 失败
         /// </summary>
-        Failed = 2
+        Failed = 2,
 
+        /// <summary>
+        /// 等待处理(未处理)
+        /// </summary>
+        Waiting = NotProcessed,
+
+        /// <summary>
+        /// 错误(失败)
+        /// </summary>
+        Error = Failed
 
     }
 }

@@ -20,6 +20,11 @@ namespace TaskCenter.Data.Enum
         /// <summary>
         /// 未知
         /// </summary>
-        Unknown = 2
+        Unknown = 2,
+
+        /// <summary>
+        /// 文件
+        /// </summary>
+        文件 = File
     }
 }

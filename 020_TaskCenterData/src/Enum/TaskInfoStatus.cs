@@ -49,6 +49,46 @@ namespace TaskCenter.Data.Enum
         /// <summary>
         /// 秒传计算
         /// </summary>
-        Calculation = 8
+        Calculation = 8,
+
+        /// <summary>
+        /// 等待(未开始)
+        /// </summary>
+        Waiting = NotStarted,
+
+        /// <summary>
+        /// 等待开始(未开始)
+        /// </summary>
+        等待开始 = NotStarted,
+
+        /// <summary>
+        /// 处理中(进行中)
+        /// </summary>
+        Processing = InProgress,
+
+        /// <summary>
+        /// 成功(已完成)
+        /// </summary>
+        Success = Completed,
+
+        /// <summary>
+        /// 已完成
+        /// </summary>
+        已完成 = Completed,
+
+        /// <summary>
+        /// 暂停
+        /// </summary>
+        Pause = Paused,
+
+        /// <summary>
+        /// 失败
+        /// </summary>
+        Fail = Failed,
+
+        /// <summary>
+        /// 重新开始(重试)
+        /// </summary>
+        Restart = Retry
     }
 }

@@ -1,7 +1,7 @@
 using Aliyun.OSS;
 using Aliyun.OSS.Common;
 using CommonTools.Result;
-using FileServer.SDK.Common.FileTools;
+using Common.FileTools;
 using FileServer.SDK.Config;
 using FileServer.SDK.Interfaces;
 using Newtonsoft.Json;
@@ -55,6 +55,8 @@ namespace FileServer.SDK.Client
                 var conf = new ClientConfiguration();
                 conf.ConnectionTimeout = 1000 * 60 * 100;
                 _tokenExpireTime = DateTime.MinValue;
+                // A client made from keys does not expire, so AliClient keeps it (only STS renews).
+                aliTokenExpireTime = DateTime.MaxValue;
                 this._aliClient = new OssClient(endpoint, accessKeyId, accessKeySecret, conf);
             }
         }

@@ -1,4 +1,4 @@
-using FileServer.SDK.Common.FileTools;
+using Common.FileTools;
 using FileServer.SDK.Config;
 using FileServer.SDK.Interfaces;
 using System;
@@ -70,6 +70,9 @@ namespace FileServer.SDK.Client
                     Directory.CreateDirectory(directoryName);
                 }
                 File.Copy(cp, physicalPath, true);
+                long length = new FileInfo(cp).Length;
+                conf?.ProgressCallback?.Invoke(length, length);
+                conf?.SuccessCallback?.Invoke("");
                 return true;
             }
             return false;
@@ -225,6 +228,9 @@ namespace FileServer.SDK.Client
                     Directory.CreateDirectory(directoryName);
                 }
                 File.Copy(physicalPath, cp, true);
+                long length = new FileInfo(cp).Length;
+                conf?.ProgressCallback?.Invoke(length, length);
+                conf?.SuccessCallback?.Invoke("");
             }
             catch (Exception ex)
             {

@@ -257,6 +257,13 @@ namespace FileServer.SDK.Client
             return false;
         }
 
+        public long GetFileSize(string cloudPath)
+        {
+            var result = new Qiniu.Storage.BucketManager(_mac, _config).Stat(_clientConfig.LibraryBucket, cloudPath);
+            // A missing object is 0 bytes, as in the other back ends.
+            return result.Code == 200 ? result.Result.Fsize : 0;
+        }
+
         public bool UploadFile(string physicalPath, string cloudPath)
         {
             try

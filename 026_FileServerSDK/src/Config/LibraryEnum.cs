@@ -29,5 +29,13 @@ namespace FileServer.SDK.Config
         /// 阿里云Oss
         /// </summary>
         AliOss,
+        /// <summary>
+        /// 文件服务器(虚拟Oss)
+        /// </summary>
+        FileServer = QuanovioOss,
+        /// <summary>
+        /// 对象存储(虚拟Oss)
+        /// </summary>
+        对象存储 = QuanovioOss,
     }
 }

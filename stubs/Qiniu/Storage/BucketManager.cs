@@ -1,4 +1,4 @@
-// Stands in for the Qiniu SDK's BucketManager (object storage, not served): stat, delete and list
+// Stands in for the Qiniu SDK's BucketManager (object storage, not served): stat (with the size), delete and list
 // on this machine's storage folder. A missing object answers 404.
 using System;
 using System.Collections.Generic;
@@ -15,9 +15,12 @@ namespace Qiniu.Storage
         {
         }
 
-        public HttpResult Stat(string bucket, string key)
+        public StatResult Stat(string bucket, string key)
         {
-            return new HttpResult { Code = File.Exists(LocalStorage.ObjectPath(bucket, key)) ? 200 : 404 };
+            var path = LocalStorage.ObjectPath(bucket, key);
+            return File.Exists(path)
+                ? new StatResult { Code = 200, Result = new FileDesc { Fsize = new FileInfo(path).Length } }
+                : new StatResult { Code = 404 };
         }
 
         public HttpResult Delete(string bucket, string key)
@@ -47,6 +50,16 @@ namespace Qiniu.Storage
                 .ToList();
             return new ListResult { Code = 200, Result = new ListInfo { Items = items } };
         }
+    }
+
+    public class StatResult : HttpResult
+    {
+        public FileDesc Result { get; set; }
+    }
+
+    public class FileDesc
+    {
+        public long Fsize { get; set; }
     }
 
     public class ListResult : HttpResult

@@ -6,14 +6,14 @@ namespace Common.FileTools
     /// 路径帮助类
     /// </summary>
     /// <seealso cref="PathHelper"/>
-    public class PathHelper
+    public static class PathHelper
     {
         /// <summary>
         /// 获取文件名称
         /// </summary>
         /// <param name="path">路径</param>
         /// <returns>文件名称</returns>
-        public static string GetFileName(string path)
+        public static string GetFileName(this string path)
         {
             if (string.IsNullOrEmpty(path)) return string.Empty;
             path = ToUrl(path);
@@ -246,7 +246,7 @@ namespace Common.FileTools
         /// </summary>
         /// <param name="path">路径</param>
         /// <returns>去掉开头和末尾/的路径</returns>
-        public static string ToUrl(string path)
+        public static string ToUrl(this string path)
         {
             path = path.Replace("\\", "/");
             // Only one leading slash is removed, so "//x" becomes "/x". The trailing slash is then
