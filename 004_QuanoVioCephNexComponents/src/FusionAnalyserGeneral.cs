@@ -27,7 +27,7 @@ namespace QuanoVio.CephNex.Components
         public static void CallFusionAnalyser(FileInfoVO currentImage)
         {
             string fullName = string.Empty;
-            bool res = CheckSoftware.CheckHasInstalledSoftWare("FusionAnalyser", ref fullName);
+            bool res = CheckSoftware.CheckHasInstalledSoftWare("FusionAnalyser", out fullName);
             if (!res)
             {
                 if (DevExpress.XtraEditors.XtraMessageBox.Show(I18N.I18N._("未安装FusionAnalyser，是否立即安装?"), I18N.I18N._("提示"), MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)

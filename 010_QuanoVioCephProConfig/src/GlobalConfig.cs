@@ -30,8 +30,8 @@ namespace QuanoVio.CephPro.Config
         private static readonly object locker = new Object();
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
         /// <summary>
-        /// Runs a WMI query when the type initializes. If it throws, every later access to
-        /// GlobalConfig fails.
+        /// Runs a WMI query when the type initializes. Where WMI is not there (Mono) the list stays
+        /// empty, so every folder counts as not local.
         /// </summary>
         private static readonly List<string> localDisk = GetLocalDisk();
 
@@ -115,23 +115,32 @@ namespace QuanoVio.CephPro.Config
         private static List<string> GetLocalDisk()
         {
             var localDiskList = new List<string>();
-            ManagementClass mc = new ManagementClass("Win32_DiskDrive");
-            foreach (ManagementObject mo in mc.GetInstances())
+            try
             {
-                if (mo.Properties["MediaType"].Value != null && mo.Properties["MediaType"].Value.ToString() == "Fixed hard disk media") //判斷是否硬盤
+                ManagementClass mc = new ManagementClass("Win32_DiskDrive");
+                foreach (ManagementObject mo in mc.GetInstances())
                 {
-                    foreach (ManagementObject part in mo.GetRelated("Win32_DiskPartition"))
+                    if (mo.Properties["MediaType"].Value != null && mo.Properties["MediaType"].Value.ToString() == "Fixed hard disk media") //判斷是否硬盤
                     {
-                        foreach (ManagementObject logical in part.GetRelated("Win32_LogicalDisk"))
+                        foreach (ManagementObject part in mo.GetRelated("Win32_DiskPartition"))
                         {
-                            localDiskList.Add(logical.Properties["Name"].Value.ToString());
-                            Console.WriteLine(logical.Properties["Name"].Value.ToString());
+                            foreach (ManagementObject logical in part.GetRelated("Win32_LogicalDisk"))
+                            {
+                                localDiskList.Add(logical.Properties["Name"].Value.ToString());
+                                Console.WriteLine(logical.Properties["Name"].Value.ToString());
+                            }
                         }
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "获取本机磁盘失败");
+            }
             return localDiskList;
         }
+        public static GlobalConfig Instance => GetInstance();
+
         /// <summary>
         /// 获取配置类的唯一实例。
         /// 如果单例已经存在，直接返回；否则，创建一个单例。

@@ -1,0 +1,62 @@
+using System;
+using DevExpress.XtraEditors;
+
+namespace TelteRel
+{
+    /// <summary>
+    /// 进度窗体。The work runs on another thread while this form is shown modally: the worker sets
+    /// Progress (0 to 1) and, when it is done, ToBeClosed. The form reads both on its timer, so the
+    /// worker needs no Invoke. ProgressValue reaching 1 also closes the form.
+    /// </summary>
+    public partial class LvProgressBar : XtraForm
+    {
+        private double progress;
+        private volatile bool toBeClosed;
+
+        public LvProgressBar()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 进度，0到1
+        /// </summary>
+        public double Progress
+        {
+            get { return progress; }
+            set { progress = Math.Max(0, Math.Min(1, value)); }
+        }
+
+        /// <summary>
+        /// 进度，0到1；到1时关闭窗体
+        /// </summary>
+        public double ProgressValue
+        {
+            get { return Progress; }
+            set
+            {
+                Progress = value;
+                if (value >= 1) toBeClosed = true;
+            }
+        }
+
+        /// <summary>
+        /// 设为true后关闭窗体
+        /// </summary>
+        public bool ToBeClosed
+        {
+            get { return toBeClosed; }
+            set { toBeClosed = value; }
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            progressBarControl.Position = (int)Math.Round(progress * 100);
+            if (toBeClosed)
+            {
+                timer.Stop();
+                Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using QuanoVio.CephNex.Common.Enumeration;
+using QuanoVio.CephNex.Components;
+using QuanoVio.CephNex.Components.Helper;
+using QuanoVio.CephNex.EntityVO;
+using QuanoVio.CephPro.Entity.MeasurementMethods;
+using Xunit;
+
+namespace QuanoVio.Tests
+{
+    /// <summary>The shared components of 004: the face analysis norms and the paging control.</summary>
+    public class ComponentsTests
+    {
+        private static readonly List<CephClinicalFeature> Features = new List<CephClinicalFeature>
+        {
+            new CephClinicalFeature { Name = "小三庭", NormalDescription = "协调", AboveDescription = "偏长", BelowDescription = "偏短" },
+            new CephClinicalFeature { Name = "大三庭", AboveNormalDescription = "上庭协调", BelowNormalDescription = "下庭协调", AboveDescription = "上庭短", BelowSuperDescription = "下庭长" },
+            new CephClinicalFeature { Name = "面型", NormalDescription = "直面型", AboveDescription = "凸面型", AboveSuperDescription = "明显凸面型" },
+        };
+
+        private static string Judge(string item, string norm, string measured, out string shownNorm, out int flag) =>
+            FaceAnalyseGeneral.GetClinicalSignificance(Features, item, norm, measured, out shownNorm, out flag);
+
+        [Fact]
+        public void MeasurementIsJudgedAgainstTheNormOfItsItem()
+        {
+            Assert.Equal("偏短", Judge("小三庭比例", "0.5±0.05", "0.40:1", out var shown, out var flag));
+            Assert.Equal(2, flag);
+            Assert.Equal("0.5±0.05", shown);
+            Assert.Equal("协调", Judge("小三庭比例", "0.5±0.05", "0.52:1", out _, out flag));
+            Assert.Equal(0, flag);
+            Assert.Equal("偏长", Judge("小三庭比例", "0.5±0.05", "0.60:1", out _, out flag));
+            Assert.Equal(1, flag);
+        }
+
+        [Fact]
+        public void ThreeSectionRatioJudgesUpperAndLowerPartsAndIsNormalOnlyWhenBothAre()
+        {
+            Assert.Equal("上庭协调;下庭协调", Judge("大三庭", "1±0.05", "1.02:1:0.98", out var shown, out var flag));
+            Assert.Equal(0, flag);
+            Assert.Equal("1±0.05:1:1±0.05", shown);
+
+            Assert.Equal("上庭短;下庭长", Judge("大三庭", "1±0.05", "0.90:1:1.20", out _, out flag));
+            Assert.Equal(-1, flag);
+        }
+
+        [Fact]
+        public void MissingNormFallsBackToTheBuiltInOneAndFarValuesGetTheStrongerText()
+        {
+            Assert.Equal("凸面型", Judge("面型角", null, "80%", out var shown, out var flag));
+            Assert.Equal("85.95±1.95", shown);
+            Assert.Equal(1, flag);
+            Assert.Equal("明显凸面型", Judge("面型角", null, "70", out _, out flag));
+            Assert.Equal(1, flag);
+        }
+
+        [Fact]
+        public void UnreadableMeasurementGivesNoJudgement()
+        {
+            Assert.Equal(string.Empty, Judge("大三庭", "1±0.05", "1.02", out var shown, out var flag));
+            Assert.Equal(-1, flag);
+            Assert.Equal("1±0.05", shown);
+        }
+
+        [Fact]
+        public void PatientNormIsTakenBySexAndDentitionWithTheGeneralNormAsFallback()
+        {
+            var item = new ItemVO { Mean = "80", Sd = "3", MeanT = "78", SdT = "2", MeanTMale = "81", SdTMale = "2.5" };
+
+            Assert.Equal("81±2.5", FaceAnalyseGeneral.GetPatientStandResult(item, (int)PatientGender.Male, 1));
+            Assert.Equal("81±2.5", item.Reference);
+            Assert.Equal("78±2", FaceAnalyseGeneral.GetPatientStandResult(item, (int)PatientGender.Female, 1));
+            Assert.Equal("80±3", FaceAnalyseGeneral.GetPatientStandResult(item, null, 0));
+            Assert.Equal(new[] { "80", "3" }, FaceAnalyseGeneral.GetMeanAndSdFromStandResult("80±3"));
+            Assert.Empty(FaceAnalyseGeneral.GetMeanAndSdFromStandResult("80"));
+        }
+
+        [Fact]
+        public void PagingControlPagesAListAndStaysWithinItsPages()
+        {
+            var names = Enumerable.Range(1, 7).Select(i => "Patient " + i).ToList();
+            var shown = new List<string>();
+            using (var form = new Form())
+            {
+                var pager = new UcPageUpControl { PageInfo = new PageInfoHelper { PageSize = 3, PageCount = 3 } };
+                pager.RereshDataSource += page =>
+                {
+                    shown = names.Skip((page.PageIndex - 1) * page.PageSize).Take(page.PageSize).ToList();
+                    pager.BindPageInfo();
+                };
+                form.Controls.Add(pager);
+                form.Show();
+                var buttons = pager.Controls[0].Controls[0].Controls.OfType<Button>()
+                    .Select(b => new { Button = b, Name = ((DevExpress.XtraEditors.NavigatorButtonBase)b.Tag).Tag as string })
+                    .Where(b => b.Name != null).ToDictionary(b => b.Name, b => b.Button);
+
+                buttons["next"].PerformClick();
+                Assert.Equal(new[] { "Patient 4", "Patient 5", "Patient 6" }, shown);
+                Assert.Contains(pager.Controls[0].Controls[0].Controls.OfType<Label>(), l => l.Text == "第 2 页 ,共 3 页");
+
+                buttons["last"].PerformClick();
+                buttons["next"].PerformClick();
+                Assert.Equal(new[] { "Patient 7" }, shown);
+                Assert.Equal(3, pager.PageInfo.PageIndex);
+
+                buttons["first"].PerformClick();
+                buttons["pre"].PerformClick();
+                Assert.Equal(1, pager.PageInfo.PageIndex);
+                Assert.Equal(names.Take(3), shown);
+            }
+        }
+    }
+}
