@@ -1,18 +1,109 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
+using System.Web.Util;
 using System.Windows.Forms;
+using Newtonsoft.Json;
+using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Components;
 using QuanoVio.CephNex.Components.Helper;
 using QuanoVio.CephNex.EntityVO;
+using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
+using QuanoVio.CephPro.Entity.PatientManage;
+using QuanoVio.CephPro.Utility;
+using TordaVan.Common.Result;
 using Xunit;
 
 namespace QuanoVio.Tests
 {
-    /// <summary>The shared components of 004: the face analysis norms and the paging control.</summary>
-    public class ComponentsTests
+    /// <summary>The shared components of 004: stages and images of a patient (on new SQLite files), the face
+    /// analysis norms and the paging control.</summary>
+    public class ComponentsTests : IDisposable
     {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
+
+        public ComponentsTests()
+        {
+            Directory.CreateDirectory(folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            GlobalVariable.CerphNexUserId = "doctor1";
+            // In a test's app domain Mono's System.Web, reading its encoder settings on the first
+            // query string it parses, puts a web configuration in place of the domain's own; the
+            // default encoder needs no settings.
+            HttpEncoder.Current = HttpEncoder.Default;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        private static string NewPatient() =>
+            PatientService.CreatePatient(new PatientVO { Code = "P001", PatientName = "Li Lei", Tegistrationtime = DateTime.Today }).ResultInfo;
+
+        [Fact]
+        public void TreatmentStageOfADateIsFoundOrCreated()
+        {
+            var patientId = NewPatient();
+            var first = PatientInfoGeneral.GetTreatmentStage(new DateTime(2024, 3, 1), patientId);
+            Assert.Equal("2024-03-01", first.Name);
+            Assert.Equal((int)PhaseEnum.未确定, first.StageType);
+
+            Assert.Equal(first.Id, PatientInfoGeneral.GetTreatmentStage(new DateTime(2024, 3, 1), patientId).Id);
+
+            var later = PatientInfoGeneral.GetTreatmentStage(new DateTime(2024, 9, 1), patientId);
+            Assert.NotEqual(first.Id, later.Id);
+            Assert.Equal((int)PhaseEnum.查看里程碑, later.StageType);
+            Assert.Equal(2, StageService.GetRecordsByVisitTime(patientId).ResultInfo.Count());
+        }
+
+        [Fact]
+        public void ClassifiedImageGetsItsTypeAndIsFlippedWithItsThumbnail()
+        {
+            var patientId = NewPatient();
+            string path = Path.Combine(folder, "ceph.png"), thumbnail = Path.Combine(folder, "ceph_thumb.png");
+            foreach (var file in new[] { path, thumbnail })
+            {
+                using (var image = new Bitmap(4, 2))
+                {
+                    image.SetPixel(0, 0, Color.Red);
+                    image.Save(file, ImageFormat.Png);
+                }
+            }
+            var id = FileInfoService.CreateImage(new FileInfoVO
+            {
+                PatientId = patientId, Path = path, Thumbnail = thumbnail, Filename = "ceph.png", Md5 = ImageUtils.GetHashString(path),
+                Type = (int)ImageTypeEnum.Unknown, FileIpsExpansionVO = new FileIpsExpansionVO()
+            }, false).ResultInfo;
+            var oldMd5 = ImageUtils.GetHashString(path);
+
+            var reply = JsonConvert.SerializeObject(new AiResult { QueryString = "recId=" + id, Result = "{\"type\":14,\"FlipFlag\":true}" });
+            var model = FileInfoGeneral.OperSignalRCallBackHandle(reply, out var flipped);
+            Assert.True(flipped);
+            var stored = FileInfoService.GetImageById(id).ResultInfo;
+            Assert.Equal((int)ImageTypeEnum.CEPH, stored.Type);
+            Assert.Equal("1", stored.FileRotate);
+            Assert.NotEqual(oldMd5, stored.Md5);
+            Assert.Equal(ImageUtils.GetHashString(path), stored.Md5);
+            foreach (var file in new[] { path, thumbnail })
+            {
+                using (var image = ImageUtils.ReadImageFile(file))
+                {
+                    Assert.Equal(Color.Red.ToArgb(), image.GetPixel(3, 0).ToArgb());
+                }
+            }
+
+            Assert.Null(FileInfoGeneral.OperSignalRCallBackHandle(JsonConvert.SerializeObject(new AiResult { QueryString = "recId=" + id, Result = "{}" }), out flipped));
+            Assert.False(flipped);
+        }
+
         private static readonly List<CephClinicalFeature> Features = new List<CephClinicalFeature>
         {
             new CephClinicalFeature { Name = "小三庭", NormalDescription = "协调", AboveDescription = "偏长", BelowDescription = "偏短" },
