@@ -36,6 +36,18 @@ namespace QuanoVio.CephPro.Utility
         }
 
         /// <summary>
+        /// 读取图像文件，返回一份不占用文件的位图
+        /// </summary>
+        public static Bitmap ReadImageFile(string path)
+        {
+            using (var ms = new MemoryStream(File.ReadAllBytes(path)))
+            using (var image = Image.FromStream(ms))
+            {
+                return new Bitmap(image);
+            }
+        }
+
+        /// <summary>
         /// 生成缩略图：宽 480（小图不放大），按缩略图路径的扩展名保存，文件夹不存在时创建
         /// </summary>
         /// <param name="sourceImagePath">原图片路径</param>
