@@ -56,7 +56,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             float angle = MathHelper.DegreesToRadians(3.0f);
             // This places helper 1 at the R1-R3 distance from R1, turned 3 degrees from the +Y
             // axis toward +X. For example, with a distance of 1 it sits at R1 + (0.052, 0.999).
-            float distance = Vector2.Distance(landmarkPoints[0], landmarkPoints[1]);
+            float distance = (landmarkPoints[0] - landmarkPoints[1]).Length;
             helperInterpolatePoints[1] = new Vector2(
                 (float)(landmarkPoints[0].X + Math.Sin(angle) * distance),
                 (float)(landmarkPoints[0].Y + Math.Cos(angle) * distance));
@@ -121,8 +121,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             base.OnMouseMove(mouseButton, nMouseX, nMouseY, model);
 
             // get mouse world coordinates.
-            Vector2 pos;
-            CoordViewportToWorld(nMouseX, nMouseY, out pos.X, out pos.Y);
+            Vector2 pos = new Vector2();
+            CoordViewportToWorld(nMouseX, nMouseY, ref pos.X, ref pos.Y);
 
             if (!m_IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.Model_Drag)
             {
@@ -275,7 +275,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             var u = lastPoint - centerPos;
             var v = currentPos - centerPos;
             double angle = LvMathBase.SignedAngleU2V(u, v);
-            float scale = Vector2.Distance(currentPos, centerPos) / Vector2.Distance(lastPoint, centerPos);
+            float scale = (currentPos - centerPos).Length / (lastPoint - centerPos).Length;
             // update helper points
             for (int i = 0; i < helperPtsIdx.Length; ++i)
                 helperInterpolatePoints[helperPtsIdx[i]] = Rotate(centerPos, helperInterpolatePoints[helperPtsIdx[i]],

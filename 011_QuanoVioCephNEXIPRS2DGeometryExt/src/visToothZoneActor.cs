@@ -14,6 +14,7 @@ using OpenTK;
 using QuanoVio.CephPro.MethodDataSet;
 using QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry;
 using QuanoVio.CephNEX.IPRS2D.CommonLib.Base;
+using ActorBoundingBox = QuanoVio.IPRS.CephPro2DContainer.Geometry.ActorBoundingBox;
 using QuanoVio.I18N;
 
 #endregion
@@ -853,7 +854,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         // The center handle can be dragged only while the pointer is within 10
                         // model units of the center's first position. Outside that radius the drag
                         // has no effect, which keeps translation bounded.
-                        if (OpenTK.Vector2.Distance(new Vector2(newmodelx, newmodely), new Vector2(newsmodelx, newsmodely)) < 10)
+                        if ((new Vector2(newmodelx, newmodely) - new Vector2(newsmodelx, newsmodely)).Length < 10)
                         {
 
                             m_keypointList[m_WhichPointIsSelected].CoordX = worldX;

@@ -5,7 +5,6 @@ using OpenTK.Graphics.OpenGL;
 using OpenTK.Graphics;
 using QuanoVio.CephNEX.IPRS2D.CommonLib.Base;
 using QuanoVio.CephPro.MethodDataSet;
-using QuanoVio.CephNEX.IPRS2D.CommonLib.IData;
 
 namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
 {

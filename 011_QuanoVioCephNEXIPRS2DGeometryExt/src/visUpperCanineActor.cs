@@ -4,7 +4,6 @@ using OpenTK;
 
 using QuanoVio.CephNEX.IPRS2D.CommonLib.Base;
 using QuanoVio.CephPro.MethodDataSet;
-using QuanoVio.CephNEX.IPRS2D.CommonLib.IData;
 
 namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
 {

@@ -5,9 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using OpenTK;
 using QuanoVio.SmartVPro.IPRS.Basic;
-using QuanoVio.SmartVPro.IPRS.GLCore;
 using QuanoVio.SmartVPro.IPRS.Geometry;
-using QuanoVio.SmartVPro.IPRS.Model;
 using QuanoVio.IPRS.CephPro2DContainer.Base;
 using System.Windows.Forms;
 using OpenTK.Graphics.OpenGL;
@@ -555,7 +553,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                     CoordWorldToModel(m_initcenterControlPoint.CoordX, m_initcenterControlPoint.CoordY, ref initX, ref initY);
                     // A centre drag is only applied while the mouse stays within 10 model units of
                     // the original centre. Beyond that the outline stays where it is.
-                    if (Vector2.Distance(new Vector2(modelX, modelY), new Vector2(initX, initY)) < 10)
+                    if ((new Vector2(modelX, modelY) - new Vector2(initX, initY)).Length < 10)
                     {
 
                         m_keypointList[m_WhichPointIsSelected].CoordX = prevviewportX;

@@ -25,5 +25,8 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         /// 颜面
         /// </summary>
         FaceAnalyse=4,
+        FaceFull = FaceAnalyse,
+        Face = 5,
+        IPRS2D = 6,
     }
 }

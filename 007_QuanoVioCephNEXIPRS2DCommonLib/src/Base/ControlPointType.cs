@@ -17,6 +17,10 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         /// 首点
         /// </summary>
         HeadPoint,
-        None
+        None,
+        translation,
+        rotate,
+        rot = rotate,
+        scale
     }
 }

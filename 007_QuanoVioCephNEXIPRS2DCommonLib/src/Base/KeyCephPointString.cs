@@ -60,15 +60,15 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         /// </summary>
         public static Dictionary<ZoneType, string> ZoneNameStringDict = new Dictionary<ZoneType, string>()
         {
-            {ZoneType.EarholeContour,QuanoVio.I18N.I18N._("耳道轮廓")},
-            {ZoneType.OrbitEdge,QuanoVio.I18N.I18N._("眶缘")},
+            {ZoneType.ExternalEarOutline,QuanoVio.I18N.I18N._("耳道轮廓")},
+            {ZoneType.Orbit,QuanoVio.I18N.I18N._("眶缘")},
             {ZoneType.NasalBone,QuanoVio.I18N.I18N._("鼻骨")},
-            {ZoneType.PituitaryF,QuanoVio.I18N.I18N._("垂体窝")},
-            {ZoneType.pterygomaxillaryfissure,QuanoVio.I18N.I18N._("翼上颌裂")},
-            {ZoneType.MaxillaryBone,QuanoVio.I18N.I18N._("上颌骨")},
-            {ZoneType.SubMentum,QuanoVio.I18N.I18N._("下颏")},    
-            {ZoneType.MandibleZone,QuanoVio.I18N.I18N._("下颌骨")},   
-            {ZoneType.SoftContour,QuanoVio.I18N.I18N._("软组织轮廓")},   
+            {ZoneType.Ephippium,QuanoVio.I18N.I18N._("垂体窝")},
+            {ZoneType.PTM,QuanoVio.I18N.I18N._("翼上颌裂")},
+            {ZoneType.UpperJaw,QuanoVio.I18N.I18N._("上颌骨")},
+            {ZoneType.Chin,QuanoVio.I18N.I18N._("下颏")},    
+            {ZoneType.LowerJaw,QuanoVio.I18N.I18N._("下颌骨")},   
+            {ZoneType.SoftLine,QuanoVio.I18N.I18N._("软组织轮廓")},   
          
         };
 
@@ -254,15 +254,15 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         /// </summary>
         public static readonly Dictionary<ZoneType, List<string>> ZoneKeyPointDict = new Dictionary<ZoneType, List<string>>
         {
-            {ZoneType.MandibleZone,Zone_LowerJawKeyPoints},
-            {ZoneType.MaxillaryBone,Zone_UpperJawKeyPoints},
-            {ZoneType.SubMentum,Zone_ChinKeyPoints},
-            {ZoneType.PituitaryF,Zone_EphippiumKeyPoints},
-            {ZoneType.EarholeContour,Zone_ExternalEarOutlineKeyPoints},
+            {ZoneType.LowerJaw,Zone_LowerJawKeyPoints},
+            {ZoneType.UpperJaw,Zone_UpperJawKeyPoints},
+            {ZoneType.Chin,Zone_ChinKeyPoints},
+            {ZoneType.Ephippium,Zone_EphippiumKeyPoints},
+            {ZoneType.ExternalEarOutline,Zone_ExternalEarOutlineKeyPoints},
             {ZoneType.NasalBone,Zone_NasalBoneKeyPoints},
-            {ZoneType.OrbitEdge,Zone_OrbitKeyPoints},
-            {ZoneType.pterygomaxillaryfissure,Zone_PTMKeyPoints},
-            {ZoneType.SoftContour,Zone_SoftLineKeyPoints},
+            {ZoneType.Orbit,Zone_OrbitKeyPoints},
+            {ZoneType.PTM,Zone_PTMKeyPoints},
+            {ZoneType.SoftLine,Zone_SoftLineKeyPoints},
         };
         #endregion
 

@@ -6,6 +6,8 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
     public enum ToothControlState
     { 
         None = 0,//无状态
-        Controllable = 1 //可控制
+        Controllable = 1, //可控制
+        coord = None,
+        manipulate = Controllable
     }
 }

@@ -24,6 +24,13 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         /// <summary>
         /// 非闭合牙列区
         /// </summary>
-        NoClosedType =4       
+        NoClosedType =4,
+        UP_CANINE = UpperCanine,
+        LowerCanine = LowwerCanine,
+        UP_BACK_T = UpperBacktooth,
+        LowerBackTooth = LowerBacktooth,
+        plate = 5,
+        maxillary,
+        mandibular
     }
 }

@@ -12,7 +12,6 @@ using QuanoVio.SmartVPro.IPRS.Basic;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.MethodDataSet;
 using QuanoVio.SmartVPro.IPRS.Wrapper;
-using QuanoVio.SmartVPro.IPRS.ColorUtil;
 using TinySpline;
 
 
@@ -51,7 +50,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         protected Vector2[] interpolatePoints = null;
 
         protected QuanoVio.CephPro.Config.GlobalConfig config = QuanoVio.CephPro.Config.GlobalConfig.GetInstance(false);
-        protected QuanoVio.CephPro.Config.ZoneType m_zonegtype = ZoneType.Undefine;
+        protected QuanoVio.CephPro.Config.ZoneType m_zonegtype = ZoneType.NoType;
        
         protected bool m_colorState = true;
         protected Color m_setColor = Color.Red;
@@ -74,6 +73,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         /// Index of the helper point being dragged, or -1 when none is.
         /// </summary>
         protected int u = -1;
+        protected int helperSelectedIndex { get { return u; } set { u = value; } }
         protected double fhRotateAngle = 0d;
 
         protected TinySpline.BSpline spline = null;
@@ -361,7 +361,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         {
             for (int i = 0; i < this.helperInterpolatePoints.Length; i++)
             {
-                if (Vector2.Distance(this.helperInterpolatePoints[i], mouseCoords) < eps)
+                if ((this.helperInterpolatePoints[i] - mouseCoords).Length < eps)
                 {
                     return i;
                 }

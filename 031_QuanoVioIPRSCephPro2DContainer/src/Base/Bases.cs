@@ -86,7 +86,11 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Base
         /// <summary>
         /// 无明确咬合关系
         /// </summary>
-        NoClosedType
+        NoClosedType,
+        UpperBack = UpperBacktooth,
+        ItUnknown = 5,
+        ItUpperJaw,
+        ItLowerJaw
     }
 
 
@@ -96,7 +100,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Base
     public enum ToothControlState
     {
         None,
-        Controllable
+        Controllable,
+        ItMethodControl = Controllable
     }
 
     /// <summary>
@@ -108,7 +113,11 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Base
         RootPoint,
         CenterPoint,
         HeadPoint,
-        None
+        None,
+        ItPointCenter = CenterPoint,
+        ItPointInvaild = None,
+        ItPointFirst = 4,
+        ItPointSecond
 
     }
 

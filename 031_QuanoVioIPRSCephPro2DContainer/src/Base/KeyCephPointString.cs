@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using QuanoVio.CephPro.Config;
+using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
 

@@ -4,17 +4,12 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using OpenTK;
 using QuanoVio.CephPro;
+using MethodDataSet = QuanoVio.CephPro.MethodDataSet;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.SmartVPro.IPRS.CGL;
 namespace  QuanoVio.IPRS.CephPro2DContainer.Base
 {
     using I18N = global::QuanoVio.I18N.I18N;
-
-    /// <summary>
-    /// Converts world coordinates to viewport pixel coordinates, writing the result through the ref
-    /// parameters.
-    /// </summary>
-    public delegate void CoordWorldToViewportDele(float fWorldX, float fWorldY, ref int nViewportX, ref int nViewportY);
 
     public static class UtilityOperationClass
     {
