@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using CephPro2DContainer.MethodDataSet;
 using OpenTK;
+using QuanoVio.CephNex.Common.Enumeration;
+using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNEX.IPRS2D.CommonLib.Base;
 using QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry;
 using QuanoVio.CephPro.MethodDataSet;
@@ -142,6 +146,99 @@ namespace QuanoVio.Tests
             for (int i = 0; i < 9; i++)
             {
                 Assert.Equal(before[i], after[i]);
+            }
+        }
+
+        // ItemResultHelper: the items of a method from a tracing history (pixels, 0.1 mm each).
+        static ItemVO Item(string name, CephItemType type, params string[] points) => new ItemVO
+        {
+            NameStr = name, ItemType = (int)type, Mean = "82", Sd = "3.5", MeanTMale = "80", SdTMale = "3",
+            Points = points.Select(p => new PointVO { Name = p }).ToList(),
+        };
+
+        static string History(params (string name, float x, float y)[] points)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "history-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(path, "<History SpacingX=\"0.1\" SpacingY=\"0.1\">" +
+                string.Concat(points.Select(p => $"<Point Name=\"{p.name}\" X=\"{p.x}\" Y=\"{p.y}\" />")) + "</History>");
+            return path;
+        }
+
+        static readonly (string, float, float)[] Traced =
+        {
+            ("S", 0, 0), ("N", 700, 0), ("A", 700, 700), ("Go", 0, 400), ("Me", 700, 1000),
+        };
+
+        [Fact]
+        public void ItemResultHelperComputesAnAngleADistanceAndARatioFromTheHistory()
+        {
+            string path = History(Traced);
+            try
+            {
+                var helper = new ItemResultHelper();
+                helper.ReadHistory(path, "Pre(2024-01-01)");
+                var method = new MethodVO { Items = {
+                    Item("SNA", CephItemType.Angle3P, "S", "N", "A"),
+                    Item("S-N", CephItemType.PointToPointDistance, "S", "N"),
+                    Item("S-Go/N-Me", CephItemType.Ratio4P, "S", "Go", "N", "Me"),
+                } };
+
+                Assert.True(helper.GetMethodResult(method, 2, 0));
+                Assert.Equal(90f, helper.ItemResultDict["SNA"], 3);
+                Assert.Equal(70f, helper.ItemResultDict["S-N"], 3);
+                Assert.Equal(0.4f, helper.ItemResultDict["S-Go/N-Me"], 3);
+                Assert.Same(method.Items[0], helper.ItemDict["SNA"]);
+                Assert.NotNull(helper.DrawResult(null, true));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ItemsWithAnUntracedPointAreLeftOutAndNoneTracedIsAFailure()
+        {
+            string path = History(Traced);
+            try
+            {
+                var helper = new ItemResultHelper();
+                helper.ReadHistory(path, "Pre");
+                var method = new MethodVO { Items = { Item("SNB", CephItemType.Angle3P, "S", "N", "B"), Item("S-N", CephItemType.PointToPointDistance, "S", "N") } };
+                Assert.True(helper.GetMethodResult(method, 2, 0));
+                Assert.Equal(new[] { "S-N" }, helper.ItemResultDict.Keys);
+
+                helper.ReadHistory(Path.Combine(Path.GetTempPath(), "no-such-history.xml"), "Pre");
+                Assert.False(helper.GetMethodResult(method, 2, 0));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void ExcelRowsCarryTheNormOfThePatientsDentitionAndGender()
+        {
+            string path = History(Traced);
+            try
+            {
+                var helper = new ItemResultHelper();
+                helper.ReadHistory(path, "Pre");
+                var method = new MethodVO { Items = { Item("SNA", CephItemType.Angle3P, "S", "N", "A") } };
+                helper.GetMethodResult(method, 1, 1);
+
+                var row = helper.GetItemResultToExcel(null, 1).Single();
+                // Mixed dentition, male: the T and Male norm.
+                Assert.Equal("80", row.ItemMean);
+                Assert.Equal("3", row.ItemSD);
+                Assert.Equal("90.00", row.ItemResult);
+                // Gender unknown: the item has no general mixed-dentition norm.
+                Assert.Equal("", helper.GetItemResultToExcel(null, 0).Single().ItemMean);
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
     }
