@@ -23,26 +23,14 @@ namespace QuanoVio.Tests
 {
     /// <summary>The shared components of 004: stages and images of a patient (on new SQLite files), the face
     /// analysis norms and the paging control.</summary>
-    public class ComponentsTests : IDisposable
+    public class ComponentsTests : LocalDatabaseTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
-
         public ComponentsTests()
         {
-            Directory.CreateDirectory(folder);
-            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
-            GlobalVariable.InitDataBase = false;
-            GlobalVariable.InitLocalDataBase = false;
-            GlobalVariable.CerphNexUserId = "doctor1";
             // In a test's app domain Mono's System.Web, reading its encoder settings on the first
             // query string it parses, puts a web configuration in place of the domain's own; the
             // default encoder needs no settings.
             HttpEncoder.Current = HttpEncoder.Default;
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
         }
 
         private static string NewPatient() =>

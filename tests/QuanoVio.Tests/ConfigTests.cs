@@ -11,23 +11,11 @@ using Xunit;
 namespace QuanoVio.Tests
 {
     /// <summary>The settings (010) on the local databases through 021's services, each test on new SQLite files.</summary>
-    public class ConfigTests : IDisposable
+    public class ConfigTests : LocalDatabaseTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
-
         public ConfigTests()
         {
-            Directory.CreateDirectory(folder);
-            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
-            GlobalVariable.InitDataBase = false;
-            GlobalVariable.InitLocalDataBase = false;
-            GlobalVariable.CerphNexUserId = "doctor1";
             GlobalConfig.ResetGlobalConfig();
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
         }
 
         [Fact]

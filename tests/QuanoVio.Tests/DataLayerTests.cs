@@ -12,25 +12,8 @@ using Xunit;
 namespace QuanoVio.Tests
 {
     /// <summary>The DAOs of 003 on their DbContext (036), each test on new SQLite files in a temp folder.</summary>
-    public class DataLayerTests : IDisposable
+    public class DataLayerTests : LocalDatabaseTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
-
-        public DataLayerTests()
-        {
-            Directory.CreateDirectory(folder);
-            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
-            GlobalVariable.InitDataBase = false;
-            GlobalVariable.InitLocalDataBase = false;
-            GlobalVariable.CerphNexUserId = "doctor1";
-            GlobalVariable.CerphNexUserName = "Doctor One";
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         private static Patient NewPatient(string code, string name = null) => new Patient
         {
             Code = code, PatientName = name ?? "Patient " + code, Tegistrationtime = DateTime.Today, Visittime = DateTime.Now, Age = 12

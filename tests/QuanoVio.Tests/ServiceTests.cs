@@ -20,25 +20,8 @@ using Xunit;
 namespace QuanoVio.Tests
 {
     /// <summary>The services of 021 as the screens call them, each test on new SQLite files in a temp folder.</summary>
-    public class ServiceTests : IDisposable
+    public class ServiceTests : LocalDatabaseTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
-
-        public ServiceTests()
-        {
-            Directory.CreateDirectory(folder);
-            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
-            GlobalVariable.InitDataBase = false;
-            GlobalVariable.InitLocalDataBase = false;
-            GlobalVariable.CerphNexUserId = "doctor1";
-            GlobalVariable.CerphNexUserName = "Doctor One";
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
-
         private static T Ok<T>(Result<T> result)
         {
             Assert.True(result.Success, result.Error?.message);

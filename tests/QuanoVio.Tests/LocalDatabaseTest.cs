@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using QuanoVio.CephNex.Common.Constant;
+
+namespace QuanoVio.Tests
+{
+    /// <summary>
+    /// A test class whose tests each get new local databases (SQLite files in a temp folder, made by
+    /// the data layer on first use), signed in as doctor1.
+    /// </summary>
+    public abstract class LocalDatabaseTest : IDisposable
+    {
+        protected readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
+
+        protected LocalDatabaseTest()
+        {
+            Directory.CreateDirectory(folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder + Path.DirectorySeparatorChar);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            GlobalVariable.CerphNexUserId = "doctor1";
+            GlobalVariable.CerphNexUserName = "Doctor One";
+        }
+
+        public virtual void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+}
