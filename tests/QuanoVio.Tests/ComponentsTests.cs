@@ -104,6 +104,52 @@ namespace QuanoVio.Tests
             Assert.False(flipped);
         }
 
+        [Fact]
+        public void FusionAnalyserIsStartedWithTheBeforeAndAfterCephalogramsOfThePatient()
+        {
+            var patientId = NewPatient();
+            string NewImage(ImageTypeEnum type)
+            {
+                var path = Path.Combine(folder, type + ".png");
+                File.WriteAllText(path, type.ToString());
+                return FileInfoService.CreateImage(new FileInfoVO
+                {
+                    PatientId = patientId, Path = path, Thumbnail = path, Filename = type + ".png", Md5 = ImageUtils.GetHashString(path),
+                    Type = (int)type, FileIpsExpansionVO = new FileIpsExpansionVO()
+                }, false).ResultInfo;
+            }
+            var beforeId = NewImage(ImageTypeEnum.CEPHBEFORE);
+            NewImage(ImageTypeEnum.CEPHAFTER);
+            // The image as the patient's image list holds it.
+            var images = FileInfoService.GetUncategorizedImages(patientId).ResultInfo;
+            var before = images.Single(f => f.Id == beforeId);
+            var after = images.Single(f => f.Id != beforeId);
+
+            // The installed analyser, as its installer registers it: a script that keeps its argument.
+            var analyser = Path.Combine(folder, "FusionAnalyser.sh");
+            var received = Path.Combine(folder, "argument.txt");
+            File.WriteAllText(analyser, "#!/bin/sh\necho \"$1\" > \"" + received + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + analyser).WaitForExit();
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\QuanoVio\FusionAnalyser"))
+            {
+                key.SetValue("Path", analyser);
+            }
+            try
+            {
+                FusionAnalyserGeneral.CallFusionAnalyser(before);
+                for (int i = 0; i < 100 && !File.Exists(received); i++) System.Threading.Thread.Sleep(100);
+
+                var json = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(received).Trim()));
+                var paths = JsonConvert.DeserializeObject<FusionAnalyserPara<string, string>>(json);
+                Assert.Equal(before.Path, paths.Before);
+                Assert.Equal(after.Path, paths.After);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio\FusionAnalyser", false);
+            }
+        }
+
         private static readonly List<CephClinicalFeature> Features = new List<CephClinicalFeature>
         {
             new CephClinicalFeature { Name = "小三庭", NormalDescription = "协调", AboveDescription = "偏长", BelowDescription = "偏短" },

@@ -28,8 +28,9 @@ namespace QuanoVio.CephNex.Common.Helper
 
             foreach (string skName in subKeyNames)
             {
-                // The subkey name must equal displayName exactly, case included.
-                if (skName != displayName)
+                // Registry key names are compared without case, as the registry itself does (Mono's
+                // gives them back in lower case).
+                if (!string.Equals(skName, displayName, StringComparison.OrdinalIgnoreCase))
                     continue;
 
                 RegistryKey skey = uninstallNode.OpenSubKey(skName);
