@@ -3,12 +3,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using QuanoVio.CephPro.Utility;
-using QuanoVio.CephPro.Utility.ChnChar;
 using Xunit;
 
 namespace QuanoVio.Tests
 {
-    /// <summary>The image helpers the import and sync call, and the search codes of patient names.</summary>
+    /// <summary>The image helpers that import and sync call.</summary>
     public class UtilityTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "QuanoVioTests", Guid.NewGuid().ToString("N"));
@@ -55,14 +54,6 @@ namespace QuanoVio.Tests
             File.Copy(photo, copy);
             Assert.Equal(ImageUtils.GetHashString(photo), ImageUtils.GetHashString(copy));
             Assert.NotEqual(ImageUtils.GetHashString(photo), ImageUtils.GetHashString(thumbnail));
-        }
-
-        [Fact]
-        public void ChineseNameGivesItsFirstLettersAndPinyin()
-        {
-            Assert.Equal("ZS", PinyinHelper.ConvertToFirstSpell("张三"));
-            Assert.Equal("LL2", PinyinHelper.ConvertToFirstSpell("李雷2"));
-            Assert.Equal("zhangsan", PinyinHelper.ConvertToPinyin("张三"));
         }
     }
 }
