@@ -17,10 +17,7 @@ using CephProUpgradeConsole.UpGradeCommon;
 using Newtonsoft.Json.Linq;
 using CephProUpgradeConsole.OldEntity;
 using QuanoVio.CephPro.EntityDTO;
-using QuanoVio.CephPro.EntityDTO.Image;
 using QuanoVio.CephNex.Common.Enumeration;
-using QuanoVio.CephPro.EntityDTO.Statistics;
-using QuanoVio.CephPro.EntityDTO.Measure;
 using FileInfo = TordaVan.Entity.FileInfo;
 
 namespace CephProUpgradeConsole.DbUpdateLogic
@@ -360,7 +357,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                         CreateUserId = GlobalVariable.CerphNexUserId
                     });
                 }
-                // Users, roles, control input records, thumbnails and system config go to the
+                // Users, roles, control input records, thumbnails, system config and import records go to the
                 // local database. Measurement data, patients and files go to the main new
                 // database.
                 using (var db = new SqlSugarDbDrive(LocalDataBaseConnect)) {
@@ -1071,7 +1068,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                         Status = old.Status.ToString()
                     });
                 }
-                using (var db = new SqlSugarDbDrive(DataBaseConnect)) {
+                using (var db = new SqlSugarDbDrive(LocalDataBaseConnect)) {
                     db.SqlSugar.Deleteable<QuanoVio.CephNex.LocalEntity.ImportRecord>().ExecuteCommand();
                     if (db.SqlSugar.Insertable(newList).ExecuteCommand() >= 0) {
                         logger.Info("表：import_record-执行迁移保存成功。");
@@ -1156,11 +1153,11 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                 else if (patient.DentalAge == 1)
                     patient.DentalAge = 2;
 
-                // Both directories are the install path up to its last backslash. For example, an
+                // Both directories are the install path's folder. For example, an
                 // install path of C:\A\CephNEX\App.exe gives C:\A\CephNEX. Any avatar stored under
                 // the old directory is rewritten to the same relative place under the new one.
-                var oldDirectory = oldPath.Substring(0, oldPath.LastIndexOf("\\"));
-                var newDirectory = newPath.Substring(0, newPath.LastIndexOf("\\"));
+                var oldDirectory = Path.GetDirectoryName(oldPath);
+                var newDirectory = Path.GetDirectoryName(newPath);
                 // string.Replace swaps every occurrence of the old directory, not only the leading
                 // one. A null or relative avatar path is kept unchanged.
                 if (patient.Avatar != null && patient.Avatar.StartsWith(oldDirectory))
@@ -1292,7 +1289,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
         }
 
         /// <summary>
-        /// Only a subkey whose name equals displayName exactly is considered, and its Path value
+        /// Only a subkey whose name equals displayName, in any case (Mono's registry lists key names
+        /// in lower case), is considered, and its Path value
         /// must also contain that name. A missing SOFTWARE\QuanoVio key makes OpenSubKey return
         /// null, and the loop then throws.
         /// </summary>
@@ -1301,7 +1299,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
             path = string.Empty;
             var softwareKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\QuanoVio");
             foreach (var keyName in softwareKey.GetSubKeyNames()) {
-                if (keyName != displayName)
+                if (!string.Equals(keyName, displayName, StringComparison.OrdinalIgnoreCase))
                     continue;
                 var value = softwareKey.OpenSubKey(keyName).GetValue("Path");
                 if (value != null && value.ToString().Contains(displayName)) {
@@ -1322,7 +1320,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
             logger.Info("更新旧版本的注册表路径" + displayName);
             var softwareKey = Registry.LocalMachine.OpenSubKey("SOFTWARE\\QuanoVio", true);
             foreach (var keyName in softwareKey.GetSubKeyNames()) {
-                if (keyName != displayName)
+                if (!string.Equals(keyName, displayName, StringComparison.OrdinalIgnoreCase))
                     continue;
                 var subKey = softwareKey.OpenSubKey(keyName, true);
                 var value = subKey.GetValue("Path");
@@ -1384,8 +1382,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
         private bool OldImageTable()
         {
             logger.Info("表：Image-开始执行迁移。");
-            var oldDirectory = oldPath.Substring(0, oldPath.LastIndexOf("\\"));
-            var newDirectory = newPath.Substring(0, newPath.LastIndexOf("\\"));
+            var oldDirectory = Path.GetDirectoryName(oldPath);
+            var newDirectory = Path.GetDirectoryName(newPath);
             logger.Info("先进行报告文件的迁移");
             try {
                 // Report files are copied before the image rows are read. A failure here does not
