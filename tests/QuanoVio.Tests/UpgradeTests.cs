@@ -4,8 +4,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Net;
 using Dicom;
 using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Extension;
 using QuanoVio.CephNex.Service;
@@ -30,6 +32,8 @@ namespace QuanoVio.Tests
         private readonly ServerFixture server;
         private readonly string root = SeparatePrograms.TempDir();
         private readonly string oldInstall, newInstall, console, photo, series;
+        // The server stand-in is shared by the tests: patient ids of their own.
+        private readonly string p1 = "p1-" + Guid.NewGuid().ToString("N"), p2 = "p2-" + Guid.NewGuid().ToString("N");
 
         public UpgradeTests(ServerFixture server)
         {
@@ -43,6 +47,7 @@ namespace QuanoVio.Tests
             Register("TordaVan", Path.Combine(newInstall, "TordaVan.exe"));
             OldInstall();
 
+            // The new install's databases, made by the program's data layer as on its first start.
             Directory.CreateDirectory(newInstall);
             AppDomain.CurrentDomain.SetData("DataDirectory", newInstall + Path.DirectorySeparatorChar);
             GlobalVariable.InitDataBase = false;
@@ -80,11 +85,11 @@ namespace QuanoVio.Tests
 
             Old("CephPro.db", new[] { typeof(LvUsers), typeof(LvRoles), typeof(ControlInputRecord), typeof(ThumbnailCache), typeof(OldLvIpsConfig),
                 typeof(OldLvSystemConfig), typeof(OldImportRecord), typeof(OldPatient), typeof(Record), typeof(TordaVan.Entity.Image) },
-                new OldPatient { Id = "p1", Code = "P001", Name = "张三", TagsStr = "[\"1\"]", FirstVisitTime = DateTime.Today },
-                new OldPatient { Id = "p2", Code = "P002", Name = "李四", TagsStr = "[]", FirstVisitTime = DateTime.Today },
-                new Record { Id = "r1", PatientID = "p1", CreateTime = new DateTime(2023, 5, 6), VisitTime = new DateTime(2023, 5, 6), CoveringLength = "2.5" },
-                new TordaVan.Entity.Image { Id = "i1", PatientID = "p1", RecordID = "r1", ImagePath = photo, Thumbnail = photo + ".thumb.png", DataType = 1, ImageType = 11, CreateTime = DateTime.Now },
-                new TordaVan.Entity.Image { Id = "i2", PatientID = "p2", ImagePath = Path.Combine(series, "1.dcm"), DataType = 2, CreateTime = DateTime.Now },
+                new OldPatient { Id = p1, Code = "P001", Name = "张三", TagsStr = "[\"1\"]", FirstVisitTime = DateTime.Today },
+                new OldPatient { Id = p2, Code = "P002", Name = "李四", TagsStr = "[]", FirstVisitTime = DateTime.Today },
+                new Record { Id = "r1", PatientID = p1, CreateTime = new DateTime(2023, 5, 6), VisitTime = new DateTime(2023, 5, 6), CoveringLength = "2.5" },
+                new TordaVan.Entity.Image { Id = "i1", PatientID = p1, RecordID = "r1", ImagePath = photo, Thumbnail = photo + ".thumb.png", DataType = 1, ImageType = 11, CreateTime = DateTime.Now },
+                new TordaVan.Entity.Image { Id = "i2", PatientID = p2, ImagePath = Path.Combine(series, "1.dcm"), DataType = 2, CreateTime = DateTime.Now },
                 new OldImportRecord { Id = 1, Path = series, PatientName = "李四", ImageNumber = 1, Status = 1 });
             Old("MeasurementMethod.db", new[] { typeof(OldMethod), typeof(OldItem), typeof(OldPoint), typeof(OldMethodToItem), typeof(OldItemToPoint), typeof(OldPointToPoint) },
                 new OldMethod { Id = "m1", Name = "Downs" },
@@ -116,6 +121,18 @@ namespace QuanoVio.Tests
 
         private string Progress(string key) => new IniFile(Path.Combine(root, "CephProUpgradeConsole", "settings.ini")).IniReadValue("CephProUpgrade", key);
 
+        /// <summary>Rows the cloud holds, as sync uploads them.</summary>
+        private void Cloud(string table, JObject row)
+        {
+            using (var web = new WebClient())
+            {
+                web.Headers[HttpRequestHeader.Authorization] = "Bearer " + server.Token();
+                web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                web.UploadString(server.BaseUrl + "syncApi/CephNEXClientSyncService/SyncClientToClud",
+                    new JObject { ["cloudAddDatas"] = new JObject { [table] = new JArray(row).ToString() } }.ToString());
+            }
+        }
+
         private int Upgrade() => SeparatePrograms.Run(console, ServerFixture.UserId, server.Token());
 
         [Fact]
@@ -125,13 +142,13 @@ namespace QuanoVio.Tests
 
             Assert.Equal(0, Upgrade());
 
-            var patient = PatientService.GetPatientAndRecord("p1").ResultInfo;
+            var patient = PatientService.GetPatientAndRecord(p1).ResultInfo;
             Assert.Equal("张三", patient.PatientName);
             Assert.Equal("r1", patient.Records.Single().Id);
             var image = FileInfoService.GetImagesByRecordID("r1").ResultInfo.Single();
             Assert.Equal(Path.Combine(newInstall, "QuanoVioCephDatas", "P001", "ceph.png"), image.Path);
             Assert.Equal(ImageUtils.GetHashString(photo), ImageUtils.GetHashString(image.Path));
-            var ct = FileInfoService.GetImagesByPatientID("p2").ResultInfo.Single();
+            var ct = FileInfoService.GetImagesByPatientID(p2).ResultInfo.Single();
             Assert.Equal(Path.Combine(newInstall, "QuanoVioCephDatas", "P002", "CT"), ct.Path);
             Assert.Equal("1.2.3.4", ct.Md5);
             Assert.Equal("SNA", MethodService.GetMethodDetailsById("m1").ResultInfo.Items.Single().Name);
@@ -149,12 +166,31 @@ namespace QuanoVio.Tests
 
             Assert.Equal(1, Upgrade());
             Assert.Equal("19", Progress("TableIndex"));
-            Assert.Equal("张三", PatientService.GetPatientAndRecord("p1").ResultInfo.PatientName);
+            Assert.Equal("张三", PatientService.GetPatientAndRecord(p1).ResultInfo.PatientName);
 
             Gateway(server.BaseUrl);
             Assert.Equal(0, Upgrade());
             Assert.Equal("", Progress("TableIndex"));
             Assert.Single(PatientService.GetPatientByCode("P001", "").ResultInfo);
+        }
+
+        [Fact]
+        public void PatientsTheCloudHoldsTakeItsOwnerAndLinkIdsAndAreMarkedSynced()
+        {
+            Gateway(server.BaseUrl);
+            Cloud("patient", new JObject { ["id"] = p1, ["create_user_id"] = "d0c70002", ["is_delete"] = 0 });
+            Cloud("doctor_patient", new JObject { ["id"] = "dp-" + p1, ["patient_id"] = p1, ["user_id"] = "d0c70002", ["is_delete"] = 0 });
+
+            Assert.Equal(0, Upgrade());
+
+            Assert.False(PatientService.GetPatientById(p2).ResultInfo.IsSynchro);
+            Assert.Null(PatientService.GetPatientById(p1).ResultInfo);
+            GlobalVariable.CerphNexUserId = "d0c70002";
+            var patient = PatientService.GetPatientById(p1).ResultInfo;
+            Assert.Equal("d0c70002", patient.CreateUserId);
+            Assert.True(patient.IsSynchro);
+            var db = new SqlSugarClient(new ConnectionConfig { ConnectionString = "Data Source=" + Path.Combine(newInstall, "CephNexDb.db"), DbType = DbType.Sqlite, IsAutoCloseConnection = true });
+            Assert.Equal("dp-" + p1, db.Queryable<DoctorPatient>().Where(d => d.PatientId == p1).ToList().Single().Id);
         }
     }
 }
