@@ -229,6 +229,15 @@ static class Api
             return Ok("");
         });
 
+        // WeChat sign-in can't be had here: the QR code address is a page of this server that says so.
+        app.MapGet("idsApi/WeChatService/GetWeChatCode", (HttpContext c, string redirectUrl) =>
+            Ok($"{BaseUrl(c)}/idsApi/WeChatService/QrConnect?redirectUrl={Uri.EscapeDataString(redirectUrl ?? "")}"));
+        app.MapGet("idsApi/WeChatService/QrConnect", () =>
+            Results.Content("<html><body><p>WeChat sign-in is not available on the server stand-in.</p></body></html>", "text/html"));
+
+        // The roles of the signed-in account (with their permissions), as the account settings list them.
+        signedIn.MapGet("api/UsersService/QueryRolesByUserId", (HttpContext c) => Ok(Account(User(c))?["Roles"]?.DeepClone() ?? new JsonArray()));
+
         signedIn.MapGet("api/CephNEXService/GetDataBaseTime", () => Ok(DateTime.Now));
 
         signedIn.MapGet("api/CephNEXService/QueryCephNEXUserInfo", (HttpContext c) =>
@@ -245,6 +254,22 @@ static class Api
                 ["sex"] = a["Sex"]?.DeepClone(), ["memberId"] = Str(member?["Id"]), ["memberName"] = Str(member?["MemberName"]),
                 ["expirationTime"] = member?["ExpirationTime"]
             });
+        });
+
+        signedIn.MapPost("api/CephNEXService/UpdateCephNEXUserInfo", async (HttpContext c) =>
+        {
+            var b = await Body(c);
+            var account = Account(User(c));
+            if (account == null || b == null) return Fail("用户不存在");
+            lock (Db.Sync)
+            {
+                var copy = (JsonObject)account.DeepClone();
+                foreach (var key in new[] { "Name", "Hospital", "HospitalAddress", "Certificate", "Sex" }) copy[key] = b[key]?.DeepClone();
+                Db.Part("accounts").Remove(Str(copy["UserId"]));
+                Db.Part("accounts")[Str(copy["UserId"])] = copy;
+                Db.Save();
+            }
+            return Ok("");
         });
 
         // Membership: none unless a test sets one (test/member); plans and permissions are the
