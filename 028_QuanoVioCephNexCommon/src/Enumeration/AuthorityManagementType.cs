@@ -9,8 +9,10 @@ namespace QuanoVio.CephNex.Common.Enumeration
         PublicNetworkJurisdiction =2,
         IntranetPortal = IntranetJurisdiction,
         TordaVan = PublicNetworkJurisdiction,
-        Account = 3,
-        Mobile = 4,
+        // The login control's modes: intranet installs sign in with an account and its roles,
+        // the public network with a mobile number (and WeChat, registration, password reset).
+        Account = IntranetJurisdiction,
+        Mobile = PublicNetworkJurisdiction,
         VipManagement = 5,
         CapacityManagement = 6,
         MixedMode = 7,

@@ -31,6 +31,8 @@ public class LocalMachine
             // repeats the WMI query and returns empty.
             if (string.IsNullOrEmpty(mac) == true)
             {
+                try
+                {
                 ManagementClass managerClass = new ManagementClass("Win32_NetworkAdapterConfiguration");
                 ManagementObjectCollection managerCollection = managerClass.GetInstances();
                 foreach (ManagementObject managerObj in managerCollection)
@@ -44,6 +46,14 @@ public class LocalMachine
                         break;
                     }
                 }                
+                }
+                catch (NotImplementedException)
+                {
+                    // No WMI (Mono): the first adapter that is up, in the same form.
+                    mac = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+                        .Where(n => n.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up && n.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback)
+                        .Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault() ?? string.Empty;
+                }
             }
             return mac;
         }
