@@ -6,7 +6,6 @@ using QuanoVio.CephNex.Common.RESTResult;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.EntityVO.UserDefine;
 using QuanoVio.CephNex.Service;
-using QuanoVio.CephNex.Service.UserDefine;
 using QuanoVio.CephPro.Entity.UserCenter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -335,7 +335,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 // On Windows, Path.Combine joins with backslashes, giving classify\<hash>\<name>.
                 // This value is overwritten by the storage's own path on success.
                 cloudPath = Path.Combine("classify", fileHash, Path.GetFileName(filePath));
-                var response1 = cloudFileTransfer.UploadFile(bucketName, tempPath, cloudPath, md5, out fileSize, false, 0, token);
+                var response1 = cloudFileTransfer.UploadFile(bucketName, tempPath, cloudPath, md5, ref fileSize, false, 0, token);
                 // A failed call is reported as OtherCause. A call that succeeds but reports the
                 // upload incomplete is reported as UploadFailure.
                 if (!response1.Success || !response1.ResultInfo.Complete)

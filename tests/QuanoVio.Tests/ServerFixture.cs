@@ -103,6 +103,35 @@ namespace QuanoVio.Tests
             }
         }
 
+        /// <summary>Sets a user's membership (test/member), as the gateway's member service answers it;
+        /// null removes it.</summary>
+        public void SetMember(string userId, JObject member)
+        {
+            using (var web = new WebClient())
+            {
+                web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                web.UploadString($"{BaseUrl}test/member/{userId}", member?.ToString(Newtonsoft.Json.Formatting.None) ?? "");
+            }
+        }
+
+        /// <summary>A part of what the server keeps in its data folder's store.json, e.g. "codes" (the
+        /// SMS codes it could not send, by phone number) or "loginLogs".</summary>
+        public JObject Stored(string part)
+        {
+            if (!File.Exists(Path.Combine(dataFolder, "store.json"))) return new JObject();
+            for (var attempt = 0; ; attempt++)
+            {
+                try
+                {
+                    return (JObject)JObject.Parse(File.ReadAllText(Path.Combine(dataFolder, "store.json")))[part] ?? new JObject();
+                }
+                catch (Exception e) when ((e is IOException || e is Newtonsoft.Json.JsonException) && attempt < 20)
+                {
+                    Thread.Sleep(50);
+                }
+            }
+        }
+
         public void Dispose()
         {
             if (!process.HasExited) process.Kill();

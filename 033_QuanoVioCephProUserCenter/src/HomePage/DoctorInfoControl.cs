@@ -3,12 +3,7 @@ using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephPro.Config.Cache;
-using QuanoVio.CephPro.Config.Config;
-using QuanoVio.CephPro.Config.Config.BLL;
-using QuanoVio.CephPro.Config.Config.Model;
 using QuanoVio.CephPro.Utility;
-using TelteRel.FrameLayout;
 using System.Drawing;
 using System.Windows.Forms;
 

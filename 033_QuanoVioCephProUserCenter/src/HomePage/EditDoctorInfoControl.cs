@@ -1,6 +1,4 @@
-using QuanoVio.CephPro.Service;
 using QuanoVio.CephPro.Utility;
-using TelteRel.BasicControl;
 using System;
 using System.Drawing;
 using System.Net.NetworkInformation;
