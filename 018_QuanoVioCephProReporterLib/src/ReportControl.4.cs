@@ -8,26 +8,14 @@ namespace QuanoVio.CephPro.ReporterLib
     using DevExpress.XtraRichEdit.API.Native;
     using DevExpress.XtraRichEdit.Commands;
     using QuanoVio.CephNex.Common;
-    using QuanoVio.CephNex.Entity;
     using QuanoVio.CephNex.EntityVO;
     using QuanoVio.CephPro.Config;
-    using QuanoVio.CephPro.DataAccess;
     using QuanoVio.CephPro.Entity;
     using QuanoVio.CephPro.Entity.MeasurementMethods;
     using QuanoVio.CephPro.Entity.PatientManage;
-    using QuanoVio.CephPro.Entity.Tracing;
-    using QuanoVio.CephPro.ImageBridge;
-    using QuanoVio.CephPro.ImageBridge.DataProvider;
-    using QuanoVio.CephPro.ImageBridge.ImageViewModel;
-    using QuanoVio.CephPro.ReportConfigure.Helper;
     using QuanoVio.CephPro.ReporterLib;
-    using QuanoVio.CephPro.ReporterLib.ReportHelper;
-    using QuanoVio.CephPro.ReporterLib.UserControls;
-    using QuanoVio.CephPro.Utils;
     using QuanoVio.I18N;
     using QuanoVio.Interface;
-    using QuanoVio.Interfaces;
-    using TelteRel.Core.Common.CustomControl;
     using NLog;
     using O2S.Components.PDFRender4NET;
     using System;
@@ -172,11 +160,11 @@ namespace QuanoVio.CephPro.ReporterLib
                         string interval = CephNex.Components.FaceAnalyseGeneral.GetPatientStandResult(reItem, gender, m_dentalagetype);
                         var itemResult = ItemResultDictStr[reItem.NameStr];
                         var referenceResult = string.Empty;
-                        // GetClinicalSignificance sets this by ref: 1 means above (red, ↑), 2
+                        // GetClinicalSignificance sets this (out): 1 means above (red, ↑), 2
                         // means below (blue, ↓). It also returns the reference text shown in
                         // column 4.
                         var compResult = -1;
-                        description = CephNex.Components.FaceAnalyseGeneral.GetClinicalSignificance(features, reItem.NameStr, interval, itemResult, ref referenceResult, ref compResult);
+                        description = CephNex.Components.FaceAnalyseGeneral.GetClinicalSignificance(features, reItem.NameStr, interval, itemResult, out referenceResult, out compResult);
                         ItemDict[reItem.NameStr].Reference = referenceResult;
                         if (compResult == 1)
                         {

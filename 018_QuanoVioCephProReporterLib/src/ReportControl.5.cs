@@ -16,7 +16,7 @@ namespace QuanoVio.CephPro.ReporterLib
 {
     public partial class ReportControl : XtraUserControl
     {
-        private void DrawHeader(Document document, Table table, bool isDrawClassify)
+        private void DrawHeader(Document document, Table table, bool isDrawClassify = true)
         {
             // Column 0 gets a header only when classification is drawn. Column 6 is left blank.
             if (isDrawClassify)
@@ -94,6 +94,25 @@ namespace QuanoVio.CephPro.ReporterLib
             {
                 richEdit_Report.ClearUndo();
                 undoClear = false;
+            }
+        }
+
+        /// <summary>
+        /// 报告的功能区只在报告页显示
+        /// </summary>
+        public void SetRibbonControl(bool isReportPage)
+        {
+            ribbonControl.Visible = isReportPage;
+        }
+
+        /// <summary>
+        /// 程序关闭时，当前报告有未保存的修改则询问是否保存
+        /// </summary>
+        public void FormClose()
+        {
+            if (currentPatient != null && contentChange && XtraMessageBox.Show(I18N.I18N._("是否保存当前报告？"), I18N.I18N._("提示"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                SaveReport();
             }
         }
 

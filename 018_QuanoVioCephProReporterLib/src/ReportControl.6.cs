@@ -9,21 +9,15 @@ using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
-using QuanoVio.CephPro.ReporterLib.Documents;
-using QuanoVio.CephPro.ReporterLib.ExcelCells;
-using QuanoVio.CephPro.ReporterLib.ExcelCells.CustomFeaturesExtraction;
-using QuanoVio.CephPro.ReporterLib.ExcelCells.TextDescription;
 using QuanoVio.CephPro.ReporterLib.Model;
-using QuanoVio.CephPro.ReporterLib.Service;
-using QuanoVio.CephPro.ReporterLib.Utility;
-using QuanoVio.CephPro.Service;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.Interface;
-using TelteRel.Utility;
 using Newtonsoft.Json;
 using NLog;
 using O2S.Components.PDFRender4NET;
+using System;
 using System.Collections.Generic;
+using DevExpress.XtraGrid.Views.Tile.ViewInfo;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -44,20 +38,46 @@ namespace QuanoVio.CephPro.ReporterLib
 		// NLog
 		private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
-		/// <summary>
-		/// 图片生成之后的处理
-		/// </summary>
-		/// <param name="isFaceAnalyse"> 是否是标准侧面像 </param>
-		public delegate Dictionary<string, string> GetMeasurementDelegate(bool isFaceAnalyse);
+		public ReportControl()
+		{
+			InitializeComponent();
+		}
 
 		/// <summary>
-		/// 获取当前测量方法组合图片
+		/// 宿主提供：测量方法字典（key：方法名，value：方法id）
 		/// </summary>
-		/// <param name="recordName">测量记录</param>
-		/// <param name="methodName">测量方法</param>
-		/// <param name="historyPath">历史记录</param>
-		/// <param name="dentalAge">年龄</param>
-		/// <param name="gender">性别</param>
-		public delegate Image GetMeasurementImageDelegate(string recordName, string methodName, string historyPath, int dentalAge, int gender, bool needGraphic = true);
+		public GetMeasurementDelegate GetMeasurementEvenHandler;
+
+		/// <summary>
+		/// 宿主提供：测量结果图
+		/// </summary>
+		public GetMeasurementImageDelegate GetMeasurementImageEvenHandler;
+
+		/// <summary>
+		/// 宿主提供：导出测量结果Excel（患者名、记录名、方法id、历史记录、牙龄、Excel路径、性别、显示临床意义）
+		/// </summary>
+		public Func<string, string, string, string, int, string, int, bool, bool> ExportMeasurementEvenHandler;
+
+		/// <summary>
+		/// 宿主提供：测量数据（记录名、方法id、历史记录、牙龄、性别）
+		/// </summary>
+		public Func<string, string, string, int, int, MeasurementData> GetMeasurementItemData;
+
+		private QuanoVio.CephNex.EntityVO.PatientVO currentPatient;
+		private FileInfoVO currentImage;
+		private bool contentChange;
+		private bool autoReport;
+		private bool whetherLoadMeasurement;
+		private bool undoClear;
+		private bool isFaceAnalyse;
+		private List<RecordDisplay> recordList = new List<RecordDisplay>();
+		private List<ReportImage> reportList;
+		private List<ReportImage> bindingList;
+		private TileViewHitInfo downHitInfo_Image;
+
+		/// <summary>
+		/// 当前选中的治疗阶段
+		/// </summary>
+		private string CurrentRecordID => (lueRecord.EditValue as RecordDisplay)?.Key;
 	}
 }

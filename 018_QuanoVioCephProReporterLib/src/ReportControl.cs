@@ -31,12 +31,14 @@ using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.ReporterLib.Properties;
 using QuanoVio.Interface.DataType.Database;
-using I18N = QuanoVio.I18N.I18N;
 using Point = System.Drawing.Point;
 using PointF = System.Drawing.PointF;
+using SizeF = System.Drawing.SizeF;
 
 namespace QuanoVio.CephPro.ReporterLib
 {
+    using I18N = QuanoVio.I18N.I18N;
+
     public partial class ReportControl
     {
         #region Private
@@ -85,6 +87,54 @@ namespace QuanoVio.CephPro.ReporterLib
             // The placeholder is deleted whether or not a matching picture was found, so a capture
             // type with no image leaves no empty frame in the report.
             document.Delete(picShape.Range);
+        }
+
+        /// <summary>
+        /// load模板：按图像类型放入第index条记录的图像，占位图形名为类型名加index
+        /// </summary>
+        private void LoadTemplate(List<FileInfoVO> imageList, ImageTypeEnum imageType, string index)
+        {
+            // A type's other names parse to the same value, so "XrayFront1" also holds FrontHead.
+            Shape picShape = document.Shapes.First((s) => s.Name != null && s.Name.EndsWith(index)
+                && Enum.TryParse(s.Name.Substring(0, s.Name.Length - index.Length), out ImageTypeEnum type) && type == imageType);
+            FileInfoVO picture = imageList.FirstOrDefault(i => i.Type == imageType.GetHashCode());
+            if (picture != null)
+            {
+                Image cephImage;
+                using (Image img = Image.FromFile(picture.Thumbnail, false))
+                {
+                    cephImage = this.ResizeImage(img);
+                }
+                Shape psp = document.Shapes.InsertPicture(picShape.Range.Start, cephImage);
+                float scale = this.GetPictrueScale(psp, picShape);
+                psp.Name = picture.Id;
+                psp.ScaleX = scale;
+                psp.ScaleY = scale;
+                psp.LockAspectRatio = true;
+                psp.TextWrapping = picShape.TextWrapping;
+                psp.RelativeHorizontalPosition = picShape.RelativeHorizontalPosition;
+                psp.RelativeVerticalPosition = picShape.RelativeVerticalPosition;
+                psp.Offset = picShape.Offset;
+            }
+            document.Delete(picShape.Range);
+        }
+
+        /// <summary>
+        /// 缩小图像：长边不超过1600像素，返回新图像，原图可随即释放
+        /// </summary>
+        private Image ResizeImage(Image image)
+        {
+            float scale = Math.Min(1f, 1600f / Math.Max(image.Width, image.Height));
+            return new Bitmap(image, Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
+        }
+
+        /// <summary>
+        /// 图像放入占位图形内（保持比例）的缩放比例
+        /// </summary>
+        private float GetPictrueScale(Shape picture, Shape placeholder)
+        {
+            SizeF size = picture.OriginalSize;
+            return Math.Min(placeholder.Width / size.Width, placeholder.Height / size.Height);
         }
 
         /// <summary>
@@ -303,6 +353,60 @@ namespace QuanoVio.CephPro.ReporterLib
             LoadTemplate(screenshots, ScreenCaptureType.HugeDense);
             //测量图
             LoadMeasurement(recordID2);
+        }
+
+        /// <summary>
+        /// 加载模板（0：空白报告，1：单次记录，2、3：两次记录对比），填入当前患者信息
+        /// </summary>
+        private void SetTemplate(int templateIndex, string recordID1, string recordID2)
+        {
+            CultureLanguageEnum cultureLanguage = GetLanguage();
+            byte[] bytTemplate;
+            switch (templateIndex)
+            {
+                case 1:
+                    bytTemplate = cultureLanguage == CultureLanguageEnum.Simple ? Resources.Template1 : cultureLanguage == CultureLanguageEnum.Traditional ? Resources.Template1_TC : Resources.Template1_EN;
+                    break;
+                case 2:
+                    bytTemplate = Resources.Template2;
+                    break;
+                case 3:
+                    bytTemplate = Resources.Template3;
+                    break;
+                default:
+                    bytTemplate = cultureLanguage == CultureLanguageEnum.Simple ? Resources.Template0 : cultureLanguage == CultureLanguageEnum.Traditional ? Resources.Template0_TC : Resources.Template0_EN;
+                    break;
+            }
+            using (Stream stream = new MemoryStream(bytTemplate))
+            {
+                document.LoadDocument(stream);
+            }
+            switch (templateIndex)
+            {
+                case 1:
+                    TemplateOne(recordID1);
+                    break;
+                case 2:
+                    TemplateTwo(recordID1, recordID2);
+                    break;
+                case 3:
+                    TemplateThree(recordID1, recordID2);
+                    break;
+            }
+            SetPlaceholderInfo(currentPatient, ReplacementPositionEnum.UP);
+            SetPlaceholderInfo(currentPatient, ReplacementPositionEnum.DOWN);
+            contentChange = false;
+            this.richEdit_Report.Modified = false;
+            currentImage = null;
+            this.SetUndoClear();
+        }
+
+        /// <summary>
+        /// 下次进入报告页时清空Undo栈（见RefreshUndo）
+        /// </summary>
+        private void SetUndoClear()
+        {
+            undoClear = true;
         }
 
         /// <summary>

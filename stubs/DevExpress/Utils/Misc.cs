@@ -1,4 +1,4 @@
-// Stands in for the DevExpress library (DevExpress.Utils): shortcuts, formats and event arguments.
+// Stands in for the DevExpress library (DevExpress.Utils): shortcuts, formats, event arguments and argument checks.
 using System;
 using System.Windows.Forms;
 
@@ -35,5 +35,13 @@ namespace DevExpress.Utils
 
         public static DXMouseEventArgs GetMouseArgs(MouseEventArgs e) =>
             e as DXMouseEventArgs ?? new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+    }
+
+    public static class Guard
+    {
+        public static void ArgumentNotNull(object value, string name)
+        {
+            if (value == null) throw new ArgumentNullException(name);
+        }
     }
 }

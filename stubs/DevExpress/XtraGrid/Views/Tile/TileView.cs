@@ -42,7 +42,7 @@ namespace DevExpress.XtraGrid.Views.Tile
             base.RefreshData();
         }
 
-        public TileViewHitInfo CalcHitInfo(Point point) => new TileViewHitInfo { RowHandle = RowAt(point) };
+        public TileViewHitInfo CalcHitInfo(Point point) => new TileViewHitInfo { RowHandle = RowAt(point), HitPoint = point };
 
         protected override void OnCardClick(int rowHandle, MouseEventArgs e)
         {
@@ -220,6 +220,7 @@ namespace DevExpress.XtraGrid.Views.Tile.ViewInfo
     public class TileViewHitInfo
     {
         public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
+        public System.Drawing.Point HitPoint { get; set; }
     }
 }
 

@@ -314,9 +314,11 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         UnknownImage = 355,
         VCRS = 356,
         Video = 357,
-        WordDOCX = 358,
+        [Description("报告")]
+        WordDOCX = Report,
         X = 359,
-        XrayAnalysis = 360,
+        [Description("侧位X线")]
+        XrayAnalysis = LateralHead,
         XrayLeft = 361,
         XrayRight = 362,
         X线片 = 363,
@@ -336,7 +338,8 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         缩略图 = 377,
         角度面形 = 378,
         记录_3Dmodel = 379,
-        记录_ips = 380,
+        [Description("侧位X线")]
+        记录_ips = LateralHead,
 
 
     }
