@@ -3,6 +3,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit.API.Native;
 using QuanoVio.CephPro.Config;
+using QuanoVio.CephPro.Entity.UserCenter;
+using QuanoVio.CephPro.UserCenter;
 using QuanoVio.CephPro.ReporterLib.Model;
 using QuanoVio.Interface.DataType.Database;
 using System;
@@ -95,6 +97,16 @@ namespace QuanoVio.CephPro.ReporterLib
                 richEdit_Report.ClearUndo();
                 undoClear = false;
             }
+        }
+
+        /// <summary>
+        /// 登录后按当前用户的会员权限开放报告导出（另存为、导出Excel）
+        /// </summary>
+        public void SetPermission()
+        {
+            bool canExport = UserCenterHelper.Instance.CheckJurisdiction(true, JurisdictionEnum.ReportExport, false);
+            fileSaveAsItem1.Enabled = canExport;
+            barButtonExcel.Enabled = canExport;
         }
 
         /// <summary>

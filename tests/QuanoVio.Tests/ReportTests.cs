@@ -11,6 +11,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Tile;
 using DevExpress.XtraRichEdit.API.Native;
 using QuanoVio.CephNex.Common;
+using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.EntityVO;
@@ -22,6 +23,8 @@ using QuanoVio.CephPro.Entity.MeasurementMethods;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.ReporterLib;
 using QuanoVio.CephPro.ReporterLib.Model;
+using QuanoVio.CephPro.Entity.UserCenter;
+using QuanoVio.CephPro.UserCenter;
 using QuanoVio.Interface.DataType.Database;
 using TordaVan.Entity;
 using Xunit;
@@ -349,6 +352,33 @@ namespace QuanoVio.Tests
             Click("barButtonPreview");
 
             Assert.Equal(1, pages);
+        }
+
+        [Fact]
+        public void ReportExportsAreOfferedToMembersWithTheReportExportRightOnly()
+        {
+            var userCenter = UserCenterHelper.Instance;
+            var mode = UserCenterHelper.jurisdictionManagementType;
+            try
+            {
+                UserCenterHelper.jurisdictionManagementType = AuthorityManagementType.TordaVan;
+                userCenter.IsMember = false;
+                control.SetPermission();
+                Assert.False(Field<BarItem>("barButtonExcel").Enabled);
+                Assert.False(Field<BarItem>("fileSaveAsItem1").Enabled);
+
+                userCenter.IsMember = true;
+                UserCenterHelper.DoctorJurisdictions.Add(JurisdictionEnum.ReportExport);
+                control.SetPermission();
+                Assert.True(Field<BarItem>("barButtonExcel").Enabled);
+                Assert.True(Field<BarItem>("fileSaveAsItem1").Enabled);
+            }
+            finally
+            {
+                UserCenterHelper.jurisdictionManagementType = mode;
+                userCenter.IsMember = false;
+                UserCenterHelper.DoctorJurisdictions.Remove(JurisdictionEnum.ReportExport);
+            }
         }
     }
 }

@@ -27,7 +27,16 @@ namespace DevExpress.XtraBars
         public string Caption { get; set; }
         public int Id { get; set; }
         public object Tag { get; set; }
-        public bool Enabled { get; set; } = true;
+        private bool enabled = true;
+
+        /// <summary>Raised as Enabled changes, so that the menus and ribbons showing the item follow.</summary>
+        internal event EventHandler EnabledChanged;
+
+        public bool Enabled
+        {
+            get => enabled;
+            set { enabled = value; EnabledChanged?.Invoke(this, EventArgs.Empty); }
+        }
         public BarItemVisibility Visibility { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();

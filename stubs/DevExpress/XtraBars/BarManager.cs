@@ -66,6 +66,7 @@ namespace DevExpress.XtraBars
                 var item = link.Item;
                 if (item.Visibility == BarItemVisibility.Never || item.Visibility == BarItemVisibility.OnlyInCustomizing) continue;
                 var menuItem = new ToolStripMenuItem(item.Caption, item.ImageOptions.GetImage()) { Enabled = item.Enabled };
+                item.EnabledChanged += (s, e) => menuItem.Enabled = item.Enabled;
                 var look = item.ItemInMenuAppearance.Normal.Options.UseFont ? item.ItemInMenuAppearance.Normal : item.ItemAppearance.Normal;
                 if (look.Options.UseFont && look.Font != null) menuItem.Font = look.Font;
                 if (look.Options.UseForeColor) menuItem.ForeColor = look.ForeColor;
