@@ -3,12 +3,16 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Tile;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.Commands;
+using DevExpress.XtraRichEdit.Services;
 using DevExpress.XtraRichEdit.API.Native;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.Enumeration;
@@ -352,6 +356,28 @@ namespace QuanoVio.Tests
             Click("barButtonPreview");
 
             Assert.Equal(1, pages);
+        }
+
+        [Fact]
+        public void BlackPageTurnsTheReportsTextAndHeaderWhite()
+        {
+            control.RefreshReport(Patient);
+            Doc.InsertText(Doc.Range.End, "Class I");
+
+            // What the page colour item runs once a colour is picked: the command of the control's factory.
+            var command = Field<RichEditControl>("richEdit_Report").GetService<IRichEditCommandFactoryService>().CreateCommand(RichEditCommandId.ChangePageColor);
+            var state = command.CreateDefaultCommandUIState();
+            state.EditValue = Color.Black;
+            command.ForceExecute(state);
+
+            var saved = new MemoryStream();
+            Doc.SaveDocument(saved, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            using (var docx = new ZipArchive(saved))
+            {
+                foreach (var part in new[] { "word/document.xml", "word/header1.xml" })
+                    using (var reader = new StreamReader(docx.GetEntry(part).Open()))
+                        Assert.Contains("<w:color w:val=\"FFFFFF\" />", reader.ReadToEnd());
+            }
         }
 
         [Fact]
