@@ -78,7 +78,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 base.DB.BeginTran();
                 if (oldItem == null)
                 {
-                    itemEo.Id = SnowIdHelper.SnowId;
+                    itemEo.Id = itemVO.Id ?? SnowIdHelper.SnowId;
                     itemEo.CreateTime = DateTime.Now;
                     itemEo.UpdateTime = DateTime.Now;
                     itemEo.CreateUserId = GlobalVariable.CerphNexUserId;

@@ -120,7 +120,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 if (fixedPoint == null)
                 {
 
-                    point.Id = SnowIdHelper.SnowId;
+                    point.Id = pointVo.Id ?? SnowIdHelper.SnowId;
                     point.CreateTime = DateTime.Now;
                     point.UpdateTime = DateTime.Now;
                     point.CreateUserId = GlobalVariable.CerphNexUserId;
@@ -143,8 +143,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                 PointToPoint pointToPoint = new PointToPoint();
                                 pointToPoint.Id = SnowIdHelper.SnowId;
                                 pointToPoint.BasePointID = parentPoint.Id;
-                                // This uses pointVo.Id, which is the id supplied by the caller,
-                                // not the fresh id assigned to point above.
+                                // An imported point keeps the id it was exported with, so its links and the items that name it still find it.
                                 pointToPoint.CalcPointID = pointVo.Id;
                                 pointToPoint.Createtime = DateTime.Now;
                                 pointToPoint.Updatetime = DateTime.Now;

@@ -283,5 +283,10 @@ namespace QuanoVio.CephNex.EntityVO
         /// 是否已删除
         /// </summary>
         public int? IsDelete { get; set; }
+
+        /// <summary>
+        /// 1 头部测量 2 全文测量 3 头部和全文测量（与 ItemVO.Type 相同，导入时与名称一起比较）
+        /// </summary>
+        public int Type { get; set; }
     }
 }

@@ -194,7 +194,7 @@ namespace QuanoVio.CephNex.Service
         /// 获取标志点
         /// </summary>
         /// <returns></returns>
-        public static Result<List<PointVO>> GetPoints(int? businessType)
+        public static Result<List<PointVO>> GetPoints(int? businessType = null)
         {
             Result<List<PointVO>> result = new Result<List<PointVO>>();
             result.Success = true;

@@ -627,7 +627,7 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <param name="p4">如果不需要设置4. 需设置为null</param>
         /// <param name="p5">如果不需要设置5. 需设置为null</param>
         /// <returns></returns>
-        public bool AddPoint(string p1, string p2, string p3, string p4, string p5)
+        public bool AddPoint(string p1, string p2, string p3 = null, string p4 = null, string p5 = null)
         {
             bool result = false;
             switch (ItemType)

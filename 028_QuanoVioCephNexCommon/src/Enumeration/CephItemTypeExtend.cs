@@ -92,7 +92,7 @@ public static class CephItemTypeExtend
         }
     }
 
-    public static CephItemType GetCephItemType(string typeStr)
+    public static CephItemType GetCephItemType(this string typeStr)
     {
         CephItemType item;
         try
@@ -135,7 +135,7 @@ public static class CephItemTypeExtend
     /// This table gives the same count as GetPointCount for every type, so a change to one must be
     /// made in the other.
     /// </summary>
-    public static int GetTypeCount(CephItemType type)
+    public static int GetTypeCount(this CephItemType type)
     {
         return type switch
         {

@@ -18,7 +18,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
         /// </summary>
         All = -1,
         Ceph = CephProMesure,
-        CEPH = CephProMesure,
+        CEPH = FaceAnalyse,
         ceph = CephProMesure,
         Cephlometric = CephProMesure,
         CephBusiness = CephProMesure,

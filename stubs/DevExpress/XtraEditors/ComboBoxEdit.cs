@@ -73,7 +73,7 @@ namespace DevExpress.XtraEditors
         {
             var list = new ListBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, IntegralHeight = false };
             Properties.AppearanceDropDown.ApplyTo(list);
-            foreach (var item in Items) list.Items.Add(Convert.ToString(item));
+            foreach (var item in Items) list.Items.Add(Properties.GetItemDisplayText(this, item));
             list.SelectedIndex = SelectedIndex;
             list.Height = Math.Max(1, Math.Min(Items.Count, 7)) * list.ItemHeight + 4;
             list.MouseClick += (s, e) =>

@@ -6,7 +6,11 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class ComboBoxItemCollection : NotifyingCollection<object> { }
+    public class ComboBoxItemCollection : NotifyingCollection<object>
+    {
+        /// <summary>Any collection, e.g. a list of enum values.</summary>
+        public void AddRange(System.Collections.IEnumerable items) => base.AddRange(System.Linq.Enumerable.Cast<object>(items));
+    }
 
     public class RadioGroupItem
     {
@@ -174,6 +178,11 @@ namespace DevExpress.XtraEditors
 {
     public class CustomItemDisplayTextEventArgs : EventArgs
     {
+        public CustomItemDisplayTextEventArgs() { }
+        public CustomItemDisplayTextEventArgs(object item, string displayText) { Item = item; DisplayText = displayText; }
+        public object Item { get; }
         public string DisplayText { get; set; }
     }
+
+    public delegate void CustomItemDisplayTextEventHandler(object sender, CustomItemDisplayTextEventArgs e);
 }

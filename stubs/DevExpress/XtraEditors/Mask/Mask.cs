@@ -24,7 +24,8 @@ namespace DevExpress.XtraEditors.Mask
             if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(EditMask)) return true;
             if (MaskType == MaskType.RegEx || MaskType == MaskType.Regular)
             {
-                var re = new Regex("^(?:" + EditMask + ")$");
+                // The mask dialect lets "_" be escaped, which .NET's syntax does not.
+                var re = new Regex("^(?:" + EditMask.Replace("\\_", "_") + ")$");
                 if (re.IsMatch(text)) return true;
                 foreach (var c in Completions)
                 {

@@ -72,12 +72,22 @@ namespace DevExpress.XtraEditors.Repository
 
         public event EventHandler SelectedIndexChanged;
 
+        /// <summary>The text an item shows in the popup list.</summary>
+        public event CustomItemDisplayTextEventHandler CustomItemDisplayText;
+
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool AllowMouseWheel { get; set; } = true;
         public AppearanceObject AppearanceItemSelected { get; } = new AppearanceObject();
         public AppearanceObject AppearanceItemHighlight { get; } = new AppearanceObject();
 
         internal void RaiseSelectedIndexChanged(object sender) => SelectedIndexChanged?.Invoke(sender, EventArgs.Empty);
+
+        internal string GetItemDisplayText(object sender, object item)
+        {
+            var e = new CustomItemDisplayTextEventArgs(item, Convert.ToString(item));
+            CustomItemDisplayText?.Invoke(sender, e);
+            return e.DisplayText;
+        }
     }
 
     public class RepositoryItemImageComboBox : RepositoryItemComboBox

@@ -13,10 +13,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using I18N = QuanoVio.I18N.I18N;
 
 namespace QuanoVio.CephPro.MeasurementMethods
 {
+    using I18N = QuanoVio.I18N.I18N;
     public partial class FrmMeasurementMethod: XtraForm
     {
 

@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using Newtonsoft.Json;
 using QuanoVio.CephNex.Service;
-using QuanoVio.CephPro.CloudDiagnosis.UserControls.Customize;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephNex.Entity;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.MeasurementMethods;
@@ -168,12 +166,12 @@ namespace QuanoVio.CephPro.MeasurementMethods
                             {
                                 // A computed point's parents are rebuilt in relation Order, so the
                                 // parent list keeps the sequence in which it was exported. If Find
-                                // gets no point in the file with RelatedPointID, it adds null to
+                                // gets no point in the file with BasePointID, it adds null to
                                 // Parent.
-                                var relations = parentObj.PointToPoints.Where(x => x.PointID == obj.Id).OrderBy(x => x.Order);
+                                var relations = parentObj.PointToPoints.Where(x => x.CalcPointID == obj.Id).OrderBy(x => x.Index);
                                 foreach (var relation in relations)
                                 {
-                                    obj.Parent.Add(parentObj.Points.Find(x => x.Id == relation.RelatedPointID));
+                                    obj.Parent.Add(parentObj.Points.Find(x => x.Id == relation.BasePointID));
                                 }
                             }
 
@@ -237,7 +235,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                         {
                             // Item points are added in relation Order, so the import keeps the
                             // order they had in the file.
-                            var relations = parentObj.ItemToPoints.Where(x => x.ItemID == obj.Id).OrderBy(x => x.Order);
+                            var relations = parentObj.ItemToPoints.Where(x => x.ItemID == obj.Id).OrderBy(x => x.Index);
                             foreach (var relation in relations)
                             {
                                 var point = points.Find(x => x.Id == relation.PointID);

@@ -1,20 +1,11 @@
 using DevExpress.Utils;
-using QuanoVio.CephPro.Utility.Extensions;
-using QuanoVio.CephNex.BusinessService;
-using QuanoVio.CephNex.CommonLib;
-using QuanoVio.CephNex.Config;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephNex.UIController;
-using QuanoVio.CephNex.UserCenter;
-using QuanoVio.CephPro.Common;
-using QuanoVio.CephPro.Ref2D.RulerService;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.Interface;
 using NLog;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using QuanoVio.CephPro.InterFace;
 
 namespace QuanoVio.CephPro.MeasurementMethods
 {

@@ -17,7 +17,7 @@ namespace QuanoVio.CephPro.MeasurementMethods {
         /// 设定显示控件
         /// </summary>
         /// <param name="item">显示内容</param>
-        public void SetItemInfo(ItemVO item) {
+        public void SetItemInfo(ItemVO item = null) {
             // A null item clears every field, so the panel can be reused for a new item.
             if (item != null) {
                 //显示信息控件只在此时赋值

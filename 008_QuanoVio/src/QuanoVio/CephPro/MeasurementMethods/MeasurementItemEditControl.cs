@@ -1,25 +1,14 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using TordaVan.Properties;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.UserCenter;
-using QuanoVio.I18N;
-using QuanoVio.Interface.Component;
-using QuanoVio.Interface.DataType.Button;
 using QuanoVio.Interface.DataType.Database;
-using QuanoVio.Interface.DataType.DGrid;
-using QuanoVio.Interface.DataType.FormEdit;
-using QuanoVio.Interface.DataType.FormList;
-using QuanoVio.Interface.DataType.Message;
-using QuanoVio.Interface.Manager;
 using QuanoVio.Utility;
-using QuanoVio.Utility.Component;
-using QuanoVio.Utility.UIControl;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -29,6 +18,7 @@ using Screen = QuanoVio.Utility.Screen;
 
 namespace QuanoVio.CephPro.MeasurementMethods
 {
+    using I18N = QuanoVio.I18N.I18N;
     public partial class MeasurementItemEditControl : XtraUserControl
     {
         public Action<bool, ItemVO> ControlReturnEventArgs;
@@ -48,7 +38,6 @@ namespace QuanoVio.CephPro.MeasurementMethods
 
         private List<PointVO> selectedPoints;
 
-        private System.ComponentModel.IContainer components;
         private DevExpress.Utils.Layout.TablePanel tablePanel1;
         private DevExpress.Utils.Layout.TablePanel tablePanel2;
         private DevExpress.Utils.Layout.TablePanel tablePanel5;
@@ -95,8 +84,6 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private DevExpress.XtraEditors.LabelControl labelControl19;
         private DevExpress.XtraEditors.LabelControl labelControl20;
         private DevExpress.XtraEditors.LabelControl labelControl21;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodDeviation;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodAverage;
         private DevExpress.XtraEditors.LabelControl labelControl12;
         private DevExpress.XtraEditors.LabelControl labelControl13;
         private DevExpress.Utils.Layout.TablePanel tablePanel10;
@@ -104,8 +91,6 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private DevExpress.XtraEditors.LabelControl labelControl15;
         private DevExpress.XtraEditors.LabelControl labelControl16;
         private DevExpress.Utils.Layout.TablePanel tablePanel3;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodDeviation;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodAverage;
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.PanelControl panelControl2;
@@ -120,11 +105,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
         private DevExpress.XtraTab.XtraTabPage xtraTabPage3;
         private DevExpress.Utils.Layout.TablePanel tablePanel16;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodDeviationMale;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodAverageMale;
         private DevExpress.Utils.Layout.TablePanel tablePanel18;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodDeviationFemale;
-        private DevExpress.XtraEditors.TextEdit teItemReplacementPeriodAverageFemale;
         private DevExpress.XtraEditors.LabelControl labelControl25;
         private DevExpress.XtraEditors.LabelControl labelControl26;
         private DevExpress.XtraEditors.PanelControl panelControl11;
@@ -132,16 +113,12 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private DevExpress.XtraEditors.LabelControl labelControl27;
         private DevExpress.XtraEditors.LabelControl labelControl28;
         private DevExpress.XtraEditors.LabelControl labelControl29;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodDeviationMale;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodAverageMale;
         private DevExpress.XtraEditors.LabelControl labelControl30;
         private DevExpress.XtraEditors.LabelControl labelControl31;
         private DevExpress.Utils.Layout.TablePanel tablePanel21;
         private DevExpress.XtraEditors.LabelControl labelControl32;
         private DevExpress.XtraEditors.LabelControl labelControl33;
         private DevExpress.XtraEditors.LabelControl labelControl34;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodDeviationFemale;
-        private DevExpress.XtraEditors.TextEdit teItemPermenantPeriodAverageFemale;
         private DevExpress.XtraEditors.LabelControl labelControl35;
         private DevExpress.XtraEditors.LabelControl labelControl36;
         private DevExpress.Utils.Layout.TablePanel tablePanel23;
@@ -198,7 +175,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
             // Items are cleared first so that building the control twice cannot list any type
             // twice.
             this.cbeItemType.Properties.Items.Clear();
-            var items = Enum.GetValues(typeof(CephItemType)).Cast<CephItemType>().ToList();
+            var items = Enum.GetValues(typeof(CephItemType)).Cast<CephItemType>().Distinct().ToList();
             this.cbeItemType.Properties.Items.AddRange(items);
             // Index 0 is the first value returned by Enum.GetValues, which is the default type for
             // a new item.

@@ -70,6 +70,7 @@ namespace QuanoVio.CephPro.Entity.UserCenter
         ReportExport = 13,
         SpaceCharacteristic = 14,
         XTGL_MEASUREMENT_METHOD_EDIT = 15,
+        管理分析方法与分析点 = XTGL_MEASUREMENT_METHOD_EDIT,
         全部权限 = 16,
         勾选存储 = 17,
         容量备份页签 = 18,
