@@ -27,6 +27,7 @@ using System.Security.Policy;
 using QuanoVio.CephPro.Entity.UserCenter;
 using QuanoVio.CephNex.SqlSuagr;
 using NLog;
+using SyncDirection = QuanoVio.CephNEX.Sync.SyncDirectionEnum;
 
 namespace QuanoVio.CephNEX.Sync
 {
@@ -833,7 +834,7 @@ namespace QuanoVio.CephNEX.Sync
                 var folderPathAndDetailIdRelation = new Dictionary<string, string>();
                 try
                 {
-                    localBusinessTableRelatedData = syncGeneralDao.QueryPatientRelatedData(needSyncPatientIds, currSyncTime, syncBusinessTables, config.CurrentNexUser.UserId, ref localBusinessPatienRelation, ref noDataIds, mustSyncPatientBusinessInfos, ref folderPathAndDetailIdRelation);
+                    localBusinessTableRelatedData = syncGeneralDao.QueryPatientRelatedData(needSyncPatientIds, currSyncTime, syncBusinessTables, config.CurrentNexUser.UserId, out localBusinessPatienRelation, ref noDataIds, mustSyncPatientBusinessInfos, ref folderPathAndDetailIdRelation);
                     // Patients whose related data could not be found are added to the "syncing"
                     // set, so the UI can flag them during this run.
                     HandleSyncPatientIds(noDataIds, false);

@@ -12,6 +12,12 @@ namespace QuanoVio.CephNEX.Sync
         /// <summary>
         /// 同步方向_云到本地
         /// </summary>
-        CloudToLocal = 2
+        CloudToLocal = 2,
+        // The names 037's DataSync (through SyncDirection), 008 and 044 use for the same two directions.
+        LocalSyncToCloud = LocalToCloud,
+        CloudSyncToLocal = CloudToLocal,
+        UploadUpdate = LocalToCloud,
+        Download = CloudToLocal,
+        DownloadUpdate = CloudToLocal
     }
 }

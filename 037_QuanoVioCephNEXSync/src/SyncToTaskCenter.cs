@@ -2,7 +2,7 @@ using FileServer.SDK.Config;
 using QuanoVio.CephNex.Common;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Enumeration;
-using QuanoVio.CephNex.Common.FileTools;
+using Common.FileTools;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.Common.RESTResult;
 using QuanoVio.CephNex.EntityVO;
@@ -152,8 +152,7 @@ namespace QuanoVio.CephNEX.Sync
 
             if (mainWindow == null)
             {
-                mainWindow = new App();
-                mainWindow._clientConfig = clientConfig;
+                mainWindow = CreateApp(clientConfig);
             }
 
             return TaskCenterManager.CreateMessageClientOneProcess(
@@ -164,7 +163,18 @@ namespace QuanoVio.CephNEX.Sync
         /// <summary>
         /// 任务中心
         /// </summary>
-        public static App mainWindow = null;
+        public static object mainWindow = null;
+
+        /// <summary>
+        /// 创建任务中心（WPF App）
+        /// </summary>
+        // The App's type is named only here (mainWindow holds it as object): Mono has no WPF, and a
+        // field or inlined use of App would keep it from loading SyncToTaskCenter at all.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static object CreateApp(ClientConfig clientConfig)
+        {
+            return new App { _clientConfig = clientConfig };
+        }
 
         /// <summary>
         /// 构造函数，实际使用的是和Helper一样的实例
@@ -522,7 +532,7 @@ namespace QuanoVio.CephNEX.Sync
 
             if (mainWindow == null)
             {
-                mainWindow = new App();
+                mainWindow = CreateApp(null);
             }
 
             List<FileSyncRecord> uploadFileRecords = syncFileRecords.Where(t => t.SyncDirection == 1).ToList();
@@ -713,7 +723,7 @@ namespace QuanoVio.CephNEX.Sync
                     string writeBackMsg = null;
                     // Local sync state is only written back when the upload or download write-back
                     // succeeded.
-                    syncGeneralDao.WriteBackFileSyncState(dataIds, isFolderChildFile, ref writeBackMsg);
+                    syncGeneralDao.WriteBackFileSyncState(dataIds, isFolderChildFile, out writeBackMsg);
                 }
 
                 //refresh

@@ -23,5 +23,6 @@ namespace QuanoVio.CephNex.Common.Enumeration
         Outpatient = 12,
         关闭 = 13,
         阿里云OSS = 14,
+        NetLimitedMode = 15,
     }
 }

@@ -3,7 +3,7 @@ using Newtonsoft.Json.Converters;
 
 namespace QuanoVio.CephNex.Common.Helper;
 
-public class SerializeJsonExtension
+public static class SerializeJsonExtension
 {
     /// <summary>
     /// 将对象序列化成json字符串
@@ -11,7 +11,7 @@ public class SerializeJsonExtension
     /// <param name="data"></param>
     /// <param name="dateTimeFormat"></param>
     /// <returns></returns>
-    public static string SerializeToJson(object data, string dateTimeFormat = "yyyy-MM-dd HH:mm:ss.ff")
+    public static string SerializeToJson(this object data, string dateTimeFormat = "yyyy-MM-dd HH:mm:ss.ff")
     {
         // This format applies to every DateTime in the object graph. By default it keeps
         // hundredths of a second.

@@ -1131,7 +1131,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                         }
                         SetRelationTableNew(lsitFileSyne, true);
                     }
-                    var syncRet1 = new SyncToTaskCenter().SyncFile(list, 2);
+                    new SyncToTaskCenter().SyncFile(list, 2);
                 }
                 GlobalVariable.WhetherRefreshPatientList = true;
             });
@@ -1244,7 +1244,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                          }
                          SetRelationTableNew(lsitFileSyne, false);
                      }
-                     var syncRet1 = new SyncToTaskCenter().SyncFile(list, 2);
+                     new SyncToTaskCenter().SyncFile(list, 2);
                  }
                  GlobalVariable.WhetherRefreshPatientList = true;
              });
