@@ -168,10 +168,24 @@ namespace QuanoVio.CephNEX.Sync
         /// <summary>
         /// 创建任务中心（WPF App）
         /// </summary>
-        // The App's type is named only here (mainWindow holds it as object): Mono has no WPF, and a
-        // field or inlined use of App would keep it from loading SyncToTaskCenter at all.
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        // mainWindow holds the App as object and only NewApp names its type: Mono has no WPF, and a
+        // field or inlined use of App would keep it from loading SyncToTaskCenter at all. There the
+        // App can't be made (no PresentationFramework) and the task center's window is not started.
         private static object CreateApp(ClientConfig clientConfig)
+        {
+            try
+            {
+                return NewApp(clientConfig);
+            }
+            catch (Exception ex) when (ex is FileNotFoundException || ex is TypeLoadException)
+            {
+                logger.Error(ex, "任务中心无法启动");
+                return null;
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static object NewApp(ClientConfig clientConfig)
         {
             return new App { _clientConfig = clientConfig };
         }

@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using FileServer.SDK.Config;
+using IPCChannel;
 using IPCChannel.Clinent;
 using Newtonsoft.Json;
 using TaskCenter.Data.Enum;
@@ -13,6 +15,7 @@ using TaskCenter.Service;
 using TaskCenter.Service.Helper;
 using TaskCenter.Service.Service;
 using TaskCenterAPI;
+using TaskCenterAPI.CenterClient;
 using Xunit;
 
 namespace QuanoVio.Tests
@@ -206,11 +209,26 @@ namespace QuanoVio.Tests
             Assert.Equal(TaskInfoStatus.Failed, upload.TaskStatus);
         }
 
+        /// <summary>The in-process channel, its client and server and the store as a new process
+        /// has them (each is made once per process, with the callbacks of its first caller).</summary>
+        internal static void NewInProcessChannel()
+        {
+            const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(OneProcessRemotingObject).GetField("_object", statics).SetValue(null, null);
+            typeof(TaskCenterManager).GetField("_SingletonProcess", statics).SetValue(null, null);
+            typeof(TaskCenterManager).GetField("_SingletonServer", statics).SetValue(null, null);
+            typeof(TaskCenterStoreManager).GetField("_Singleton", statics).SetValue(null, null);
+            foreach (var callbacks in new[] { TaskCenterClientOneProcess._fileList, TaskCenterClientOneProcess._fileErrorList, TaskCenterClientOneProcess._taskList,
+                TaskCenterClientOneProcess._taskErrorList, TaskCenterClientOneProcess._taskCancelList })
+                callbacks.Clear();
+        }
+
         [Fact]
         public void TheInProcessChannelCarriesAnAddTaskToTheStoreAndTheTaskCompletedBack()
         {
             var dir = TempDir();
             var disk = Disk(Path.Combine(dir, "disk"));
+            NewInProcessChannel();
 
             // The task center's side as App.OnStartup starts it (its windows are WPF, not in Mono):
             // the store MainWindow creates, the server instance, and App.AddTask for the command.

@@ -126,7 +126,7 @@ namespace QuanoVio.Tests
 
         /// <summary>Answers the dialogs the code shows (message boxes, the renewal reminder) from
         /// inside their modal loop, keeping what each said.</summary>
-        private sealed class Dialogs : IDisposable
+        internal sealed class Dialogs : IDisposable
         {
             public readonly List<string> Texts = new List<string>();
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };

@@ -221,6 +221,10 @@ namespace MainForm
             // The measurement cache loads before command-line parameters are handled, so commands
             // can rely on it.
             MeasurementMethodHelper.Instance.LoadMeasurementCache();
+            // The periodic cloud sync (table and file threads) starts after login; a synced change
+            // of the measurement tables reloads the cache.
+            QuanoVio.CephNEX.Sync.DataSync.GetInstance().LoadMeasurementCache = MeasurementMethodHelper.Instance.LoadMeasurementCache;
+            QuanoVio.CephNEX.Sync.DataSync.GetInstance().StartSync();
             CmdCallClient(cmdParaStr);
         }
 
