@@ -51,8 +51,25 @@ PY
     exec dotnet stubs/Server/bin/Debug/Server.dll "$@"
     ;;
   run)
-    echo "The start command comes with the start issue." >&2
-    exit 1
+    # The program as a user runs it: the server stand-in in the background (stopped when the
+    # program ends), then QuanoVio.exe from its folder; more arguments go to the program.
+    shift
+    dotnet build stubs/Server -v q -nologo
+    dotnet build QuanoVio.csproj -v q -nologo
+    dotnet stubs/Server/bin/Debug/Server.dll > bin/Debug/server.log 2>&1 &
+    server=$!
+    trap 'kill $server 2>/dev/null' EXIT
+    python3 - <<'PY'
+import time, urllib.request
+for _ in range(120):
+    try:
+        urllib.request.urlopen("http://127.0.0.1:5080/publicConfigApi/PublicConfig/GetValueData?key=IntranetKey", timeout=2)
+        break
+    except Exception:
+        time.sleep(0.5)
+PY
+    cd bin/Debug
+    with_display mono QuanoVio.exe "$@"
     ;;
   *)
     echo "usage: $0 [build|test|run|server]" >&2

@@ -159,6 +159,9 @@ static class Api
         app.MapGet("publicConfigApi/PublicConfig/GetValueData", (string key) =>
             Settings["PublicConfig"][key ?? ""] is JsonNode v ? Results.Text(Str(v)) : Results.NotFound());
 
+        // The update service (AutoUpdateServiceAddress): the newest version published, from the settings.
+        app.MapGet("update/version", () => Results.Text(Str(Settings["LatestVersion"])));
+
         // The file library settings: a LibraryRoot left empty is this server's own address.
         signedIn.MapGet("configApi/ConfigService/GetValue", (HttpContext c, string key) =>
         {

@@ -25,6 +25,7 @@ using QuanoVio.CephPro.UserCenter;
 using QuanoVio.CephPro.UserCenter.WebApi;
 
 using QuanoVio.Interface;
+using QuanoVio.Interface.WindowsAPI;
 using QuanoVio.Interface.LvImageFormat;
 
 using System.IO;
@@ -33,7 +34,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using QuanoVio.CephPro.Entity.PatientManage;
-using QuanoVio.CephNex.Entity;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephNex.LocalEntity.Sync;
@@ -486,6 +486,29 @@ namespace MainForm
             // The base handler always runs after the custom handling, so default message
             // processing is kept.
             base.DefWndProc(ref m);
+        }
+
+        /// <summary>
+        /// 启动参数：网页唤醒时传来 base64 的 UrlInputParaVO，登录后按网页唤醒打开。
+        /// </summary>
+        private void CmdCallClient(string cmdPara)
+        {
+            if (string.IsNullOrEmpty(cmdPara))
+            {
+                return;
+            }
+            try
+            {
+                var urlInput = JsonConvert.DeserializeObject<UrlInputParaVO>(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(cmdPara)));
+                if (urlInput != null)
+                {
+                    WebAwakeClient(urlInput);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Info("启动参数不是Web唤醒TordaVan参数,具体信息为：" + ex.Message);
+            }
         }
 
         private void WebAwakeClient(UrlInputParaVO urlInput)

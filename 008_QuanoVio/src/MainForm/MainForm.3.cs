@@ -149,6 +149,39 @@ namespace MainForm
             }
         }
 
+        /// <summary>
+        /// 检查更新：向更新服务（AutoUpdateServiceAddress）要最新的版本号，比本程序新时提示下载（打开更新服务的地址）；
+        /// showResult 时也告知已是最新或检查失败。
+        /// </summary>
+        private void UpdateCheck(bool showResult)
+        {
+            var address = QuanoVio.CephNex.Common.Helper.AppConfigHelper.AutoUpdateServiceAddress;
+            try
+            {
+                var latest = new Version(QuanoVio.CephNex.Common.Helper.HttpWebHelper.Get(address + "version").Trim().Trim('"'));
+                if (latest > System.Reflection.Assembly.GetExecutingAssembly().GetName().Version)
+                {
+                    if (XtraMessageBox.Show(string.Format(I18N._("发现新版本{0}，是否下载？"), latest), I18N._("提示"),
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
+                        Process.Start(address);
+                    }
+                }
+                else if (showResult)
+                {
+                    XtraMessageBox.Show(I18N._("当前已是最新版本"), I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "检查更新失败");
+                if (showResult)
+                {
+                    XtraMessageBox.Show(I18N._("检查更新失败"), I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+            }
+        }
+
         private void buttonLoginOnline_ItemPress(object sender, ItemClickEventArgs e)
         {
             if (Control.MouseButtons == MouseButtons.Left)

@@ -830,5 +830,110 @@ namespace MainForm
                     MessageBoxIcon.Asterisk);
             }
         }
+
+        /// <summary>
+        /// 患者界面：打开影像、报告、重叠比对，报告随病历刷新，测量结果图和数据由主窗口计算。
+        /// </summary>
+        private void InitPatientControl()
+        {
+            patientControl = new QuanoVio.CephPro.PatientDataControl.PatientControl { Dock = DockStyle.Fill };
+            patientControl.OpenImageAction = OpenImage;
+            patientControl.OpenReportAction = RefreshReport;
+            patientControl.OverlappingAction = Overlapping;
+            patientControl.RefreshReportRecordAction = patientId => reportControl?.RefreshReport(QuanoVio.CephNex.Service.PatientService.GetPatientAndRecord(patientId, 0).ResultInfo);
+            patientControl.ClearReportAction = patientId => reportControl?.ClearReport(patientId);
+            patientControl.GetMeasurementImageEvenHandler = GetMeasurementImage;
+            patientControl.GetMeasurementItemData = GetItemDict;
+            patientControl.ShowAlertMessage = ShowAlertMessage;
+            xtpPatientData.Controls.Add(patientControl);
+            QuanoVio.CephPro.MainFormBusinessLogic.Instance.RefreshResult = () => patientControl.BeginInvoke(new Action(patientControl.BindGridMain));
+        }
+
+        /// <summary>
+        /// 2D 头影测量：描迹、校准、截图、VTO 和重叠比对的保存与查询都回到主窗口。
+        /// </summary>
+        private CephPro2DContainer.MainWindow.Ceph2DContainer Init2DContainer()
+        {
+            var control = new CephPro2DContainer.MainWindow.Ceph2DContainer { Dock = DockStyle.Fill };
+            control.ChangePageEventHandler = Ceph2DChangePage;
+            control.ResetCurrentImageEventHandler = ResetCurrentImage;
+            control.SaveHistoryEventHandler = SaveHistory;
+            control.SaveAutoLineEventHandler = SaveAutoLine;
+            control.SaveImageHistoryColorEventHandler = SaveImageHistoryColor;
+            control.SaveSpaceInfoEventHandler = SaveSpaceInfo;
+            control.SaveOnlineSpaceInfoEventHandler = SaveOnlineSpaceInfo;
+            control.SendScreenshotEventHandler = SendScreenshot;
+            control.SaveImageEventHandler = SaveImage;
+            control.SaveOnlineCaptureEventHandler = SaveOnlineCapture;
+            control.RequestImageListEventHandler = RequestImageList;
+            control.GetPatientForVTOEventHandler = GetPatientForVTO;
+            control.OpenVTOEventHandler = OpenVTO;
+            control.OverlappingEventHandler = Overlapping;
+            control.BacktoOnlineConsultationEventHandler = BacktoOnlineConsultation;
+            control.OpenMethodManagerEventHandler = OpenMethodManager;
+            control.GetMeasurementEventHandler = GetMeasurement;
+            control.GetItemClinicalFeatureEventHandler = GetItemClinicalFeature;
+            control.GetItemDictEventHandler = GetItemDict;
+            xtp2DImage.Controls.Add(control);
+            return control;
+        }
+
+        /// <summary>
+        /// 3D：截图进报告、CT 生成的侧位/正位图存入阶段、截屏工具。
+        /// </summary>
+        private QuanoVio.CephPro.IPRS.MainWindow.IPRS3DContainer Init3DContainer()
+        {
+            var control = new QuanoVio.CephPro.IPRS.MainWindow.IPRS3DContainer { Dock = DockStyle.Fill };
+            control.SendReportImageEventHandler = SendReportImage;
+            control.SaveCTGenerateImageEventHandler = SaveCTGenerateImage;
+            control.SaveGenerateOrthoImageEventHandler = SaveGenerateOrthoImage;
+            control.StartScreenShotEventHandler = StartScreenShot;
+            xtpCTImage.Controls.Add(control);
+            return control;
+        }
+
+        /// <summary>
+        /// 报告：测量方法、测量结果图、结果数据和 Excel 导出由主窗口计算。
+        /// </summary>
+        private QuanoVio.CephPro.ReporterLib.ReportControl InitReportContainer()
+        {
+            var control = new QuanoVio.CephPro.ReporterLib.ReportControl { Dock = DockStyle.Fill };
+            control.GetMeasurementEvenHandler = GetMeasurement;
+            control.GetMeasurementImageEvenHandler = (recordName, methodID, historyPath, dentalAge, sex, needGraphic, imagePath) =>
+                GetMeasurementImage(recordName, methodID, historyPath, dentalAge, sex, needGraphic);
+            control.ExportMeasurementEvenHandler = ExportMeasurementExcel;
+            control.GetMeasurementItemData = GetItemDict;
+            xtpReport.Controls.Add(control);
+            return control;
+        }
+
+        private QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm.CloudDiagnosisControl InitCloudControl()
+        {
+            var control = new QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm.CloudDiagnosisControl { Dock = DockStyle.Fill };
+            xtpCloud.Controls.Add(control);
+            return control;
+        }
+
+        /// <summary>
+        /// 云用户：取本机保持登录的云会诊用户，有则在后台重新登录并接收消息。
+        /// </summary>
+        private void RefreshOnlineUser()
+        {
+            config.CurrentOnlineUser = new QuanoVio.CephPro.DBRecordLib.OnlineAdapter.OnlineUserAdapter().GetActiveOnlineUser();
+            buttonLoginOnline.Caption = config.CurrentOnlineUser != null ? I18N.I18N._("切换云用户") : I18N.I18N._("登录云用户");
+            QuanoVio.CephPro.CloudDiagnosis.WebApi.OnlineHelper.StartNetWorkService();
+        }
+
+        /// <summary>
+        /// 按设置开关图像采集文件夹的监听（自动导入）。
+        /// </summary>
+        private void RefreshFileListenerStatus()
+        {
+            QuanoVio.CephPro.MainFormBusinessLogic.Instance.CloseFileListener();
+            if (config.SystemConfig.AutoMonitor && Directory.Exists(config.SystemConfig.DataImortPath))
+            {
+                QuanoVio.CephPro.MainFormBusinessLogic.Instance.InitializeFileListener(config.SystemConfig.DataImortPath);
+            }
+        }
     }
 }

@@ -3,21 +3,22 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using QuanoVio.CephNex.Common.Helper;
-using QuanoVio.CephNex.Components.CompControl.ProgressPanel;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity;
-using QuanoVio.CephPro.Entity.Diagnosis;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.IPRS.MainWindow;
 using QuanoVio.CephPro.MeasurementMethods;
 using QuanoVio.CephPro.ReporterLib;
 using QuanoVio.CephPro.Utility;
+using QuanoVio.CephPro.PatientDataControl;
+using QuanoVio.CephPro.UserCenter;
+using QuanoVio.CephPro.UtilityTool.SignalR;
+using QuanoVio.Interface.WindowsAPI;
 using QuanoVio.CephPro.UtilityTool;
-using QuanoVio.IPRS.Common.Interface;
 using QuanoVio.Interface.DataType.Database;
 using QuanoVio.Interface.DataType.ScsDpc;
 using QuanoVio.Interface.FilePath.ItemPath;
@@ -25,8 +26,6 @@ using QuanoVio.Interface.LvImageFormat;
 using QuanoVio.ImageUtility;
 using QuanoVio.SmartVPro.IPRS;
 using QuanoVio.SmartVPro.IPRS.CGL;
-using QuanoVio.UserCenter;
-using QuanoVio.UserCenter.Properties;
 using TelteRel;
 using TelteRel.From;
 using DevExpress.XtraSplashScreen;
@@ -46,6 +45,80 @@ namespace MainForm
 {
     public partial class MainForm : XtraForm
     {
+        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+        private static GlobalConfig config = GlobalConfig.GetInstance(false);
+        private static readonly string baseUri = System.Configuration.ConfigurationManager.AppSettings["GatewayAddress"];
+        private static readonly string ServiceAddressSignalR = System.Configuration.ConfigurationManager.AppSettings["AutoClassifyServiceAddressNew"];
+        private readonly SignalRHelper signalRHelper = SignalRHelper.GetInstrance();
+
+        // 子界面：患者、2D、3D、报告、云会诊和用户中心
+        private PatientControl patientControl;
+        private Ceph2DContainer ceph2DControl;
+        private IPRS3DContainer iprs3DControl;
+        private ReportControl reportControl;
+        private CloudDiagnosisControl cloudControl;
+        private FrmMain UserCenter;
+
+        // 云会诊打开的病人及其描迹、软组织线（CoverLocalHistory 写回本地）
+        private PatientVO currentPatient;
+        private string currentHistoryPath = string.Empty;
+        private string currentAutoSoftline = string.Empty;
+        // 2D 当前图像与打开图像的病人
+        private FileInfoVO currentCephImage;
+        private PatientVO openImagePatient;
+        // 3D 当前体数据
+        private LvImage result;
+        // 临床特征（本版本没有配置临床特征数据）
+        private List<CephClinicalFeature> clinicalFeatures = new List<CephClinicalFeature>();
+
+        // 无操作自动退出
+        private KeyboardHook keyboardHook;
+        private MouseHook mouseHook;
+        private int idleTime;
+        private int logoutSecond = 24 * 3600;
+
+        private bool isTrial;
+        private int validDays;
+        private bool cloudRefreshLock;
+        private readonly string cmdParaStr;
+        private int currentDriversCount = System.IO.DriveInfo.GetDrives().Length;
+        private string normalTitleText = "TordaVan";
+        private string overlapTitleText = "TordaVan";
+        private int CurrSyncState;
+        private readonly object refreshLock = new object();
+
+        /// <param name="cmdParaStr">网页唤醒传来的参数（base64 的 UrlInputParaVO），登录后打开对应影像</param>
+        public MainForm(string cmdParaStr = null)
+        {
+            this.cmdParaStr = cmdParaStr;
+            InitializeComponent();
+            Text = normalTitleText + " ";
+            SetTitle(false);
+            InitPatientControl();
+            iprs3DControl = Init3DContainer();
+            reportControl = InitReportContainer();
+            cloudControl = InitCloudControl();
+            UserCenter = new FrmMain();
+            reportControl.SetPermission();
+            SetFuncEnabled();
+            RefreshFileListenerStatus();
+            InstanceHook();
+            MessageCenter.Messenger.Register(this, "OffLine", m => BeginInvoke(new Action(ShowOffLineMessage)));
+            MessageCenter.Messenger.Register(this, "refreshMainSyncState", m => RefreshSyncState((bool)m));
+            MessageCenter.Messenger.Register(this, "showAlertMessage", m =>
+            {
+                var message = (Dictionary<string, string>)m;
+                ShowAlertMessage(message["title"], message["msg"]);
+            });
+            System.Net.NetworkInformation.NetworkChange.NetworkAvailabilityChanged += (s, e) =>
+            {
+                config.NetworkAvailable = e.IsAvailable;
+                NetworkIconSwitch();
+                MessageCenter.Messenger.SendMessage("networkStatus", e.IsAvailable);
+            };
+            ConnectSignalR();
+        }
+
         //打开ct影像
         private bool OpenCTImage(PatientVO patient)
         {
@@ -179,6 +252,30 @@ namespace MainForm
             MainTabControl.Focus();
             MainTabControl.SelectedTabPage = xtpReport;
             reportControl.RefreshReport(patient);
+        }
+
+        /// <summary>
+        /// 打开患者界面选中的影像（病人只带一个阶段、一张影像）：3D 影像在 CT 页打开，其余在 2D 页。
+        /// 从本地库打开前，先处理云会诊编辑过的描迹（CoverLocalHistory）。
+        /// </summary>
+        private void OpenImage(PatientVO patient, List<FileInfoVO> images)
+        {
+            var image = patient?.Records?.FirstOrDefault()?.Images?.FirstOrDefault();
+            if (image == null)
+            {
+                return;
+            }
+            CoverLocalHistory();
+            config.IsOpenFromBase = true;
+            openImagePatient = patient;
+            if (image.FileIpsExpansionVO?.Is3d == true)
+            {
+                OpenCTImage(patient);
+                return;
+            }
+            MainTabControl.Focus();
+            MainTabControl.SelectedTabPage = xtp2DImage;
+            ceph2DControl.OpenCephPage(patient);
         }
 
         /// <summary>
