@@ -30,6 +30,7 @@ namespace QuanoVio.CephNex.Common.Enumeration
         /// 文件变动
         /// </summary>
         PatientFileInfoSync = 5,
+        NewFileSync = PatientFileInfoSync,
         Image = 6,
         Patient = 7,
         ConfigDiffer = 8,

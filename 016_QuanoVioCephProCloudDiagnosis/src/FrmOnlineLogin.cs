@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using QuanoVio.CephPro.CloudDiagnosis;
 using QuanoVio.CephPro.CloudDiagnosis.WebApi;
 using QuanoVio.CephPro.Entity.Online;
 
-namespace QuanoVio.CephPro.BaseUI
+namespace QuanoVio.CephPro.CloudDiagnosis
 {
     /// <summary>
     /// 云会诊用户登录（OnlineHelper.Login）：登录成功返回 OK；没有帐号的可打开注册窗口。

@@ -1,4 +1,4 @@
-namespace QuanoVio.CephPro.BaseUI
+namespace QuanoVio.CephPro.CloudDiagnosis
 {
     partial class FrmOnlineLogin
     {
