@@ -325,7 +325,7 @@ namespace QuanoVio.CephNex.Service
         /// 根据病例号或患者姓名查询模糊查询患者
         /// </summary>
         /// <returns></returns>
-        public static Result<List<PatientVO>> GetPatientByCode(string code, string name)
+        public static Result<List<PatientVO>> GetPatientByCode(string code, string name = null)
         {
             Result<List<PatientVO>> result = new Result<List<PatientVO>>();
             result.Success = true;

@@ -12,6 +12,8 @@ namespace QuanoVio.CephNEX.Sync
         /// <summary>
         /// 同步方向_云到本地
         /// </summary>
-        CloudToLocal = 2
+        CloudToLocal = 2,
+        UploadUpdate = LocalToCloud,
+        DownloadUpdate = CloudToLocal
     }
 }

@@ -151,7 +151,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         {
                             try
                             {
-                                string studyUID = file.GetStudyInstanceUID();
+                                string studyUID = DicomUtils.GetStudyInstanceUID(file);
                                 if (!string.IsNullOrEmpty(studyUID) && !studyUIDs.Contains(studyUID))
                                 {
                                     LvImageHeader imageHeader = null;

@@ -15,19 +15,10 @@ using QuanoVio.CephNex.Service;
 using QuanoVio.CephNEX.Sync;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity.Config;
-using QuanoVio.CephPro.Entity.Dialog;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.PatientDataControl.Properties;
 using QuanoVio.CephPro.Utility;
-using QuanoVio.Interface.BLL;
 using QuanoVio.Interface.DataType.Database;
-using QuanoVio.Interface.Entity.ImageSource;
-using QuanoVio.Interface.Global.Info;
-using QuanoVio.Interface.IModel.ImageSource;
-using QuanoVio.Interface.IModel.StereoEditor;
-using QuanoVio.Interface.Service;
-using QuanoVio.Interface.Service.Dialog;
-using QuanoVio.Interface.Service.ImageSource;
 using NLog;
 
 namespace QuanoVio.CephPro.PatientDataControl

@@ -23,7 +23,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static QuanoVio.I18N.I18N;
-using static QuanoVio.ImageUtility.MprDataPbyteReader;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {

@@ -11,7 +11,6 @@ using QuanoVio.CephNex.Components;
 using System.Data;
 using QuanoVio.CephPro.PatientDataControl.UI;
 using DevExpress.LookAndFeel;
-using QuanoVio.CephPro.CloudDiagnosis.Api;
 using System.Drawing.Drawing2D;
 using QuanoVio.CephPro.CloudDiagnosis;
 using QuanoVio.CephPro.UtilityTool.SignalR;
@@ -20,9 +19,7 @@ using DevExpress.XtraBars;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephNex.Common;
 using NLog;
-using QuanoVio.CephPro.Utility.LvMosaicProcess;
 using System.IO;
-using QuanoVio.CephPro.ImageUtility;
 using QuanoVio.I18N;
 using MessageCenter;
 

@@ -463,7 +463,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             }
             else
             {
-                Result<bool> res = PatientTagsService.DeletePatientLabels(patient.Id);
+                var res = PatientTagsService.DeletePatientLabels(patient.Id);
                 if (res.Success)
                     return true;
                 XtraMessageBox.Show(I18N.I18N._("保存患者标签信息失败！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -4,11 +4,9 @@ using DevExpress.XtraEditors.ImageEditor;
 using DevExpress.XtraSplashScreen;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephNex.EntityVO.RequestParameters;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity.PatientManage;
-using QuanoVio.CephPro.UtilityTool.ImageTool;
 using TelteRel.From;
 using NLog;
 using System;
@@ -18,7 +16,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using QuanoVio.Interface.EnumDescription;
 using QuanoVio.I18N;
 
 namespace QuanoVio.CephPro.PatientDataControl
@@ -105,7 +102,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 e.Commands.Add(new NextImageCommand());
                 // Title reads type, then the position counted from one, e.g. index 2 of 5 shows
                 // "3/5" between the translated words.
-                e.Form.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(EnumDescription.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1,ImageModifyList.Count,I18N.I18N._("张"));
+                e.Form.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(CommonHelper.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1,ImageModifyList.Count,I18N.I18N._("张"));
                 e.Form.MaximizeBox = true;
                 e.Form.FormBorderStyle = FormBorderStyle.FixedSingle; // 窗口大小不可调整
                 e.Form.Width = 1000;
@@ -277,7 +274,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         Bitmap image = Utility.ImageUtils.ReadImageFile(ImageModifyList[currentImgIndex].Path);
                         editorControl.Init(image);
 
-                        editorControl.ParentForm.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(EnumDescription.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1, ImageModifyList.Count, I18N.I18N._("张"));
+                        editorControl.ParentForm.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(CommonHelper.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1, ImageModifyList.Count, I18N.I18N._("张"));
                         // preBtn and nextBtn are assumed set by EditorControl_Load; a null one
                         // throws, which the catch only logs.
                         if (!nextBtn.Enabled)
@@ -322,7 +319,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         Bitmap image = Utility.ImageUtils.ReadImageFile(ImageModifyList[currentImgIndex].Path);
                         editorControl.Init(image);
 
-                        editorControl.ParentForm.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(EnumDescription.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1, ImageModifyList.Count, I18N.I18N._("张"));
+                        editorControl.ParentForm.Text = string.Format("{0}-{1}{2}/{3}{4}", I18N.I18N._(CommonHelper.GetDescription((ImageTypeEnum)ImageModifyList[currentImgIndex].Type)), I18N.I18N._("第"), currentImgIndex + 1, ImageModifyList.Count, I18N.I18N._("张"));
                         if (!preBtn.Enabled)
                         {
                             preBtn.Enabled = true;

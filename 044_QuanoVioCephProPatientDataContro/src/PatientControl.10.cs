@@ -19,24 +19,13 @@ using QuanoVio.CephNex.LocalEntity;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.CloudStore;
 using QuanoVio.CephPro.Config;
-using QuanoVio.CephPro.DicomLibrary;
-using QuanoVio.CephPro.Entity.CloudStore;
 using QuanoVio.CephPro.Entity.PatientManage;
-using QuanoVio.CephPro.Entity.Settings;
-using QuanoVio.CephPro.Entity.SystemConfig;
 using QuanoVio.CephPro.Entity.UserCenter;
-using QuanoVio.CephPro.LvLibrary;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.CephPro.UtilityTool;
 using QuanoVio.ImageUtility;
 using QuanoVio.Interface;
-using QuanoVio.Interface.UserDefineEntity;
-using QuanoVio.LvMosaicProcess;
-using QuanoVio.TelteRel;
-using QuanoVio.TelteRel.LvForm;
-using QuanoVio.TelteRel.LvUserDefine;
-using QuanoVio.TelteRel.Utility;
-using QuanoVio.Progress;
+using QuanoVio.I18N;
 using Newtonsoft.Json;
 using NLog;
 using System;
@@ -69,11 +58,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                 // early returns and exceptions.
                 queryDataLock = true;
                 SearchParameter searchParameter = new SearchParameter();
-                if (cmbOrgan.SelectedItem is ListItem item)
+                if (cmbOrgan.SelectedItem is ListItem organItem)
                 {
                     // The "-2" organisation entry means no organisation filter, so it is turned
                     // into null.
-                    searchParameter.ChoiseOrgan = item.Value;
+                    searchParameter.ChoiseOrgan = organItem.Value;
                     if (searchParameter.ChoiseOrgan == "-2")
                     {
                         searchParameter.ChoiseOrgan = null;

@@ -9,13 +9,11 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraPrinting;
-using QuanoVio.CephNex.Common.Enum;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.Components;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
-using QuanoVio.CephNEX.Sync.SyncCore;
 using QuanoVio.CephPro.CloudStore;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity;
@@ -25,12 +23,9 @@ using QuanoVio.CephPro.Entity.UserCenter;
 using QuanoVio.CephPro.UserCenter;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.CephPro.Utility.ImageTool;
-using QuanoVio.CephPro.Utility.Utils.CephPro;
-using TelteRel.Utils;
 using Microsoft.WindowsAPICodePack.Shell;
 using Newtonsoft.Json;
 using NLog;
-using OrthoCloud.Core.LargeVMQ;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -43,41 +38,30 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using QuanoVio.I18N;
-using QuanoVio.CephPro.Config.Operateion;
-using QuanoVio.CephNex.EntityVO.Enumeration;
-using static QuanoVio.CephPro.Service.GeneratePPT.GeneratePPT;
-using QuanoVio.CephPro.Service.GeneratePPT;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {
     public partial class PatientControl : XtraUserControl
     {
-        private readonly List<ImageClass> imagePath;
 
-        public bool refreshCloudSpaceFre = false;
 
-        public Action BatchImportPatientAction;
 
 
         #region Delegates Methods
 
-        public GetMeasurementImageDelegate GetMeasurementImageEvenHandler;
 
         #endregion
 
         #region Members
 
-        private FrmQRCode frmQRCode;
 
         /// <summary>
         /// 获取测量数据
         /// </summary>
-        public Func<string, string, string, int, int, MeasurementData> GetMeasurementItemData;
 
         /// <summary>
         /// 上传中的患者id
         /// </summary>
-        public List<string> UploadPatientIds;
 
         #endregion
 

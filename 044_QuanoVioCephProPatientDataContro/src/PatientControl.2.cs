@@ -28,7 +28,6 @@ namespace QuanoVio.CephPro.PatientDataControl
     using global::QuanoVio.CephPro.CloudStore;
     using global::QuanoVio.CephPro.UserCenter;
     using global::QuanoVio.CephPro.UtilityTool;
-    using global::QuanoVio.CephPro.UtilityTool.QR;
     using DevExpress.XtraBars;
     using DevExpress.XtraLayout;
     using NLog;
@@ -41,22 +40,12 @@ namespace QuanoVio.CephPro.PatientDataControl
     using DevExpress.Utils.Layout;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
     using DevExpress.XtraGrid.Views.Grid;
-    using QuanoVio.CephNEX.Sync.Business;
     using QuanoVio.CephNEX.Sync;
     using DevExpress.XtraGrid.Views.Tile;
-    using QuanoVio.CephNex.EntityVO.Achievement;
 
     public partial class PatientControl : DevExpress.XtraEditors.XtraUserControl
     {
         #region Delcaration
-        private static readonly GlobalConfig config = ConfigManager.GetGlobalConfig();
-        private Bitmap imageAvatar;
-        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
-        private const int ShowPatientCount = 30;
-        public static PatientVO selectPatient = null;
-        private readonly List<ImageClass> imagePath;
-        private bool queryDataLock = false;
-        bool selectFirstRaw = false;
         #endregion
         /// <summary>
         /// Moves focus and selection to the grid row whose patient Id equals ptId.

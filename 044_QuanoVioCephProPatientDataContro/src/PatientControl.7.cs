@@ -29,7 +29,6 @@ using QuanoVio.CephPro.PatientDataControl.Properties;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.CephPro.UtilityTool;
 using QuanoVio.I18N;
-using LvMosaicProcess;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;

@@ -27,37 +27,11 @@ using QuanoVio.I18N;
 using QuanoVio.CephNex.Components;
 using NLog;
 using FlowLayoutPanel = System.Windows.Forms.FlowLayoutPanel;
-using DirectoryInfo = QuanoVio.CephPro.Utility.DirectoryInfo;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {
     public partial class PatientControl : DevExpress.XtraEditors.XtraUserControl
     {
-        private string token { get; }
-        private List<StageVO> recordList;
-
-        private readonly List<FileInfoVO> imagePathList;
-        private List<FileInfoVO> localFileInfos;
-
-        private int currentRecordIndex;
-        public Action<PatientVO, List<FileInfoVO>> OpenImageAction;
-
-        private List<DictTypeVO> dicTypesList;
-        private readonly string bucketName;
-        private readonly CloudFileTransfer cloudFileTransfer;
-        private BandedGridView bandedGridMain;
-        private FlowLayoutPanel tpPhaseRecords;
-        private FlowLayoutPanel flpMainContainer;
-        private XtraTabControl tabControlStage;
-        private XtraTabPage tabImageType;
-        
-        private static readonly GlobalConfig config = GlobalConfig.Instance;
-        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
-        public static PatientVO selectPatient;
-        private static readonly string tempPath = Path.Combine(DirectoryInfo.ImageDirectory, "Temporary");
-        private static readonly UserCenterHelper userCenter = UserCenterHelper.Instance;
-        private static readonly string baseUri = GlobalConfig.Instance.CoreApplicationConfig.ServicesUrl;
-
         /// <summary>
         /// 绑定智能版块信息
         /// </summary>
@@ -138,7 +112,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// <param name="fileInfoVOs"></param>
         /// <param name="whetherAddEmpty"></param>
         /// <param name="isUnclassified">是否为未分类，默认不层是未分类图像查看</param>
-        private void InitFileImageMainContainer(List<FileInfoVO> fileInfoVOs, bool whetherAddEmpty, bool isUnclassified)
+        private void InitFileImageMainContainer(List<FileInfoVO> fileInfoVOs, bool whetherAddEmpty, bool isUnclassified = false)
         {
             flpMainContainer.Controls.Clear();
             // Dictionary types are loaded once and kept. They are fetched again only while the

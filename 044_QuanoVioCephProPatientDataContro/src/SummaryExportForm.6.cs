@@ -10,7 +10,6 @@ using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.Entity.UserCenter;
-using QuanoVio.CephPro.Utility.Tools;
 using QuanoVio.CephPro.UtilityTool;
 using TelteRel.From;
 using NLog;
@@ -245,7 +244,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     string showFlag = "";
                     string className = "";
 
-                    string clinicalSignificance = FaceAnalyseGeneral.GetClinicalSignificance(measurementData.Features, itemResult.Key, status, value, ref referenceValue, ref more);
+                    string clinicalSignificance = FaceAnalyseGeneral.GetClinicalSignificance(measurementData.Features, itemResult.Key, status, value, out referenceValue, out more);
 
                     if (more == 1)
                     {

@@ -5,12 +5,10 @@ using DevExpress.XtraPdfViewer;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.CloudDiagnosis.Common;
-using QuanoVio.CephPro.CloudDiagnosis.ImageAnalyse;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.I18N;
-using LvMosaicProcess;
 using MessageCenter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -56,10 +54,6 @@ namespace QuanoVio.CephPro.PatientDataControl
         readonly List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> checkedItems = new List<DevExpress.XtraEditors.Controls.CheckedListBoxItem>();
         private int checkedCount = 3;
         private int currentFormatIndex = -1;
-        /// <summary>
-        /// 关于获取测量图像的委托
-        /// </summary>
-        public delegate string GetMeasurementImageDelegate(string filePath, string measurementId, string fileName, string phaseType);
         /// <summary>
         /// 关于获取测量图像的事件
         /// </summary>

@@ -186,7 +186,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             if (Convert.ToString(e.NewValue).Length > 30)
             {
                 e.Cancel = true;
-                XtraMessageBox.Show(I18N.@_("标签名称长度不能超过30个字符。"), I18N.@_("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                XtraMessageBox.Show(I18N.I18N.@_("标签名称长度不能超过30个字符。"), I18N.I18N.@_("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         /// <summary>

@@ -18,16 +18,16 @@ namespace Aspose.Slides
 
         private A.Table Grid => Element.Descendants<A.Table>().First();
 
-        public IReadOnlyList<A.TableRow> Rows => Grid.Elements<A.TableRow>().ToList();
+        public IReadOnlyList<Row> Rows => Grid.Elements<A.TableRow>().Select(r => new Row(r)).ToList();
 
-        public IReadOnlyList<A.GridColumn> Columns => Grid.TableGrid.Elements<A.GridColumn>().ToList();
+        public IReadOnlyList<Column> Columns => Grid.TableGrid.Elements<A.GridColumn>().Select(c => new Column(c)).ToList();
 
         /// <summary>The cell in the column and row given, or null outside the table.</summary>
         public Cell this[int columnIndex, int rowIndex]
         {
             get
             {
-                var cell = Rows.ElementAtOrDefault(rowIndex)?.Elements<A.TableCell>().ElementAtOrDefault(columnIndex);
+                var cell = Grid.Elements<A.TableRow>().ElementAtOrDefault(rowIndex)?.Elements<A.TableCell>().ElementAtOrDefault(columnIndex);
                 return cell == null ? null : new Cell(cell, columnIndex, rowIndex);
             }
         }
@@ -61,6 +61,22 @@ namespace Aspose.Slides
                 }
             }
         }
+    }
+
+    /// <summary>A row of a table.</summary>
+    public class Row
+    {
+        internal Row(A.TableRow element) { Element = element; }
+
+        internal A.TableRow Element { get; }
+    }
+
+    /// <summary>A column of a table.</summary>
+    public class Column
+    {
+        internal Column(A.GridColumn element) { Element = element; }
+
+        internal A.GridColumn Element { get; }
     }
 
     public class Cell

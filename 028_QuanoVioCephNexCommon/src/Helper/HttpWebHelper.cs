@@ -1054,7 +1054,7 @@ namespace QuanoVio.CephNex.Common.Helper
         /// </summary>
         /// <param name="requestUrl"></param>
         /// <param name="requestJson"></param>
-        public static ResponseResult<T> Delete<T>(string requestUrl, string requestJson, string token = "")
+        public static ResponseResult<T> Delete<T>(string requestUrl, string requestJson = "", string token = "")
         {
             var result = new ResponseResult<T>().ResultFail("", "");
 

@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Repository;
 using TordaVan.Entity;
 using QuanoVio.CephNEX.Sync;
 using QuanoVio.CephNex.Common.Constant;
-using QuanoVio.CephNex.Common.Control;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.Common.RESTResult;
@@ -1131,7 +1130,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                         }
                         SetRelationTableNew(lsitFileSyne, true);
                     }
-                    var syncRet1 = new SyncToTaskCenter().SyncFile(list, 2);
+                    new SyncToTaskCenter().SyncFile(list, 2);
                 }
                 GlobalVariable.WhetherRefreshPatientList = true;
             });
@@ -1244,7 +1243,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                          }
                          SetRelationTableNew(lsitFileSyne, false);
                      }
-                     var syncRet1 = new SyncToTaskCenter().SyncFile(list, 2);
+                     new SyncToTaskCenter().SyncFile(list, 2);
                  }
                  GlobalVariable.WhetherRefreshPatientList = true;
              });

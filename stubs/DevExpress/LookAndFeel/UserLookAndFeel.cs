@@ -9,6 +9,7 @@ namespace DevExpress.LookAndFeel
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
         public string SkinName { get; set; } = "DevExpress Style";
+        public System.Drawing.Color SkinMaskColor { get; set; }
         public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public bool UseDefaultLookAndFeel { get; set; } = true;
         public Utils.DefaultBoolean TouchUIMode { get; set; }

@@ -11,6 +11,10 @@ namespace DevExpress.Utils
 
         public Control OwnerControl { get; set; }
 
+        /// <summary>Kept for the designer code of panels made as user controls; the panel is not scaled.</summary>
+        public SizeF AutoScaleDimensions { get; set; }
+        public AutoScaleMode AutoScaleMode { get; set; }
+
         public void ShowBeakForm()
         {
             dropDown?.Close();

@@ -34,7 +34,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnFilterMode FilterMode { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
-        public ImageOptions ImageOptions { get; } = new ImageOptions();
+        public GridColumnImageOptions ImageOptions { get; } = new GridColumnImageOptions();
         public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
 
         public string Caption { get => caption ?? FieldName; set { caption = value; Changed(); } }
@@ -112,4 +112,10 @@ namespace DevExpress.XtraGrid
     }
 
     public class GridColumnSummaryItemCollection : NotifyingCollection<GridSummaryItem> { }
+
+    /// <summary>The image of a column's header, placed by a string alignment.</summary>
+    public class GridColumnImageOptions : ImageOptions
+    {
+        public new System.Drawing.StringAlignment Alignment { get; set; } = System.Drawing.StringAlignment.Near;
+    }
 }

@@ -89,6 +89,8 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         RAW = RAWFILE,
         [Description("raw数据")]
         Raw = RAWFILE,
+        [Description("raw数据")]
+        RawImage = RAWFILE,
         [Description("Report文件")]
         ReporterWord = REPORTFILE,
         [Description("病例总结")]

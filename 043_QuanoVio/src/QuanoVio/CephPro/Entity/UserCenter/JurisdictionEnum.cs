@@ -78,5 +78,6 @@ namespace QuanoVio.CephPro.Entity.UserCenter
         扩容空间 = 21,
         操作3DImplant模块 = 22,
         标注预览 = 23,
+        数据同步 = 24,
     }
 }
