@@ -24,7 +24,11 @@ namespace QuanoVio.Tests
 
         public virtual void Dispose()
         {
-            Directory.Delete(folder, true);
+            // Later code that reads the databases on its first use (static settings) finds the program's own folder.
+            AppDomain.CurrentDomain.SetData("DataDirectory", null);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            try { Directory.Delete(folder, true); } catch (IOException) { }
         }
     }
 }

@@ -59,6 +59,9 @@ namespace QuanoVio.Tests
 
         public void Dispose()
         {
+            AppDomain.CurrentDomain.SetData("DataDirectory", null);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio\CephNEX", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\QuanoVio\TordaVan", false);
             Directory.Delete(root, true);
