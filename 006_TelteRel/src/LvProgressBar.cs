@@ -6,7 +6,7 @@ namespace TelteRel
     /// <summary>
     /// 进度窗体。The work runs on another thread while this form is shown modally: the worker sets
     /// Progress (0 to 1) and, when it is done, ToBeClosed. The form reads both on its timer, so the
-    /// worker needs no Invoke. ProgressValue reaching 1 also closes the form.
+    /// worker needs no Invoke. Progress (or ProgressValue) reaching 1 also closes the form.
     /// </summary>
     public partial class LvProgressBar : XtraForm
     {
@@ -19,12 +19,16 @@ namespace TelteRel
         }
 
         /// <summary>
-        /// 进度，0到1
+        /// 进度，0到1；到1时关闭窗体
         /// </summary>
         public double Progress
         {
             get { return progress; }
-            set { progress = Math.Max(0, Math.Min(1, value)); }
+            set
+            {
+                progress = Math.Max(0, Math.Min(1, value));
+                if (value >= 1) toBeClosed = true;
+            }
         }
 
         /// <summary>
@@ -33,11 +37,7 @@ namespace TelteRel
         public double ProgressValue
         {
             get { return Progress; }
-            set
-            {
-                Progress = value;
-                if (value >= 1) toBeClosed = true;
-            }
+            set { Progress = value; }
         }
 
         /// <summary>

@@ -688,7 +688,7 @@ namespace QuanoVio.CephNex.Service
                     // single-file detail row copies FileSize.
                     fileInfo.FileSize = Convert.ToDouble(CommonHelper.GetFileSize(fileInfo.Path));
                     // New rows always start as WaitingSync, whatever value the caller sent.
-                    fileInfo.FileSyncState = (int)QuanoVio.CephNex.LocalEntity.Sync.FileSyncState.WaitingSync;//文件表中文件默认表示本机上传
+                    fileInfo.FileSyncState = (int)FileSyncType.WaitingSync;//文件表中文件默认表示本机上传
                     fileInfo.Updatetime = serverDate;
                     fileInfo.UpdateUserId = GlobalVariable.CerphNexUserId;
                     fileInfo.CreateUserId = GlobalVariable.CerphNexUserId;

@@ -12,12 +12,28 @@ namespace QuanoVio.CephPro.PatientDataControl
     {
         #region 获取全屏工作区大小
 
-        [DllImport("user32.dll")]
-        static extern IntPtr GetDC(IntPtr ptr);
-        [DllImport("gdi32.dll")]
-        static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
-        [DllImport("user32.dll")]
-        static extern IntPtr ReleaseDC(IntPtr hWnd, IntPtr hDc);
+        [DllImport("user32.dll", EntryPoint = "GetDC")]
+        static extern IntPtr NativeGetDC(IntPtr ptr);
+        [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
+        static extern int NativeGetDeviceCaps(IntPtr hdc, int nIndex);
+        [DllImport("user32.dll", EntryPoint = "ReleaseDC")]
+        static extern IntPtr NativeReleaseDC(IntPtr hWnd, IntPtr hDc);
+
+        /// <summary>
+        /// user32 and gdi32 are Windows' own; elsewhere (Mono) the device caps asked for are the
+        /// primary screen's size and the display's DPI as WinForms gives them.
+        /// </summary>
+        static readonly bool windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+        static IntPtr GetDC(IntPtr ptr) => windows ? NativeGetDC(ptr) : IntPtr.Zero;
+        static IntPtr ReleaseDC(IntPtr hWnd, IntPtr hDc) => windows ? NativeReleaseDC(hWnd, hDc) : IntPtr.Zero;
+        static int GetDeviceCaps(IntPtr hdc, int nIndex)
+        {
+            if (windows) return NativeGetDeviceCaps(hdc, nIndex);
+            if (nIndex == LOGPIXELSX || nIndex == LOGPIXELSY)
+                using (var g = Graphics.FromHwnd(IntPtr.Zero)) return (int)(nIndex == LOGPIXELSX ? g.DpiX : g.DpiY);
+            var bounds = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
+            return nIndex == HORZRES || nIndex == DESKTOPHORZRES ? bounds.Width : bounds.Height;
+        }
         /// <summary>
         /// HORZRES and VERTRES give the size seen by this process, which can be scaled down under
         /// DPI virtualization; the DESKTOP values give physical pixels.

@@ -18,9 +18,10 @@ namespace QuanoVio.CephNex.Common.Constant
         public static string CerphNexUserName { get; set; }
         public static string CerphNexUserId { get; set; }
         /// <summary>
-        /// Not initialised, so it stays null until it is assigned.
+        /// The organisations the patient list filters by and imports are filed under (id, name):
+        /// "-1" all patients, "-2" patients of no organisation; a sign-in may add the user's own.
         /// </summary>
-        public static Dictionary<string, string> UserOrganDict { get; set; }
+        public static Dictionary<string, string> UserOrganDict { get; set; } = new Dictionary<string, string> { { "-1", "全部" }, { "-2", "无机构" } };
         public static KeyValuePair<string, string> DefaultOrgan { get; set; }
 
         /// <summary>

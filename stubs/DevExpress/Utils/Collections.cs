@@ -5,13 +5,16 @@ using System.Drawing;
 
 namespace DevExpress.Utils
 {
-    public class SvgImageCollection : Component
+    public class SvgImageCollection : Component, ISupportInitialize
     {
         private readonly List<Svg.SvgImage> images = new List<Svg.SvgImage>();
 
         public SvgImageCollection(IContainer container) { container?.Add(this); }
 
         public Size ImageSize { get; set; } = new Size(16, 16);
+
+        public void BeginInit() { }
+        public void EndInit() { }
         public int Count => images.Count;
 
         public void Add(string name, Svg.SvgImage image) => images.Add(image);

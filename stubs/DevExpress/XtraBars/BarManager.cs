@@ -32,8 +32,11 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; set; }
     }
 
-    public class PopupMenu : Component
+    public class PopupMenu : Component, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public PopupMenu(IContainer container) { container?.Add(this); }
 
         public event CancelEventHandler BeforePopup;

@@ -62,7 +62,11 @@ namespace DevExpress.XtraEditors
         {
             Appearance.ApplyTo(this);
             if (Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty) UseVisualStyleBackColor = false;
-            if (Appearance.Options.UseBorderColor && !Appearance.BorderColor.IsEmpty) { FlatStyle = FlatStyle.Flat; FlatAppearance.BorderColor = Appearance.BorderColor; }
+            if (Appearance.Options.UseBorderColor && !Appearance.BorderColor.IsEmpty) {
+                FlatStyle = FlatStyle.Flat;
+                // WinForms has no transparent border colour: a transparent border is none.
+                if (Appearance.BorderColor.A == 0) FlatAppearance.BorderSize = 0; else FlatAppearance.BorderColor = Appearance.BorderColor;
+            }
             TextAlign = Appearance.TextOptions.ToContentAlignment(ContentAlignment.MiddleCenter);
         }
 

@@ -57,7 +57,10 @@ namespace DevExpress.XtraGrid
         }
 
         public BaseView DefaultView => mainView;
-        public BaseView FocusedView { get; set; }
+        private BaseView focusedView;
+
+        /// <summary>The view the user works in: the main view unless another was focused.</summary>
+        public BaseView FocusedView { get => focusedView ?? mainView; set => focusedView = value; }
         public ViewCollectionList ViewCollection { get; }
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public GridLevelTree LevelTree { get; } = new GridLevelTree();

@@ -125,8 +125,11 @@ namespace DevExpress.Utils.Layout
         }
     }
 
-    public class StackPanel : FlowLayoutPanel
+    public class StackPanel : FlowLayoutPanel, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public StackPanel() { WrapContents = false; }
     }
 }

@@ -9,8 +9,11 @@ namespace DevExpress.Utils.VisualEffects
 {
     public enum TargetElementRegion { Default, Control, Client }
 
-    public class AdornerUIManager : Component
+    public class AdornerUIManager : Component, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public AdornerUIManager() { }
         public AdornerUIManager(IContainer container) { container?.Add(this); }
         public List<Badge> Elements { get; } = new List<Badge>();

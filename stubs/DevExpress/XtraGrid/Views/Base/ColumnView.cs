@@ -182,6 +182,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (handle >= order.Count) handle = GridControl.InvalidRowHandle;
             int old = focusedRowHandle;
+            // The focus moves first: selection handlers read the focused row.
+            focusedRowHandle = handle;
             if (!keepSelection || selected.Count == 0)
             {
                 bool changed = selected.Count != (handle >= 0 ? 1 : 0) || (handle >= 0 && !selected.Contains(handle));
@@ -189,7 +191,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (handle >= 0) selected.Add(handle);
                 if (changed) OnSelectionChanged();
             }
-            focusedRowHandle = handle;
             ShowFocusedRow(handle);
             if (old != handle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(old, handle));
         }
