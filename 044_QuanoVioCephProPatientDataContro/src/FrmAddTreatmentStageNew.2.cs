@@ -504,7 +504,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// </summary>
         private PhaseEnum GetPhaseEnum(string phase)
         {
-            var phases = Enum.GetValues(typeof(PhaseEnum)) as PhaseEnum[];
+            var phases = (Enum.GetValues(typeof(PhaseEnum)) as PhaseEnum[]).Distinct().ToArray();
             switch (phases.ToList().FindIndex(i => I18N.I18N._(i.GetPhaseDescription()) == phase))
             {
                 case 0: return PhaseEnum.Front;
