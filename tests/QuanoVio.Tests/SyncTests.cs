@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -42,6 +44,8 @@ namespace QuanoVio.Tests
         private readonly ServerFixture server;
         private readonly GlobalConfig config;
         private readonly string userId;
+        private readonly string storage;
+        private readonly bool autoDownload;
 
         public SyncTests(ServerFixture server)
         {
@@ -55,6 +59,7 @@ namespace QuanoVio.Tests
             config = GlobalConfig.GetInstance(false);
             config.AuthorityManagement = UserCenterHelper.jurisdictionManagementType = AuthorityManagementType.TordaVan;
             config.NetworkAvailable = true;
+            (storage, autoDownload) = (config.SystemConfig.ServerImagePath, config.SystemConfig.IsAutoSyncDownload);
             // What InitializeAfterLogin loads from the configuration service before sync starts.
             config.FileLibraryConfig = new FileLibraryVO { Id = "library-1", LibraryRoot = server.BaseUrl.TrimEnd('/'), LibraryBucket = Bucket, LibraryType = (int)LibraryEnum.FileServer };
             foreach (var type in new[] { typeof(DataSync), typeof(SyncToTaskCenter) })
@@ -75,6 +80,9 @@ namespace QuanoVio.Tests
         public override void Dispose()
         {
             server.SetMember(userId, null);
+            UserCenterHelper.Instance.Init();
+            config.SystemConfig.ServerImagePath = storage;
+            config.SystemConfig.IsAutoSyncDownload = autoDownload;
             base.Dispose();
         }
 
@@ -111,6 +119,17 @@ namespace QuanoVio.Tests
             });
             Assert.True(created.Success, created.Error?.message);
             return created.ResultInfo;
+        }
+
+        /// <summary>Another install of the program where the same doctor signs in.</summary>
+        private void OtherInstall()
+        {
+            var other = Path.Combine(folder, "other");
+            Directory.CreateDirectory(other);
+            AppDomain.CurrentDomain.SetData("DataDirectory", other + Path.DirectorySeparatorChar);
+            GlobalVariable.InitDataBase = false;
+            GlobalVariable.InitLocalDataBase = false;
+            KeepLogin();
         }
 
         private List<PatientVO> CloudPatients(string code) =>
@@ -162,11 +181,7 @@ namespace QuanoVio.Tests
             Assert.Equal(patientId, Assert.Single(CloudPatients(code)).Id);
 
             // Another install of the same doctor: its first sync brings the patient down.
-            AppDomain.CurrentDomain.SetData("DataDirectory", Path.Combine(folder, "other") + Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.Combine(folder, "other"));
-            GlobalVariable.InitDataBase = false;
-            GlobalVariable.InitLocalDataBase = false;
-            KeepLogin();
+            OtherInstall();
             Assert.Null(PatientService.GetPatientById(patientId).ResultInfo);
 
             DataSync.GetInstance().StructAutoSync(DateTime.Now);
@@ -176,12 +191,13 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
-        public void FileSyncUploadsThePendingImageThroughTheTaskCenterAndWritesItBack()
+        public void FileSyncUploadsTheImageThroughTheTaskCenterAndAnotherInstallDownloadsIt()
         {
             BecomeMember();
             var patientId = SyncedPatient("F-" + userId);
             string path = Path.Combine(folder, "face.jpg");
-            File.WriteAllBytes(path, Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray());
+            using (var picture = new Bitmap(64, 48))
+                picture.Save(path, ImageFormat.Jpeg);
             var image = FileInfoService.CreateImage(new FileInfoVO
             {
                 PatientId = patientId, Path = path, Filename = "face.jpg", Thumbnail = path, Md5 = MD5Helper.MD5File(path),
@@ -191,19 +207,32 @@ namespace QuanoVio.Tests
             // The table sync sends the image's rows and leaves its file waiting for the file sync.
             SyncCommon.QueueAllDequeue(DataSync.WaitSyncQueue);
             DataSync.GetInstance().StructAutoSync(DateTime.Now);
-            var pending = Assert.Single(DataSync.WaitSyncQueue);
+            var upload = Assert.Single(DataSync.WaitSyncQueue);
             StartTaskCenter();
             Assert.NotEqual(3, FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState);
 
             DataSync.GetInstance().FileAutoSync(DateTime.Now);
 
             Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState == 3), "the local image was not marked synced");
-            var cloudRow = server.Stored("tables")["file_detail_info"][pending.DataId];
-            Assert.Equal(pending.CloudPath, (string)cloudRow["path"]);
-            Assert.Equal(pending.CloudPath, (string)cloudRow["fileservice_id"]);
-            var back = Path.Combine(folder, "back.jpg");
-            Assert.True(new CloudFileTransfer().DownLoadFile(Bucket, back, pending.CloudPath, false, null, HttpHelper.Instance.GetToken(), false));
-            Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(back));
+            var cloudRow = server.Stored("tables")["file_detail_info"][upload.DataId];
+            Assert.Equal(upload.CloudPath, (string)cloudRow["path"]);
+            Assert.Equal(upload.CloudPath, (string)cloudRow["fileservice_id"]);
+
+            // Another install that downloads synced images: the file comes down into its storage folder.
+            OtherInstall();
+            config.SystemConfig.ServerImagePath = Path.Combine(folder, "storage");
+            config.SystemConfig.IsAutoSyncDownload = true;
+            Assert.Null(FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo);
+            DataSync.GetInstance().StructAutoSync(DateTime.Now);
+            var download = Assert.Single(DataSync.WaitSyncQueue);
+
+            DataSync.GetInstance().FileAutoSync(DateTime.Now);
+
+            Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState == 3), "the downloaded image was not marked synced");
+            var downloaded = FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo;
+            Assert.Equal(download.localPath, downloaded.Path);
+            Assert.StartsWith(Path.Combine(folder, "storage"), downloaded.Path.Replace('\\', '/'));
+            Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(downloaded.Path));
             Assert.Empty(SyncToTaskCenter.TaskCenterSyncFileCache);
         }
 
