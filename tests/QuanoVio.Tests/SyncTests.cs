@@ -132,6 +132,21 @@ namespace QuanoVio.Tests
             KeepLogin();
         }
 
+        /// <summary>A picture of the patient saved as the import screen saves it, to be uploaded automatically.</summary>
+        private string NewImage(string patientId)
+        {
+            string path = Path.Combine(folder, "face.jpg");
+            using (var picture = new Bitmap(64, 48))
+                picture.Save(path, ImageFormat.Jpeg);
+            var image = FileInfoService.CreateImage(new FileInfoVO
+            {
+                PatientId = patientId, Path = path, Filename = "face.jpg", Thumbnail = path, Md5 = MD5Helper.MD5File(path),
+                Type = (int)ImageTypeEnum.IMAGE_TYPE_FACE, PhotingTime = DateTime.Now, FileIpsExpansionVO = new FileIpsExpansionVO(), IsSynchro = true
+            }, true);
+            Assert.True(image.Success, image.Error?.message);
+            return image.ResultInfo;
+        }
+
         private List<PatientVO> CloudPatients(string code) =>
             HttpWebHelper.HttpWebRequestGet<List<PatientVO>>(server.BaseUrl + "api/CephNEXService/QueryPatientList",
                 new Dictionary<string, string> { { "code", code } }, HttpHelper.Instance.GetToken()).ResultInfo ?? new List<PatientVO>();
@@ -194,26 +209,18 @@ namespace QuanoVio.Tests
         public void FileSyncUploadsTheImageThroughTheTaskCenterAndAnotherInstallDownloadsIt()
         {
             BecomeMember();
-            var patientId = SyncedPatient("F-" + userId);
+            var image = NewImage(SyncedPatient("F-" + userId));
             string path = Path.Combine(folder, "face.jpg");
-            using (var picture = new Bitmap(64, 48))
-                picture.Save(path, ImageFormat.Jpeg);
-            var image = FileInfoService.CreateImage(new FileInfoVO
-            {
-                PatientId = patientId, Path = path, Filename = "face.jpg", Thumbnail = path, Md5 = MD5Helper.MD5File(path),
-                Type = (int)ImageTypeEnum.IMAGE_TYPE_FACE, PhotingTime = DateTime.Now, FileIpsExpansionVO = new FileIpsExpansionVO(), IsSynchro = true
-            }, true);
-            Assert.True(image.Success, image.Error?.message);
             // The table sync sends the image's rows and leaves its file waiting for the file sync.
             SyncCommon.QueueAllDequeue(DataSync.WaitSyncQueue);
             DataSync.GetInstance().StructAutoSync(DateTime.Now);
             var upload = Assert.Single(DataSync.WaitSyncQueue);
             StartTaskCenter();
-            Assert.NotEqual(3, FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState);
+            Assert.NotEqual(3, FileInfoService.GetFileInfoById(image).ResultInfo.FileSyncState);
 
             DataSync.GetInstance().FileAutoSync(DateTime.Now);
 
-            Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState == 3), "the local image was not marked synced");
+            Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image).ResultInfo.FileSyncState == 3), "the local image was not marked synced");
             var cloudRow = server.Stored("tables")["file_detail_info"][upload.DataId];
             Assert.Equal(upload.CloudPath, (string)cloudRow["path"]);
             Assert.Equal(upload.CloudPath, (string)cloudRow["fileservice_id"]);
@@ -222,18 +229,34 @@ namespace QuanoVio.Tests
             OtherInstall();
             config.SystemConfig.ServerImagePath = Path.Combine(folder, "storage");
             config.SystemConfig.IsAutoSyncDownload = true;
-            Assert.Null(FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo);
+            Assert.Null(FileInfoService.GetFileInfoById(image).ResultInfo);
             DataSync.GetInstance().StructAutoSync(DateTime.Now);
             var download = Assert.Single(DataSync.WaitSyncQueue);
 
             DataSync.GetInstance().FileAutoSync(DateTime.Now);
 
-            Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo.FileSyncState == 3), "the downloaded image was not marked synced");
-            var downloaded = FileInfoService.GetFileInfoById(image.ResultInfo).ResultInfo;
+            Assert.True(WaitFor(() => FileInfoService.GetFileInfoById(image).ResultInfo.FileSyncState == 3), "the downloaded image was not marked synced");
+            var downloaded = FileInfoService.GetFileInfoById(image).ResultInfo;
             Assert.Equal(download.localPath, downloaded.Path);
             Assert.StartsWith(Path.Combine(folder, "storage"), downloaded.Path.Replace('\\', '/'));
             Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(downloaded.Path));
             Assert.Empty(SyncToTaskCenter.TaskCenterSyncFileCache);
+        }
+
+        [Fact]
+        public void AFileCancelledBeforeItsTaskIsLeftOutOfTheAutomaticFileSync()
+        {
+            BecomeMember();
+            var patientId = SyncedPatient("C-" + userId);
+            var imageId = NewImage(patientId);
+            var records = SyncToTaskCenter.FileDetailToFileSync(FileDetailInfoService.GetIpsFilesInfo(new List<string> { imageId }).ResultInfo, patientId, (int)SyncDirectionEnum.UploadUpdate);
+            var sync = new SyncToTaskCenter();
+
+            sync.CancelTask(imageId);
+            sync.SyncFile(records, 1);
+
+            Assert.Empty(SyncToTaskCenter.TaskCenterSyncFileCache);
+            Assert.DoesNotContain(imageId, SyncToTaskCenter.CancelSyncFileIdCache);
         }
 
         [Fact]
