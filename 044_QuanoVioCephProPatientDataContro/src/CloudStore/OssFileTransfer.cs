@@ -3,24 +3,23 @@ using System;
 namespace QuanoVio.CephPro.CloudStore
 {
     /// <summary>
-    /// The signed-in user's transfers to the object storage; the patient screen hands it the user
-    /// center's UpdateSurplus, through which the space the user's files take is reported.
+    /// 阿里云OSS文件传输：按用户（手机号）传输，用量通过 UpdateSurplusHanlder 回写用户中心
     /// </summary>
     public class OssFileTransfer
     {
         /// <summary>
-        /// The user whose storage this is (the doctor's phone number).
+        /// 用户手机号
         /// </summary>
-        public string UserName { get; }
+        public string PhoneNumber { get; }
 
         /// <summary>
-        /// Reports a usage (expansion id, amount) to the user center; true when it was recorded.
+        /// 更新用户剩余量（扩展Id，用量）
         /// </summary>
-        public Func<int, float, bool> UpdateSurplusHanlder { get; set; }
+        public Func<int, float, bool> UpdateSurplusHanlder;
 
-        public OssFileTransfer(string userName)
+        public OssFileTransfer(string phoneNumber)
         {
-            UserName = userName;
+            PhoneNumber = phoneNumber;
         }
     }
 }
