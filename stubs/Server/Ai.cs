@@ -109,10 +109,13 @@ static class Ai
                     : Results.Json(new { Result = "failure", Message = "没有结果" });
         });
 
-        // Eye boxes and face landmarks, kept by md5 and service key for CheckMd5New.
-        app.MapPost("ai/{kind}/{serverKey}", async (HttpContext c, string kind, string serverKey, string md5) =>
+        // Eye boxes and face landmarks, kept by md5 and service key for CheckMd5New. The image is
+        // the one posted, else the file server's object fileId; with a messageMethod the answer is
+        // also pushed to the user's "socket" connections under that method.
+        app.MapPost("ai/{kind}/{serverKey}", async (HttpContext c, string kind, string serverKey, string md5, string fileId, string userId, string messageMethod) =>
         {
-            var image = await Upload(c);
+            var image = c.Request.HasFormContentType ? await Upload(c) : null;
+            if (image == null && !string.IsNullOrEmpty(fileId) && Db.FindFile(null, fileId) is string stored) image = File.ReadAllBytes(stored);
             if (image == null || Size(image) is not { } size || kind is not ("eyes" or "face")) return Fail("不是图像");
             var result = JsonSerializer.Serialize(kind == "eyes" ? Eyes(size) : Face(size));
             lock (Db.Sync)
@@ -120,6 +123,7 @@ static class Ai
                 Db.Part("aiResults")[(md5 ?? Md5(image)) + "|" + serverKey] = new JsonObject { ["MessageState"] = 1, ["Result"] = result };
                 Db.Save();
             }
+            if (!string.IsNullOrEmpty(messageMethod)) await Socket.Clients.Group(userId ?? "").SendAsync(messageMethod, result);
             return Ok("");
         });
         app.MapGet("ai/CheckResult/CheckMd5New", (string md5, string serverKey) =>

@@ -136,7 +136,7 @@ static class Cloud
                     ["OnLineUserId"] = id, ["UserName"] = phone, ["PhoneNumber"] = phone, ["Password"] = Str(b["password"]),
                     ["RealName"] = Str(b["realName"]), ["Gender"] = b["gender"]?.DeepClone(), ["HospitalName"] = Str(b["hospitalName"]),
                     ["UserType"] = b["userType"]?.DeepClone(), ["UserImage"] = Str(b["certificationImagePath"]), ["UserState"] = 0,
-                    ["IsEnable"] = true, ["CreationTime"] = DateTime.Now, ["UpdateTime"] = DateTime.Now
+                    ["IsEnable"] = true, ["CreationTime"] = Db.Now(), ["UpdateTime"] = Db.Now()
                 };
                 Db.Save();
                 return Abp(new { onlineUserId = id });
@@ -177,20 +177,29 @@ static class Cloud
             return Abp(true);
         });
 
-        // The user's questions (asked or to answer), one entry a patient; AnswerState 0 is all,
-        // an odd state the unanswered ones, an even one the answered ones.
+        // The user's questions, one entry a patient and counterpart: AnswerState 1 and 2 are the
+        // ones the user asked (the counterpart is the expert), 3 and 4 the ones put to the user as
+        // an expert (the counterpart is the asker), 0 both. A question is answered (2) when its
+        // last reply went to the asker, and waits for the expert (3) when it has none or its last
+        // reply went to the expert; 1 and 4 are the others.
         app.MapGet(qa + "GetQuestionList", (string Filter, int AnswerState, string OnlineUserID, int SkipCount, int MaxResultCount) =>
         {
             lock (Db.Sync)
             {
+                bool asked = AnswerState is 0 or 1 or 2, answering = AnswerState is 0 or 3 or 4;
+                string Last(JsonObject q) => Str(q["Replies"].AsArray().OrderBy(r => Db.Time(r["CreateTime"])).LastOrDefault()?["ReceiverID"]);
+                bool Waits(JsonObject q) => Last(q) == null || Last(q) == Str(q["RefOnlineExpertID"]);
                 var groups = Db.Part("questions").Select(p => WithReplies((JsonObject)p.Value))
-                    .Where(q => Str(q["RefOnlineUserID"]) == OnlineUserID || Str(q["RefOnlineExpertID"]) == OnlineUserID)
-                    .Where(q => string.IsNullOrEmpty(Filter) || new[] { "Name", "Code" }.Any(k => (Str(q["RefPatient"]?[k]) ?? "").Contains(Filter)))
-                    .Where(q => AnswerState == 0 || (q["Replies"].AsArray().Count > 0) == (AnswerState % 2 == 0))
-                    .GroupBy(q => Str(q["PatientID"]))
+                    .Where(q => asked && Str(q["RefOnlineUserID"]) == OnlineUserID || answering && Str(q["RefOnlineExpertID"]) == OnlineUserID)
+                    .Where(q => string.IsNullOrEmpty(Filter) || new[] { Str(q["RefPatient"]?["Name"]), Str(q["RefPatient"]?["Code"]), Str(q["RefPatient"]?["Complaint"]), Str(q["RefOnlineUser"]?["RealName"]) }
+                        .Any(t => (t ?? "").Contains(Filter)))
+                    .Where(q => AnswerState == 0 || Waits(q) == (AnswerState is 1 or 3))
+                    .GroupBy(q => Str(q["PatientID"]) + "|" + Str(q[Str(q["RefOnlineUserID"]) == OnlineUserID ? "RefOnlineExpertID" : "RefOnlineUserID"]))
+                    .OrderByDescending(g => g.Max(q => Db.Time(q["LatestReplyTime"])))
                     .Select(g => new JsonObject
                     {
-                        ["RefPatient"] = g.First()["RefPatient"]?.DeepClone(), ["RefOnlineUser"] = g.First()["RefOnlineUser"]?.DeepClone(),
+                        ["RefPatient"] = g.First()["RefPatient"]?.DeepClone(),
+                        ["RefOnlineUser"] = Str(g.First()["RefOnlineUserID"]) == OnlineUserID ? (OnlineUser(Str(g.First()["RefOnlineExpertID"])) is JsonObject e ? Profile(e) : null) : g.First()["RefOnlineUser"]?.DeepClone(),
                         ["QuestionList"] = new JsonArray(g.Select(q => (JsonNode)q).ToArray())
                     }).ToList();
                 return Abp(new { totalCount = groups.Count, items = new JsonArray(groups.Skip(SkipCount).Take(MaxResultCount > 0 ? MaxResultCount : int.MaxValue).ToArray()) });
