@@ -412,8 +412,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis
             this.rdgSex.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             this.rdgSex.Properties.Columns = 2;
             this.rdgSex.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "男"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(null, "女")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "男"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "女")});
             this.tablePanel2.SetRow(this.rdgSex, 0);
             this.rdgSex.Size = new System.Drawing.Size(191, 47);
             this.rdgSex.TabIndex = 1;

@@ -4,23 +4,17 @@ using DevExpress.XtraNavBar.ViewInfo;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using QuanoVio.CephNex.Common.Helper;
-using QuanoVio.CephNex.EntityVO.Enum;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.CloudDiagnosis.Properties;
 using QuanoVio.CephPro.CloudDiagnosis.WebApi;
 using QuanoVio.CephPro.CloudStore;
 using QuanoVio.CephPro.Config;
-using QuanoVio.CephPro.DBRecordLib.Adapter;
 using QuanoVio.CephPro.Entity;
-using QuanoVio.CephPro.Entity.Data;
-using QuanoVio.CephPro.Entity.Dto;
 using QuanoVio.CephPro.Entity.Online;
 using QuanoVio.CephPro.Entity.PatientManage;
-using QuanoVio.CephPro.Entity.ReportForm;
 using QuanoVio.CephPro.Utility;
 using QuanoVio.DicomLibrary.Utility;
 using QuanoVio.Utility;
-using QuanoVio.Utility.FileUtilities;
 using QuanoVio.ImageUtility;
 using System;
 using System.Collections.Generic;
@@ -35,7 +29,6 @@ using System.Windows.Forms;
 using AutoMapper;
 using TelteRel;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.CephPro.Entity.Model;
 using Microsoft.AspNetCore.SignalR.Client;
 using NLog;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
@@ -694,6 +687,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                             Expand = System.IO.Path.GetExtension(backupFilePath),
                             PatientId = currentPatient.Id,
                             StageId = recordsList[luePhaseSelect.ItemIndex].Id,
+                            Filename = Path.GetFileName(filepath),
+                            FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = false },
                         };
                         FileInfoService.CreateImage(imageObj, config.SystemConfig.IsAutoSyncUpload);
                         currentImage = imageObj;
@@ -723,6 +718,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                             Expand = System.IO.Path.GetExtension(serverImagePath),
                             PatientId = currentPatient.Id,
                             StageId = recordsList[luePhaseSelect.ItemIndex].Id,
+                            Filename = Path.GetFileName(filepath),
+                            FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = false },
                         };
                         FileInfoService.CreateImage(imageObj, config.SystemConfig.IsAutoSyncUpload);
                         currentImage = imageObj;

@@ -12,12 +12,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
     using DevExpress.XtraNavBar;
     using DevExpress.XtraTab;
     using I18N;
-    using QuanoVio.CephNex.Common.CrossCopy;
-    using QuanoVio.CephNex.Common.Message;
     using QuanoVio.CephNex.EntityVO;
     using QuanoVio.CephNex.Service;
-    using QuanoVio.CephNex.Service.DTO;
-    using QuanoVio.CephNex.Service.HTTP;
     using QuanoVio.CephPro.CloudDiagnosis.Properties;
     using QuanoVio.CephPro.CloudDiagnosis.WebApi;
     using QuanoVio.CephPro.Config;
@@ -85,7 +81,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
 
         #region generate
 
-        private static readonly GlobalConfig config;
+        private static readonly GlobalConfig config = GlobalConfig.GetInstance(false);
+
+        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         private LocalExpert localExpert;
 

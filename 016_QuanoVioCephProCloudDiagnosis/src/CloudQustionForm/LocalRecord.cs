@@ -1,12 +1,9 @@
 using DevExpress.Data;
-using QuanoVio.CephNex.Common.Message;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephPro.Entity;
 using TelteRel;
 using Newtonsoft.Json.Linq;
-using QuanoVio.CephNex.Common.Collection;
 using QuanoVio.CephNex.Service;
-using QuanoVio.CephNex.Common.Enum;
 using NLog;
 using System.Drawing;
 using QuanoVio.ImageUtility;

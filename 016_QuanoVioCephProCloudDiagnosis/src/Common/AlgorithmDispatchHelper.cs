@@ -11,7 +11,6 @@ using QuanoVio.CephPro.UtilityTool.SignalR;
 using QuanoVio.CephNex.Common.RESTResult;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.EntityVO;
-using QuanoVio.Utility.DenEncrypt;
 
 namespace QuanoVio.CephPro.CloudDiagnosis.Common
 {

@@ -8,7 +8,6 @@ using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.CloudDiagnosis.Properties;
-using QuanoVio.CephPro.UserCenter.Online;
 using ImageType = QuanoVio.CephPro.Entity.PatientManage.ImageTypeEnum;
 using QuanoVio.CephNex.EntityVO;
 using QuanoVio.CephPro.CloudDiagnosis.WebApi;

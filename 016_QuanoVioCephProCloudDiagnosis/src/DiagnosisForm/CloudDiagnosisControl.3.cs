@@ -9,7 +9,6 @@ using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.Online;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.Utility;
-using QuanoVio.CephPro.Utility.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using QuanoVio.CephPro.CloudDiagnosis.WebApi;
-using QuanoVio.CephPro.CloudDiagnosis.Config;
 using QuanoVio.CephPro.DBRecordLib.OnlineAdapter;
 using QuanoVio.CephPro.Entity.Online;
 using QuanoVio.CephPro.Entity;

@@ -1,11 +1,13 @@
 using QuanoVio.CephPro.Entity;
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
 {
     /// <summary>
     /// 服务端查询返回的图片实体
     /// </summary>
+    [NotMapped]
     public class DisplayOnlineImage : OnlineImage
     {
 

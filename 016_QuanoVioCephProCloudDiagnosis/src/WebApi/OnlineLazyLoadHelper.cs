@@ -9,13 +9,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
     using AutoMapper;
 
     using QuanoVio.CephPro.Config;
-    using QuanoVio.CephPro.Config.Config;
     using QuanoVio.CephPro.DBRecordLib.OnlineAdapter;
     using QuanoVio.CephPro.Entity;
     using QuanoVio.CephPro.Entity.Online;
     using QuanoVio.CephPro.Entity.PatientManage;
-    using QuanoVio.CephPro.UserCenter.Cephalomatric2.WebApi.Account;
-    using QuanoVio.CephPro.UtilityTool.Transform;
 
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;

@@ -15,6 +15,10 @@ namespace QuanoVio.CephPro.DBRecordLib.AutoMapper
         {
             //CephNex.EntityVO
             CreateMap<PatientVO, OnlinePatient>()
+                .ForMember(d => d.Name, o => o.MapFrom(s => s.PatientName))
+                .ForMember(d => d.Gender, o => o.MapFrom(s => s.GenderStr))
+                .ForMember(d => d.Birth, o => o.MapFrom(s => s.Birthday ?? default(System.DateTime)))
+                .ForMember(d => d.Phone, o => o.MapFrom(s => s.Tel))
                 .ReverseMap();
             // FileInfoVO is also mapped to QRImage below, so the source type alone does not pick a
             // destination; callers must name the target type.

@@ -9,6 +9,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
     {
         [Description("未知类型")]
         Unknown = -1,
+        None = Unknown,
         /// <summary>
         /// 图片
         /// </summary>
@@ -98,7 +99,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         CBCT = 102,
         CameraShoot = 103,
         Case = 104,
-        Cbct = 105,
+        Cbct = DicomImage3D,
         CephLateral = 106,
         Cephalometry = 107,
         CommonFile = 108,
@@ -107,7 +108,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         DcmSeriesDirect = 111,
         DicomForm = 112,
         DicomImage3D = 113,
-        DicomThree = 114,
+        DicomThree = DicomImage,
         Doc = 115,
         EDS = 116,
         Empty = 117,
