@@ -32,3 +32,23 @@ namespace QuanoVio.Tests
         }
     }
 }
+
+namespace QuanoVio.Tests
+{
+    /// <summary>AutoMapper's static Mapper with the profiles the program's start sets, once a process.</summary>
+    internal static class ProgramMapper
+    {
+        static ProgramMapper()
+        {
+            AutoMapper.Mapper.Initialize(cfg =>
+            {
+                cfg.AddProfile<QuanoVio.CephPro.DBRecordLib.AutoMapper.CephProMapper>();
+                cfg.AddProfile<QuanoVio.CephPro.DBRecordLib.AutoMapper.MeasurementMethodMapper>();
+            });
+        }
+
+        public static void Ensure()
+        {
+        }
+    }
+}
