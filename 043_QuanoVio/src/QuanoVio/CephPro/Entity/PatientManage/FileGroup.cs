@@ -120,7 +120,11 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         Folder = 122,
         Image2DAndDcmFile = 123,
         Image2DAndRawFile = 124,
-        Imported = 125,
+        /// <summary>
+        /// A picture imported into a stage, which the stage dialog saves as Unknown.
+        /// </summary>
+        [Description("未知类型")]
+        Imported = Unknown,
         Ips = 126,
         Lateral = 127,
         LateralSubsection = 128,
