@@ -1,7 +1,6 @@
 // Stands in for Aspose.Slides' Presentation (not to be used): a .pptx held in memory through
-// DocumentFormat.OpenXml, saved as .pptx or as PDF.
+// DocumentFormat.OpenXml, saved as .pptx or as PDF (by PDFsharp).
 using System;
-using System.Drawing.Imaging;
 using System.IO;
 using Aspose.Slides.Export;
 using DocumentFormat.OpenXml.Packaging;
@@ -33,7 +32,7 @@ namespace Aspose.Slides
             Save(fname, format, null);
         }
 
-        /// <summary>As PDF, each slide becomes one page: the slide drawn at the options' resolution.</summary>
+        /// <summary>As PDF, each slide becomes one page of its size, its shapes drawn on it (text as text).</summary>
         public void Save(string fname, SaveFormat format, PdfOptions options)
         {
             if (format == SaveFormat.Pptx)
@@ -42,24 +41,16 @@ namespace Aspose.Slides
                 return;
             }
             var size = document.PresentationPart.Presentation.SlideSize;
-            float dpi = options?.SufficientResolution ?? 150;
             using (var pdf = new PdfDocument())
             {
                 foreach (Slide slide in Slides)
                 {
                     var page = pdf.AddPage();
-                    page.Width = XUnit.FromPoint(size.Cx / 12700.0);
-                    page.Height = XUnit.FromPoint(size.Cy / 12700.0);
-                    using (var bitmap = SlideRenderer.Render(slide.Part, size.Cx, size.Cy, dpi))
-                    using (var jpeg = new MemoryStream())
+                    page.Width = XUnit.FromPoint(size.Cx / Shape.EmuPerPoint);
+                    page.Height = XUnit.FromPoint(size.Cy / Shape.EmuPerPoint);
+                    using (var gfx = XGraphics.FromPdfPage(page))
                     {
-                        bitmap.Save(jpeg, ImageFormat.Jpeg);
-                        jpeg.Position = 0;
-                        using (var gfx = XGraphics.FromPdfPage(page))
-                        using (var image = XImage.FromStream(jpeg))
-                        {
-                            gfx.DrawImage(image, 0, 0, page.Width.Point, page.Height.Point);
-                        }
+                        SlideRenderer.Draw(gfx, slide.Part);
                     }
                 }
                 pdf.Save(fname);

@@ -1,12 +1,15 @@
-// Part of the stand-in for Aspose.Slides (not to be used): draws a slide with System.Drawing for
-// the PDF export. A white page with the slide's own shapes in tree order: filled shapes and their
-// text, pictures, and tables with their borders and text. Groups, charts and what the slide takes
-// from its layout and master are not drawn.
+// Part of the stand-in for Aspose.Slides (not to be used): draws a slide on a PDF page with PDFsharp
+// for the PDF export. The slide's own shapes in tree order: filled shapes and their text (as text),
+// pictures, and tables with their borders and text. Groups, charts and what the slide takes from
+// its layout and master are not drawn.
 using System;
-using System.Drawing;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
+using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 using A = DocumentFormat.OpenXml.Drawing;
 using P = DocumentFormat.OpenXml.Presentation;
 
@@ -14,64 +17,56 @@ namespace Aspose.Slides
 {
     internal static class SlideRenderer
     {
-        private const float EmuPerInch = 914400f;
-
-        public static Bitmap Render(SlidePart part, long width, long height, float dpi)
+        /// <summary>Draws the slide on a page of the slide's size, in points.</summary>
+        public static void Draw(XGraphics g, SlidePart part)
         {
-            float scale = dpi / EmuPerInch;
-            var bitmap = new Bitmap((int)(width * scale), (int)(height * scale));
-            bitmap.SetResolution(dpi, dpi);
-            using (var g = Graphics.FromImage(bitmap))
+            SystemFonts.Install();
+            foreach (var element in part.Slide.CommonSlideData.ShapeTree.ChildElements)
             {
-                g.Clear(Color.White);
-                g.PageUnit = GraphicsUnit.Pixel;
-                foreach (var element in part.Slide.CommonSlideData.ShapeTree.ChildElements)
+                var shape = Shape.Of(element, part);
+                if (shape.GetType() == typeof(Shape))
                 {
-                    var shape = Shape.Of(element, part);
-                    if (shape.GetType() == typeof(Shape))
-                    {
-                        continue;
-                    }
-                    var box = new RectangleF(shape.X * dpi / 72, shape.Y * dpi / 72, shape.Width * dpi / 72, shape.Height * dpi / 72);
-                    switch (shape)
-                    {
-                        case AutoShape auto:
-                            var fill = ColorOf(((P.Shape)element).ShapeProperties?.GetFirstChild<A.SolidFill>());
-                            if (fill.HasValue)
+                    continue;
+                }
+                var box = new XRect(shape.X, shape.Y, shape.Width, shape.Height);
+                switch (shape)
+                {
+                    case AutoShape auto:
+                        var fill = ColorOf(((P.Shape)element).ShapeProperties?.GetFirstChild<A.SolidFill>());
+                        if (fill.HasValue)
+                        {
+                            g.DrawRectangle(new XSolidBrush(XColor.FromArgb(fill.Value.ToArgb())), box);
+                        }
+                        DrawText(g, ((P.Shape)element).TextBody, box);
+                        break;
+                    case PictureFrame picture:
+                        var blip = ((P.Picture)element).BlipFill?.Blip?.Embed?.Value;
+                        if (blip != null)
+                        {
+                            var bytes = new MemoryStream();
+                            using (var stream = part.GetPartById(blip).GetStream())
                             {
-                                using (var brush = new SolidBrush(fill.Value))
-                                {
-                                    g.FillRectangle(brush, box);
-                                }
+                                stream.CopyTo(bytes);
                             }
-                            DrawText(g, ((P.Shape)element).TextBody, box, dpi);
-                            break;
-                        case PictureFrame picture:
-                            var blip = ((P.Picture)element).BlipFill?.Blip?.Embed?.Value;
-                            if (blip != null)
+                            bytes.Position = 0;
+                            using (var image = XImage.FromStream(bytes))
                             {
-                                using (var stream = part.GetPartById(blip).GetStream())
-                                using (var image = Image.FromStream(stream))
-                                {
-                                    g.DrawImage(image, box);
-                                }
+                                g.DrawImage(image, box);
                             }
-                            break;
-                        case Table table:
-                            DrawTable(g, element.Descendants<A.Table>().First(), box.Location, dpi);
-                            break;
-                    }
+                        }
+                        break;
+                    case Table table:
+                        DrawTable(g, element.Descendants<A.Table>().First(), box.Location);
+                        break;
                 }
             }
-            return bitmap;
         }
 
-        private static void DrawTable(Graphics g, A.Table table, PointF origin, float dpi)
+        private static void DrawTable(XGraphics g, A.Table table, XPoint origin)
         {
-            float scale = dpi / EmuPerInch;
-            var widths = table.TableGrid.Elements<A.GridColumn>().Select(c => c.Width.Value * scale).ToArray();
+            var widths = table.TableGrid.Elements<A.GridColumn>().Select(c => c.Width.Value / Shape.EmuPerPoint).ToArray();
             var rows = table.Elements<A.TableRow>().ToArray();
-            var heights = rows.Select(r => r.Height.Value * scale).ToArray();
+            var heights = rows.Select(r => r.Height.Value / Shape.EmuPerPoint).ToArray();
             for (int r = 0; r < rows.Length; r++)
             {
                 var cells = rows[r].Elements<A.TableCell>().ToArray();
@@ -83,48 +78,95 @@ namespace Aspose.Slides
                         continue;
                     }
                     int columnSpan = cell.GridSpan?.Value ?? 1, rowSpan = cell.RowSpan?.Value ?? 1;
-                    var box = new RectangleF(
+                    var box = new XRect(
                         origin.X + widths.Take(c).Sum(), origin.Y + heights.Take(r).Sum(),
                         widths.Skip(c).Take(columnSpan).Sum(), heights.Skip(r).Take(rowSpan).Sum());
-                    g.DrawRectangle(Pens.Black, box.X, box.Y, box.Width, box.Height);
-                    DrawText(g, cell.TextBody, box, dpi);
+                    g.DrawRectangle(XPens.Black, box);
+                    DrawText(g, cell.TextBody, box);
                 }
             }
         }
 
         // Paragraph under paragraph from the top of the box, each in its first run's size and colour.
-        private static void DrawText(Graphics g, OpenXmlCompositeElement body, RectangleF box, float dpi)
+        private static void DrawText(XGraphics g, OpenXmlCompositeElement body, XRect box)
         {
             if (body == null)
             {
                 return;
             }
-            float top = box.Y;
+            double top = box.Y;
             foreach (var paragraph in body.Elements<A.Paragraph>())
             {
                 var text = string.Concat(paragraph.Descendants<A.Text>().Select(t => t.Text));
                 var format = paragraph.Descendants<A.RunProperties>().FirstOrDefault();
-                var points = (format?.FontSize?.Value ?? 1800) / 100f;
-                var style = format?.Bold?.Value == true ? FontStyle.Bold : FontStyle.Regular;
-                using (var font = new Font(FontFamily.GenericSansSerif, points * dpi / 72, style, GraphicsUnit.Pixel))
-                using (var brush = new SolidBrush(ColorOf(format?.GetFirstChild<A.SolidFill>()) ?? Color.Black))
+                var points = (format?.FontSize?.Value ?? 1800) / 100.0;
+                var font = new XFont("Arial", points, format?.Bold?.Value == true ? XFontStyleEx.Bold : XFontStyleEx.Regular);
+                var color = ColorOf(format?.GetFirstChild<A.SolidFill>()) ?? System.Drawing.Color.Black;
+                if (text.Length > 0 && top < box.Bottom)
                 {
-                    var area = new RectangleF(box.X, top, box.Width, Math.Max(box.Bottom - top, 0));
-                    g.DrawString(text, font, brush, area);
-                    top += Math.Max(g.MeasureString(text.Length == 0 ? " " : text, font, (int)Math.Max(box.Width, 1)).Height, font.Height);
+                    g.DrawString(text, font, new XSolidBrush(XColor.FromArgb(color.ToArgb())),
+                        new XRect(box.X, top, box.Width, box.Bottom - top), XStringFormats.TopLeft);
                 }
+                top += font.GetHeight();
             }
         }
 
         /// <summary>The RGB colour of a solid fill, or null for none or another kind of colour.</summary>
-        public static Color? ColorOf(A.SolidFill fill)
+        public static System.Drawing.Color? ColorOf(A.SolidFill fill)
         {
             var hex = fill?.RgbColorModelHex?.Val?.Value;
             if (hex == null)
             {
                 return null;
             }
-            return Color.FromArgb(Convert.ToInt32(hex, 16) | unchecked((int)0xFF000000));
+            return System.Drawing.Color.FromArgb(Convert.ToInt32(hex, 16) | unchecked((int)0xFF000000));
+        }
+
+        /// <summary>The TrueType fonts of the system's font folders, for PDFsharp (which finds none
+        /// of its own under Mono); every family is drawn in one that has the CJK glyphs where there
+        /// is one.</summary>
+        private sealed class SystemFonts : IFontResolver
+        {
+            private static readonly object Gate = new object();
+            private readonly Dictionary<string, string> files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            private readonly string regular, bold;
+
+            private SystemFonts()
+            {
+                var dirs = new[] { Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "/usr/share/fonts", "/usr/local/share/fonts" };
+                foreach (var dir in dirs.Where(d => !string.IsNullOrEmpty(d) && Directory.Exists(d)))
+                {
+                    foreach (var file in Directory.EnumerateFiles(dir, "*.ttf", SearchOption.AllDirectories))
+                    {
+                        files[Path.GetFileNameWithoutExtension(file)] = file;
+                    }
+                }
+                string[] prefer = { "msyh", "simhei", "simsun", "NotoSansSC-Regular", "DroidSansFallback", "DejaVuSans", "arial", "LiberationSans-Regular" };
+                regular = prefer.FirstOrDefault(files.ContainsKey) ?? files.Keys.OrderBy(k => k.Length).FirstOrDefault();
+                bold = new[] { "msyhbd", "DejaVuSans-Bold", "arialbd", "LiberationSans-Bold" }.FirstOrDefault(files.ContainsKey);
+            }
+
+            public static void Install()
+            {
+                lock (Gate)
+                {
+                    if (GlobalFontSettings.FontResolver == null)
+                    {
+                        GlobalFontSettings.FontResolver = new SystemFonts();
+                    }
+                }
+            }
+
+            public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
+            {
+                if (isBold && bold != null)
+                {
+                    return new FontResolverInfo(bold, false, isItalic);
+                }
+                return regular == null ? null : new FontResolverInfo(regular, isBold, isItalic);
+            }
+
+            public byte[] GetFont(string faceName) => File.ReadAllBytes(files[faceName]);
         }
     }
 }

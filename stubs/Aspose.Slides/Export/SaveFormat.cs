@@ -9,7 +9,7 @@ namespace Aspose.Slides.Export
 
     public class PdfOptions
     {
-        /// <summary>Dots per inch at which the slides are drawn into the PDF.</summary>
+        /// <summary>Dots per inch the pictures need at least; they go into the PDF as they are.</summary>
         public float SufficientResolution { get; set; } = 150;
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a drop-down of check boxes. Its
-// EditValue lists the checked items' values: as a List<object> or as comma-separated text.
+// EditValue lists the checked items' values: as a List<object> or as comma-separated text. It
+// follows the items as they are added checked or removed, and the checks made in the popup.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,11 @@ namespace DevExpress.XtraEditors
     {
         private const char Separator = ',';
 
+        public CheckedComboBoxEdit()
+        {
+            Properties.Items.CollectionChanged += (s, e) => TakeCheckedItems();
+        }
+
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckedComboBoxEdit();
 
         public new RepositoryItemCheckedComboBoxEdit Properties => (RepositoryItemCheckedComboBoxEdit)base.Properties;
@@ -26,10 +32,11 @@ namespace DevExpress.XtraEditors
 
         protected override void OnEditValueChanged()
         {
-            var values = EditValue is IEnumerable<object> list ? list.Select(v => Convert.ToString(v)).ToList()
-                : Convert.ToString(EditValue).Split(Separator).Select(s => s.Trim()).ToList();
+            var list = EditValue as IEnumerable<object>;
+            var values = Convert.ToString(EditValue).Split(Separator).Select(s => s.Trim()).ToList();
             foreach (var item in Properties.Items)
-                item.CheckState = values.Contains(Convert.ToString(item.Value)) ? CheckState.Checked : CheckState.Unchecked;
+                item.CheckState = (list != null ? list.Any(v => Equals(v, item.Value)) : values.Contains(Convert.ToString(item.Value)))
+                    ? CheckState.Checked : CheckState.Unchecked;
             base.OnEditValueChanged();
         }
 
@@ -49,8 +56,10 @@ namespace DevExpress.XtraEditors
             return container;
         }
 
+        protected override void OnPopupClosing() => TakeCheckedItems();
+
         /// <summary>Takes the checked items as the value.</summary>
-        protected override void OnPopupClosing()
+        private void TakeCheckedItems()
         {
             var values = Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
             EditValue = Properties.EditValueType == EditValueTypeCollection.List

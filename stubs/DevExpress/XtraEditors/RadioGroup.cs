@@ -1,5 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): radio buttons for
 // Properties.Items, laid out in Properties.Columns columns; EditValue is the chosen item's value.
+// Items may share a value (null, say): the index chosen is kept, so SelectedIndex still tells them apart.
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
@@ -11,6 +12,7 @@ namespace DevExpress.XtraEditors
         private readonly TableLayoutPanel table = new TableLayoutPanel();
         private bool showing;
         private int lastIndex = -1;
+        private int chosenIndex = -1;
 
         public RadioGroup()
         {
@@ -31,19 +33,31 @@ namespace DevExpress.XtraEditors
         {
             get
             {
+                if (chosenIndex >= 0 && chosenIndex < Properties.Items.Count && Equals(Properties.Items[chosenIndex].Value, EditValue)) return chosenIndex;
                 for (int i = 0; i < Properties.Items.Count; i++) if (Equals(Properties.Items[i].Value, EditValue)) return i;
                 return -1;
             }
-            set => EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+            set
+            {
+                chosenIndex = value;
+                var newValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+                if (Equals(newValue, EditValue)) { UpdateDisplay(); RaiseIfMoved(); }
+                else EditValue = newValue;
+            }
+        }
+
+        private void RaiseIfMoved()
+        {
+            int i = SelectedIndex;
+            if (i == lastIndex) return;
+            lastIndex = i;
+            Properties.RaiseSelectedIndexChanged(this);
         }
 
         protected override void OnEditValueChanged()
         {
             base.OnEditValueChanged();
-            int i = SelectedIndex;
-            if (i == lastIndex) return;
-            lastIndex = i;
-            Properties.RaiseSelectedIndexChanged(this);
+            RaiseIfMoved();
         }
 
         protected override void OnPropertiesChanged()
