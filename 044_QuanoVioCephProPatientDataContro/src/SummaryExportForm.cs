@@ -356,7 +356,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                     // when images exist the unused stage rows are dropped. For
                                     // example, with 2 stages selected and 5 phase values, rows
                                     // startParagraph+2 to startParagraph+4 are deleted.
-                                    for (var i = sourceStageIds.Count; i < Enum.GetValues(typeof(PhaseEnum)).Length; i++)
+                                    for (var i = sourceStageIds.Count; i < Enum.GetValues(typeof(PhaseEnum)).Cast<PhaseEnum>().Distinct().Count(); i++)
                                     {
                                         paragraphsToBeDeleted.Add(startParagraph + i);
                                     }
