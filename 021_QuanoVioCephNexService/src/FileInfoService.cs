@@ -369,10 +369,9 @@ namespace QuanoVio.CephNex.Service
                 {
 
                     var list = dao.GetFilesByRecordIdWithNoOthers(stageIds);
-                    // Only the files this machine holds are kept: sync states 1 and 3, and 0, the
-                    // state CreateImage saves a new file in. Screenshots are always dropped in
+                    // Only sync states 1 and 3 are kept, and screenshots are always dropped in
                     // this overload.
-                    list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode() && (p.FileSyncState == 0 || p.FileSyncState == 1 || p.FileSyncState == 3));
+                    list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode() && (p.FileSyncState == 1 || p.FileSyncState == 3));
                     
                     result.ResultSuccess(AdjustmentOrder(list), 0);
                     return result;
@@ -401,8 +400,8 @@ namespace QuanoVio.CephNex.Service
                 {
 
                     var list = dao.GetFilesByRecordIdWithNoOthers(stageIds);
-                    // Sync states 0, 1 and 3 are kept no matter what filterImageTypes holds.
-                    list = list.FindAll(p =>p.FileSyncState == 0 || p.FileSyncState == 1 || p.FileSyncState == 3);
+                    // Sync states 1 and 3 are kept no matter what filterImageTypes holds.
+                    list = list.FindAll(p =>p.FileSyncState == 1 || p.FileSyncState == 3);
                     if (filterImageTypes != null && filterImageTypes.Count > 0)
                     {
                         list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode());
