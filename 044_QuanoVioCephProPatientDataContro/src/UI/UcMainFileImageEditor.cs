@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.Repository;
 using TordaVan.Entity;
 using QuanoVio.CephNEX.Sync;
 using QuanoVio.CephNex.Common.Constant;
-using QuanoVio.CephNex.Common.Control;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.Common.RESTResult;
