@@ -41,7 +41,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             {
                 Id = c.Id,
                 FileId = c.FileId,
-                AutoSoftline = c.FileId,
+                AutoSoftline = c.AutoSoftLine,
                 Createtime = c.Createtime,
                 CreateUserId = c.CreateUserId,
                 Current = c.Current,

@@ -659,7 +659,7 @@ namespace MainForm
         }
 
         /// <summary>
-        /// Stores a screenshot file as an "other" image of the patient. A non-empty record id must
+        /// Stores a screenshot file as a screenshot image of the patient (the report lists these). A non-empty record id must
         /// resolve to an existing record. A null record id is stored as empty. The report image
         /// list refreshes only when the create call returns a non-empty id.
         /// </summary>
@@ -684,7 +684,7 @@ namespace MainForm
                     DataSource = DataSourceEnum.Local.GetHashCode().ToString(),
                     FileGroup = FileGroup.Ips.GetHashCode(),
                     Path = imagepath,
-                    Type = ImageTypeEnum.OtherImage.GetHashCode(),
+                    Type = ImageTypeEnum.Screenshot.GetHashCode(),
                     Md5 = QuanoVio.CephPro.Utility.ImageUtils.GetHashString(imagepath),
                     Expand = Path.GetExtension(imagepath),
                     PatientId = patientid,

@@ -46,8 +46,8 @@ namespace MainForm
     public partial class MainForm : XtraForm
     {
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
-        private static GlobalConfig config = GlobalConfig.GetInstance(false);
-        private static readonly string baseUri = System.Configuration.ConfigurationManager.AppSettings["GatewayAddress"];
+        private static GlobalConfig config;
+        private static readonly string baseUri = ServiceApiConfig.BaseUri;
         private static readonly string ServiceAddressSignalR = System.Configuration.ConfigurationManager.AppSettings["AutoClassifyServiceAddressNew"];
         private readonly SignalRHelper signalRHelper = SignalRHelper.GetInstrance();
 
@@ -91,10 +91,12 @@ namespace MainForm
         public MainForm(string cmdParaStr = null)
         {
             this.cmdParaStr = cmdParaStr;
+            config = GlobalConfig.GetInstance(false);
             InitializeComponent();
             Text = normalTitleText + " ";
             SetTitle(false);
             InitPatientControl();
+            ceph2DControl = Init2DContainer();
             iprs3DControl = Init3DContainer();
             reportControl = InitReportContainer();
             cloudControl = InitCloudControl();

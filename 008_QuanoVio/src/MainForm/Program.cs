@@ -16,6 +16,11 @@ namespace MainForm
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Mapper.Initialize(cfg =>
+            {
+                cfg.AddProfile<CephProMapper>();
+                cfg.AddProfile<MeasurementMethodMapper>();
+            });
             var mainForm = Start(args.Length > 0 ? args[0] : null);
             if (mainForm != null)
             {
@@ -29,11 +34,6 @@ namespace MainForm
         /// </summary>
         public static MainForm Start(string cmdParaStr)
         {
-            Mapper.Initialize(cfg =>
-            {
-                cfg.AddProfile<CephProMapper>();
-                cfg.AddProfile<MeasurementMethodMapper>();
-            });
             if (!InitializeConfig.Initialize())
             {
                 return null;

@@ -15,11 +15,11 @@ namespace QuanoVio.CephPro.License
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// 系统盘根目录：配置项 SystemDriveRoot，没有时取系统目录所在盘的根。
+        /// 系统盘根目录：配置项 SystemDriveRoot，没有时取系统目录所在盘的根（与安装程序相同）。
         /// </summary>
-        private static readonly string SystemDriveRoot = ConfigurationManager.AppSettings["SystemDriveRoot"] ?? Path.GetPathRoot(Environment.SystemDirectory);
+        private static readonly string SystemDriveRoot = ConfigurationManager.AppSettings["SystemDriveRoot"];
 
-        private static string RecordPath => Path.Combine(SystemDriveRoot, "Windows", "System", "645a054fb1a248");
+        private static string RecordPath => Path.Combine(SystemDriveRoot ?? Directory.GetDirectoryRoot(Environment.SystemDirectory), "Windows", "System", "645a054fb1a248");
 
         /// <summary>
         /// 试用剩余天数。没有试用记录、记录不是本机的、或系统时间早于上次登录（时钟被回拨）时为 0。
@@ -28,12 +28,12 @@ namespace QuanoVio.CephPro.License
         public static int CheckValidTime(ref int nextday)
         {
             nextday = 0;
-            if (!File.Exists(RecordPath))
-            {
-                return 0;
-            }
             try
             {
+                if (!File.Exists(RecordPath))
+                {
+                    return 0;
+                }
                 using (var connection = new SqliteConnection("Data Source=" + RecordPath))
                 {
                     connection.Open();
