@@ -505,7 +505,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         private PhaseEnum GetPhaseEnum(string phase)
         {
             var phases = Enum.GetValues(typeof(PhaseEnum)) as PhaseEnum[];
-            switch (phases.ToList().FindIndex(i => I18N.I18N._(i.GetPhaseDescription()) == phase))
+            switch (phases.Distinct().ToList().FindIndex(i => I18N.I18N._(i.GetPhaseDescription()) == phase))
             {
                 case 0: return PhaseEnum.Front;
                 case 1: return PhaseEnum.Mid;
