@@ -1,7 +1,7 @@
 namespace QuanoVio.CephPro.PatientDataControl
 {
     /// <summary>
-    /// The Result texts of the algorithm services' answers (CephResponse.Result).
+    /// The result texts of the algorithm services' answers (BaseResponse.Result).
     /// </summary>
     public static class APPResult
     {

@@ -1,17 +1,17 @@
 namespace QuanoVio.CephPro.PatientDataControl
 {
     /// <summary>
-    /// Why an image was not sent for automatic classification (-1 when it was).
+    /// Why an image could not be classified automatically (-1 when it could).
     /// </summary>
     public enum FailureCause
     {
         /// <summary>
-        /// 上传未完成
+        /// 上传失败
         /// </summary>
-        UploadFailure = 0,
+        UploadFailure = 1,
         /// <summary>
-        /// 其他原因（无网络、上传出错、文件损坏）
+        /// 其他原因
         /// </summary>
-        OtherCause = 1
+        OtherCause = 2
     }
 }
