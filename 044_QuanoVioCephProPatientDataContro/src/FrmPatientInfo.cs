@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Result;
 using QuanoVio.CephNex.EntityVO;
@@ -50,6 +51,9 @@ namespace QuanoVio.CephPro.PatientDataControl
         {
             patientVO.Tegistrationtime = DateTime.Now;
             patientVO.Visittime = DateTime.Now;
+            // The signed-in doctor is the patient's first and main doctor, as in an import.
+            patientVO.FirstDoctorId = patientVO.MajorDoctorId = GlobalVariable.CerphNexUserId;
+            patientVO.FirstDoctorName = patientVO.MajorDoctorName = GlobalVariable.CerphNexUserName;
             return PatientService.CreatePatient(patientVO);
         }
 

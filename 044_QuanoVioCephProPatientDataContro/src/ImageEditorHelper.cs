@@ -71,7 +71,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             string thumbnail = Path.Combine(thumbnailPath, id + ".jpg");
 
 
-            string savePath = thumbnailPath + "\\Editor";
+            string savePath = Path.Combine(thumbnailPath, "Editor");
             string path = Path.Combine(savePath, id + ".jpg");
             if (!Directory.Exists(thumbnailPath))
             {
@@ -394,7 +394,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     {
                         thumbnail = Path.Combine(thumbnailPath, "MosaicThumbnail" + id + ".jpg");
                     }
-                    string savePath = thumbnailPath + "\\Editor";
+                    string savePath = Path.Combine(thumbnailPath, "Editor");
                     string path = Path.Combine(savePath, id + ".jpg");
                     if (!Directory.Exists(thumbnailPath))
                     {

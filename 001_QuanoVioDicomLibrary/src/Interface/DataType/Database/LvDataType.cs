@@ -14,7 +14,9 @@ namespace QuanoVio.Interface.DataType.Database
         Data3D,
         FullMouth,
         Image2DCompressed,
-        ImageType,
-        MosaicType
+        // The stage dialog's names for what the loader reads: a volume (kept as a 3D image) and a
+        // 2D slice.
+        ImageType = Volume,
+        MosaicType = Slice
     }
 }

@@ -156,8 +156,10 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         STL = OtherStl,
         [Description("STL文件")]
         Stl = OtherStl,
-        AI_STL = 200,
-        AI_Unclassified = 201,
+        [Description("待分类STL")]
+        AI_STL = UncategorizedStl,
+        [Description("待分类")]
+        AI_Unclassified = Uncategorized,
         AUTOLINE = 202,
         AnalyseMeasureImages = 203,
         ArchReconstruction = 204,
@@ -330,7 +332,8 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         协同诊断临床术后 = 369,
         协同诊断患者管理 = 370,
         口内照 = 371,
-        可智能整理大图 = 372,
+        [Description("待分类")]
+        可智能整理大图 = Uncategorized,
         文档 = 373,
         比例面型 = 374,
         汇文头像 = 375,
