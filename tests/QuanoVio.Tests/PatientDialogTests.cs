@@ -34,6 +34,7 @@ namespace QuanoVio.Tests
     {
         private readonly ServerFixture server;
         private readonly GlobalConfig config;
+        private readonly bool autoUpload;
         private PatientVO patient;
 
         public PatientDialogTests(ServerFixture server)
@@ -45,6 +46,7 @@ namespace QuanoVio.Tests
             config.SystemConfig.CultureLanguage = CultureLanguageEnum.Chinese;
             config.NetworkAvailable = false;
             // No automatic upload after an import: the tests' patients are on this machine only.
+            autoUpload = config.SystemConfig.IsAutoSyncUpload;
             config.SystemConfig.IsAutoSyncUpload = false;
             // The file library the main window has set up by then (the server stand-in).
             config.FileLibraryConfig = new FileLibraryVO { Id = "library-1", LibraryRoot = server.BaseUrl.TrimEnd('/'), LibraryBucket = "tordavan", LibraryType = 0 };
@@ -54,6 +56,9 @@ namespace QuanoVio.Tests
         public override void Dispose()
         {
             server.SetMember(ServerFixture.UserId, null);
+            // The hub connection is the program's one: left closed for the next user.
+            SignalRHelper.GetInstrance().connection?.StopAsync().Wait();
+            config.SystemConfig.IsAutoSyncUpload = autoUpload;
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             base.Dispose();
         }
@@ -411,7 +416,8 @@ namespace QuanoVio.Tests
                 permissionInfoVOs = new[] { new { id = "p-sort", permissionKey = (int)JurisdictionEnum.勾选存储, permissionName = "勾选存储", isEnable = true, expansionInfoVOs = new object[0] } }
             }));
             UserCenterHelper.Instance.Init();
-            // The main window's connection to the hub the answers come through.
+            // The main window's connection to the hub the answers come through, as this user.
+            SignalRHelper.GetInstrance().connection?.StopAsync().Wait();
             SignalRHelper.GetInstrance().Connect(server.BaseUrl + "socket?userId=" + userId);
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
             var form = OpenStages(stageId);
