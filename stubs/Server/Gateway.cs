@@ -295,6 +295,24 @@ static class Gateway
             lock (Db.Sync) return Ok(SearchPatients(c).Count);
         });
 
+        // The global search: the doctor's patients by name, code or keyword, and the tags of the
+        // shared tag types and the doctor's own by text or mnemonic code.
+        g.MapGet("api/CephNEXService/QueryPatientAndTagName", (HttpContext c) =>
+        {
+            string word = c.Request.Query["keyWord"];
+            bool Has(JsonObject r, string column) => (Str(r[column]) ?? "").Contains(word ?? "", StringComparison.OrdinalIgnoreCase);
+            lock (Db.Sync)
+            {
+                var mine = DoctorPatients(User(c));
+                var patients = Db.Rows("patient").Where(p => mine.Contains(Str(p["id"])) && Db.Alive(p) && new[] { "patient_name", "code", "keyword" }.Any(col => Has(p, col)))
+                    .Select(p => new { id = Str(p["id"]), code = Str(p["code"]), name = Str(p["patient_name"]), groupName = "患者信息" });
+                var types = Db.Rows("tag_type").Where(t => Db.Alive(t) && (string.IsNullOrEmpty(Str(t["user_id"])) || Str(t["user_id"]) == User(c))).Select(t => Str(t["id"])).ToHashSet();
+                var tags = Db.Rows("tag").Where(t => Db.Alive(t) && types.Contains(Str(t["tags_type_id"])) && (Has(t, "text") || Has(t, "mnemonic_code")))
+                    .Select(t => new { id = Str(t["id"]), code = "", name = Str(t["text"]), groupName = "标签" });
+                return Ok(new { patientList = patients.ToList(), tagList = tags.ToList() });
+            }
+        });
+
         g.MapGet("api/CephNEXService/QueryPatientInfoByCode/{code}", (HttpContext c, string code) =>
         {
             lock (Db.Sync)
