@@ -38,6 +38,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     CreateUserId = p.CreateUserId,
                     Updatetime = p.Updatetime,
                     UpdateUserId = p.UpdateUserId,
+                    PermissionStr = p.PermissionStr ?? "[]",
                 }).ToList();
             }
             catch (Exception ex)

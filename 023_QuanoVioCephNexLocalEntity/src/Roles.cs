@@ -40,5 +40,10 @@ namespace QuanoVio.CephNex.LocalEntity
         /// </summary>
         [SugarColumn(ColumnName = "update_user_id", ColumnDataType = " char(60) ")]
         public string UpdateUserId { get; set; }
+        /// <summary>
+        /// 权限 (RolesLocalVO.PermissionStr: the permissions as a JSON array)
+        /// </summary>
+        [SugarColumn(ColumnName = "permission_str", IsNullable = true)]
+        public string PermissionStr { get; set; }
     }
 }
