@@ -2,39 +2,6 @@ namespace QuanoVio.CephPro.PatientDataControl
 {
     public partial class FrmPatientCorrection
     {
-        #region tablePanel14
-        private DevExpress.XtraEditors.CheckEdit ceMandibularCorrection;
-        private DevExpress.XtraEditors.CheckEdit ceMaxillaryCorrection;
-        private DevExpress.XtraEditors.CheckEdit ceFullMouthCorrection;
-        #endregion
-        #region groupControl1 目标方案
-        private DevExpress.XtraEditors.ButtonEdit cbeReceiptAddress;
-        private DevExpress.XtraEditors.LookUpEdit cbeOrderType;
-        private DevExpress.XtraEditors.LabelControl labelControl5;
-        private DevExpress.XtraEditors.TextEdit teOvercorrectionLength;
-        private DevExpress.XtraEditors.CheckEdit ceTractionNoNeed;
-        private DevExpress.XtraEditors.CheckEdit ceTractionNeed;
-        private DevExpress.XtraEditors.CheckEdit cePosteriorHold;
-        private DevExpress.XtraEditors.CheckEdit cePosteriorImprove;
-        private DevExpress.XtraEditors.CheckEdit ceMidlineImprove;
-        private DevExpress.XtraEditors.CheckEdit ceMidlineHold;
-        private DevExpress.XtraEditors.CheckEdit ceSpeedCurveImprove;
-        private DevExpress.XtraEditors.CheckEdit ceSpeedCurveHold;
-        private DevExpress.XtraEditors.CheckEdit ceCoveringImprove;
-        private DevExpress.XtraEditors.CheckEdit ceCoveringHold;
-        private DevExpress.XtraEditors.CheckEdit ceAnteriorImprove;
-        private DevExpress.XtraEditors.CheckEdit ceAnteriorHold;
-        private DevExpress.XtraEditors.CheckEdit ceCanineImprove;
-        private DevExpress.XtraEditors.CheckEdit ceCanineHold;
-        private DevExpress.XtraEditors.CheckEdit ceMolarImprove;
-        private DevExpress.XtraEditors.CheckEdit ceMolarHold;
-        private DevExpress.XtraEditors.MemoEdit teSpecialNeeds;
-        private DevExpress.XtraEditors.MemoEdit teCorrectionTarget;
-        private DevExpress.XtraEditors.LabelControl labelControl4;
-        private DevExpress.XtraEditors.LabelControl labelControl3;
-        private DevExpress.XtraEditors.LabelControl labelControl2;
-        private DevExpress.XtraEditors.LabelControl labelControl1;
-        #endregion
         private void InitializeComponentPart5()
         {
             this.tablePanel13.SetRow(this.tablePanel14, 0);

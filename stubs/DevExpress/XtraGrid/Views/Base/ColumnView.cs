@@ -160,6 +160,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (row == null || string.IsNullOrEmpty(fieldName)) return null;
             var p = TypeDescriptor.GetProperties(row)[fieldName];
+            // A dotted name ("RefRole.Name") reads through the row's nested objects.
+            int dot = fieldName.IndexOf('.');
+            if (p == null && dot > 0) return GetFieldValue(GetFieldValue(row, fieldName.Substring(0, dot)), fieldName.Substring(dot + 1));
             return p?.GetValue(row);
         }
 

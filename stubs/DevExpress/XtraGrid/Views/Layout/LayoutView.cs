@@ -98,7 +98,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 
     public class LayoutViewOptionsCarouselMode : ViewOptions
     {
-        public int BottomCardAlphaLevel { get; set; }
+        public float BottomCardAlphaLevel { get; set; }
         public float BottomCardScale { get; set; }
         public int CardCount { get; set; }
         public int Radius { get; set; }

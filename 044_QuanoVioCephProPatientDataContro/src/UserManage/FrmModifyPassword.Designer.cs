@@ -1,0 +1,136 @@
+namespace QuanoVio.CephPro.PatientDataControl.UserManage
+{
+    partial class FrmModifyPassword
+    {
+        private System.ComponentModel.IContainer components = null;
+
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.tablePanel1 = new DevExpress.Utils.Layout.TablePanel();
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.teOldPassword = new DevExpress.XtraEditors.TextEdit();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.teNewPassword = new DevExpress.XtraEditors.TextEdit();
+            this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+            this.teConfirmPassword = new DevExpress.XtraEditors.TextEdit();
+            this.lbPrompt = new DevExpress.XtraEditors.LabelControl();
+            this.btnConfirm = new DevExpress.XtraEditors.SimpleButton();
+            this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
+            ((System.ComponentModel.ISupportInitialize)(this.tablePanel1)).BeginInit();
+            this.tablePanel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.teOldPassword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teNewPassword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teConfirmPassword.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // tablePanel1
+            // 
+            this.tablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 35F),
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 65F)});
+            this.tablePanel1.Controls.Add(this.labelControl1);
+            this.tablePanel1.Controls.Add(this.teOldPassword);
+            this.tablePanel1.Controls.Add(this.labelControl2);
+            this.tablePanel1.Controls.Add(this.teNewPassword);
+            this.tablePanel1.Controls.Add(this.labelControl3);
+            this.tablePanel1.Controls.Add(this.teConfirmPassword);
+            this.tablePanel1.Controls.Add(this.lbPrompt);
+            this.tablePanel1.Controls.Add(this.btnConfirm);
+            this.tablePanel1.Controls.Add(this.btnCancel);
+            this.tablePanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tablePanel1.Name = "tablePanel1";
+            this.tablePanel1.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[] {
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 40F),
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 40F),
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 40F),
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 44F)});
+            this.tablePanel1.Size = new System.Drawing.Size(400, 190);
+            this.tablePanel1.TabIndex = 0;
+            // 
+            // labelControl1 .. labelControl3, with their editors beside them
+            // 
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Text = "原密码";
+            this.tablePanel1.SetCell(this.labelControl1, 0, 0);
+            this.teOldPassword.Name = "teOldPassword";
+            this.teOldPassword.Properties.UseSystemPasswordChar = true;
+            this.teOldPassword.TabIndex = 0;
+            this.tablePanel1.SetCell(this.teOldPassword, 0, 1);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Text = "新密码";
+            this.tablePanel1.SetCell(this.labelControl2, 1, 0);
+            this.teNewPassword.Name = "teNewPassword";
+            this.teNewPassword.Properties.UseSystemPasswordChar = true;
+            this.teNewPassword.TabIndex = 1;
+            this.tablePanel1.SetCell(this.teNewPassword, 1, 1);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Text = "确认密码";
+            this.tablePanel1.SetCell(this.labelControl3, 2, 0);
+            this.teConfirmPassword.Name = "teConfirmPassword";
+            this.teConfirmPassword.Properties.UseSystemPasswordChar = true;
+            this.teConfirmPassword.TabIndex = 2;
+            this.tablePanel1.SetCell(this.teConfirmPassword, 2, 1);
+            // 
+            // lbPrompt
+            // 
+            this.lbPrompt.Appearance.ForeColor = System.Drawing.Color.Red;
+            this.lbPrompt.Appearance.Options.UseForeColor = true;
+            this.lbPrompt.Name = "lbPrompt";
+            this.lbPrompt.Visible = false;
+            this.tablePanel1.SetCell(this.lbPrompt, 3, 1);
+            // 
+            // btnConfirm, btnCancel
+            // 
+            this.btnConfirm.Name = "btnConfirm";
+            this.btnConfirm.Text = "确定";
+            this.btnConfirm.TabIndex = 3;
+            this.btnConfirm.Click += new System.EventHandler(this.btnConfirm_Click);
+            this.tablePanel1.SetCell(this.btnConfirm, 4, 0);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "取消";
+            this.btnCancel.TabIndex = 4;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            this.tablePanel1.SetCell(this.btnCancel, 4, 1);
+            // 
+            // FrmModifyPassword
+            // 
+            this.ClientSize = new System.Drawing.Size(400, 190);
+            this.Controls.Add(this.tablePanel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FrmModifyPassword";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "修改密码";
+            ((System.ComponentModel.ISupportInitialize)(this.tablePanel1)).EndInit();
+            this.tablePanel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.teOldPassword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teNewPassword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.teConfirmPassword.Properties)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        private DevExpress.Utils.Layout.TablePanel tablePanel1;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DevExpress.XtraEditors.TextEdit teOldPassword;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.TextEdit teNewPassword;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private DevExpress.XtraEditors.TextEdit teConfirmPassword;
+        private DevExpress.XtraEditors.LabelControl lbPrompt;
+        private DevExpress.XtraEditors.SimpleButton btnConfirm;
+        private DevExpress.XtraEditors.SimpleButton btnCancel;
+    }
+}
