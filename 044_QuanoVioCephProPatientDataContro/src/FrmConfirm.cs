@@ -1,18 +1,29 @@
-using DevExpress.XtraEditors;
+using System;
+using System.Windows.Forms;
 
 namespace QuanoVio.CephPro.PatientDataControl
 {
     /// <summary>
-    /// The two buttons under a screenshot's selection: confirm leaves the form's DialogResult Yes,
-    /// cancel No, which the screenshot window's timer reads (the form stays open until it closes it).
+    /// The screenshot windows' confirm panel, shown below the crop frame: its DialogResult turns Yes
+    /// or No, which the screenshot window's timer reads.
     /// </summary>
-    public partial class FrmConfirm : XtraForm
+    public partial class FrmConfirm : DevExpress.XtraEditors.XtraForm
     {
         public FrmConfirm()
         {
             InitializeComponent();
-            btnConfirm.ToolTip = I18N.I18N._("确定");
-            btnCancel.ToolTip = I18N.I18N._("取消");
+            btnConfirm.Text = I18N.I18N._("确定");
+            btnCancel.Text = I18N.I18N._("取消");
+        }
+
+        private void btnConfirm_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Yes;
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.No;
         }
     }
 }

@@ -457,11 +457,7 @@ namespace QuanoVio.Tests
                 Assert.Contains(MeasurementClassHelper.Instance.cephPoints, p => p.Attribute_Name == "OldN" && p.X == 700);
 
                 // On to the database through AutoMapper's static Mapper, with the profiles the start sets.
-                AutoMapper.Mapper.Initialize(cfg =>
-                {
-                    cfg.AddProfile<QuanoVio.CephPro.DBRecordLib.AutoMapper.CephProMapper>();
-                    cfg.AddProfile<QuanoVio.CephPro.DBRecordLib.AutoMapper.MeasurementMethodMapper>();
-                });
+                ProgramMapper.Ensure();
                 MeasurementMethodHelper.Instance.UpdatePoints();
                 var stored = Ok(PointService.GetPoints(null)).ToDictionary(p => p.NameStr);
                 Assert.Equal(new[] { 300, 310, 320, 330 }, new[] { stored["OldS"].X, stored["OldS"].Y, stored["OldS"].TextX, stored["OldS"].TextY });

@@ -9,6 +9,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
     {
         [Description("未知类型")]
         Unknown = -1,
+        None = Unknown,
         /// <summary>
         /// 图片
         /// </summary>
@@ -100,7 +101,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         CBCT = 102,
         CameraShoot = 103,
         Case = 104,
-        Cbct = 105,
+        Cbct = DicomImage3D,
         CephLateral = 106,
         Cephalometry = 107,
         CommonFile = 108,
@@ -109,7 +110,7 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         DcmSeriesDirect = 111,
         DicomForm = 112,
         DicomImage3D = 113,
-        DicomThree = 114,
+        DicomThree = DicomImage,
         Doc = 115,
         EDS = 116,
         Empty = 117,
@@ -120,7 +121,11 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         Folder = 122,
         Image2DAndDcmFile = 123,
         Image2DAndRawFile = 124,
-        Imported = 125,
+        /// <summary>
+        /// A picture imported into a stage, which the stage dialog saves as Unknown.
+        /// </summary>
+        [Description("未知类型")]
+        Imported = Unknown,
         Ips = 126,
         Lateral = 127,
         LateralSubsection = 128,
