@@ -29,6 +29,7 @@ case "${1:-build}" in
     export MONO_REGISTRY_PATH="$PWD/$out/registry"
     rm -rf "$MONO_REGISTRY_PATH"
     set +e
+    rm -f "$out/results.xml"
     (cd "$out" && with_display mono xunit.console.exe QuanoVio.Tests.dll -xml results.xml -noshadow)
     rc=$?
     set -e

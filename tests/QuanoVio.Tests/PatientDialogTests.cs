@@ -48,6 +48,8 @@ namespace QuanoVio.Tests
             // No automatic upload after an import: the tests' patients are on this machine only.
             autoUpload = config.SystemConfig.IsAutoSyncUpload;
             config.SystemConfig.IsAutoSyncUpload = false;
+            // Stored too: a sync reloads the settings from the database.
+            Assert.True(SystemConfigService.UpdateSystemConfig(config.SystemConfig).Success);
             // The file library the main window has set up by then (the server stand-in).
             config.FileLibraryConfig = new FileLibraryVO { Id = "library-1", LibraryRoot = server.BaseUrl.TrimEnd('/'), LibraryBucket = "tordavan", LibraryType = 0 };
             patient = NewPatient("P001", "张三");
