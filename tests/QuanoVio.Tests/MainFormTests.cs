@@ -93,6 +93,9 @@ namespace QuanoVio.Tests
                 while ((Round("SyncDateTimeForData") < begun || Round("SyncDateTimeForFile") < begun) && waited.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(50);
                 foreach (var name in new[] { "dataSyncLock", "fileSyncLock" })
                     lock (typeof(DataSync).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)) { }
+                // Each shown window's StartSync adds its handlers to the one sync queue: the next test's queue has none, as in a new process.
+                foreach (var name in new[] { "ProcessDataFunction", "ProcessFileFunction" })
+                    typeof(SyncQueue).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(SyncQueue.GetInstance(), null);
             }
             MouseState(MouseButtons.None);
             if (main != null)
