@@ -24,6 +24,14 @@ namespace QuanoVio.Tests
 
         public virtual void Dispose()
         {
+            // Work the test's code queued on the thread pool (an import's upload check reads its patient) starts
+            // while this test's databases are still there: the pool's queue is first in, first out.
+            using (var started = new System.Threading.ManualResetEvent(false))
+            {
+                System.Threading.ThreadPool.QueueUserWorkItem(_ => started.Set());
+                started.WaitOne(TimeSpan.FromSeconds(30));
+                System.Threading.Thread.Sleep(100);
+            }
             // Later code that reads the databases on its first use (static settings) finds the program's own folder.
             AppDomain.CurrentDomain.SetData("DataDirectory", null);
             GlobalVariable.InitDataBase = false;

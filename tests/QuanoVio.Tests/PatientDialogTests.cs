@@ -48,8 +48,6 @@ namespace QuanoVio.Tests
             // No automatic upload after an import: the tests' patients are on this machine only.
             autoUpload = config.SystemConfig.IsAutoSyncUpload;
             config.SystemConfig.IsAutoSyncUpload = false;
-            // Stored too: a sync reloads the settings from the database.
-            Assert.True(SystemConfigService.UpdateSystemConfig(config.SystemConfig).Success);
             // The file library the main window has set up by then (the server stand-in).
             config.FileLibraryConfig = new FileLibraryVO { Id = "library-1", LibraryRoot = server.BaseUrl.TrimEnd('/'), LibraryBucket = "tordavan", LibraryType = 0 };
             patient = NewPatient("P001", "张三");
@@ -57,6 +55,9 @@ namespace QuanoVio.Tests
 
         public override void Dispose()
         {
+            // An import's last step (the grid refresh and the upload check) is posted to the message loop: it runs
+            // here, on this test's forms and patient, not in a later test.
+            Wait(() => false, 500);
             server.SetMember(ServerFixture.UserId, null);
             // The hub connection is the program's one: left closed for the next user.
             SignalRHelper.GetInstrance().connection?.StopAsync().Wait();

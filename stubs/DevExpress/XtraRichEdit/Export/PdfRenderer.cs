@@ -35,8 +35,9 @@ namespace DevExpress.XtraRichEdit.Export
                 foreach (var f in Directory.EnumerateFiles(dir, "*.ttf", SearchOption.AllDirectories))
                     files[Path.GetFileNameWithoutExtension(f).Replace(" ", "").Replace("-", "")] = f;
             string[] prefer = { "msyh", "simsun", "simhei", "wqy", "notosanssc", "notosanscjk", "droidsansfallback", "arialuni", "dejavusans", "arial", "liberationsans" };
-            fallback = prefer.Select(p => files.Keys.FirstOrDefault(k => k.Equals(p, StringComparison.OrdinalIgnoreCase))
-                                         ?? files.Keys.OrderBy(k => k.Length).FirstOrDefault(k => k.StartsWith(p, StringComparison.OrdinalIgnoreCase)))
+            // Whole names only, as the PowerPoint stand-in chooses (PDFsharp has one resolver for both): a PDF of
+            // DroidSansFallbackFull's glyphs is one whose text PDFium cannot read.
+            fallback = prefer.Select(p => files.Keys.FirstOrDefault(k => k.Equals(p, StringComparison.OrdinalIgnoreCase)))
                 .FirstOrDefault(k => k != null) ?? files.Keys.FirstOrDefault();
         }
 
