@@ -53,6 +53,8 @@ namespace QuanoVio.Tests
             config = GlobalConfig.GetInstance(false);
             config.AuthorityManagement = UserCenterHelper.jurisdictionManagementType = AuthorityManagementType.TordaVan;
             config.NetworkAvailable = true;
+            // The file library the start has read after the login (the server stand-in).
+            config.FileLibraryConfig = new FileLibraryVO { Id = "library-1", LibraryRoot = server.BaseUrl.TrimEnd('/'), LibraryBucket = "tordavan", LibraryType = 0 };
             var password = Md5Helper.Md5By32(ServerFixture.Password);
             var login = HttpHelper.Instance.LoginNew(ServerFixture.UserName, password);
             Assert.True(login.Success, login.Error?.message);

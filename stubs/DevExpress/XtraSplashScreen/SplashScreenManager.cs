@@ -1,8 +1,10 @@
 // Stands in for the DevExpress library (DevExpress.XtraSplashScreen and DevExpress.XtraWaitForm):
 // the wait form. ShowForm opens the given wait form (modeless, on top); Default passes caption and
-// description to it; CloseForm closes it.
+// description to it; CloseForm closes it. Called from a worker thread, each step runs on the thread of
+// the program's open windows, in order (X11 takes no window calls from a thread without a message loop).
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -10,9 +12,10 @@ namespace DevExpress.XtraSplashScreen
 {
     public class SplashScreenManager
     {
-        private readonly Form form;
+        private readonly Control owner;
+        private Form form;
 
-        private SplashScreenManager(Form form) { this.form = form; }
+        private SplashScreenManager(Control owner) { this.owner = owner; }
 
         /// <summary>The manager of the wait form being shown; null when none is.</summary>
         public static SplashScreenManager Default { get; private set; }
@@ -22,13 +25,26 @@ namespace DevExpress.XtraSplashScreen
         public static void ShowForm(Form parentForm, Type formType)
         {
             CloseForm(false);
-            var form = (Form)Activator.CreateInstance(formType);
-            form.ShowInTaskbar = false;
-            form.TopMost = true;
-            form.StartPosition = FormStartPosition.CenterScreen;
-            Default = new SplashScreenManager(form);
-            form.Show();
-            form.Refresh();
+            var owner = parentForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && !f.IsDisposed);
+            var manager = Default = new SplashScreenManager(owner);
+            manager.Run(() =>
+            {
+                var form = manager.form = (Form)Activator.CreateInstance(formType);
+                form.ShowInTaskbar = false;
+                form.TopMost = true;
+                form.StartPosition = FormStartPosition.CenterScreen;
+                form.Show();
+                form.Refresh();
+            });
+        }
+
+        private void Run(Action step)
+        {
+            if (owner != null && owner.InvokeRequired)
+            {
+                try { owner.BeginInvoke(step); } catch (InvalidOperationException) { }
+            }
+            else step();
         }
 
         public static void CloseForm() => CloseForm(false);
@@ -42,19 +58,18 @@ namespace DevExpress.XtraSplashScreen
                 return;
             }
             Default = null;
-            if (current.form.InvokeRequired) current.form.BeginInvoke(new Action(current.form.Close));
-            else current.form.Close();
+            current.Run(() => current.form?.Close());
         }
 
         public void SetWaitFormCaption(string caption) => Send(f => f.SetCaption(caption));
         public void SetWaitFormDescription(string description) => Send(f => f.SetDescription(description));
 
-        private void Send(Action<XtraWaitForm.WaitForm> action)
+        private void Send(Action<XtraWaitForm.WaitForm> action) => Run(() =>
         {
             if (!(form is XtraWaitForm.WaitForm waitForm) || form.IsDisposed) return;
-            if (form.InvokeRequired) form.BeginInvoke(new Action(() => action(waitForm)));
-            else { action(waitForm); form.Refresh(); }
-        }
+            action(waitForm);
+            form.Refresh();
+        });
     }
 }
 
