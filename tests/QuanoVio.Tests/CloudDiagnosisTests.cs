@@ -85,9 +85,7 @@ namespace QuanoVio.Tests
             }
             Set(typeof(LvMosaicHelper), "ServiceAddress", server.BaseUrl + "ai/eyes/mosaicCephNEX");
             Set(typeof(AlgorithmDispatchHelper), "aiResultUrl", server.BaseUrl + "ai/");
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    Set(type, name, server.BaseUrl);
+            server.UseAsGateway();
             GatewayHttp.UserAccessToken = GatewayHttp.RefreshToken = null;
             GatewayHttp.TokenExpirationTime = DateTime.MinValue;
             OnlineHelper.CloudMessageAction = null;

@@ -70,9 +70,7 @@ namespace QuanoVio.Tests
         {
             this.server = server;
             // The gateway address the program reads from its config, here the stand-in's free port.
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, server.BaseUrl);
+            server.UseAsGateway();
             HttpHelper.UserAccessToken = HttpHelper.RefreshToken = null;
             HttpHelper.TokenExpirationTime = DateTime.MinValue;
             GlobalConfig.ResetGlobalConfig();

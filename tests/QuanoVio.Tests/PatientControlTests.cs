@@ -38,9 +38,7 @@ namespace QuanoVio.Tests
         public PatientControlTests(ServerFixture server)
         {
             GlobalConfig.ResetGlobalConfig();
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, server.BaseUrl);
+            server.UseAsGateway();
             typeof(PatientControl).GetField("baseUri", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, server.BaseUrl);
             HttpHelper.UserAccessToken = HttpHelper.RefreshToken = null;
             HttpHelper.TokenExpirationTime = DateTime.MinValue;

@@ -142,9 +142,7 @@ namespace QuanoVio.Tests
         /// <summary>Signed in to the server stand-in as the main window signs in, with the network up.</summary>
         private string SignIn()
         {
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, server.BaseUrl);
+            server.UseAsGateway();
             // The gateway address the dialogs read from the program's settings.
             typeof(FrmMovePatient).GetField("baseUri", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, server.BaseUrl);
             HttpHelper.UserAccessToken = HttpHelper.RefreshToken = null;

@@ -4,9 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
+using QuanoVio.CephNex.Common.Helper;
+using QuanoVio.CephPro.Config;
 using Xunit;
 
 namespace QuanoVio.Tests
@@ -76,6 +79,14 @@ namespace QuanoVio.Tests
             {
                 return false;
             }
+        }
+
+        /// <summary>Points the gateway addresses the program reads from its config at this server.</summary>
+        public void UseAsGateway()
+        {
+            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
+                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
+                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, BaseUrl);
         }
 
         /// <summary>An access token from connect/token for an account (the password grant the

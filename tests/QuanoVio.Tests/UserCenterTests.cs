@@ -43,9 +43,7 @@ namespace QuanoVio.Tests
             GlobalVariable.CerphNexUserId = ServerFixture.UserId;
             GlobalConfig.ResetGlobalConfig();
             // The gateway address the program reads from its config, here the stand-in's free port.
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, server.BaseUrl);
+            server.UseAsGateway();
             HttpHelper.UserAccessToken = HttpHelper.RefreshToken = null;
             HttpHelper.TokenExpirationTime = DateTime.MinValue;
             config = GlobalConfig.GetInstance(false);

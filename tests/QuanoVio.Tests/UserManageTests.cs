@@ -265,9 +265,7 @@ namespace QuanoVio.Tests
         public void GlobalSearchFindsLocalAndCloudPatientsByName()
         {
             GlobalVariable.CerphNexUserId = ServerFixture.UserId;
-            foreach (var type in new[] { typeof(AppConfigHelper), typeof(ServiceApiConfig) })
-                foreach (var name in new[] { "BaseUri", "IDS4Uri" })
-                    type.GetField(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, server.BaseUrl);
+            server.UseAsGateway();
             HttpHelper.TokenExpirationTime = DateTime.MinValue;
             Assert.True(HttpHelper.Instance.LoginNew(ServerFixture.UserName, Md5Helper.Md5By32(ServerFixture.Password)).Success);
             var local = PatientService.CreatePatient(new PatientVO { Code = "S-1", PatientName = "Wang Local", Tegistrationtime = DateTime.Today }).ResultInfo;
