@@ -49,18 +49,7 @@ namespace QuanoVio.Tests
         static Point Center(Control panel) => new Point(panel.Width / 2, panel.Height / 2);
 
         // Closes the message box the next action shows, from inside its modal loop.
-        static void CloseNextMessageBox()
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is ImageToolForm));
-                if (box == null) return;
-                timer.Dispose();
-                box.Close();
-            };
-            timer.Start();
-        }
+        static void CloseNextMessageBox() => ShownWindows.OnShown<Form>(box => box.Close(), f => !(f is ImageToolForm));
 
         // Clicks "标注" and places a text at the panel's centre: the first click opens the text
         // box, typing fills it, the second click finishes the note.

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using QuanoVio.CephNex.Common.Constant;
 
 namespace QuanoVio.Tests
@@ -57,6 +58,24 @@ namespace QuanoVio.Tests
 
         public static void Ensure()
         {
+        }
+    }
+
+    /// <summary>The program's windows as the tests meet them.</summary>
+    internal static class ShownWindows
+    {
+        /// <summary>Acts on the next shown window of type T that matches, from inside its modal loop.</summary>
+        public static void OnShown<T>(Action<T> act, Func<T, bool> match = null) where T : System.Windows.Forms.Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                var form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
+                if (form == null) return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
         }
     }
 }

@@ -90,15 +90,7 @@ namespace QuanoVio.Tests
         private static void OnNextDialog(Action<Form> act)
         {
             var open = Application.OpenForms.Cast<Form>().ToList();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !open.Contains(f));
-                if (dialog == null) return;
-                timer.Dispose();
-                act(dialog);
-            };
-            timer.Start();
+            ShownWindows.OnShown(act, f => !open.Contains(f));
         }
 
         private static void Answer(DialogResult result) => OnNextDialog(f => f.DialogResult = result);

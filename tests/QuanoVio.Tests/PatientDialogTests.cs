@@ -85,18 +85,8 @@ namespace QuanoVio.Tests
         private static void Click(object owner, string handler) => Call(owner, handler, null, EventArgs.Empty);
 
         // Acts on the next form of type T shown (a dialog, or a message box), from inside its modal loop.
-        private static void OnForm<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal && f.DialogResult == DialogResult.None && !(f is TelteRel.LvProgressBar));
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
+        private static void OnForm<T>(Action<T> act) where T : Form =>
+            ShownWindows.OnShown(act, f => f.Modal && f.DialogResult == DialogResult.None && !(f is TelteRel.LvProgressBar));
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 

@@ -103,18 +103,8 @@ namespace QuanoVio.Tests
                 .Invoke(control, new object[] { null, new TileViewItemClickEventArgs(new TileViewItem(row)) });
 
         // Acts on the next form of type T shown (a dialog, or a message box), from inside its modal loop.
-        private void OnForm<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f != host && !(f is TelteRel.From.LvWaitForm) && f.DialogResult == DialogResult.None);
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
+        private void OnForm<T>(Action<T> act) where T : Form =>
+            ShownWindows.OnShown(act, f => f != host && !(f is TelteRel.From.LvWaitForm) && f.DialogResult == DialogResult.None);
 
         // Answers the next message box with the given button.
         private void Answer(DialogResult answer) => OnForm<Form>(box =>

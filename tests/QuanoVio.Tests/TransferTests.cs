@@ -70,19 +70,7 @@ namespace QuanoVio.Tests
             ((ToolStrip)control.Controls.Find("toolStrip1", true)[0]).Items[name];
 
         // Acts on the next dialog of type T from inside its modal loop.
-        static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
+        static void OnDialog<T>(Action<T> act) where T : Form => ShownWindows.OnShown(act);
 
         static void Press(Form form, string button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
 

@@ -54,18 +54,7 @@ namespace QuanoVio.Tests
         private static void Press(Form form, string button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
 
         /// <summary>Acts on the next shown window that matches, from inside its modal loop.</summary>
-        private static void OnDialog<T>(Action<T> act, Func<T, bool> match = null) where T : Form
-        {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
+        private static void OnDialog<T>(Action<T> act, Func<T, bool> match = null) where T : Form => ShownWindows.OnShown(act, match);
 
         /// <summary>Answers the next message boxes with OK, keeping what they said.</summary>
         private static void Answer(List<string> said, int times = 1) => OnDialog<Form>(box =>
