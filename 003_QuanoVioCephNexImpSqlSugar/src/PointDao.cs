@@ -225,7 +225,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                     pointToPoint.Updatetime = DateTime.Now;
                                     pointToPoint.UpdateUserId = GlobalVariable.CerphNexUserId;
                                     updateList.Add(pointToPoint);
-                                    existPointIds.Add(pointToPoint.Id);
+                                    existPointIds.Add(pointToPoint.BasePointID);
                                 }
                             }
                             else
@@ -440,7 +440,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                             pointToPoint.Updatetime = DateTime.Now;
                             pointToPoint.UpdateUserId = GlobalVariable.CerphNexUserId;
                             updateList.Add(pointToPoint);
-                            existPointIds.Add(pointToPoint.Id);
+                            existPointIds.Add(pointToPoint.BasePointID);
                         }
                     }
                     else
@@ -694,7 +694,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             try
             {
                 int itemsCount = DB.Queryable<PointToPoint>().Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId)
-                && x.IsDelete == 0 && x.CalcPointID == pointId).ToList().Count();
+                && x.IsDelete == 0 && x.BasePointID == pointId).ToList().Count();
 
                 int pointsCount = DB.Queryable<ItemToPoint>().Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId)
                 && x.IsDelete == 0 && x.PointID == pointId).ToList().Count();

@@ -330,6 +330,24 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void ComputedPointKeepsItsBasePointsWhenImportedAgainAndOnlyItsBasePointsAreReferred()
+        {
+            var bases = new[] { "Po", "Or", "Go", "Me" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
+            foreach (var point in bases) Assert.True(Ok(PointService.ImportPoint(point)));
+            var hc = new PointVO { Id = "idHC", BusinessType = 0, NameStr = "HC", IsCompute = true, Parent = bases };
+
+            // The method manager's import of the same file, twice; then the parents bound again.
+            Assert.True(Ok(PointService.ImportPoint(hc)));
+            Assert.True(Ok(PointService.ImportPoint(hc)));
+            Assert.Equal(new[] { "Po", "Or", "Go", "Me" }, Ok(PointService.GetParentPoints("idHC")).Select(p => p.Name));
+            Ok(PointService.BindingPoints(hc));
+            Assert.Equal(new[] { "Po", "Or", "Go", "Me" }, Ok(PointService.GetParentPoints("idHC")).Select(p => p.Name));
+
+            Assert.Equal(0, Ok(PointService.GetReferCount("idHC")));
+            Assert.Equal(1, Ok(PointService.GetReferCount("idGo")));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
