@@ -96,6 +96,7 @@ namespace QuanoVio.Tests
                     typeof(SyncQueue).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(SyncQueue.GetInstance(), null);
             }
             MouseState(MouseButtons.None);
+            GlobalConfig.InitUser(null);
             if (main != null)
             {
                 Field<Form>(main, "UserCenter").Dispose();
@@ -329,10 +330,13 @@ namespace QuanoVio.Tests
             Assert.StartsWith("试用剩余天数:", license);
         }
 
+        /// <summary>Each login, the start's and change user's, makes the account's local user the current one.</summary>
         [Fact]
         public void ChangeUserLogsOutAndSignsInAgain()
         {
+            string local = Ok(UsersService.CreateUser(new UsersVO { Account = Phone, RealName = "Doctor", RoleId = "doctor", Password = "pw" }));
             var form = Start();
+            Assert.Equal(local, GlobalConfig.GetInstance(false).CurrentUser.Id);
             form.Show();
             var shown = new List<string>();
             OnDialogs(box => box.DialogResult = DialogResult.OK, login => { shown.Add(login.GetType().Name); Assert.False(form.Visible); SignIn(login); });
@@ -342,6 +346,7 @@ namespace QuanoVio.Tests
             Assert.Equal(new[] { "FrmLogin" }, shown);
             Assert.True(form.Visible);
             Assert.Equal(ServerFixture.UserId, GlobalVariable.CerphNexUserId);
+            Assert.Equal(local, GlobalConfig.GetInstance(false).CurrentUser.Id);
         }
 
         [Fact]

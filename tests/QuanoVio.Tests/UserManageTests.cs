@@ -191,17 +191,21 @@ namespace QuanoVio.Tests
             var role = Role("Doctor");
             User("admin", "pw", role);
             User("li", "pw", role);
-            GlobalConfig.InitUser(UsersService.CheckUser("admin").ResultInfo);
+            User("wang", "pw", role);
             var form = ShownManager();
             var said = new List<string>();
-            int Row(string account) => Enumerable.Range(0, 2).First(r => UserRow(form, r)[0] == account);
+            int Row(string account) => Enumerable.Range(0, UsersService.GetUsers().ResultInfo.Count).First(r => UserRow(form, r)[0] == account);
+            // Signed in with an account that has no local user: any user can be deleted.
+            Answer(said);
+            ClickDeleteIcon(form, Row("wang"));
+            GlobalConfig.InitUser(UsersService.CheckUser("admin").ResultInfo);
 
             Answer(said, 2);
             ClickDeleteIcon(form, Row("admin"));
             Answer(said);
             ClickDeleteIcon(form, Row("li"));
 
-            Assert.Equal(I18N.I18N._("不能删除当前用户！"), said[1]);
+            Assert.Equal(I18N.I18N._("不能删除当前用户！"), said[2]);
             Assert.Equal("admin", UsersService.GetUsers().ResultInfo.Single().Account);
             Assert.Equal(new[] { "admin" }, Field<GridControl>(form, "gridUsers").DataSource is List<DisplayUser> shown ? shown.Select(u => u.Account) : null);
         }

@@ -341,6 +341,7 @@ namespace MainForm
                     Environment.Exit(0);
                 }
             }
+            GlobalConfig.InitUser(QuanoVio.CephNex.Service.UsersService.CheckUser(config.CurrentNexUser.UserName).ResultInfo);
             // Permissions are reapplied only after a successful login, so the controls reflect the
             // new user.
             if (reportControl != null)

@@ -1,7 +1,10 @@
 using System;
 using System.Windows.Forms;
 using AutoMapper;
+using QuanoVio.CephNex.Common.Constant;
+using QuanoVio.CephNex.Service;
 using QuanoVio.CephPro.BaseUI;
+using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.DBRecordLib.AutoMapper;
 
 namespace MainForm
@@ -45,6 +48,7 @@ namespace MainForm
                     return null;
                 }
             }
+            GlobalConfig.InitUser(UsersService.CheckUser(GlobalVariable.CerphNexUserName).ResultInfo);
             if (!InitializeConfig.InitializeAfterLogin())
             {
                 return null;

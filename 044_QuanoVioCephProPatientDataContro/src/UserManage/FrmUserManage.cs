@@ -487,8 +487,9 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                     var users = UsersService.GetUsers().ResultInfo ?? new List<UsersVO>();
                     var user = users.Where(i => i.Id == tempId).FirstOrDefault();
                     var currentUser = config.CurrentUser;
-                    // The signed-in user (config.CurrentUser) can never be deleted from here.
-                    if (user.Id == currentUser.Id)
+                    // The signed-in user (config.CurrentUser; null when the account has no local user)
+                    // can never be deleted from here.
+                    if (user.Id == currentUser?.Id)
                     {
                         XtraMessageBox.Show(I18N.I18N._("不能删除当前用户！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
