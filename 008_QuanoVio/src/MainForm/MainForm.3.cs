@@ -233,8 +233,12 @@ namespace MainForm
                 try
                 {
                     // This opens the PDF with its associated viewer. If that fails, Explorer is
-                    // opened on the help folder instead.
-                    Process.Start(directory);
+                    // opened on the help folder instead. Mono (6.x) no longer hands a document to
+                    // the desktop's xdg-open itself, so there xdg-open is started by name.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        Process.Start(directory);
+                    else
+                        Process.Start("xdg-open", "\"" + directory + "\"");
                 }
                 catch (Exception)
                 {
