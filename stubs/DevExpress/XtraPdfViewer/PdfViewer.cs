@@ -4,6 +4,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraPrinting;
 using Docnet.Core;
@@ -79,11 +80,17 @@ namespace DevExpress.XtraPdfViewer
             ClearPages();
         }
 
+        /// <summary>Removes the pages shown; each page's box goes before its picture, so that no
+        /// paint still queued for it draws a disposed picture.</summary>
         private void ClearPages()
         {
-            foreach (Control c in pages.Controls)
-                (c as PictureBox)?.Image?.Dispose();
+            var shown = pages.Controls.OfType<PictureBox>().ToList();
             pages.Controls.Clear();
+            foreach (var box in shown)
+            {
+                box.Dispose();
+                box.Image?.Dispose();
+            }
         }
 
         protected override void OnResize(EventArgs e)
@@ -92,21 +99,28 @@ namespace DevExpress.XtraPdfViewer
             if (document != null && ZoomMode != PdfZoomMode.ActualSize) ShowPages();
         }
 
-        /// <summary>Renders each page to fit the width (PageLevel: the whole page in view).</summary>
+        /// <summary>Renders each page to fit the width (PageLevel: the whole page in view). Docnet
+        /// fits a page by its shorter and longer sides, whatever its orientation, so each page's
+        /// scale is worked out here from its own width and height.</summary>
         private void ShowPages()
         {
             ClearPages();
             if (document == null) return;
             int w = Math.Max(100, ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 12);
-            int h = ZoomMode == PdfZoomMode.PageLevel ? Math.Max(100, ClientSize.Height - 12) : w * 4;
-            var dims = ZoomMode == PdfZoomMode.ActualSize ? new PageDimensions(1.3333) : new PageDimensions(w, h);
-            using (var reader = DocLib.Instance.GetDocReader(document, dims))
-                for (int i = 0; i < reader.GetPageCount(); i++)
+            int h = ZoomMode == PdfZoomMode.PageLevel ? Math.Max(100, ClientSize.Height - 12) : int.MaxValue;
+            using (var sizes = DocLib.Instance.GetDocReader(document, new PageDimensions(1.0)))
+                for (int i = 0; i < sizes.GetPageCount(); i++)
+                {
+                    double scale;
+                    using (var size = sizes.GetPageReader(i))
+                        scale = ZoomMode == PdfZoomMode.ActualSize ? 1.3333 : Math.Min((double)w / size.GetPageWidth(), (double)h / size.GetPageHeight());
+                    using (var reader = DocLib.Instance.GetDocReader(document, new PageDimensions(scale)))
                     using (var page = reader.GetPageReader(i))
                     {
                         var bmp = PrintingSystem.ToBitmap(page.GetImage(), page.GetPageWidth(), page.GetPageHeight());
                         pages.Controls.Add(new PictureBox { Image = bmp, Size = bmp.Size, Margin = new Padding(6) });
                     }
+                }
         }
     }
 }
