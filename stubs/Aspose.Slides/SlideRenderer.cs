@@ -122,9 +122,9 @@ namespace Aspose.Slides
             return System.Drawing.Color.FromArgb(Convert.ToInt32(hex, 16) | unchecked((int)0xFF000000));
         }
 
-        /// <summary>The TrueType fonts of the system's font folders, for PDFsharp (which finds none
-        /// of its own under Mono); every family is drawn in one that has the CJK glyphs where there
-        /// is one.</summary>
+        /// <summary>The TrueType fonts and collections of the system's font folders, for PDFsharp
+        /// (which finds none of its own under Mono); every family is drawn in one that has the CJK
+        /// glyphs where there is one, bold in that font's bold face, or simulated.</summary>
         private sealed class SystemFonts : IFontResolver
         {
             private static readonly object Gate = new object();
@@ -136,14 +136,14 @@ namespace Aspose.Slides
                 var dirs = new[] { Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "/usr/share/fonts", "/usr/local/share/fonts" };
                 foreach (var dir in dirs.Where(d => !string.IsNullOrEmpty(d) && Directory.Exists(d)))
                 {
-                    foreach (var file in Directory.EnumerateFiles(dir, "*.ttf", SearchOption.AllDirectories))
+                    foreach (var file in new[] { "*.ttf", "*.ttc" }.SelectMany(p => Directory.EnumerateFiles(dir, p, SearchOption.AllDirectories)))
                     {
                         files[Path.GetFileNameWithoutExtension(file)] = file;
                     }
                 }
-                string[] prefer = { "msyh", "simhei", "simsun", "NotoSansSC-Regular", "DroidSansFallback", "DejaVuSans", "arial", "LiberationSans-Regular" };
+                string[] prefer = { "msyh", "simhei", "simsun", "wqy-zenhei", "NotoSansSC-Regular", "DroidSansFallback", "DejaVuSans", "arial", "LiberationSans-Regular" };
                 regular = prefer.FirstOrDefault(files.ContainsKey) ?? files.Keys.OrderBy(k => k.Length).FirstOrDefault();
-                bold = new[] { "msyhbd", "DejaVuSans-Bold", "arialbd", "LiberationSans-Bold" }.FirstOrDefault(files.ContainsKey);
+                bold = regular == null ? null : new[] { regular + "bd", regular.Replace("-Regular", "") + "-Bold" }.FirstOrDefault(files.ContainsKey);
             }
 
             public static void Install()
@@ -166,7 +166,33 @@ namespace Aspose.Slides
                 return regular == null ? null : new FontResolverInfo(regular, isBold, isItalic);
             }
 
-            public byte[] GetFont(string faceName) => File.ReadAllBytes(files[faceName]);
+            public byte[] GetFont(string faceName) => FirstFont(File.ReadAllBytes(files[faceName]));
+
+            /// <summary>A TrueType collection's (.ttc) first font as a font file of its own, as PDFsharp
+            /// reads single fonts only; a single font as it is. Table offsets in a collection count from
+            /// the start of the collection, so the tables are copied behind the font's own directory.</summary>
+            private static byte[] FirstFont(byte[] data)
+            {
+                if (data.Length < 16 || data[0] != 't' || data[1] != 't' || data[2] != 'c' || data[3] != 'f')
+                {
+                    return data;
+                }
+                int Int(int at) => data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
+                int dir = Int(12), tables = data[dir + 4] << 8 | data[dir + 5], head = 12 + 16 * tables;
+                var font = new byte[head + Enumerable.Range(0, tables).Sum(i => (Int(dir + 24 + 16 * i) + 3) & ~3)];
+                Array.Copy(data, dir, font, 0, head);
+                for (int i = 0, at = head; i < tables; i++)
+                {
+                    int record = 12 + 16 * i, length = Int(dir + record + 12);
+                    Array.Copy(data, Int(dir + record + 8), font, at, length);
+                    for (int b = 0; b < 4; b++)
+                    {
+                        font[record + 8 + b] = (byte)(at >> (24 - 8 * b));
+                    }
+                    at += (length + 3) & ~3;
+                }
+                return font;
+            }
         }
     }
 }

@@ -209,7 +209,10 @@ namespace QuanoVio.Tests
             string reportFolder = Path.Combine(folder, "张三P001", "Report");
             Assert.Equal(Path.Combine(reportFolder, saved.Id + ".docx"), saved.Path);
             Assert.Equal(MD5Helper.MD5File(saved.Path), saved.Md5);
-            Assert.True(File.Exists(Path.Combine(reportFolder, saved.Id + ".pdf")));
+            // The PDF holds the header's Chinese labels and the patient's name as text.
+            using (var pdf = Docnet.Core.DocLib.Instance.GetDocReader(Path.Combine(reportFolder, saved.Id + ".pdf"), new Docnet.Core.Models.PageDimensions(1.0)))
+            using (var page = pdf.GetPageReader(0))
+                Assert.Contains("姓名：张三", page.GetText());
             // The thumbnail is the PDF's first page drawn by PDFTranImgHelp at Definition.Two (112 dpi): an A4 page 926 pixels wide.
             using (var thumbnail = Image.FromFile(saved.Thumbnail))
             {

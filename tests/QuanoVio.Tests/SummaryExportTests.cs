@@ -241,7 +241,7 @@ namespace QuanoVio.Tests
             using (var pdf = DocLib.Instance.GetDocReader(path, new PageDimensions(540, 960)))
             {
                 var pages = Enumerable.Range(0, pdf.GetPageCount()).Select(i => pdf.GetPageReader(i)).ToList();
-                Assert.Contains(pages, page => page.GetText().Contains(Name));
+                Assert.Contains(pages, page => page.GetText().Contains("姓名：" + Name));
                 var colors = pages.SelectMany(page =>
                 {
                     var bgra = page.GetImage();

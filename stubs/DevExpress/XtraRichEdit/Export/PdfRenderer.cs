@@ -19,7 +19,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace DevExpress.XtraRichEdit.Export
 {
-    /// <summary>Finds TrueType files in the system font folders; unknown families fall back to a CJK-capable font.</summary>
+    /// <summary>Finds TrueType files and collections in the system font folders; unknown families fall back to a CJK-capable font.</summary>
     internal sealed class SystemFontResolver : IFontResolver
     {
         private static readonly object Gate = new object();
@@ -32,9 +32,9 @@ namespace DevExpress.XtraRichEdit.Export
             var dirs = new List<string> { Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "/usr/share/fonts", "/usr/local/share/fonts",
                 Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".fonts") };
             foreach (var dir in dirs.Where(d => !string.IsNullOrEmpty(d) && Directory.Exists(d)))
-                foreach (var f in Directory.EnumerateFiles(dir, "*.ttf", SearchOption.AllDirectories))
+                foreach (var f in new[] { "*.ttf", "*.ttc" }.SelectMany(p => Directory.EnumerateFiles(dir, p, SearchOption.AllDirectories)))
                     files[Path.GetFileNameWithoutExtension(f).Replace(" ", "").Replace("-", "")] = f;
-            string[] prefer = { "msyh", "simsun", "simhei", "wqy", "notosanssc", "notosanscjk", "droidsansfallback", "arialuni", "dejavusans", "arial", "liberationsans" };
+            string[] prefer = { "msyh", "simsun", "simhei", "wqyzenhei", "notosanssc", "notosanscjk", "droidsansfallback", "arialuni", "dejavusans", "arial", "liberationsans" };
             // Whole names only, as the PowerPoint stand-in chooses (PDFsharp has one resolver for both): a PDF of
             // DroidSansFallbackFull's glyphs is one whose text PDFium cannot read.
             fallback = prefer.Select(p => files.Keys.FirstOrDefault(k => k.Equals(p, StringComparison.OrdinalIgnoreCase)))
@@ -66,7 +66,27 @@ namespace DevExpress.XtraRichEdit.Export
 
         private string Find(string key) => files.ContainsKey(key) ? key : null;
 
-        public byte[] GetFont(string faceName) => files.TryGetValue(faceName, out var f) ? File.ReadAllBytes(f) : null;
+        public byte[] GetFont(string faceName) => files.TryGetValue(faceName, out var f) ? FirstFont(File.ReadAllBytes(f)) : null;
+
+        /// <summary>A TrueType collection's (.ttc) first font as a font file of its own, as PDFsharp
+        /// reads single fonts only; a single font as it is. Table offsets in a collection count from
+        /// the start of the collection, so the tables are copied behind the font's own directory.</summary>
+        private static byte[] FirstFont(byte[] data)
+        {
+            if (data.Length < 16 || data[0] != 't' || data[1] != 't' || data[2] != 'c' || data[3] != 'f') return data;
+            int Int(int at) => data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
+            int dir = Int(12), tables = data[dir + 4] << 8 | data[dir + 5], head = 12 + 16 * tables;
+            var font = new byte[head + Enumerable.Range(0, tables).Sum(i => (Int(dir + 24 + 16 * i) + 3) & ~3)];
+            Array.Copy(data, dir, font, 0, head);
+            for (int i = 0, at = head; i < tables; i++)
+            {
+                int record = 12 + 16 * i, length = Int(dir + record + 12);
+                Array.Copy(data, Int(dir + record + 8), font, at, length);
+                for (int b = 0; b < 4; b++) font[record + 8 + b] = (byte)(at >> (24 - 8 * b));
+                at += (length + 3) & ~3;
+            }
+            return font;
+        }
     }
 
     /// <summary>Lays out a .docx package and writes it as PDF.</summary>
