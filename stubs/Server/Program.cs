@@ -52,6 +52,11 @@ static class Api
     public static IResult Fail(string message) =>
         Results.Json(new { success = false, sysSuccess = true, resultInfo = (object)null, error = new { message, details = "" } });
 
+    /// <summary>A refusal whose error is the message itself, the shape the password reset and the
+    /// user name check read.</summary>
+    public static IResult FailText(string message) =>
+        Results.Json(new { success = false, sysSuccess = true, resultInfo = (object)null, error = message });
+
     public static async Task<JsonNode> Body(HttpContext c)
     {
         var text = await new StreamReader(c.Request.Body).ReadToEndAsync();
@@ -172,7 +177,7 @@ static class Api
         });
 
         app.MapGet("idsApi/AccountService/CheckUsername", (string userName) =>
-            Account(userName) == null ? Ok("用户名可用") : Fail("用户名已存在"));
+            Account(userName) == null ? Ok("用户名可用") : FailText("用户名已存在"));
 
         app.MapPost("idsApi/AccountService/SendCode", async (HttpContext c) =>
         {
@@ -204,9 +209,9 @@ static class Api
         {
             var b = await Body(c);
             var phone = Str(b?["phoneNumber"]);
-            if (!CodeOk(phone, Str(b?["code"]))) return Fail("验证码错误");
+            if (!CodeOk(phone, Str(b?["code"]))) return FailText("验证码错误");
             var account = Account(phone);
-            if (account == null) return Fail("用户不存在");
+            if (account == null) return FailText("用户不存在");
             lock (Db.Sync)
             {
                 var copy = (JsonObject)account.DeepClone();
@@ -254,7 +259,7 @@ static class Api
                 ["id"] = Math.Abs(Str(a["UserId"]).GetHashCode() % 100000), ["userId"] = Str(a["UserId"]), ["username"] = Str(a["UserName"]),
                 ["nickName"] = Str(a["NickName"]), ["phoneNumber"] = Str(a["PhoneNumber"]), ["name"] = Str(a["Name"]),
                 ["hospital"] = Str(a["Hospital"]), ["hospitalAddress"] = Str(a["HospitalAddress"]), ["certificate"] = Str(a["Certificate"]),
-                ["sex"] = a["Sex"]?.DeepClone(), ["memberId"] = Str(member?["Id"]), ["memberName"] = Str(member?["MemberName"]),
+                ["sex"] = a["Sex"]?.DeepClone() ?? 0, ["memberId"] = Str(member?["Id"]), ["memberName"] = Str(member?["MemberName"]),
                 ["expirationTime"] = member?["ExpirationTime"]
             });
         });

@@ -253,14 +253,55 @@ namespace QuanoVio.Tests
             Field<TextEdit>(reset, "txtPhoneNumber").Text = phone;
             Click(reset, "btnGetVerificationCode_Click");
             Field<System.Timers.Timer>(reset, "reGetTimer").Stop();
-            Field<TextEdit>(reset, "txtVerificationCode").Text = SmsCode(phone);
+            var code = SmsCode(phone);
             Field<TextEdit>(reset, "txtPassword").Text = Field<TextEdit>(reset, "txtRepeatPassword").Text = "secret2";
 
-            using (new Dialogs()) reset.btnConfirm_Click(null, EventArgs.Empty);
+            using (var dialogs = new Dialogs())
+            {
+                Field<TextEdit>(reset, "txtVerificationCode").Text = code == "1234" ? "4321" : "1234";
+                reset.btnConfirm_Click(null, EventArgs.Empty);
+                Assert.Equal("验证码错误", dialogs.Texts.Single());
+                Assert.Null(loginWith);
+
+                Field<TextEdit>(reset, "txtVerificationCode").Text = code;
+                reset.btnConfirm_Click(null, EventArgs.Empty);
+            }
 
             Assert.Equal(phone, loginWith);
             Assert.True(HttpHelper.Instance.LoginNew(phone, Md5Helper.Md5By32("secret2")).Success);
             Assert.False(HttpHelper.Instance.LoginNew(phone, Md5Helper.Md5By32("secret1")).Success);
+        }
+
+        [Fact]
+        public void NewAccountsProfileLoadsWithItsDefaults()
+        {
+            var phone = NewAccount("secret1");
+            SignIn(phone, "secret1");
+
+            var doctor = UserCenterHelper.Instance.GetDoctorInfo();
+
+            Assert.Equal(phone, doctor.PhoneNumber);
+            Assert.Equal((int)PatientGender.Unknown, doctor.Sex);
+        }
+
+        [Fact]
+        public void PaymentCenterListsThePlansAndAnOrderOfOneStaysUnpaid()
+        {
+            SignIn();
+            var payment = Shown(new PaymentControl());
+            payment.Refresh(true);
+            var plans = Field<ListBox>(payment, "lstMembers");
+            Assert.True(plans.Items.Count > 1);
+
+            plans.SelectedIndex = 0;
+            Click(payment, "btnBuy_Click");
+            var codeUrl = Field<DevExpress.XtraEditors.BarCodeControl>(payment, "barCodeOrder").Text;
+            Assert.Contains("outTradeNo=", codeUrl);
+            using (var dialogs = new Dialogs())
+            {
+                Click(payment, "btnPaid_Click");
+                Assert.Equal("订单尚未支付，请扫码支付后再试！", dialogs.Texts.Single());
+            }
         }
 
         [Fact]
