@@ -257,8 +257,9 @@ namespace QuanoVio.Tests
         public void PreviewShowsTheSummaryOfTheCheckedStages()
         {
             string shown = null;
-            int stages = 0;
-            Open(Patient(), Docx, form =>
+            int stages = 0, pages = 0;
+            var patient = Patient();
+            Open(patient, Docx, form =>
             {
                 stages = (Field<CheckedComboBoxEdit>(form, "ccbStage").EditValue as List<object>).Count;
                 var edit = (DevExpress.XtraRichEdit.RichEditControl)Field<GroupControl>(form, "groupPreview").Controls[0];
@@ -267,6 +268,10 @@ namespace QuanoVio.Tests
             Assert.Equal(2, stages);
             Assert.Contains(Name, shown);
             Assert.Contains("check before", shown);
+
+            // The PDF format previews the deck's pages (landscape, in the wide preview).
+            Open(patient, Pdf, form => pages = Field<DevExpress.XtraPdfViewer.PdfViewer>(form, "pdfViewer").Controls[0].Controls.Count);
+            Assert.True(pages > 1);
         }
 
         [Fact]
