@@ -30,6 +30,7 @@ using QuanoVio.CephNex.EntityVO.UserDefine;
 using QuanoVio.CephNex.ImpSqlSugar.Sync;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephNex.SqlSuagr;
+using QuanoVio.CephPro;
 using QuanoVio.CephPro.BaseUI;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.ConfigurationUI;
@@ -513,6 +514,37 @@ namespace QuanoVio.Tests
                 Assert.Equal(90f, float.Parse(rows["SNA"]), 1);
                 Assert.Equal(70f, float.Parse(rows["S-N"]), 1);
             }
+        }
+
+        [Fact]
+        public void TheQrSortFilesThePicturesAfterASheetUnderThePatientOfItsCode()
+        {
+            ProgramMapper.Ensure();
+            Start();
+            string patientId = NewPatient("Q001");
+            GlobalConfig.GetInstance(false).SystemConfig.ServerImagePath = Path.Combine(folder, "images");
+            Directory.CreateDirectory(Path.Combine(folder, "batch"));
+            string before = Png("batch/before.png", 50), first = Png("batch/first.png", 60), second = Png("batch/second.png", 70);
+            // The sheet: a page with the patient's code in a corner.
+            string sheet = Path.Combine(folder, "batch", "sheet.png");
+            using (var page = new Bitmap(620, 880))
+            using (var code = new ZXing.BarcodeWriter { Format = ZXing.BarcodeFormat.QR_CODE, Options = { Width = 150, Height = 150 } }.Write("Q001"))
+            {
+                using (var g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(code, 420, 60);
+                }
+                page.Save(sheet, ImageFormat.Png);
+            }
+            // The batch is sorted by the pictures' dates: one before the sheet (no patient), the sheet, two after it.
+            var files = new[] { before, sheet, first, second };
+            for (int i = 0; i < files.Length; i++) File.SetLastWriteTime(files[i], DateTime.Now.AddMinutes(i - 10));
+
+            MainFormBusinessLogic.Instance.QRLoad(Path.Combine(folder, "batch"), "-2");
+
+            var filed = Ok(FileInfoService.GetImagesByPatientID(patientId));
+            Assert.Equal(new[] { File.ReadAllBytes(first), File.ReadAllBytes(second) }, filed.Select(f => File.ReadAllBytes(f.Path)).OrderBy(b => b.Length));
         }
 
         private class FileRows : DataBaseContext<TordaVan.Entity.FileInfo>

@@ -803,6 +803,8 @@ namespace QuanoVio.CephPro
                         imageinfo.FileIpsExpansionVO.Is3d = false;
                         imageinfo.FileIpsExpansionVO.HistoryPath = string.Empty;
                         imageinfo.Md5 = ImageUtils.GetHashString(folder);
+                        imageinfo.Filename = Path.GetFileName(folder);
+                        imageinfo.Expand = Path.GetExtension(folder);
                     }
                     imageList.Add(imageinfo);
                     ShowMsgAction?.Invoke($@"{progress++}/{total},图像: {folder}检测完成,");
