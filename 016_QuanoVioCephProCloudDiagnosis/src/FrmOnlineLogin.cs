@@ -7,7 +7,7 @@ using QuanoVio.CephPro.Entity.Online;
 namespace QuanoVio.CephPro.CloudDiagnosis
 {
     /// <summary>
-    /// 云会诊用户登录（OnlineHelper.Login）：登录成功返回 OK；没有帐号的可打开注册窗口。
+    /// 云会诊用户登录（OnlineHelper.Login）：登录成功连上推送、取回未下载的消息并返回 OK；没有帐号的可打开注册窗口。
     /// </summary>
     public partial class FrmOnlineLogin : XtraForm
     {
@@ -33,6 +33,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis
             btnLogin.Enabled = true;
             if (response.LoginStatus == LoginStatusEnum.LoginSuccess)
             {
+                // As registration does: the hub with this user's token, and what came while signed out.
+                OnlineHelper.StartSocketService();
+                OnlineHelper.GetUnDownloadedData();
                 DialogResult = DialogResult.OK;
                 return;
             }

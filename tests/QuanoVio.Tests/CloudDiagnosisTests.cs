@@ -15,6 +15,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Tile;
 using DevExpress.XtraTab;
+using Microsoft.AspNetCore.SignalR.Client;
 using Newtonsoft.Json.Linq;
 using QuanoVio.CephNex.Common.Constant;
 using QuanoVio.CephNex.Common.Helper;
@@ -97,6 +98,7 @@ namespace QuanoVio.Tests
         public override void Dispose()
         {
             timers.ForEach(t => t.Dispose());
+            OnlineHelper.StopSocketService();
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             base.Dispose();
         }
@@ -341,6 +343,41 @@ namespace QuanoVio.Tests
             var expert = new OnlineUserAdapter().GetAuthenticatedExperts().Single();
             Assert.Equal(Expert, expert.OnLineUserId);
             Assert.Equal("Expert Demo", expert.RealName);
+        }
+
+        /// <summary>The login window (FrmOnlineLogin) filled and its button pressed.</summary>
+        private void SignInThroughTheLoginWindow(string phone, string password)
+        {
+            var form = Shown(new FrmOnlineLogin());
+            Field<TextEdit>(form, "teUserName").Text = phone;
+            Field<TextEdit>(form, "tePassword").Text = password;
+            Click(form, "btnLogin_Click");
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+
+        private static HubConnection Hub() => (HubConnection)typeof(OnlineHelper).GetField("_hubProxy", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        [Fact]
+        public void ASignInThroughTheLoginWindowPullsWhatCameWhileSignedOutAndTakesPushesUntilTheNextSignIn()
+        {
+            var doctorToken = CloudToken(DoctorPhone, DoctorPassword);
+            var pending = (string)AskOnTheCloud(doctorToken, "Away", "Crossbite?")["ID"];
+
+            SignInThroughTheLoginWindow(ExpertPhone, ExpertPassword);
+
+            WaitFor(() => new OnlineImageAdapter().GetImagesByQuestionID(pending).Count == 1);
+            WaitFor(() => !(server.Stored("unread")[Expert.ToString()] ?? new JArray()).Any(u => (string)u["qaId"] == pending));
+            var expertHub = Hub();
+            WaitFor(() => expertHub.State == HubConnectionState.Connected);
+            // The hub adds the connection to the expert's group just after it starts.
+            Thread.Sleep(1500);
+            var pushed = (string)AskOnTheCloud(doctorToken, "Here", "Overbite?")["ID"];
+            WaitFor(() => new OnlineImageAdapter().GetImagesByQuestionID(pushed).Count == 1);
+
+            // Another user's sign-in leaves no connection of the expert's.
+            SignInThroughTheLoginWindow(DoctorPhone, DoctorPassword);
+            WaitFor(() => expertHub.State == HubConnectionState.Disconnected);
+            Assert.NotSame(expertHub, Hub());
         }
 
         /// <summary>A patient of the data layer with a first visit holding a lateral cephalogram, a face photo and an intraoral photo.</summary>

@@ -31,8 +31,12 @@ using QuanoVio.CephNex.ImpSqlSugar.Sync;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephNex.SqlSuagr;
 using QuanoVio.CephPro.BaseUI;
+using QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm;
 using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.ConfigurationUI;
+using QuanoVio.CephPro.DBRecordLib;
+using QuanoVio.CephPro.DBRecordLib.OnlineAdapter;
+using QuanoVio.CephPro.Entity;
 using QuanoVio.CephPro.Entity.MeasurementMethods;
 using QuanoVio.CephPro.Entity.PatientManage;
 using QuanoVio.CephPro.IPRS.MainWindow;
@@ -392,6 +396,39 @@ namespace QuanoVio.Tests
             Assert.Equal(MD5Helper.MD5File(history), saved.Md5);
             Assert.Equal(softLine, saved.AutoSoftline);
             Assert.Equal(Color.FromArgb(255, 0, 128, 255).ToArgb(), saved.HistoryColor.ToArgb());
+        }
+
+        [Fact]
+        public void AQuestionsCephalogramOpensIn2DWithItsPatientTracingAndSoftLineAsTheCloudPatient()
+        {
+            var form = Start();
+            // A question in the cloud consultation's local store, its lateral cephalogram with a tracing and a soft line.
+            using (var db = new SQliteDbContext()) db.Database.Initialize(true);
+            var question = new OnlineQuestion
+            {
+                ID = Guid.NewGuid().ToString(), RecordID = Guid.NewGuid().ToString(), Phase = PhaseEnum.Before, VisitTime = DateTime.Today,
+                RefPatient = new OnlinePatient { ID = Guid.NewGuid().ToString(), Code = "Q001", Name = "李四" }
+            };
+            var ceph = new OnlineImage
+            {
+                ID = Guid.NewGuid().ToString(), QuestionID = question.ID, ImageType = ImageTypeEnum.LateralHead, DataType = FileGroup.Image, CreateTime = DateTime.Now,
+                ImagePath = Png("ceph.png"), Thumbnail = Png("thumbnail.png"), HistoryPath = History(("S", 0, 0)), AutoSoftline = History(("Sn", 5, 5))
+            };
+            new OnlineImageAdapter().CreateImages(new List<OnlineImage> { ceph });
+            var cloud = Field<CloudDiagnosisControl>(form, "cloudControl");
+            cloud.SetPatients();
+            var stage = Field<TreatmentStageControl>(cloud, "questionControl");
+            stage.SetQuestionInfo(question, 0);
+            var xrays = Field<ImageDisplayControl>(stage, "imageDisplayControl1");
+
+            Call(xrays, "PictureEdit_MouseDoubleClick", Field<PictureEdit>(xrays, "peLateralHead"), new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+
+            Assert.Equal("xtp2DImage", Field<XtraTabControl>(form, "MainTabControl").SelectedTabPage.Name);
+            Assert.Equal(ceph.ImagePath, Field<Ceph2DContainer>(form, "ceph2DControl").CurrentImage.Path);
+            Assert.Equal("李四", Field<PatientVO>(form, "currentPatient").PatientName);
+            Assert.Equal(ceph.HistoryPath, Field<string>(form, "currentHistoryPath"));
+            Assert.Equal(ceph.AutoSoftline, Field<string>(form, "currentAutoSoftline"));
+            Assert.False(GlobalConfig.GetInstance(false).IsOpenFromBase);
         }
 
         [Fact]

@@ -281,7 +281,7 @@ namespace MainForm
             config.OnlineUserId = 0;
             config.AccessToken = string.Empty;
             config.EncryptedAccessToken = string.Empty;
-
+            QuanoVio.CephPro.CloudDiagnosis.WebApi.OnlineHelper.StopSocketService();
         }
 
         private void btnRenewal_ItemPress(object sender, ItemClickEventArgs e)

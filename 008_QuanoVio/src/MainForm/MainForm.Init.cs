@@ -907,11 +907,34 @@ namespace MainForm
             return control;
         }
 
+        /// <summary>
+        /// 云会诊：问题或回复里的 X 线片在 2D 页打开；收到的提问、回复和审核结果以提示框告知。
+        /// </summary>
         private QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm.CloudDiagnosisControl InitCloudControl()
         {
             var control = new QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm.CloudDiagnosisControl { Dock = DockStyle.Fill };
+            control.OpenCephalometricsAction = OpenCloudImage;
+            control.OpenCephPanoramaAction = patient => OpenCloudImage(patient, null, string.Empty, string.Empty);
+            QuanoVio.CephPro.CloudDiagnosis.WebApi.OnlineHelper.CloudMessageAction = (message, type, state, id) => ShowAlertMessage(I18N.I18N._("提示"), message);
+            QuanoVio.CephPro.CloudDiagnosis.WebApi.OnlineHelper.NotifyMessageAction = (message, type) => ShowAlertMessage(I18N.I18N._("提示"), message);
             xtpCloud.Controls.Add(control);
             return control;
+        }
+
+        /// <summary>
+        /// 云会诊的影像在 2D 页打开（病人只带问题的一个阶段、这一张影像），病人、描迹和软组织线记为当前云会诊病人，
+        /// 离开时由 CoverLocalHistory 问是否写回本地；先处理上一个云会诊病人。
+        /// </summary>
+        private void OpenCloudImage(PatientVO patient, string imagePath, string historyPath, string autoSoftline)
+        {
+            CoverLocalHistory();
+            config.IsOpenFromBase = false;
+            currentPatient = patient;
+            currentHistoryPath = historyPath;
+            currentAutoSoftline = autoSoftline;
+            MainTabControl.Focus();
+            MainTabControl.SelectedTabPage = xtp2DImage;
+            ceph2DControl.OpenCephPage(patient);
         }
 
         /// <summary>

@@ -636,10 +636,13 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
         {
             try
             {
+                // One connection at a time: the previous user's is closed, so it no longer takes
+                // that user's messages.
+                StopSocketService();
                 // The encrypted token is sent in the query string, so Login or LoginSession must
                 // have run first to fill it. An empty token yields a URL with no query.
                 var queryString = GetQueryString(config.EncryptedAccessToken);
-                _hubProxy = new HubConnectionBuilder()
+                var connection = _hubProxy = new HubConnectionBuilder()
                     .WithUrl(SocketUrl + queryString)
                     .Build();
                 // The handlers are registered before StartAsync, so no message that arrives right
@@ -666,6 +669,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                 int count = 0;
                 _hubProxy.Closed += async (error) =>
                 {
+                    // A connection closed by StopSocketService stays closed.
+                    if (connection != _hubProxy)
+                    {
+                        return;
+                    }
                     // Waits a random 0 to 4 whole seconds before reconnecting. Many clients
                     // dropped at the same moment therefore do not all reconnect at once. If
                     // StartAsync throws here, nothing catches it and no later retry is scheduled.
@@ -680,6 +688,16 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
             {
                 logger.Error(ex, "socket服务启动异常");
             }
+        }
+
+        /// <summary>
+        /// Closes the hub connection of the user signed in until now (sign-out, or another sign-in).
+        /// </summary>
+        public static void StopSocketService()
+        {
+            var connection = _hubProxy;
+            _hubProxy = null;
+            connection?.StopAsync();
         }
 
         /// <summary>
