@@ -489,6 +489,31 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void SmartImportTakesAFolderLaidOutByTheRulesAsItsPatient()
+        {
+            var form = Start();
+            GlobalConfig.GetInstance(false).SystemConfig.ServerImagePath = Path.Combine(folder, "images");
+            // rules.txt: the chosen folder is <Name>_<ID>; its pictures lie anywhere below it.
+            string chosen = Directory.CreateDirectory(Path.Combine(folder, "smart", "李四_B001", "face")).Parent.FullName;
+            File.Move(Png("front.png"), Path.Combine(chosen, "face", "front.png"));
+            var dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            OnDialogs(dialog =>
+            {
+                var browser = (FolderBrowserDialog)dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, chosen);
+                dialog.DialogResult = DialogResult.OK;
+            });
+
+            Field<PatientControl>(form, "patientControl").BatchImportPatientAction();
+
+            var patient = Ok(PatientService.GetPatientByCode("B001")).Single();
+            Assert.Equal("李四", patient.PatientName);
+            var image = Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single();
+            Assert.Equal(File.ReadAllBytes(Path.Combine(chosen, "face", "front.png")), File.ReadAllBytes(image.Path));
+            Assert.NotEmpty(Ok(StageService.GetRecords(patient.Id)));
+        }
+
+        [Fact]
         public void MeasurementResultsExportToAnExcelFileWithTheItems()
         {
             var form = Start();

@@ -845,8 +845,24 @@ namespace MainForm
             patientControl.GetMeasurementImageEvenHandler = GetMeasurementImage;
             patientControl.GetMeasurementItemData = GetItemDict;
             patientControl.ShowAlertMessage = ShowAlertMessage;
+            patientControl.BatchImportPatientAction = BatchImportPatient;
             xtpPatientData.Controls.Add(patientControl);
             QuanoVio.CephPro.MainFormBusinessLogic.Instance.RefreshResult = () => patientControl.BeginInvoke(new Action(patientControl.BindGridMain));
+        }
+
+        /// <summary>
+        /// 智能导入：所选文件夹按规则（rules.txt）导入患者，再按二维码分隔页分选影像，然后刷新患者列表。
+        /// </summary>
+        private void BatchImportPatient()
+        {
+            using (var dialog = new FolderBrowserDialog())
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                QuanoVio.CephPro.MainFormBusinessLogic.Instance.CustomizeImportPatientDataByRulesLatest(dialog.SelectedPath);
+                QuanoVio.CephPro.MainFormBusinessLogic.Instance.QRLoad(dialog.SelectedPath, "-2");
+                patientControl.BindGridMain();
+            }
         }
 
         /// <summary>

@@ -630,7 +630,7 @@ namespace QuanoVio.CephPro
         {
             List<Rule> ruleList = rulesSingleton2.RuleList.OrderBy(r => r.MenuLevel).ToList();
             //将rootPath替换为空
-            string[] levels = path.Replace(rootPath, "").Trim('\\').Split('\\');
+            string[] levels = path.Replace(rootPath, "").Trim('\\', '/').Split('\\', '/');
             //日期初始化
             patient.Tegistrationtime = DateTime.Now;
             patient.Visittime = DateTime.Now;
@@ -715,6 +715,7 @@ namespace QuanoVio.CephPro
                                 var stage = new StageVO
                                 {
                                     PatientId = patient.Id,
+                                    Name = DateTime.Now.ToString("yyyy-MM-dd"),
                                     VisitTime = DateTime.Now,
                                     StageType = PhaseEnum.None.GetHashCode()
                                 };
