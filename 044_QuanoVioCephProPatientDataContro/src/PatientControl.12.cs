@@ -140,11 +140,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 // have a valid stage selected.
                                 stage = recordList[currentRecordIndex];
                                 //CT
-                                if (fileGroup == Entity.PatientManage.FileGroup.RawImage)
+                                if (fileGroup == Entity.PatientManage.FileGroup.RawImage || fileGroup == Entity.PatientManage.FileGroup.DCM)
                                 {
-                                    // Modality is compared case-insensitively. Raw images default
-                                    // to Volume unless the modality is CT, and only CT is stored
-                                    // as Image.
+                                    // Modality is compared case-insensitively. Raw data and DICOM
+                                    // default to Volume (a picture) unless the modality is CT, and
+                                    // only CT is stored as Image (3D data).
                                     if (modality.ToUpper() == "CT")
                                     {
                                         imageTypeEnum = ImageTypeEnum.CT;

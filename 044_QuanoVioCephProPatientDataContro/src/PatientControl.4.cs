@@ -345,7 +345,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                                 DataSource = ((int)DataSourceEnum.OldClient).ToString(),
                                                 Createtime = time,
                                                 Md5 = ImageUtils.GetHashString(thumbPath),
-                                                Expand = header.FileExpand?.ToUpper(),
+                                                Expand = header.FileExpand?.ToUpper() ?? string.Empty,
                                                 PatientId = id,
                                                 StageId = recordId,
                                                 FileIpsExpansionVO=new FileIpsExpansionVO()

@@ -79,3 +79,66 @@ namespace QuanoVio.Tests
         }
     }
 }
+
+namespace QuanoVio.Tests
+{
+    /// <summary>Scanner data in a folder of its own, as a scanner writes it, of the patient 张三 (P001).</summary>
+    internal static class ScanData
+    {
+        /// <summary>A DICOM series of one study (8x8 slices) of the modality given.</summary>
+        public static string Series(string dir, string study, int slices, string modality = "CT")
+        {
+            Directory.CreateDirectory(dir);
+            var series = Dicom.DicomUID.Generate().UID;
+            for (int n = 0; n < slices; n++)
+            {
+                var dataset = new Dicom.DicomDataset();
+                dataset.Add(Dicom.DicomTag.SOPClassUID, Dicom.DicomUID.CTImageStorage.UID);
+                dataset.Add(Dicom.DicomTag.SOPInstanceUID, Dicom.DicomUID.Generate().UID);
+                dataset.Add(Dicom.DicomTag.StudyInstanceUID, study);
+                dataset.Add(Dicom.DicomTag.SeriesInstanceUID, series);
+                dataset.Add(Dicom.DicomTag.Modality, modality);
+                dataset.Add(Dicom.DicomTag.PatientName, "Zhang^San");
+                dataset.Add(Dicom.DicomTag.PatientID, "P001");
+                dataset.Add(Dicom.DicomTag.StudyDate, "20210305");
+                dataset.Add(Dicom.DicomTag.StudyTime, "101530");
+                dataset.Add(Dicom.DicomTag.InstanceNumber, n + 1);
+                dataset.Add(Dicom.DicomTag.ImagePositionPatient, 0m, 0m, (decimal)n);
+                dataset.Add(Dicom.DicomTag.PixelSpacing, 0.5m, 0.5m);
+                dataset.Add(Dicom.DicomTag.Rows, (ushort)8);
+                dataset.Add(Dicom.DicomTag.Columns, (ushort)8);
+                dataset.Add(Dicom.DicomTag.BitsAllocated, (ushort)16);
+                dataset.Add(Dicom.DicomTag.BitsStored, (ushort)16);
+                dataset.Add(Dicom.DicomTag.HighBit, (ushort)15);
+                dataset.Add(Dicom.DicomTag.PixelRepresentation, (ushort)1);
+                dataset.Add(Dicom.DicomTag.SamplesPerPixel, (ushort)1);
+                dataset.Add(Dicom.DicomTag.PhotometricInterpretation, "MONOCHROME2");
+                var pixels = Enumerable.Range(0, 64).SelectMany(i => BitConverter.GetBytes((short)(i * 10 + n))).ToArray();
+                dataset.AddOrUpdatePixelData(Dicom.DicomVR.OW, new Dicom.IO.Buffer.MemoryByteBuffer(pixels));
+                new Dicom.DicomFile(dataset).Save(Path.Combine(dir, (n + 1) + ".dcm"));
+            }
+            return dir;
+        }
+
+        /// <summary>Raw data (8x6 pixels, nz slices) with its header.xml: a cephalogram or a CT volume by its scan type.</summary>
+        public static string Raw(string dir, QuanoVio.Interface.DataType.ScsDpc.GeneralScanType scan, int nz)
+        {
+            Directory.CreateDirectory(dir);
+            var header = new QuanoVio.Interface.LvImageFormat.LvImageHeader
+            {
+                CheckTime = new DateTime(2021, 3, 5, 10, 15, 30),
+                ScanType = scan,
+                PixelDataType = QuanoVio.Interface.LvImageFormat.LvImageDataType.UnsignedInt16,
+                nx = 8, ny = 6, nz = nz, dx = 0.5f, dy = 0.5f, dz = 0.5f,
+                DataFiles = { new QuanoVio.Interface.LvImageFormat.LvDataFile { FileName = "single.raw" } }
+            };
+            header.PatientInfo.PatientName = "张三";
+            header.PatientInfo.PatientUID = "P001";
+            header.PatientInfo.PatientIsMale = true;
+            using (var stream = File.Create(Path.Combine(dir, "header.xml"))) new System.Xml.Serialization.XmlSerializer(header.GetType()).Serialize(stream, header);
+            using (var writer = new BinaryWriter(File.Create(Path.Combine(dir, "single.raw"))))
+                for (int i = 0; i < 48 * nz; i++) writer.Write((ushort)(1000 + i * 20));
+            return dir;
+        }
+    }
+}

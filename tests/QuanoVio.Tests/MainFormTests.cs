@@ -418,7 +418,7 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
-        public void ACtFolderOpensInThe3DTab()
+        public void ARawDataSetAndADicomSeriesOpenInThe3DTab()
         {
             var form = Start();
             string patientId = NewPatient("T001"), stageId = NewStage(patientId, "Start");
@@ -434,7 +434,7 @@ namespace QuanoVio.Tests
                 for (ushort v = 0; v < 24; v++) writer.Write((ushort)(1000 + v * 10));
             var file = new FileInfoVO
             {
-                PatientId = patientId, StageId = stageId, Path = ct, Filename = "ct", Md5 = "ct", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.SCS, Createtime = DateTime.Today,
+                PatientId = patientId, StageId = stageId, Path = ct, Filename = "ct", Md5 = "ct", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.Raw, Createtime = DateTime.Today,
                 FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = true, HistoryPath = "", Voltage = 90, Current = 8 }
             };
             file.Id = Ok(FileInfoService.CreateImage(file, false));
@@ -446,6 +446,16 @@ namespace QuanoVio.Tests
             Assert.Equal(new uint[] { 4, 3, 2 }, view.Image.ImageSize);
             Assert.Equal("张三", view.Image.PatientName);
             Assert.Equal(new Size(4, 3), view.ShownSlice.Size);
+
+            // A DICOM series, as the imports file it.
+            file = new FileInfoVO
+            {
+                PatientId = patientId, StageId = stageId, Path = ScanData.Series(Path.Combine(folder, "series"), "1.2.3", 2), Filename = "series", Md5 = "series", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.DCM, Createtime = DateTime.Today,
+                FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = true, HistoryPath = "" }
+            };
+            file.Id = Ok(FileInfoService.CreateImage(file, false));
+            Field<PatientControl>(form, "patientControl").OpenImageAction(Opened(patientId, stageId, file), null);
+            Assert.Equal(new uint[] { 8, 8, 2 }, Field<IPRS3DContainer>(form, "iprs3DControl").Image.ImageSize);
         }
 
         [Fact]

@@ -235,6 +235,63 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void FolderImportFilesACtSeriesAndARawVolumeAs3dDataAndAnOtImageAsAPicture()
+        {
+            config.SystemConfig.ServerImagePath = Path.Combine(folder, "Images");
+            var source = Path.Combine(folder, "source");
+            ScanData.Series(Path.Combine(source, "ct"), "1.2.3", 3);
+            ScanData.Series(Path.Combine(source, "ot"), "1.2.4", 1, "OT");
+            ScanData.Raw(Path.Combine(source, "raw"), QuanoVio.Interface.DataType.ScsDpc.GeneralScanType.CTScan, 2);
+            Open(0);
+            // The organisation the patients are filed under, then the folder (Mono's dialog: its form's owner is the dialog).
+            var dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            OnForm<FrmChoiseOrganInfo>(organ =>
+            {
+                typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty });
+                OnForm<Form>(dialog =>
+                {
+                    var browser = (FolderBrowserDialog)dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, source);
+                    dialog.DialogResult = DialogResult.OK;
+                });
+            });
+
+            control.btnLoadDatafromXmls_Click(null, EventArgs.Empty);
+
+            var files = Ok(FileInfoService.GetImagesByPatientID(Ok(PatientService.GetPatientByCode("P001")).Single().Id));
+            Assert.Equal(3, files.Count);
+            var ct = files.Single(f => f.Expand == "CT");
+            Assert.Equal((int)FileGroup.DCM, ct.FileGroup);
+            Assert.True(ct.FileIpsExpansionVO.Is3d);
+            Assert.True(Directory.GetFiles(ct.Path, "*.dcm").Length == 3 && File.Exists(ct.Thumbnail));
+            var raw = files.Single(f => f.FileGroup == (int)FileGroup.Raw);
+            Assert.True(raw.FileIpsExpansionVO.Is3d);
+            Assert.True(File.Exists(Path.Combine(raw.Path, "header.xml")));
+            var picture = files.Single(f => f.Id != ct.Id && f.Id != raw.Id);
+            Assert.False(picture.FileIpsExpansionVO.Is3d);
+            Assert.Equal((int)FileGroup.DCM, picture.FileGroup);
+        }
+
+        [Fact]
+        public void ADicomCtSeriesAddedOnAStageIsFiledAs3dDataWithItsThumbnail()
+        {
+            var id = NewPatient("P001", "张三");
+            NewStage(id, "治疗前", 1);
+            Open(1);
+            Select("张三");
+            Wait(() => Field<List<StageVO>>("recordList")?.Count == 1);
+            var ct = ScanData.Series(Path.Combine(folder, "ct"), "1.2.3", 3);
+
+            Call("ImportImageDataHandle", new List<string> { Path.Combine(ct, "1.dcm") });
+
+            var file = Ok(FileInfoService.GetImagesByPatientID(id)).Single();
+            Assert.True(file.FileIpsExpansionVO.Is3d);
+            Assert.Equal(ct, file.Path);
+            Assert.Equal(Path.Combine(ct, "thumbnail.jpg"), file.Thumbnail);
+            Assert.True(File.Exists(file.Thumbnail));
+        }
+
+        [Fact]
         public void ShowsTheCloudSpaceOfAnUnpaidUser()
         {
             Open(0);

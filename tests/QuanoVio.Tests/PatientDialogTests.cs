@@ -148,60 +148,10 @@ namespace QuanoVio.Tests
         }
 
         /// <summary>A CT series of one study (8x8 slices) in its own folder, as a scanner writes it.</summary>
-        private string DicomSeries(string folderName, string study, int slices)
-        {
-            var dir = Directory.CreateDirectory(Path.Combine(folder, "source", folderName)).FullName;
-            var series = Dicom.DicomUID.Generate().UID;
-            for (int n = 0; n < slices; n++)
-            {
-                var dataset = new Dicom.DicomDataset();
-                dataset.Add(Dicom.DicomTag.SOPClassUID, Dicom.DicomUID.CTImageStorage.UID);
-                dataset.Add(Dicom.DicomTag.SOPInstanceUID, Dicom.DicomUID.Generate().UID);
-                dataset.Add(Dicom.DicomTag.StudyInstanceUID, study);
-                dataset.Add(Dicom.DicomTag.SeriesInstanceUID, series);
-                dataset.Add(Dicom.DicomTag.Modality, "CT");
-                dataset.Add(Dicom.DicomTag.PatientName, "Zhang^San");
-                dataset.Add(Dicom.DicomTag.PatientID, "P001");
-                dataset.Add(Dicom.DicomTag.StudyDate, "20210305");
-                dataset.Add(Dicom.DicomTag.StudyTime, "101530");
-                dataset.Add(Dicom.DicomTag.InstanceNumber, n + 1);
-                dataset.Add(Dicom.DicomTag.ImagePositionPatient, 0m, 0m, (decimal)n);
-                dataset.Add(Dicom.DicomTag.PixelSpacing, 0.5m, 0.5m);
-                dataset.Add(Dicom.DicomTag.Rows, (ushort)8);
-                dataset.Add(Dicom.DicomTag.Columns, (ushort)8);
-                dataset.Add(Dicom.DicomTag.BitsAllocated, (ushort)16);
-                dataset.Add(Dicom.DicomTag.BitsStored, (ushort)16);
-                dataset.Add(Dicom.DicomTag.HighBit, (ushort)15);
-                dataset.Add(Dicom.DicomTag.PixelRepresentation, (ushort)1);
-                dataset.Add(Dicom.DicomTag.SamplesPerPixel, (ushort)1);
-                dataset.Add(Dicom.DicomTag.PhotometricInterpretation, "MONOCHROME2");
-                var pixels = Enumerable.Range(0, 64).SelectMany(i => BitConverter.GetBytes((short)(i * 10 + n))).ToArray();
-                dataset.AddOrUpdatePixelData(Dicom.DicomVR.OW, new Dicom.IO.Buffer.MemoryByteBuffer(pixels));
-                new Dicom.DicomFile(dataset).Save(Path.Combine(dir, (n + 1) + ".dcm"));
-            }
-            return dir;
-        }
+        private string DicomSeries(string folderName, string study, int slices) => ScanData.Series(Path.Combine(folder, "source", folderName), study, slices);
 
         /// <summary>A lateral cephalogram as raw data with its header.xml in its own folder.</summary>
-        private string RawCeph(string folderName)
-        {
-            var dir = Directory.CreateDirectory(Path.Combine(folder, "source", folderName)).FullName;
-            var header = new QuanoVio.Interface.LvImageFormat.LvImageHeader
-            {
-                CheckTime = new DateTime(2021, 3, 5, 10, 15, 30),
-                ScanType = QuanoVio.Interface.DataType.ScsDpc.GeneralScanType.CephLateral,
-                PixelDataType = QuanoVio.Interface.LvImageFormat.LvImageDataType.UnsignedInt16,
-                nx = 8, ny = 6, nz = 1, dx = 0.5f, dy = 0.5f, dz = 0.5f,
-                DataFiles = { new QuanoVio.Interface.LvImageFormat.LvDataFile { FileName = "single.raw" } }
-            };
-            header.PatientInfo.PatientName = "张三";
-            header.PatientInfo.PatientUID = "P001";
-            header.PatientInfo.PatientIsMale = true;
-            using (var stream = File.Create(Path.Combine(dir, "header.xml"))) new System.Xml.Serialization.XmlSerializer(header.GetType()).Serialize(stream, header);
-            using (var writer = new BinaryWriter(File.Create(Path.Combine(dir, "single.raw"))))
-                for (int i = 0; i < 48; i++) writer.Write((ushort)(1000 + i * 20));
-            return dir;
-        }
+        private string RawCeph(string folderName) => ScanData.Raw(Path.Combine(folder, "source", folderName), QuanoVio.Interface.DataType.ScsDpc.GeneralScanType.CephLateral, 1);
 
         /// <summary>The tags of the tag form, by their group's name.</summary>
         private static IEnumerable<UcLabelOpe> Tags(FrmPatientLabelOpe form, string group) =>
@@ -366,7 +316,7 @@ namespace QuanoVio.Tests
         public void ImageIsMosaickedInTheImageEditorOfItsStage()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
-            var image = NewImage(stageId, "photo.png", ImageTypeEnum.Other, 400, 300);
+            var image = NewImage(stageId, "photo.png", ImageTypeEnum.Face, 400, 300);
             var form = OpenStages(stageId);
             var tile = Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First(t => t.CephProImage?.Id == image.Id);
 

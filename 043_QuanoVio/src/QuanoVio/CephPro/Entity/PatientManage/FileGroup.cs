@@ -106,15 +106,24 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         Cephalometry = 107,
         CommonFile = 108,
         Data = 109,
-        DcmSeries = 110,
-        DcmSeriesDirect = 111,
+        /// <summary>
+        /// A DICOM series, as the imports file it.
+        /// </summary>
+        DcmSeries = DCM,
+        DcmSeriesDirect = DCM,
         DicomForm = 112,
-        DicomImage3D = 113,
+        /// <summary>
+        /// A volume kept as single.raw: raw data.
+        /// </summary>
+        DicomImage3D = RawImage,
         DicomThree = DicomImage,
         Doc = 115,
         EDS = 116,
         Empty = 117,
-        External = 118,
+        /// <summary>
+        /// DICOM data whose modality says what it is (CT: 3D data, OT: a picture), as the loader files it.
+        /// </summary>
+        External = DCM,
         FACEIPS = 119,
         Face = 120,
         Files = 121,
@@ -137,7 +146,10 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         Panoramic = 134,
         Prescription = 135,
         Process = 136,
-        SCS = 137,
+        /// <summary>
+        /// A raw data set (header.xml and its .raw files), as the imports file it.
+        /// </summary>
+        SCS = Raw,
         STIPS = 138,
         ServiceFile = 139,
         Teeth = 140,

@@ -70,14 +70,15 @@ namespace QuanoVio.CephPro.Entity.PatientManage
         STL扫描 = StlModel,
         [Description("其它")]
         其他图片 = Others,
-        PhotoAndImage = 14,
+        // The image editor's groups: photos (this version's face photos) and files (the unsorted).
+        PhotoAndImage = FacePicture,
         CBCT = 15,
         Raw = 16,
         Cache = 17,
         Ceph = 18,
         Document = 19,
         PanoX = 20,
-        FileAndFolder = 21,
+        FileAndFolder = Unclassified,
         患者端客户端发送消息 = 22,
         诊所文件 = 23,
 
