@@ -4,7 +4,7 @@ using System;
 namespace QuanoVio.CephNex.LocalEntity
 {
     /// <summary>
-    /// One row per image import. Loadtime is a non-nullable int and Createtime, Updatetime and
+    /// One row per image import. Loadtime is a non-nullable long (ticks) and Createtime, Updatetime and
     /// IsDelete are non-nullable value types, so an unset value is stored as 0 or DateTime.MinValue
     /// rather than null. Status is free text limited to varchar(100), so whoever writes it must
     /// match the exact strings that readers compare against.
@@ -36,7 +36,7 @@ namespace QuanoVio.CephNex.LocalEntity
         /// 导入时长
         /// </summary>
         [SugarColumn(ColumnName = "loadtime")]
-        public int Loadtime { get; set; }
+        public long Loadtime { get; set; }
         /// <summary>
         /// 状态(导入中，开启中，已开启)
         /// </summary>

@@ -524,6 +524,43 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void APictureCopiedIntoTheWatchedFolderIsImportedForThePatientItsFolderNames()
+        {
+            Start();
+            // rules.txt: a folder <Name>_<ID> in the watched one is the patient's.
+            string watched = Directory.CreateDirectory(Path.Combine(folder, "watched")).FullName;
+            string patientFolder = Directory.CreateDirectory(Path.Combine(watched, "王五_W001")).FullName;
+            var logic = QuanoVio.CephPro.MainFormBusinessLogic.Instance;
+            var refresh = logic.RefreshResult;
+            bool refreshed = false;
+            logic.RefreshResult = () => refreshed = true;
+            try
+            {
+                logic.InitializeFileListener(watched);
+                // The import asks for the organisation from its worker, in that thread's own loop.
+                ShownWindows.OnShown<FrmChoiseOrganInfo>(organ => organ.BeginInvoke(new Action(() =>
+                    typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty }))));
+                File.Copy(Png("front.png"), Path.Combine(patientFolder, "front.png"));
+
+                var waited = Stopwatch.StartNew();
+                while (!refreshed && waited.Elapsed < TimeSpan.FromSeconds(30))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                logic.CloseFileListener();
+                logic.RefreshResult = refresh;
+            }
+            var patient = Ok(PatientService.GetPatientByCode("W001")).Single();
+            Assert.Equal("王五", patient.PatientName);
+            Assert.Equal(Path.Combine(watched, "王五_W001", "front.png"), Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single().Path);
+            Assert.True(refreshed);
+        }
+
+        [Fact]
         public void MeasurementResultsExportToAnExcelFileWithTheItems()
         {
             var form = Start();

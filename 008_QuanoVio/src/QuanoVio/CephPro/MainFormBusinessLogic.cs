@@ -88,15 +88,17 @@ namespace QuanoVio.CephPro
             {
                 listenerServer.Stop();
                 listenerServer.Dispose();
+                listenerServer = null;
             }
         }
 
         protected void FileWatcher_Created(object sender, FileSystemEventArgs e)
         {
             var fi = new FileInfo(e.FullPath);
-            // Only files with the archive attribute set are taken, which filters out entries such
-            // as directories that the watcher also reports.
-            if ((fi.Attributes & FileAttributes.Archive) == FileAttributes.Archive)
+            // Only files with the archive attribute set (Windows) or none (Normal: a regular file
+            // under Mono) are taken, which filters out entries such as directories that the
+            // watcher also reports.
+            if ((fi.Attributes & (FileAttributes.Archive | FileAttributes.Normal)) != 0)
             {
                 if (fi.Extension.Equals(".jpg", StringComparison.OrdinalIgnoreCase) ||
                       fi.Extension.Equals(".jpeg", StringComparison.OrdinalIgnoreCase) ||
@@ -258,7 +260,7 @@ namespace QuanoVio.CephPro
                 // The watched root is cut off the folder path and the rest split into one name per
                 // level. For root C:\in and folder C:\in\Zhang\001, levels is [Zhang, 001], so a
                 // rule with MenuLevel 1 is matched against 001.
-                var levels = folder.FolderPath.Substring(direcotry.Length).TrimStart('\\').Split('\\');
+                var levels = folder.FolderPath.Substring(direcotry.Length).TrimStart('\\', '/').Split('\\', '/');
                 var count = levels.Count();
                 var patient = new PatientVO
                 {
