@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace TelteRel
@@ -6,7 +8,8 @@ namespace TelteRel
     /// <summary>
     /// 进度窗体。The work runs on another thread while this form is shown modally: the worker sets
     /// Progress (0 to 1) and, when it is done, ToBeClosed. The form reads both on its timer, so the
-    /// worker needs no Invoke. Progress (or ProgressValue) reaching 1 also closes the form.
+    /// worker needs no Invoke. Progress (or ProgressValue) reaching 1 also closes the form, once
+    /// a message box shown over it is answered.
     /// </summary>
     public partial class LvProgressBar : XtraForm
     {
@@ -52,7 +55,8 @@ namespace TelteRel
         private void timer_Tick(object sender, EventArgs e)
         {
             progressBarControl.Position = (int)Math.Round(progress * 100);
-            if (toBeClosed)
+            // A question the work has shown over it is answered first.
+            if (toBeClosed && !Application.OpenForms.Cast<Form>().SkipWhile(f => f != this).Skip(1).Any(f => f.Modal && f.Visible))
             {
                 timer.Stop();
                 Close();

@@ -402,6 +402,34 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnotherPatientsSeriesIsImportedOnlyWhenTheQuestionAskedOverTheProgressIsAnsweredYes()
+        {
+            patient = NewPatient("P002", "李四");
+            var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
+            var ct = DicomSeries("ct", "1.2.3", 3);
+            var seen = new List<string>();
+            foreach (var answer in new[] { DialogResult.No, DialogResult.Yes })
+            {
+                // The dialog as the tab opens it, modally; the question comes from the import's worker.
+                OnForm<FrmAddTreatmentStageNew>(form =>
+                {
+                    ShownWindows.OnShown<Form>(box =>
+                    {
+                        seen.Add(answer + (box.InvokeRequired ? " asked on the worker" : ""));
+                        box.Controls.OfType<Button>().First(b => b.Text == answer.ToString()).PerformClick();
+                    }, f => f.Visible && f.Text == I18N.I18N._("警告"));
+                    Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Path.Combine(ct, "1.dcm") });
+                    seen.Add(form.Enabled && !Application.OpenForms.OfType<TelteRel.LvProgressBar>().Any() ? "progress closed" : "progress open");
+                    form.Close();
+                });
+                new FrmAddTreatmentStageNew(patient, false, stageId).ShowDialog();
+            }
+
+            Assert.Equal(new[] { "No", "progress closed", "Yes", "progress closed" }, seen);
+            Assert.True(Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single().FileIpsExpansionVO.Is3d);
+        }
+
+        [Fact]
         public void FolderScanFindsEachStudyOnceAndRawHeadersButNotTheFoldersLeftOut()
         {
             DicomSeries("ct", "1.2.3", 3);
