@@ -461,7 +461,7 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
-        public void ACtFolderOpensInThe3DTab()
+        public void ARawDataSetAndADicomSeriesOpenInThe3DTab()
         {
             var form = Start();
             string patientId = NewPatient("T001"), stageId = NewStage(patientId, "Start");
@@ -477,7 +477,7 @@ namespace QuanoVio.Tests
                 for (ushort v = 0; v < 24; v++) writer.Write((ushort)(1000 + v * 10));
             var file = new FileInfoVO
             {
-                PatientId = patientId, StageId = stageId, Path = ct, Filename = "ct", Md5 = "ct", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.SCS, Createtime = DateTime.Today,
+                PatientId = patientId, StageId = stageId, Path = ct, Filename = "ct", Md5 = "ct", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.Raw, Createtime = DateTime.Today,
                 FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = true, HistoryPath = "", Voltage = 90, Current = 8 }
             };
             file.Id = Ok(FileInfoService.CreateImage(file, false));
@@ -489,6 +489,16 @@ namespace QuanoVio.Tests
             Assert.Equal(new uint[] { 4, 3, 2 }, view.Image.ImageSize);
             Assert.Equal("张三", view.Image.PatientName);
             Assert.Equal(new Size(4, 3), view.ShownSlice.Size);
+
+            // A DICOM series, as the imports file it.
+            file = new FileInfoVO
+            {
+                PatientId = patientId, StageId = stageId, Path = ScanData.Series(Path.Combine(folder, "series"), "1.2.3", 2), Filename = "series", Md5 = "series", Thumbnail = ct, PhotingTime = DateTime.Today, Type = (int)ImageTypeEnum.Other, FileGroup = (int)FileGroup.DCM, Createtime = DateTime.Today,
+                FileIpsExpansionVO = new FileIpsExpansionVO { Is3d = true, HistoryPath = "" }
+            };
+            file.Id = Ok(FileInfoService.CreateImage(file, false));
+            Field<PatientControl>(form, "patientControl").OpenImageAction(Opened(patientId, stageId, file), null);
+            Assert.Equal(new uint[] { 8, 8, 2 }, Field<IPRS3DContainer>(form, "iprs3DControl").Image.ImageSize);
         }
 
         [Fact]
@@ -529,6 +539,68 @@ namespace QuanoVio.Tests
             var detached = Ok(FileInfoService.GetImageById(image.Id));
             Assert.Equal((int)ImageTypeEnum.Other, detached.Type);
             Assert.True(string.IsNullOrEmpty(detached.StageId));
+        }
+
+        [Fact]
+        public void SmartImportTakesAFolderLaidOutByTheRulesAsItsPatient()
+        {
+            var form = Start();
+            GlobalConfig.GetInstance(false).SystemConfig.ServerImagePath = Path.Combine(folder, "images");
+            // rules.txt: the chosen folder is <Name>_<ID>; its pictures lie anywhere below it.
+            string chosen = Directory.CreateDirectory(Path.Combine(folder, "smart", "李四_B001", "face")).Parent.FullName;
+            File.Move(Png("front.png"), Path.Combine(chosen, "face", "front.png"));
+            var dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            OnDialogs(dialog =>
+            {
+                var browser = (FolderBrowserDialog)dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, chosen);
+                dialog.DialogResult = DialogResult.OK;
+            });
+
+            Field<PatientControl>(form, "patientControl").BatchImportPatientAction();
+
+            var patient = Ok(PatientService.GetPatientByCode("B001")).Single();
+            Assert.Equal("李四", patient.PatientName);
+            var image = Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single();
+            Assert.Equal(File.ReadAllBytes(Path.Combine(chosen, "face", "front.png")), File.ReadAllBytes(image.Path));
+            Assert.NotEmpty(Ok(StageService.GetRecords(patient.Id)));
+        }
+
+        [Fact]
+        public void APictureCopiedIntoTheWatchedFolderIsImportedForThePatientItsFolderNames()
+        {
+            Start();
+            // rules.txt: a folder <Name>_<ID> in the watched one is the patient's.
+            string watched = Directory.CreateDirectory(Path.Combine(folder, "watched")).FullName;
+            string patientFolder = Directory.CreateDirectory(Path.Combine(watched, "王五_W001")).FullName;
+            var logic = QuanoVio.CephPro.MainFormBusinessLogic.Instance;
+            var refresh = logic.RefreshResult;
+            bool refreshed = false;
+            logic.RefreshResult = () => refreshed = true;
+            try
+            {
+                logic.InitializeFileListener(watched);
+                // The import asks for the organisation from its worker, in that thread's own loop.
+                ShownWindows.OnShown<FrmChoiseOrganInfo>(organ => organ.BeginInvoke(new Action(() =>
+                    typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty }))));
+                File.Copy(Png("front.png"), Path.Combine(patientFolder, "front.png"));
+
+                var waited = Stopwatch.StartNew();
+                while (!refreshed && waited.Elapsed < TimeSpan.FromSeconds(30))
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                logic.CloseFileListener();
+                logic.RefreshResult = refresh;
+            }
+            var patient = Ok(PatientService.GetPatientByCode("W001")).Single();
+            Assert.Equal("王五", patient.PatientName);
+            Assert.Equal(Path.Combine(watched, "王五_W001", "front.png"), Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single().Path);
+            Assert.True(refreshed);
         }
 
         [Fact]
