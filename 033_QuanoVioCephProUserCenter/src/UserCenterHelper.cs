@@ -1116,6 +1116,13 @@ namespace QuanoVio.CephPro.UserCenter
 
         public void ShowMemberRenewalReminder(string message)
         {
+            // The sync threads call this: the dialog is shown on the thread of the program's
+            // windows, and the caller waits until it is closed.
+            if (Application.OpenForms.Count > 0 && Application.OpenForms[0].InvokeRequired)
+            {
+                Application.OpenForms[0].Invoke(new Action(() => ShowMemberRenewalReminder(message)));
+                return;
+            }
             using (PayCenter.FrmRenewalReminder frmRenewal = new PayCenter.FrmRenewalReminder(message))
             {
                 frmRenewal.ShowDialog();
