@@ -78,4 +78,58 @@ namespace QuanoVio.Tests
             timer.Start();
         }
     }
+
+    /// <summary>The X server's mouse, moved and pressed by xdotool as a user's hand: the program gets the press,
+    /// the release and Control.MouseButtons between them as from a user.</summary>
+    internal static class UserMouse
+    {
+        /// <summary>Clicks (button 1 left, 3 right) at a point of a control, twice for a double-click.</summary>
+        public static void Click(System.Windows.Forms.Control control, System.Drawing.Point at, int button = 1, int clicks = 1)
+        {
+            var screen = control.PointToScreen(at);
+            using (var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
+                $"mousemove {screen.X} {screen.Y} click --repeat {clicks} --delay 80 {button}") { UseShellExecute = false }))
+                xdotool.WaitForExit();
+        }
+
+        /// <summary>Clicks a control in its middle.</summary>
+        public static void Click(System.Windows.Forms.Control control, int button = 1, int clicks = 1) =>
+            Click(control, new System.Drawing.Point(control.Width / 2, control.Height / 2), button, clicks);
+
+        /// <summary>Works the program's messages until done says so (or 20 seconds pass).</summary>
+        public static void Until(Func<bool> done)
+        {
+            var waited = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && waited.Elapsed < TimeSpan.FromSeconds(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Has show open a menu and clicks its item of that caption, until the menu is gone.</summary>
+        public static void ClickMenuItem(Action show, string caption)
+        {
+            var shown = new MenuShown();
+            System.Windows.Forms.Application.AddMessageFilter(shown);
+            show();
+            Until(() => shown.Menu != null);
+            System.Windows.Forms.Application.RemoveMessageFilter(shown);
+            var item = shown.Menu.Items.Cast<System.Windows.Forms.ToolStripItem>().First(i => i.Text == caption).Bounds;
+            Click(shown.Menu, new System.Drawing.Point(item.X + item.Width / 2, item.Y + item.Height / 2));
+            Until(() => shown.Menu.IsDisposed);
+        }
+
+        /// <summary>Finds the menu shown by its first message.</summary>
+        private class MenuShown : System.Windows.Forms.IMessageFilter
+        {
+            public System.Windows.Forms.ContextMenuStrip Menu;
+
+            public bool PreFilterMessage(ref System.Windows.Forms.Message m)
+            {
+                Menu = Menu ?? System.Windows.Forms.Control.FromHandle(m.HWnd) as System.Windows.Forms.ContextMenuStrip;
+                return false;
+            }
+        }
+    }
 }

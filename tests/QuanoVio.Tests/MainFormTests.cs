@@ -95,7 +95,6 @@ namespace QuanoVio.Tests
                 foreach (var name in new[] { "ProcessDataFunction", "ProcessFileFunction" })
                     typeof(SyncQueue).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(SyncQueue.GetInstance(), null);
             }
-            MouseState(MouseButtons.None);
             if (main != null)
             {
                 Field<Form>(main, "UserCenter").Dispose();
@@ -121,15 +120,13 @@ namespace QuanoVio.Tests
         private static object Call(object owner, string method, params object[] args) =>
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
 
-        /// <summary>Mono's idea of the mouse buttons held down (the bar items act on a left press only).</summary>
-        private static void MouseState(MouseButtons buttons) =>
-            typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("MouseState", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, buttons);
-
-        private static void Press(Main form, string item)
+        /// <summary>Opens the menu of a header button of the window (设置, 用户) and presses its item with the mouse
+        /// (the bar items act on a left press only).</summary>
+        private static void Press(Main form, string menu, string item)
         {
-            MouseState(MouseButtons.Left);
-            typeof(BarItem).GetMethod("PerformClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<BarItem>(form, item), null);
-            MouseState(MouseButtons.None);
+            var tabs = Field<XtraTabControl>(form, "MainTabControl");
+            var button = new DevExpress.XtraTab.ViewInfo.CustomHeaderButtonEventArgs(tabs.CustomHeaderButtons.Single(b => b.Caption == menu));
+            UserMouse.ClickMenuItem(() => Call(form, "MainTabControl_CustomHeaderButtonClick", tabs, button), Field<BarItem>(form, item).Caption);
         }
 
         /// <summary>Acts on the dialogs the code opens next, one action each, from inside their modal loops.</summary>
@@ -319,7 +316,7 @@ namespace QuanoVio.Tests
             foreach (var item in new[] { "buttonMethManager", "buttonUserManage", "buttonSetting", "barButtonAbout" })
             {
                 OnDialogs(item == "buttonSetting" ? (f => { opened.Add(f); f.DialogResult = DialogResult.Cancel; }) : keep);
-                Press(form, item);
+                Press(form, "设置", item);
             }
 
             Assert.IsType<FrmMeasurementMethod>(opened[0]);
@@ -337,7 +334,7 @@ namespace QuanoVio.Tests
             var shown = new List<string>();
             OnDialogs(box => box.DialogResult = DialogResult.OK, login => { shown.Add(login.GetType().Name); Assert.False(form.Visible); SignIn(login); });
 
-            Press(form, "buttonChangeUser");
+            Press(form, "用户", "buttonChangeUser");
 
             Assert.Equal(new[] { "FrmLogin" }, shown);
             Assert.True(form.Visible);

@@ -1,6 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraBars): bar items (buttons and sub-menus) and
-// their links in menus. A menu shows its items' links as menu items; a click raises the item's
-// ItemPress and ItemClick.
+// their links in menus. A menu shows its items' links as menu items; a press (mouse down) raises the
+// item's ItemPress, a click its ItemClick.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -42,13 +42,11 @@ namespace DevExpress.XtraBars
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public BarItemAppearances ItemInMenuAppearance { get; } = new BarItemAppearances();
 
-        /// <summary>Raises ItemPress and ItemClick, as a click on a link of the item does.</summary>
-        internal void PerformClick()
-        {
-            var e = new ItemClickEventArgs(this);
-            ItemPress?.Invoke(this, e);
-            ItemClick?.Invoke(this, e);
-        }
+        /// <summary>Raises ItemPress, as pressing a link of the item does.</summary>
+        internal void PerformPress() => ItemPress?.Invoke(this, new ItemClickEventArgs(this));
+
+        /// <summary>Raises ItemClick, as a click on a link of the item does.</summary>
+        internal void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
     }
 
     public class BarButtonItem : BarItem { }

@@ -74,7 +74,11 @@ namespace DevExpress.XtraBars
                 if (look.Options.UseFont && look.Font != null) menuItem.Font = look.Font;
                 if (look.Options.UseForeColor) menuItem.ForeColor = look.ForeColor;
                 if (item is BarSubItem sub) menuItem.DropDownItems.AddRange(BuildItems(sub.ItemLinks).ToArray());
-                else menuItem.Click += (s, e) => item.PerformClick();
+                else
+                {
+                    menuItem.MouseDown += (s, e) => item.PerformPress();
+                    menuItem.Click += (s, e) => item.PerformClick();
+                }
                 yield return menuItem;
             }
         }
