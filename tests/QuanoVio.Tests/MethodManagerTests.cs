@@ -17,6 +17,7 @@ using QuanoVio.CephPro.Config;
 using QuanoVio.CephPro.ConfigurationUI;
 using QuanoVio.CephPro.MeasurementMethods;
 using QuanoVio.CephPro.MethodDataSet;
+using QuanoVio.Interface.DataType.Database;
 using Xunit;
 
 namespace QuanoVio.Tests
@@ -407,6 +408,28 @@ namespace QuanoVio.Tests
             Assert.Equal(Color.Red.ToArgb(), GlobalConfig.GetInstance(false).IpsConfig.ColorPoint.ToArgb());
             var again = Field<MeasureMarkControl>(new ConfigurationForm(GlobalConfig.GetInstance(false)), "measureMarkControl");
             Assert.Equal(Color.Red.ToArgb(), Field<Control>(again, "pctPoint").BackColor.ToArgb());
+        }
+
+        [Fact]
+        public void AnIdleLogoutPickedFromItsListWithTheMouseIsTakenOnOk()
+        {
+            var config = GlobalConfig.GetInstance(false);
+            var settings = new ConfigurationForm(config);
+            OnNextDialog(f =>
+            {
+                // The list's button, its entry "10分钟", then OK: each a click of the mouse in the modal window.
+                var logout = Field<ComboBoxEdit>(f, "cbeLogoutInterval");
+                UserMouse.Click(logout.Controls.OfType<Button>().Single());
+                UserMouse.Until(() => logout.IsPopupOpen);
+                var list = (ListBox)((ToolStripControlHost)((ToolStripDropDown)logout.PopupWindow).Items[0]).Control;
+                var entry = list.GetItemRectangle(2);
+                UserMouse.Click(list, new Point(entry.X + entry.Width / 2, entry.Y + entry.Height / 2));
+                UserMouse.Until(() => !logout.IsPopupOpen);
+                UserMouse.Click(Field<Control>(f, "btnOK"));
+            });
+
+            Assert.Equal(DialogResult.OK, settings.ShowDialog());
+            Assert.Equal(LogoutIntervalEnum.TenMinutes, config.SystemConfig.LogoutInterval);
         }
         [Fact]
         public void OldXmlMethodFolderIsImportedIntoTheDataSetAndTheDatabase()

@@ -25,6 +25,7 @@ namespace DevExpress.XtraEditors
             {
                 if ((e.KeyCode == Keys.Down && e.Alt) || e.KeyCode == Keys.F4) { ShowPopup(); e.Handled = true; }
             };
+            Disposed += (s, e) => dropDown?.Dispose();
         }
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemPopupBase();
@@ -56,15 +57,16 @@ namespace DevExpress.XtraEditors
             var size = Properties.PopupFormSize;
             content.Size = new Size(size.Width > 0 ? size.Width : Math.Max(Width, content.Width), size.Height > 0 ? size.Height : content.Height);
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
+            // The last popup, closed, goes now: Mono's message loop keeps a popup closed by a pick as its
+            // keyboard capture until the next click, and a disposed one there ends the program.
+            dropDown?.Dispose();
             dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = Properties.CloseOnOuterMouseClick };
             dropDown.Items.Add(host);
             dropDown.Closed += (s, e) =>
             {
-                var dd = (ToolStripDropDown)s;
                 OnPopupClosing();
                 if (!DisposesPopupControl) { content.Visible = false; content.Parent = null; }
                 Properties.RaiseClosed(this);
-                if (IsHandleCreated) BeginInvoke(new Action(dd.Dispose)); else dd.Dispose();
             };
             dropDown.Show(this, new Point(0, Height));
             Properties.RaisePopup(this);
