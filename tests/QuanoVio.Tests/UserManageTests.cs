@@ -135,15 +135,20 @@ namespace QuanoVio.Tests
             var nurseRole = Role("Nurse");
             User("li", "pw", RolesLocalService.GetRoles().ResultInfo.Single(r => r.Name == "Doctor").Id);
             var form = ShownManager();
-            Field<GridView>(form, "gridView1").FocusedRowHandle = 0;
+            bool edited = false;
             OnDialog<FrmEditUsers>(edit =>
             {
                 Field<TextEdit>(edit, "teRealName").Text = "Li Na";
                 Field<ComboBoxEdit>(edit, "cbeRole").SelectedIndex = 1;
                 Press(edit, "btnConfirm");
+                edited = true;
             });
 
-            Call(form, "gridUsers_MouseDoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            // A double-click of the mouse on the user's row.
+            var grid = Field<GridControl>(form, "gridUsers").Controls.OfType<DataGridView>().Single();
+            var cell = grid.GetCellDisplayRectangle(0, 0, false);
+            UserMouse.Click(grid, new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2), clicks: 2);
+            UserMouse.Until(() => edited);
 
             var user = UsersService.CheckUser("li", "pw").ResultInfo;
             Assert.Equal("Li Na", user.RealName);

@@ -1,5 +1,6 @@
 // Stands in for the DevExpress library (DevExpress.XtraGrid): the grid control. It hosts its main
-// view's display and hands the view its DataSource; RefreshDataSource re-reads the rows.
+// view's display, whose mouse events are its own too, and hands the view its DataSource;
+// RefreshDataSource re-reads the rows.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -49,7 +50,14 @@ namespace DevExpress.XtraGrid
                 if (value == null) return;
                 if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
                 value.GridControl = this;
-                display = value.CreateDisplay();
+                var shown = display = value.CreateDisplay();
+                // The display's mouse is the grid's own too, in the grid's coordinates, as for one window.
+                MouseEventArgs ToGrid(MouseEventArgs e) => new DXMouseEventArgs(e.Button, e.Clicks, e.X + shown.Left, e.Y + shown.Top, e.Delta);
+                display.MouseDown += (s, e) => OnMouseDown(ToGrid(e));
+                display.MouseUp += (s, e) => OnMouseUp(ToGrid(e));
+                display.MouseMove += (s, e) => OnMouseMove(ToGrid(e));
+                display.MouseClick += (s, e) => OnMouseClick(ToGrid(e));
+                display.MouseDoubleClick += (s, e) => OnMouseDoubleClick(ToGrid(e));
                 Controls.Add(display);
                 display.BringToFront();
                 value.OnDataSourceChanged();
