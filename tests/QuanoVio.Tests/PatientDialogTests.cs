@@ -302,6 +302,37 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AFutureStageDateIsRefusedAndTheStageKeepsItsDate()
+        {
+            var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
+            var form = OpenStages(stageId);
+            var date = Cards(form)[0].deCheckTime;
+            // The user clicks into the stage's date, whose editor holds the stage's name, and gives a date to come.
+            UserMouse.Click(date);
+            UserMouse.Until(() => date.ContainsFocus);
+            var said = new List<string>();
+            using (var boxes = new Timer { Interval = 20 })
+            {
+                boxes.Tick += (s, e) =>
+                {
+                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None).ToList())
+                    {
+                        said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                boxes.Start();
+                date.DateTime = DateTime.Today.AddDays(3);
+            }
+
+            Assert.Equal(new[] { I18N.I18N._("治疗阶段日期不可晚于当前时间") }, said);
+            Assert.Equal(new DateTime(2021, 3, 5), date.DateTime);
+            var stage = Ok(StageService.GetRecordById(stageId));
+            Assert.Equal("2021-03-05", stage.Name);
+            Assert.Equal(new DateTime(2021, 3, 5), stage.VisitTime);
+        }
+
+        [Fact]
         public void TwoImagesImportedIntoAStageAreCopiedWithThumbnailsAndRecords()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));

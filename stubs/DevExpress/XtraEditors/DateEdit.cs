@@ -1,5 +1,5 @@
 // Stands in for the DevExpress library (DevExpress.XtraEditors): a date editor. Its popup is a
-// calendar; typed text is read as a date.
+// calendar; typed text, and a value that is a date's text, is read as a date.
 using System;
 using System.Globalization;
 using System.Windows.Forms;
@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors
 
         public DateTime DateTime
         {
-            get => EditValue is DateTime d ? d : DateTime.MinValue;
+            get => EditValue is DateTime d ? d : EditValue is string text && TextValue(text) is DateTime t ? t : DateTime.MinValue;
             set => EditValue = value;
         }
 
