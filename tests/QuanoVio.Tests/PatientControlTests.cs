@@ -191,6 +191,24 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void TheHeadersEditButtonOpensTheSelectedPatientsEditWindow()
+        {
+            NewPatient("A-2", "张三");
+            Open(1);
+            Select("张三");
+            string editing = null;
+            OnForm<FrmPatientInfoEdit>(edit =>
+            {
+                editing = edit.Controls.Find("txtCode", true)[0].Text;
+                edit.Close();
+            });
+            // A click of the mouse on the button beside the patient's name.
+            UserMouse.Click(Field<SimpleButton>("btnEdit"));
+            Wait(() => editing != null);
+            Assert.Equal("A-2", editing);
+        }
+
+        [Fact]
         public void DeletesPatientsWithTheirRecordsAndFiles()
         {
             var kept = NewPatient("A-1", "李四");

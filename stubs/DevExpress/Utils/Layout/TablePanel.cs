@@ -98,6 +98,33 @@ namespace DevExpress.Utils.Layout
         public void BeginInit() => SuspendLayout();
         public void EndInit() => ResumeLayout(true);
 
+        /// <summary>Places each control in its cell as WinForms' table layout does: stretched over an axis
+        /// where it is anchored to both sides (or docked), else at its own size, aligned by its anchors
+        /// (Mono's layout shrinks a control to its cell).</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            var own = Controls.Cast<Control>().ToDictionary(c => c, c => c.Size);
+            base.OnLayout(levent);
+            int[] widths = GetColumnWidths(), heights = GetRowHeights();
+            foreach (Control c in Controls)
+            {
+                var cell = GetPositionFromControl(c);
+                if (cell.Column < 0 || cell.Row < 0) continue;
+                int x = DisplayRectangle.X + widths.Take(cell.Column).Sum() + c.Margin.Left, width = widths.Skip(cell.Column).Take(GetColumnSpan(c)).Sum() - c.Margin.Horizontal;
+                int y = DisplayRectangle.Y + heights.Take(cell.Row).Sum() + c.Margin.Top, height = heights.Skip(cell.Row).Take(GetRowSpan(c)).Sum() - c.Margin.Vertical;
+                bool docked = c.Dock != DockStyle.None, fill = c.Dock == DockStyle.Fill;
+                var h = Place(x, width, own[c].Width, fill || c.Dock == DockStyle.Top || c.Dock == DockStyle.Bottom || c.Dock == DockStyle.Left || (!docked && (c.Anchor & AnchorStyles.Left) != 0),
+                    fill || c.Dock == DockStyle.Top || c.Dock == DockStyle.Bottom || c.Dock == DockStyle.Right || (!docked && (c.Anchor & AnchorStyles.Right) != 0));
+                var v = Place(y, height, own[c].Height, fill || c.Dock == DockStyle.Left || c.Dock == DockStyle.Right || c.Dock == DockStyle.Top || (!docked && (c.Anchor & AnchorStyles.Top) != 0),
+                    fill || c.Dock == DockStyle.Left || c.Dock == DockStyle.Right || c.Dock == DockStyle.Bottom || (!docked && (c.Anchor & AnchorStyles.Bottom) != 0));
+                c.SetBounds(h.at, v.at, h.length, v.length);
+            }
+        }
+
+        /// <summary>A control's place on one axis of its cell: over all of it when held at both ends, else its own length at the start, the end or the middle.</summary>
+        private static (int at, int length) Place(int start, int cell, int own, bool atStart, bool atEnd) =>
+            atStart && atEnd ? (start, cell) : atStart ? (start, own) : atEnd ? (start + cell - own, own) : (start + (cell - own) / 2, own);
+
         private void ApplyColumns()
         {
             ColumnCount = Math.Max(1, Columns.Count);
