@@ -14,7 +14,8 @@ using Microsoft.AspNetCore.SignalR;
 var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
 builder.WebHost.ConfigureKestrel(k => k.Limits.MaxRequestBodySize = null);
 builder.Services.Configure<FormOptions>(f => f.MultipartBodyLengthLimit = long.MaxValue);
-builder.Services.AddSignalR();
+// The program pings its hubs every ten minutes (OnlineHelper's KeepAliveInterval): a client is dropped after twice that.
+builder.Services.AddSignalR(o => o.ClientTimeoutInterval = TimeSpan.FromMinutes(20));
 var app = builder.Build();
 
 Api.Settings = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json")));
