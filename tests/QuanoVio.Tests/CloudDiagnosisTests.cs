@@ -416,6 +416,28 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void APictureOfTheQuestionIsTakenOutByItsMenu()
+        {
+            SignInToGateway();
+            LogIn(DoctorPhone, DoctorPassword);
+            OnlineHelper.GetCloudExperts();
+            var form = Shown(new FrmCloudQuestion(PatientWithImages()));
+            Field<TileView>(form, "tileViewExpertInfo").FocusedRowHandle = 0;
+            Click(form, "btnExpertNextStep_Click");
+            var face = Field<PictureEdit>(form, "peFace");
+            var image = (FileInfoVO)face.Tag;
+
+            // A right click on the photo, its menu's item pressed with the mouse, and Yes.
+            ShownWindows.OnShown<Form>(box => box.DialogResult = DialogResult.Yes, f => f.GetType().Name == "MessageBoxForm");
+            UserMouse.ClickMenuItem(() => UserMouse.Click(face, button: 3), Field<DevExpress.XtraBars.BarItem>(form, "buttonDelete").Caption);
+
+            Assert.Null(face.Image);
+            var kept = FileInfoService.GetImageById(image.Id).ResultInfo;
+            Assert.Equal((int)ImageTypeEnum.OtherImage, kept.Type);
+            Assert.True(string.IsNullOrEmpty(kept.StageId));
+        }
+
+        [Fact]
         public void AFileOverTwoMegabytesIsUploadedInChunksAndJoined()
         {
             var file = Path.Combine(folder, "big.raw");
