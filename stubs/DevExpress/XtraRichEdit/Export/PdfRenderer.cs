@@ -66,27 +66,7 @@ namespace DevExpress.XtraRichEdit.Export
 
         private string Find(string key) => files.ContainsKey(key) ? key : null;
 
-        public byte[] GetFont(string faceName) => files.TryGetValue(faceName, out var f) ? FirstFont(File.ReadAllBytes(f)) : null;
-
-        /// <summary>A TrueType collection's (.ttc) first font as a font file of its own, as PDFsharp
-        /// reads single fonts only; a single font as it is. Table offsets in a collection count from
-        /// the start of the collection, so the tables are copied behind the font's own directory.</summary>
-        private static byte[] FirstFont(byte[] data)
-        {
-            if (data.Length < 16 || data[0] != 't' || data[1] != 't' || data[2] != 'c' || data[3] != 'f') return data;
-            int Int(int at) => data[at] << 24 | data[at + 1] << 16 | data[at + 2] << 8 | data[at + 3];
-            int dir = Int(12), tables = data[dir + 4] << 8 | data[dir + 5], head = 12 + 16 * tables;
-            var font = new byte[head + Enumerable.Range(0, tables).Sum(i => (Int(dir + 24 + 16 * i) + 3) & ~3)];
-            Array.Copy(data, dir, font, 0, head);
-            for (int i = 0, at = head; i < tables; i++)
-            {
-                int record = 12 + 16 * i, length = Int(dir + record + 12);
-                Array.Copy(data, Int(dir + record + 8), font, at, length);
-                for (int b = 0; b < 4; b++) font[record + 8 + b] = (byte)(at >> (24 - 8 * b));
-                at += (length + 3) & ~3;
-            }
-            return font;
-        }
+        public byte[] GetFont(string faceName) => files.TryGetValue(faceName, out var f) ? Fonts.TrueTypeCollection.FirstFont(File.ReadAllBytes(f)) : null;
     }
 
     /// <summary>Lays out a .docx package and writes it as PDF.</summary>
