@@ -112,11 +112,18 @@ namespace DevExpress.Utils.Layout
                 if (cell.Column < 0 || cell.Row < 0) continue;
                 int x = DisplayRectangle.X + widths.Take(cell.Column).Sum() + c.Margin.Left, width = widths.Skip(cell.Column).Take(GetColumnSpan(c)).Sum() - c.Margin.Horizontal;
                 int y = DisplayRectangle.Y + heights.Take(cell.Row).Sum() + c.Margin.Top, height = heights.Skip(cell.Row).Take(GetRowSpan(c)).Sum() - c.Margin.Vertical;
-                bool docked = c.Dock != DockStyle.None, fill = c.Dock == DockStyle.Fill;
-                var h = Place(x, width, own[c].Width, fill || c.Dock == DockStyle.Top || c.Dock == DockStyle.Bottom || c.Dock == DockStyle.Left || (!docked && (c.Anchor & AnchorStyles.Left) != 0),
-                    fill || c.Dock == DockStyle.Top || c.Dock == DockStyle.Bottom || c.Dock == DockStyle.Right || (!docked && (c.Anchor & AnchorStyles.Right) != 0));
-                var v = Place(y, height, own[c].Height, fill || c.Dock == DockStyle.Left || c.Dock == DockStyle.Right || c.Dock == DockStyle.Top || (!docked && (c.Anchor & AnchorStyles.Top) != 0),
-                    fill || c.Dock == DockStyle.Left || c.Dock == DockStyle.Right || c.Dock == DockStyle.Bottom || (!docked && (c.Anchor & AnchorStyles.Bottom) != 0));
+                // A docked control is held at the sides of its dock.
+                var held = c.Dock switch
+                {
+                    DockStyle.None => c.Anchor,
+                    DockStyle.Top => AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
+                    DockStyle.Bottom => AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
+                    DockStyle.Left => AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Bottom,
+                    DockStyle.Right => AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom,
+                    _ => AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
+                };
+                var h = Place(x, width, own[c].Width, (held & AnchorStyles.Left) != 0, (held & AnchorStyles.Right) != 0);
+                var v = Place(y, height, own[c].Height, (held & AnchorStyles.Top) != 0, (held & AnchorStyles.Bottom) != 0);
                 c.SetBounds(h.at, v.at, h.length, v.length);
             }
         }
