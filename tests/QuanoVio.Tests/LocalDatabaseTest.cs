@@ -77,6 +77,17 @@ namespace QuanoVio.Tests
             };
             timer.Start();
         }
+
+        /// <summary>Works the program's messages until done says so (or the seconds given pass).</summary>
+        public static void Until(Func<bool> done, int seconds = 20)
+        {
+            var waited = System.Diagnostics.Stopwatch.StartNew();
+            while (!done() && waited.Elapsed < TimeSpan.FromSeconds(seconds))
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
     }
 
     /// <summary>The X server's mouse, moved and pressed by xdotool as a user's hand: the program gets the press,
@@ -96,28 +107,17 @@ namespace QuanoVio.Tests
         public static void Click(System.Windows.Forms.Control control, int button = 1, int clicks = 1) =>
             Click(control, new System.Drawing.Point(control.Width / 2, control.Height / 2), button, clicks);
 
-        /// <summary>Works the program's messages until done says so (or 20 seconds pass).</summary>
-        public static void Until(Func<bool> done)
-        {
-            var waited = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && waited.Elapsed < TimeSpan.FromSeconds(20))
-            {
-                System.Windows.Forms.Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
-
         /// <summary>Has show open a menu and clicks its item of that caption, until the menu is gone.</summary>
         public static void ClickMenuItem(Action show, string caption)
         {
             var shown = new MenuShown();
             System.Windows.Forms.Application.AddMessageFilter(shown);
             show();
-            Until(() => shown.Menu != null);
+            ShownWindows.Until(() => shown.Menu != null);
             System.Windows.Forms.Application.RemoveMessageFilter(shown);
             var item = shown.Menu.Items.Cast<System.Windows.Forms.ToolStripItem>().First(i => i.Text == caption).Bounds;
             Click(shown.Menu, new System.Drawing.Point(item.X + item.Width / 2, item.Y + item.Height / 2));
-            Until(() => shown.Menu.IsDisposed);
+            ShownWindows.Until(() => shown.Menu.IsDisposed);
         }
 
         /// <summary>Finds the menu shown by its first message.</summary>

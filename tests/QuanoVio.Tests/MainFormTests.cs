@@ -582,12 +582,7 @@ namespace QuanoVio.Tests
                     typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty }))));
                 File.Copy(Png("front.png"), Path.Combine(patientFolder, "front.png"));
 
-                var waited = Stopwatch.StartNew();
-                while (!refreshed && waited.Elapsed < TimeSpan.FromSeconds(30))
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
+                ShownWindows.Until(() => refreshed, 30);
             }
             finally
             {

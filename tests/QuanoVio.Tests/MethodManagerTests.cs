@@ -420,11 +420,11 @@ namespace QuanoVio.Tests
                 // The list's button, its entry "10分钟", then OK: each a click of the mouse in the modal window.
                 var logout = Field<ComboBoxEdit>(f, "cbeLogoutInterval");
                 UserMouse.Click(logout.Controls.OfType<Button>().Single());
-                UserMouse.Until(() => logout.IsPopupOpen);
+                ShownWindows.Until(() => logout.IsPopupOpen);
                 var list = (ListBox)((ToolStripControlHost)((ToolStripDropDown)logout.PopupWindow).Items[0]).Control;
                 var entry = list.GetItemRectangle(2);
                 UserMouse.Click(list, new Point(entry.X + entry.Width / 2, entry.Y + entry.Height / 2));
-                UserMouse.Until(() => !logout.IsPopupOpen);
+                ShownWindows.Until(() => !logout.IsPopupOpen);
                 UserMouse.Click(Field<Control>(f, "btnOK"));
             });
 

@@ -259,7 +259,7 @@ namespace QuanoVio.Tests
             var date = Cards(form)[0].deCheckTime;
             // The user clicks into the stage's date, whose editor holds the stage's name, and gives a date to come.
             UserMouse.Click(date);
-            UserMouse.Until(() => date.ContainsFocus);
+            ShownWindows.Until(() => date.ContainsFocus);
             var said = new List<string>();
             using (var boxes = new Timer { Interval = 20 })
             {

@@ -148,7 +148,7 @@ namespace QuanoVio.Tests
             var grid = Field<GridControl>(form, "gridUsers").Controls.OfType<DataGridView>().Single();
             var cell = grid.GetCellDisplayRectangle(0, 0, false);
             UserMouse.Click(grid, new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2), clicks: 2);
-            UserMouse.Until(() => edited);
+            ShownWindows.Until(() => edited);
 
             var user = UsersService.CheckUser("li", "pw").ResultInfo;
             Assert.Equal("Li Na", user.RealName);
