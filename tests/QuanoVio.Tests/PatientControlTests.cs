@@ -32,7 +32,7 @@ namespace QuanoVio.Tests
     public class PatientControlTests : LocalDatabaseTest
     {
         private readonly GlobalConfig config;
-        private readonly Form host = new Form { Size = new Size(1400, 900) };
+        private readonly Form host = new Form { Size = new Size(1400, 900), StartPosition = FormStartPosition.Manual };
         private PatientControl control;
 
         public PatientControlTests(ServerFixture server)
@@ -206,6 +206,32 @@ namespace QuanoVio.Tests
             UserMouse.Click(Field<SimpleButton>("btnEdit"));
             Wait(() => editing != null);
             Assert.Equal("A-2", editing);
+        }
+
+        [Fact]
+        public void QrCodeFlyoutShowsTheSelectedPatientsCodeOnTheScreen()
+        {
+            NewPatient("A-2", "张三");
+            Open(1);
+            Select("张三");
+            // The mouse left resting on the QR button hovers it (btnQRCode_MouseHover).
+            UserMouse.Click(Field<SimpleButton>("btnQRCode"));
+            using (var flyout = Field<FrmQRCode>("frmQRCode"))
+            {
+                var code = flyout.Controls.OfType<BarCodeControl>().Single();
+                string read = null;
+                // What the X server shows of the flyout, as a phone's camera reads it.
+                Wait(() =>
+                {
+                    if (!code.Visible) return false;
+                    using (var screen = new Bitmap(code.Width, code.Height))
+                    {
+                        using (var graphics = Graphics.FromImage(screen)) graphics.CopyFromScreen(code.PointToScreen(Point.Empty), Point.Empty, screen.Size);
+                        return (read = new ZXing.BarcodeReader().Decode(screen)?.Text) != null;
+                    }
+                });
+                Assert.Equal("A-2", read);
+            }
         }
 
         [Fact]

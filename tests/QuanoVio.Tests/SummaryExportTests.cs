@@ -299,29 +299,5 @@ namespace QuanoVio.Tests
             Assert.False(File.Exists(path));
             Assert.DoesNotContain(FileInfoService.GetImagesByPatientID(patientId).ResultInfo, f => f.FileGroup == (int)FileGroup.Summary);
         }
-
-        [Fact]
-        public void QrCodeShowsThePatientCode()
-        {
-            using (var host = new Form())
-            {
-                var button = new Button();
-                host.Controls.Add(button);
-                host.Show();
-                // As the patient screen shows it over its QR button (PatientControl.btnQRCode_MouseHover).
-                using (var qr = new FrmQRCode { OwnerControl = button })
-                {
-                    qr.PatientID = Code;
-                    qr.ShowBeakForm();
-                    Application.DoEvents();
-                    var code = Field<BarCodeControl>(qr, "barCodeControl1");
-                    using (var bitmap = new Bitmap(code.Width, code.Height))
-                    {
-                        code.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
-                        Assert.Equal(Code, new ZXing.BarcodeReader().Decode(bitmap)?.Text);
-                    }
-                }
-            }
-        }
     }
 }

@@ -37,7 +37,10 @@ namespace DevExpress.XtraEditors
                 Format = ZXing.BarcodeFormat.QR_CODE,
                 Options = new ZXing.QrCode.QrCodeEncodingOptions { Width = side, Height = side, Margin = 1, CharacterSet = "UTF-8" },
             };
-            using (var bitmap = writer.Write(Text))
+            // Drawn from a 32-bit ARGB copy: an opaque 24-bit image that covers the whole double buffer is
+            // sent to the X server through shared memory by Mono's cairo, and under Xvfb it never arrives.
+            using (var code = writer.Write(Text))
+            using (var bitmap = new Bitmap(code))
                 e.Graphics.DrawImage(bitmap, (Width - bitmap.Width) / 2, (Height - bitmap.Height - (ShowText ? Font.Height : 0)) / 2, bitmap.Width, bitmap.Height);
             if (ShowText) TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, Height - Font.Height, Width, Font.Height), ForeColor, TextFormatFlags.HorizontalCenter);
         }
