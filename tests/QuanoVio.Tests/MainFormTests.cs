@@ -54,6 +54,7 @@ using QuanoVio.Interface.DataType.Database;
 using QuanoVio.Interface.LvImageFormat;
 using QuanoVio.Interface.WindowsAPI;
 using Xunit;
+using CloudHttp = QuanoVio.CephPro.CloudDiagnosis.WebApi.HttpHelper;
 using Main = MainForm.MainForm;
 using Timer = System.Windows.Forms.Timer;
 
@@ -135,8 +136,9 @@ namespace QuanoVio.Tests
             UserMouse.ClickMenuItem(() => Call(form, "MainTabControl_CustomHeaderButtonClick", tabs, button), Field<BarItem>(form, item).Caption);
         }
 
-        /// <summary>Acts on the dialogs the code opens next, one action each, from inside their modal loops.</summary>
-        private static void OnDialogs(params Action<Form>[] acts)
+        /// <summary>Acts on the dialogs the code opens next, one action each, from inside their modal loops
+        /// (until the timer returned is disposed).</summary>
+        private static Timer OnDialogs(params Action<Form>[] acts)
         {
             var queue = new Queue<Action<Form>>(acts);
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -150,6 +152,7 @@ namespace QuanoVio.Tests
                 queue.Dequeue()(dialog);
             };
             timer.Start();
+            return timer;
         }
 
         private static void SignIn(Form dialog)
@@ -432,6 +435,57 @@ namespace QuanoVio.Tests
             Assert.Equal(ceph.HistoryPath, Field<string>(form, "currentHistoryPath"));
             Assert.Equal(ceph.AutoSoftline, Field<string>(form, "currentAutoSoftline"));
             Assert.False(GlobalConfig.GetInstance(false).IsOpenFromBase);
+        }
+
+        [Fact]
+        public void AReplysTracingOpensIn2DOnTheQuestionsCephalogramFetchedFromTheCloud()
+        {
+            ProgramMapper.Ensure();
+            var form = Start();
+            using (var db = new SQliteDbContext()) db.Database.Initialize(true);
+            var cloud = Field<CloudDiagnosisControl>(form, "cloudControl");
+            cloud.SetPatients();
+            // Signed in to the cloud stand-in, which alone holds the question's lateral cephalogram (the local store has its row and thumbnail).
+            foreach (var type in new[] { typeof(CloudHttp), typeof(QuanoVio.CephPro.CloudDiagnosis.WebApi.OnlineLazyLoadHelper) })
+                type.GetField("BaseUri", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, server.BaseUrl + "cloud/");
+            var config = GlobalConfig.GetInstance(false);
+            config.AccessToken = "cloud-token";
+            config.SystemConfig.CloudImagePath = Path.Combine(folder, "cloud");
+            var question = new OnlineQuestion
+            {
+                ID = Guid.NewGuid().ToString(), RecordID = Guid.NewGuid().ToString(), Phase = PhaseEnum.Before, VisitTime = DateTime.Today, LatestReplyTime = DateTime.Now,
+                RefPatient = new OnlinePatient { ID = Guid.NewGuid().ToString(), Code = "R001", Name = "王五" }
+            };
+            var ceph = new OnlineImage
+            {
+                ID = Guid.NewGuid().ToString(), QuestionID = question.ID, ImageType = ImageTypeEnum.LateralHead, DataType = FileGroup.Image, CreateTime = DateTime.Now,
+                ImagePath = CloudHttp.PostChunkUploadAndGetPath(Png("ceph.png"), CloudHttp.CephQuestionChunkUploadApi), Thumbnail = Png("thumbnail.png")
+            };
+            question.Images = new List<OnlineImage> { ceph };
+            new OnlineQuestionAdapter().CreateNonemptyQuestion(question);
+            new OnlineImageAdapter().CreateImages(new List<OnlineImage> { ceph });
+            var reply = new OnlineReply
+            {
+                ID = Guid.NewGuid().ToString(), QuestionID = question.ID, UserType = UserTypeEnum.Expert, CreateTime = DateTime.Now, ReplyNote = "Class II",
+                HistoryPath = History(("S", 0, 0)), AutoSoftline = History(("Sn", 5, 5))
+            };
+            new OnlineReplyAdapter().CreateOrUpdateReply(reply);
+            var stage = Field<TreatmentStageControl>(cloud, "questionControl");
+            stage.SetQuestionInfo(question, 0);
+            // The reply's row double-clicked in the list of replies.
+            Field<AnswerGridControl>(stage, "answerGridControl1").ChangeViewEvent(false, 0);
+
+            var messages = new List<string>();
+            using (OnDialogs(Keep(messages)))
+                Call(Field<AnswerDetailControl>(stage, "answerDetailControl1"), "btnOpenTracing_Click", null, EventArgs.Empty);
+
+            Assert.Empty(messages);
+            Assert.Equal("xtp2DImage", Field<XtraTabControl>(form, "MainTabControl").SelectedTabPage.Name);
+            var opened = Field<Ceph2DContainer>(form, "ceph2DControl").CurrentImage.Path;
+            using (var web = new WebClient())
+                Assert.Equal(web.DownloadData(server.BaseUrl + "cloud/" + ceph.ImagePath), File.ReadAllBytes(opened));
+            Assert.Equal(reply.HistoryPath, Field<string>(form, "currentHistoryPath"));
+            Assert.Equal(reply.AutoSoftline, Field<string>(form, "currentAutoSoftline"));
         }
 
         [Fact]

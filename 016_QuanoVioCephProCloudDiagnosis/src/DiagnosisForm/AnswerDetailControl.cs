@@ -90,17 +90,18 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
             ChangeViewEvent?.Invoke(true, 0);
         }
 
-        /// <summary>The reply's tracing on the question's lateral cephalogram.</summary>
+        /// <summary>The reply's tracing on the question's lateral cephalogram, downloaded first as a double-click on it does.</summary>
         private void btnOpenTracing_Click(object sender, EventArgs e)
         {
-            var ceph = onlineImageAdapter.GetImagesByQuestionID(currentQuestion.ID).Find(i => i.ImageType == ImageTypeEnum.LateralHead && File.Exists(i.ImagePath));
-            if (ceph == null)
+            var ceph = onlineImageAdapter.GetImagesByQuestionID(currentQuestion.ID).Find(i => i.ImageType == ImageTypeEnum.LateralHead);
+            var imagePath = ceph == null ? null : ImageDisplayControl.Downloaded(currentQuestion, ref ceph);
+            if (!File.Exists(imagePath))
             {
                 XtraMessageBox.Show(I18N.I18N._("图像未下载！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            var patient = ImageDisplayControl.PatientWithImage(currentQuestion, ceph, ceph.ImagePath, currentReply.HistoryPath, currentReply.AutoSoftline);
-            OpenCephalometricsAction?.Invoke(patient, ceph.ImagePath, currentReply.HistoryPath, currentReply.AutoSoftline);
+            var patient = ImageDisplayControl.PatientWithImage(currentQuestion, ceph, imagePath, currentReply.HistoryPath, currentReply.AutoSoftline);
+            OpenCephalometricsAction?.Invoke(patient, imagePath, currentReply.HistoryPath, currentReply.AutoSoftline);
         }
     }
 }

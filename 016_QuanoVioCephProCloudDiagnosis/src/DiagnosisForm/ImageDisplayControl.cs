@@ -78,12 +78,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 return;
             }
             var image = onlineImageAdapter.GetImageById(picture.Tag.ToString());
-            var imagePath = image.ImagePath;
-            if (!File.Exists(imagePath) && !string.IsNullOrEmpty(config.AccessToken))
-            {
-                imagePath = OnlineLazyLoadHelper.DownloadOnlineImage(Path.Combine(config.SystemConfig.CloudImagePath, currentQuestion.RefPatient.Name + currentQuestion.RefPatient.Code), currentQuestion.Images.FirstOrDefault(i => i.ID == image.ID) ?? image);
-                image = onlineImageAdapter.GetImageById(image.ID);
-            }
+            var imagePath = Downloaded(currentQuestion, ref image);
             if (!File.Exists(imagePath))
             {
                 XtraMessageBox.Show(I18N.I18N._("图像未下载！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -98,6 +93,22 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
             {
                 OpenCephalometricsAction?.Invoke(patient, imagePath, image.HistoryPath, image.AutoSoftline);
             }
+        }
+
+        /// <summary>
+        /// The image's own file: downloaded first, and the image read again from the local store, when
+        /// only the server has it and the user is signed in to the cloud.
+        /// </summary>
+        internal static string Downloaded(OnlineQuestion question, ref OnlineImage image)
+        {
+            var imagePath = image.ImagePath;
+            if (!File.Exists(imagePath) && !string.IsNullOrEmpty(config.AccessToken))
+            {
+                var id = image.ID;
+                imagePath = OnlineLazyLoadHelper.DownloadOnlineImage(Path.Combine(config.SystemConfig.CloudImagePath, question.RefPatient.Name + question.RefPatient.Code), question.Images.FirstOrDefault(i => i.ID == id) ?? image);
+                image = new OnlineImageAdapter().GetImageById(id);
+            }
+            return imagePath;
         }
 
         /// <summary>

@@ -37,6 +37,11 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>Scaled in size too, not only moved, when the window or control it sits in scales itself
+        /// to its font, as .NET scales a user control (Mono moves it only).</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified) =>
+            base.ScaleControl(factor, specified == BoundsSpecified.Location ? BoundsSpecified.All : specified);
     }
 
     public class XtraScrollableControl : Panel
