@@ -79,7 +79,7 @@ namespace QuanoVio.Tests
         }
 
         /// <summary>Works the program's messages until done says so (or the seconds given pass).</summary>
-        public static void Until(Func<bool> done, int seconds = 20)
+        public static void Until(Func<bool> done, double seconds = 20)
         {
             var waited = System.Diagnostics.Stopwatch.StartNew();
             while (!done() && waited.Elapsed < TimeSpan.FromSeconds(seconds))

@@ -77,15 +77,7 @@ namespace QuanoVio.Tests
 
         private List<string> Shown => Enumerable.Range(0, Grid.RowCount).Select(i => ((PatientVO)Grid.GetRow(i)).PatientName).ToList();
 
-        private static void Wait(Func<bool> done, int ms = 10000)
-        {
-            var until = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
+        private static void Wait(Func<bool> done) => ShownWindows.Until(done, 10);
 
         /// <summary>The tab in the main window's page, shown, its first page of patients listed.</summary>
         private void Open(int rows)

@@ -90,15 +90,7 @@ namespace QuanoVio.Tests
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        private static void Wait(Func<bool> done, int ms = 10000)
-        {
-            var until = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
+        private static void Wait(Func<bool> done, int ms = 10000) => ShownWindows.Until(done, ms / 1000.0);
 
         private PatientVO NewPatient(string code, string name, bool synchronised = false)
         {
