@@ -39,9 +39,9 @@ namespace TaskCenter.ControlLibrary.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Any value other than the shown text returns this marker string, not the bound
-            // source's current value.
-            string otherValue = "otherValue";
+            // Any value other than the shown text returns Binding.DoNothing, so the bound
+            // source keeps its current value.
+            object otherValue = System.Windows.Data.Binding.DoNothing;
             // Only parts 0 and 1 are read, so two parts are enough here; fewer throws.
             string[] newValue = parameter.ToString().ToLower().Split(':');
             if (value == null)
