@@ -44,6 +44,7 @@ namespace QuanoVio.CephNex.Service
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
+                return result;
             }
             result.ResultSuccess(_Singleton);
 
