@@ -52,13 +52,14 @@ namespace QuanoVio.Tests
         static void CloseNextMessageBox() => ShownWindows.OnShown<Form>(box => box.Close(), f => !(f is ImageToolForm));
 
         // Clicks "标注" and places a text at the panel's centre: the first click opens the text
-        // box, typing fills it, the second click finishes the note.
-        static ImageToolForm TextOnImage(string path, string text)
+        // box, typing fills it, the second click finishes the note. grow resizes the window first.
+        static ImageToolForm TextOnImage(string path, string text, Size grow = default)
         {
             var form = new ImageToolForm();
             form.InitImageNameList(new[] { "photo" }.ToList());
             form.InitCurrentIndex(0, path);
             form.Show();
+            form.Size += grow;
             Application.DoEvents();
             var panel = Field<Control>(form, "imgpanel");
             Field<Button>(form, "sbtn_text").PerformClick();
@@ -89,6 +90,31 @@ namespace QuanoVio.Tests
                 Assert.True(RedPixels(result, new Rectangle(600, 440, 400, 120)) > 50);
                 Assert.Equal(0, RedPixels(result, new Rectangle(0, 0, 580, 420)));
             }
+        }
+
+        [Fact]
+        public void ANoteAddedAfterTheWindowGrowsIsSavedWhereItWasPlaced()
+        {
+            var form = TextOnImage(source, "QuanoVio", new Size(300, 100));
+
+            // The note starts at the clicked point, the panel's centre: the image's centre.
+            using (var result = form.GetFinalResult())
+                Assert.True(RedPixels(result, new Rectangle(600, 440, 60, 120)) > 50);
+        }
+
+        [Fact]
+        public void SendingWithoutAnImageSendsNothing()
+        {
+            var form = new ImageToolForm();
+            form.InitImageNameList(new[] { "photo" }.ToList());
+            form.InitCurrentIndex(0, Path.Combine(folder, "missing.png"));
+            form.Show();
+            Bitmap sent = null;
+            form.SendImageWithToolEvent = image => sent = image;
+
+            Field<Button>(form, "simpleButton2").PerformClick();
+
+            Assert.Null(sent);
         }
 
         [Fact]

@@ -688,12 +688,22 @@ namespace QuanoVio.CephPro.Utility.ImageTool
                 float widthratio = m_baseImage.Width / (float)imgpanel.Width;
                 ratio = (heightratio > widthratio) ? heightratio : widthratio;
 
-                int curDstW = (int)(m_baseImage.Width / ratio);
-                // On resize only ratio and the centring offsets are recomputed, as whole pixels.
-                // Zoom, InitRect and destimgwidth/height are left as they are.
-                int curDstH = (int)(m_baseImage.Height / ratio);
-                m_offsetx = (imgpanel.Width - curDstW) / 2;
-                m_offsety = (imgpanel.Height - curDstH) / 2;
+                destimgwidth = m_baseImage.Width / ratio;
+                // On resize the fitted placement is recomputed and the view returns to it, with
+                // zoom and pan reset.
+                destimgheight = m_baseImage.Height / ratio;
+                m_offsetx = (imgpanel.Width - destimgwidth) / 2;
+                m_offsety = (imgpanel.Height - destimgheight) / 2;
+                InitRect = new RectangleF(m_offsetx, m_offsety, destimgwidth, destimgheight);
+                m_zoompara = 1;
+                m_nMouseAcumX = 0;
+                m_nMouseAcumY = 0;
+                foreach (var item in m_toolslist)
+                {
+                    item.xoffset = 0;
+                    item.yoffset = 0;
+                    item.m_zoompara = 1;
+                }
                 imgpanel.Refresh();
             }
 
@@ -874,6 +884,10 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             // The result is drawn at the original image resolution. Finished tools are rendered
             // through ratio and the InitRect origin so they land on the same image pixels they
             // covered on screen.
+            if (m_baseImage == null)
+            {
+                return null;
+            }
             Bitmap resultBit = new Bitmap(m_baseImage.Width, m_baseImage.Height);
             Graphics graph = Graphics.FromImage(resultBit);
             graph.DrawImage(m_baseImage, new RectangleF(0, 0, m_baseImage.Width, m_baseImage.Height),
@@ -898,6 +912,10 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             // The merged image is stored in SelectImg before the subscriber is called. The
             // confirmation message is shown whether or not anyone is subscribed.
             SelectImg = GetFinalResult();
+            if (SelectImg == null)
+            {
+                return;
+            }
 
             if (SendImageWithToolEvent != null)
             {
