@@ -85,7 +85,7 @@ namespace QuanoVio.CephNex.Common.Helper
             // link to the helper executable in the base folder.
             rk.SetValue("URL Protocol", "");
             RegistryKey exe = rk.CreateSubKey(@"shell\open\command");
-            exe.SetValue("", System.IO.Path.Combine(BasePath, htmlName) + " %1");
+            exe.SetValue("", "\"" + System.IO.Path.Combine(BasePath, htmlName) + "\" \"%1\"");
 
             return;
         }
