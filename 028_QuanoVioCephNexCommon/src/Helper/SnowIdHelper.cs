@@ -30,14 +30,16 @@ public static class SnowIdHelper
                 {
                     if (whetherInit == true)
                     {
-                        snowId = YitIdHelper.NextId().ToString();
-                        return snowId;
+                        string newId = YitIdHelper.NextId().ToString();
+                        snowId = newId;
+                        return newId;
                     }
                     whetherInit=Init();
                 }
             }
-            snowId = YitIdHelper.NextId().ToString();
-            return snowId;
+            string id = YitIdHelper.NextId().ToString();
+            snowId = id;
+            return id;
         }
     }
 
