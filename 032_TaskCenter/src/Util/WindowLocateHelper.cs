@@ -55,8 +55,10 @@ namespace TaskCenter.Util
         {
             var windowLength = isVertical ? window.Height : window.Width;
             var targetBegin = 0.0;
-            double targetScreenBegin = isVertical ? targetScreen.Bounds.Top : targetScreen.Bounds.Left;
-            double targetScreenLength = isVertical ? targetScreen.Bounds.Height : targetScreen.Bounds.Width;
+            // Screen bounds are in physical pixels; window position and size are in device-independent units.
+            double scale = GetDeviceToDipScale(window, isVertical);
+            double targetScreenBegin = (isVertical ? targetScreen.Bounds.Top : targetScreen.Bounds.Left) * scale;
+            double targetScreenLength = (isVertical ? targetScreen.Bounds.Height : targetScreen.Bounds.Width) * scale;
 
             switch (locateType)
             {
@@ -81,6 +83,17 @@ namespace TaskCenter.Util
             {
                 window.Left = targetBegin;
             }
+        }
+
+        private static double GetDeviceToDipScale(Window window, bool isVertical)
+        {
+            HwndSource source = HwndSource.FromHwnd(new WindowInteropHelper(window).EnsureHandle());
+            if (source == null || source.CompositionTarget == null)
+            {
+                return 1.0;
+            }
+            var transform = source.CompositionTarget.TransformFromDevice;
+            return isVertical ? transform.M22 : transform.M11;
         }
 
         public static Screen GetWindowScreen(Window reletiveWindow)
