@@ -45,7 +45,10 @@ namespace IPCChannel.Clinent
             dic["name"] = defultName + ".ClientTcp";
             dic["port"] = "0";
             dic["rejectRemoteRequests"] = "true";
-            ChannelServices.RegisterChannel(new TcpChannel(dic, clientSideFormatter, serverSideFormatter), false);
+            if (ChannelServices.GetChannel(defultName + ".ClientTcp") == null)
+            {
+                ChannelServices.RegisterChannel(new TcpChannel(dic, clientSideFormatter, serverSideFormatter), false);
+            }
             #endregion 创建通道
 
             #region 创建对象
