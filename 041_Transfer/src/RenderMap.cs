@@ -149,8 +149,7 @@ namespace Transfer
 
         #region Methods for MouseEvent
         /// <summary>
-        /// Resizes before SetParams are skipped; the first SetSize then happens only on a later
-        /// resize.
+        /// Resizes before SetParams are skipped; SetParams applies the current size itself.
         /// </summary>
         protected override void OnResize(EventArgs eventargs)
         {
@@ -221,6 +220,7 @@ namespace Transfer
             this.transMapPoints.SetParams(thresLeft, thresRight, isZoom, 20);
             this.transMapPoints.ListPointData = listPointData;
             this.transMapPoints.IsAlign = isAlign;
+            SetSize(this.Width, this.Height);
             this.isInitialized = true;
         }
 
