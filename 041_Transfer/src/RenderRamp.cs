@@ -141,6 +141,7 @@ namespace Transfer
             this.transRampPoints.SetParams(highLevel, lowLevel);
             this.transRampPoints.SetParams(gamma);
             this.isInitialized = true;
+            SetSize(this.Width, this.Height);
         }
 
         /// <summary>
