@@ -17,12 +17,8 @@ namespace Common.FileTools
                 try
                 {
                     // File.Copy without overwrite throws when the destination exists, which is why
-                    // the destination is deleted first.
-                    if (File.Exists(destFile))
-                    {
-                        File.Delete(destFile);
-                    }
-                    File.Copy(sourceFile, destFile);
+                    // the overwrite form is used; the destination is only replaced if the copy can proceed.
+                    File.Copy(sourceFile, destFile, true);
                 }
                 catch (Exception)
                 {
@@ -35,8 +31,9 @@ namespace Common.FileTools
             public static void MoveFile(string sourceFile, string destFile)
             {
                 // File.Move throws when the destination exists, so the destination is removed
-                // first.
-                if (File.Exists(destFile))
+                // first when the source exists and is a different file.
+                if (File.Exists(destFile) && File.Exists(sourceFile)
+                    && !string.Equals(Path.GetFullPath(sourceFile), Path.GetFullPath(destFile), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(destFile);
                 }
