@@ -63,10 +63,9 @@ namespace QuanoVio.CephNex.Service
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message,"");
+                return result;
             }
 
-            // This runs after the catch too, so whatever _Singleton holds, possibly null, is
-            // handed to ResultSuccess on both paths.
             result.ResultSuccess(_Singleton);
             return result;
         }

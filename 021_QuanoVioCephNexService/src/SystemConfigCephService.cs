@@ -46,9 +46,8 @@ namespace QuanoVio.CephNex.Service
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
+                return result;
             }
-            // Runs even after the catch, so the cached value, possibly null, is always attached to
-            // the result.
             result.ResultSuccess(_Singleton);
 
             return result;
