@@ -104,26 +104,28 @@ namespace TaskCenter
 
             System.Windows.Forms.Screen currentScreen = WindowLocateHelper.GetWindowScreen(this);
 
+            // The screen's bounds are in physical pixels, the window's place and size in device-independent units.
+            double scale = WindowLocateHelper.GetDeviceToDipScale(this, false);
             //矩形的relative为虚拟窗口的相对坐标
-            System.Windows.Point relative = WindowLocateHelper.GetRelativePosition(new System.Windows.Point((int)this.Left, (int)this.Top), currentScreen);
+            System.Windows.Point relative = WindowLocateHelper.GetRelativePosition(new System.Windows.Point((int)this.Left, (int)this.Top), currentScreen, scale);
 
             double leftPosition = relative.X;
             double topPosition = relative.Y;
 
-            int screenWidth = currentScreen.Bounds.Width;
-            int screenHeight = currentScreen.Bounds.Height;
+            double screenWidth = currentScreen.Bounds.Width * scale;
+            double screenHeight = currentScreen.Bounds.Height * scale;
 
             #region 左上角
             if (leftPosition < 0)
             {
                 // Past the left edge: moves the ball so only expose units show, e.g. Left = -100 +
                 // 50 = -50 relative to the screen.
-                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(-this.Width + this.expose, topPosition), currentScreen);
+                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(-this.Width + this.expose, topPosition), currentScreen, scale);
                 this.Left = location.X;
             }
             else if (topPosition < 0)
             {
-                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(leftPosition, -this.Height + this.expose), currentScreen);
+                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(leftPosition, -this.Height + this.expose), currentScreen, scale);
                 this.Top = location.Y;
             }
             #endregion
@@ -133,7 +135,7 @@ namespace TaskCenter
             // edges snaps on both axes.
             if (leftPosition > screenWidth - Width - DISTANCE)
             {
-                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(screenWidth - this.expose, topPosition), currentScreen);
+                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(screenWidth - this.expose, topPosition), currentScreen, scale);
                 this.Left = location.X;
             }
             #endregion
@@ -142,7 +144,7 @@ namespace TaskCenter
             ////贴边功能
             if (topPosition > screenHeight - this.Height - DISTANCE)
             {
-                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(leftPosition, screenHeight - this.expose), currentScreen);
+                var location = WindowLocateHelper.GetAbsolutePosition(new System.Windows.Point(leftPosition, screenHeight - this.expose), currentScreen, scale);
                 this.Top = location.Y;
             }
             #endregion

@@ -85,7 +85,7 @@ namespace TaskCenter.Util
             }
         }
 
-        private static double GetDeviceToDipScale(Window window, bool isVertical)
+        public static double GetDeviceToDipScale(Window window, bool isVertical)
         {
             HwndSource source = HwndSource.FromHwnd(new WindowInteropHelper(window).EnsureHandle());
             if (source == null || source.CompositionTarget == null)
@@ -107,21 +107,21 @@ namespace TaskCenter.Util
         /// <summary>
         /// Inverse of GetAbsolutePosition. Example: monitor X 1920 and point X 2000 give 80.
         /// </summary>
-        public static Point GetRelativePosition(Point point, Screen screen)
+        public static Point GetRelativePosition(Point point, Screen screen, double scale = 1)
         {
             return new Point
             {
-                X = point.X - screen.Bounds.X,
-                Y = point.Y - screen.Bounds.Y
+                X = point.X - screen.Bounds.X * scale,
+                Y = point.Y - screen.Bounds.Y * scale
             };
         }
 
-        public static Point GetAbsolutePosition(Point point, Screen screen)
+        public static Point GetAbsolutePosition(Point point, Screen screen, double scale = 1)
         {
             return new Point
             {
-                X = point.X + screen.Bounds.X,
-                Y = point.Y + screen.Bounds.Y
+                X = point.X + screen.Bounds.X * scale,
+                Y = point.Y + screen.Bounds.Y * scale
             };
         }
 
