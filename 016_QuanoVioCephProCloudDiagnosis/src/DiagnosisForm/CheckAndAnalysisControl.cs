@@ -217,7 +217,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       if (pictureEdit != null && pictureEdit.Image != null && pictureEdit.Tag != null)
       {
         string tagStr = pictureEdit.Tag.ToString();
-        OnlineImage onlineImage = this.imageList.Where<OnlineImage>((Func<OnlineImage, bool>) (x => x.ID == tagStr)).FirstOrDefault<OnlineImage>();
+        OnlineImage onlineImage = this.imageList.Where(x => x.ID == tagStr).FirstOrDefault();
         // If the original is not on disk, the path is left empty so that ShowImageTool tries a
         // download.
         string imagePath = string.Empty;
@@ -261,7 +261,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       bool _isthumb = false;
       if (!File.Exists(imagePath))
       {
-        OnlineImage onlineImage = this.imageList.Where<OnlineImage>((Func<OnlineImage, bool>) (x => x.ID == imageId)).FirstOrDefault<OnlineImage>();
+        OnlineImage onlineImage = this.imageList.Where(x => x.ID == imageId).FirstOrDefault();
         if (onlineImage != null && File.Exists(onlineImage.Thumbnail))
         {
           imagePath = onlineImage.Thumbnail;
@@ -277,12 +277,12 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.frm.InitImageNameList(this.imageDescriptionList);
       // If imageId is not in ImageDict, FirstOrDefault yields the default pair, so the viewer
       // starts at index 0.
-      KeyValuePair<int, string> keyValuePair = this.ImageDict.Where<KeyValuePair<int, string>>((Func<KeyValuePair<int, string>, bool>) (x => x.Value == imageId)).FirstOrDefault<KeyValuePair<int, string>>();
+      KeyValuePair<int, string> keyValuePair = this.ImageDict.Where(x => x.Value == imageId).FirstOrDefault();
       this.frm.InitCurrentIndex(keyValuePair.Key, imagePath, _isthumb);
       // The viewer calls back through this handler when it moves to another index.
       this.frm.GetImagepathByIndexEvent = new GetImagepathByIndexEventHandler(this.GetImagePathByIndex);
       this.frm.SendImageWithToolEvent = this.InsertImgEvent;
-      this.frm.ShowDialog((IWin32Window) this);
+      this.frm.ShowDialog(this);
     }
 
     /// <summary>
@@ -295,7 +295,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       string outPath = string.Empty;
       try
       {
-        Task.Run((Action) (() =>
+        Task.Run(() =>
         {
           // The index must be a key that SetInfo added. Any other index throws inside the task.
           string imageId = this.ImageDict[index];
@@ -303,7 +303,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
           bool isthumb = false;
           if (!File.Exists(outPath))
           {
-            OnlineImage onlineImage = this.imageList.Where<OnlineImage>((Func<OnlineImage, bool>) (x => x.ID == imageId)).FirstOrDefault<OnlineImage>();
+            OnlineImage onlineImage = this.imageList.Where(x => x.ID == imageId).FirstOrDefault();
             if (onlineImage != null && File.Exists(onlineImage.Thumbnail))
             {
               outPath = onlineImage.Thumbnail;
@@ -318,7 +318,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
               return;
             this.frm.ReceiveImagePath(index, outPath, isthumb);
           }));
-        }));
+        });
       }
       catch (Exception ex)
       {
@@ -338,7 +338,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       string str = string.Empty;
       try
       {
-        str = OnlineLazyLoadHelper.DownloadOnlineImage(Path.Combine(CheckAndAnalysisControl.config.SystemConfig.CloudImagePath, currentQuestion.RefPatient.Name + currentQuestion.RefPatient.Code), currentQuestion.Images.Where<OnlineImage>((Func<OnlineImage, bool>) (x => x.ID == imageId)).FirstOrDefault<OnlineImage>());
+        str = OnlineLazyLoadHelper.DownloadOnlineImage(Path.Combine(CheckAndAnalysisControl.config.SystemConfig.CloudImagePath, currentQuestion.RefPatient.Name + currentQuestion.RefPatient.Code), currentQuestion.Images.Where(x => x.ID == imageId).FirstOrDefault());
       }
       catch (Exception ex)
       {
@@ -368,222 +368,222 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
         this.currentQuestion = question;
         // Images of type PaperAnalysisIcon and pingdingPaper are excluded from both the photo
         // slots and the viewer sequence.
-        this.imageList = ((IEnumerable<OnlineImage>) this.onlineImageAdapter.GetImagesByQuestionID(question.ID)).Where<OnlineImage>((Func<OnlineImage, bool>) (p =>
+        this.imageList = this.onlineImageAdapter.GetImagesByQuestionID(question.ID).Where(p =>
         {
           if (p.ImageType != ImageTypeEnum.PaperAnalysisIcon)
             return p.ImageType != ImageTypeEnum.pingdingPaper;
           return false;
-        })).ToList<OnlineImage>();
-        if (this.imageList != null && this.imageList.Count<OnlineImage>() > 0)
+        }).ToList();
+        if (this.imageList != null && this.imageList.Count > 0)
         {
           // Each slot takes the first image of its type. The viewer order follows this sequence:
           // extraoral 1-6, intraoral 1-6, then the grid images. For example, if Smile is missing,
           // Surroundview becomes viewer index 1.
-          OnlineImage onlineImage1 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Front));
+          OnlineImage onlineImage1 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Front);
           if (onlineImage1 != null)
           {
-            this.peExtraoralExamination1.Image = (Image) ImageUtils.ReadImageFile(onlineImage1.Thumbnail);
-            this.peExtraoralExamination1.Tag = (object) onlineImage1.ID;
+            this.peExtraoralExamination1.Image = ImageUtils.ReadImageFile(onlineImage1.Thumbnail);
+            this.peExtraoralExamination1.Tag = onlineImage1.ID;
             this.ImageDict.Add(beginValue++, onlineImage1.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage1.ImageType));
           }
           else
           {
             // A slot with no image clears both Image and Tag, so double-clicking it does nothing.
-            this.peExtraoralExamination1.Image = (Image) null;
-            this.peExtraoralExamination1.Tag = (object) null;
+            this.peExtraoralExamination1.Image = null;
+            this.peExtraoralExamination1.Tag = null;
           }
-          OnlineImage onlineImage2 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Smile));
+          OnlineImage onlineImage2 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Smile);
           if (onlineImage2 != null)
           {
-            this.peExtraoralExamination2.Image = (Image) ImageUtils.ReadImageFile(onlineImage2.Thumbnail);
-            this.peExtraoralExamination2.Tag = (object) onlineImage2.ID;
+            this.peExtraoralExamination2.Image = ImageUtils.ReadImageFile(onlineImage2.Thumbnail);
+            this.peExtraoralExamination2.Tag = onlineImage2.ID;
             this.ImageDict.Add(beginValue++, onlineImage2.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage2.ImageType));
           }
           else
           {
-            this.peExtraoralExamination2.Image = (Image) null;
-            this.peExtraoralExamination2.Tag = (object) null;
+            this.peExtraoralExamination2.Image = null;
+            this.peExtraoralExamination2.Tag = null;
           }
-          OnlineImage onlineImage3 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Surroundview));
+          OnlineImage onlineImage3 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Surroundview);
           if (onlineImage3 != null)
           {
-            this.peExtraoralExamination3.Image = (Image) ImageUtils.ReadImageFile(onlineImage3.Thumbnail);
-            this.peExtraoralExamination3.Tag = (object) onlineImage3.ID;
+            this.peExtraoralExamination3.Image = ImageUtils.ReadImageFile(onlineImage3.Thumbnail);
+            this.peExtraoralExamination3.Tag = onlineImage3.ID;
             this.ImageDict.Add(beginValue++, onlineImage3.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage3.ImageType));
           }
           else
           {
-            this.peExtraoralExamination3.Image = (Image) null;
-            this.peExtraoralExamination3.Tag = (object) null;
+            this.peExtraoralExamination3.Image = null;
+            this.peExtraoralExamination3.Tag = null;
           }
-          OnlineImage onlineImage4 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Leftside));
+          OnlineImage onlineImage4 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Leftside);
           if (onlineImage4 != null)
           {
-            this.peExtraoralExamination4.Image = (Image) ImageUtils.ReadImageFile(onlineImage4.Thumbnail);
-            this.peExtraoralExamination4.Tag = (object) onlineImage4.ID;
+            this.peExtraoralExamination4.Image = ImageUtils.ReadImageFile(onlineImage4.Thumbnail);
+            this.peExtraoralExamination4.Tag = onlineImage4.ID;
             this.ImageDict.Add(beginValue++, onlineImage4.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage4.ImageType));
           }
           else
           {
-            this.peExtraoralExamination4.Image = (Image) null;
-            this.peExtraoralExamination4.Tag = (object) null;
+            this.peExtraoralExamination4.Image = null;
+            this.peExtraoralExamination4.Tag = null;
           }
-          OnlineImage onlineImage5 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Rightside));
+          OnlineImage onlineImage5 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Rightside);
           if (onlineImage5 != null)
           {
-            this.peExtraoralExamination5.Image = (Image) ImageUtils.ReadImageFile(onlineImage5.Thumbnail);
-            this.peExtraoralExamination5.Tag = (object) onlineImage5.ID;
+            this.peExtraoralExamination5.Image = ImageUtils.ReadImageFile(onlineImage5.Thumbnail);
+            this.peExtraoralExamination5.Tag = onlineImage5.ID;
             this.ImageDict.Add(beginValue++, onlineImage5.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage5.ImageType));
           }
           else
           {
-            this.peExtraoralExamination5.Image = (Image) null;
-            this.peExtraoralExamination5.Tag = (object) null;
+            this.peExtraoralExamination5.Image = null;
+            this.peExtraoralExamination5.Tag = null;
           }
-          OnlineImage onlineImage6 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.ThreeQuartersRight));
+          OnlineImage onlineImage6 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.ThreeQuartersRight);
           if (onlineImage6 != null)
           {
-            this.peExtraoralExamination6.Image = (Image) ImageUtils.ReadImageFile(onlineImage6.Thumbnail);
-            this.peExtraoralExamination6.Tag = (object) onlineImage6.ID;
+            this.peExtraoralExamination6.Image = ImageUtils.ReadImageFile(onlineImage6.Thumbnail);
+            this.peExtraoralExamination6.Tag = onlineImage6.ID;
             this.ImageDict.Add(beginValue++, onlineImage6.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage6.ImageType));
           }
           else
           {
-            this.peExtraoralExamination6.Image = (Image) null;
-            this.peExtraoralExamination6.Tag = (object) null;
+            this.peExtraoralExamination6.Image = null;
+            this.peExtraoralExamination6.Tag = null;
           }
-          OnlineImage onlineImage7 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Leftocclusion));
+          OnlineImage onlineImage7 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Leftocclusion);
           if (onlineImage7 != null)
           {
-            this.peIntraoralExamination1.Image = (Image) ImageUtils.ReadImageFile(onlineImage7.Thumbnail);
-            this.peIntraoralExamination1.Tag = (object) onlineImage7.ID;
+            this.peIntraoralExamination1.Image = ImageUtils.ReadImageFile(onlineImage7.Thumbnail);
+            this.peIntraoralExamination1.Tag = onlineImage7.ID;
             this.ImageDict.Add(beginValue++, onlineImage7.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage7.ImageType));
           }
           else
           {
-            this.peIntraoralExamination1.Image = (Image) null;
-            this.peIntraoralExamination1.Tag = (object) null;
+            this.peIntraoralExamination1.Image = null;
+            this.peIntraoralExamination1.Tag = null;
           }
-          OnlineImage onlineImage8 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.TeethClenchRight));
+          OnlineImage onlineImage8 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.TeethClenchRight);
           if (onlineImage8 != null)
           {
-            this.peIntraoralExamination2.Image = (Image) ImageUtils.ReadImageFile(onlineImage8.Thumbnail);
-            this.peIntraoralExamination2.Tag = (object) onlineImage8.ID;
+            this.peIntraoralExamination2.Image = ImageUtils.ReadImageFile(onlineImage8.Thumbnail);
+            this.peIntraoralExamination2.Tag = onlineImage8.ID;
             this.ImageDict.Add(beginValue++, onlineImage8.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage8.ImageType));
           }
           else
           {
-            this.peIntraoralExamination2.Image = (Image) null;
-            this.peIntraoralExamination2.Tag = (object) null;
+            this.peIntraoralExamination2.Image = null;
+            this.peIntraoralExamination2.Tag = null;
           }
-          OnlineImage onlineImage9 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Teethfront));
+          OnlineImage onlineImage9 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Teethfront);
           if (onlineImage9 != null)
           {
-            this.peIntraoralExamination3.Image = (Image) ImageUtils.ReadImageFile(onlineImage9.Thumbnail);
-            this.peIntraoralExamination3.Tag = (object) onlineImage9.ID;
+            this.peIntraoralExamination3.Image = ImageUtils.ReadImageFile(onlineImage9.Thumbnail);
+            this.peIntraoralExamination3.Tag = onlineImage9.ID;
             this.ImageDict.Add(beginValue++, onlineImage9.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage9.ImageType));
           }
           else
           {
-            this.peIntraoralExamination3.Image = (Image) null;
-            this.peIntraoralExamination3.Tag = (object) null;
+            this.peIntraoralExamination3.Image = null;
+            this.peIntraoralExamination3.Tag = null;
           }
-          OnlineImage onlineImage10 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Teethtop));
+          OnlineImage onlineImage10 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Teethtop);
           if (onlineImage10 != null)
           {
-            this.peIntraoralExamination4.Image = (Image) ImageUtils.ReadImageFile(onlineImage10.Thumbnail);
-            this.peIntraoralExamination4.Tag = (object) onlineImage10.ID;
+            this.peIntraoralExamination4.Image = ImageUtils.ReadImageFile(onlineImage10.Thumbnail);
+            this.peIntraoralExamination4.Tag = onlineImage10.ID;
             this.ImageDict.Add(beginValue++, onlineImage10.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage10.ImageType));
           }
           else
           {
-            this.peIntraoralExamination4.Image = (Image) null;
-            this.peIntraoralExamination4.Tag = (object) null;
+            this.peIntraoralExamination4.Image = null;
+            this.peIntraoralExamination4.Tag = null;
           }
-          OnlineImage onlineImage11 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.ToothBottom));
+          OnlineImage onlineImage11 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.ToothBottom);
           if (onlineImage11 != null)
           {
-            this.peIntraoralExamination5.Image = (Image) ImageUtils.ReadImageFile(onlineImage11.Thumbnail);
-            this.peIntraoralExamination5.Tag = (object) onlineImage11.ID;
+            this.peIntraoralExamination5.Image = ImageUtils.ReadImageFile(onlineImage11.Thumbnail);
+            this.peIntraoralExamination5.Tag = onlineImage11.ID;
             this.ImageDict.Add(beginValue++, onlineImage11.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage11.ImageType));
           }
           else
           {
-            this.peIntraoralExamination5.Image = (Image) null;
-            this.peIntraoralExamination5.Tag = (object) null;
+            this.peIntraoralExamination5.Image = null;
+            this.peIntraoralExamination5.Tag = null;
           }
-          OnlineImage onlineImage12 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.ToothCover));
+          OnlineImage onlineImage12 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.ToothCover);
           if (onlineImage12 != null)
           {
-            this.peIntraoralExamination6.Image = (Image) ImageUtils.ReadImageFile(onlineImage12.Thumbnail);
-            this.peIntraoralExamination6.Tag = (object) onlineImage12.ID;
+            this.peIntraoralExamination6.Image = ImageUtils.ReadImageFile(onlineImage12.Thumbnail);
+            this.peIntraoralExamination6.Tag = onlineImage12.ID;
             this.ImageDict.Add(beginValue++, onlineImage12.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage12.ImageType));
           }
           else
           {
-            this.peIntraoralExamination6.Image = (Image) null;
-            this.peIntraoralExamination6.Tag = (object) null;
+            this.peIntraoralExamination6.Image = null;
+            this.peIntraoralExamination6.Tag = null;
           }
           // The tile grid is bound to these display copies. They carry the thumbnail bitmap and
           // the type description used by the two tile columns.
           List<DisplayOnlineImage> displayOnlineImageList = new List<DisplayOnlineImage>();
-          OnlineImage onlineImage13 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Paper));
+          OnlineImage onlineImage13 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Paper);
           if (onlineImage13 != null)
           {
             DisplayOnlineImage obj = new DisplayOnlineImage();
-            CheckAndAnalysisControl.ObjectAssignment<OnlineImage, DisplayOnlineImage>(onlineImage13, obj);
+            CheckAndAnalysisControl.ObjectAssignment(onlineImage13, obj);
             obj.DisplayImage = ImageUtils.ReadImageFile(onlineImage13.Thumbnail);
             obj.Type = ImageTypeExtend.GetImageTypeDescription(onlineImage13.ImageType);
             displayOnlineImageList.Add(obj);
             this.ImageDict.Add(beginValue++, onlineImage13.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage13.ImageType));
           }
-          OnlineImage onlineImage14 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Paper));
+          OnlineImage onlineImage14 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Paper);
           if (onlineImage14 != null)
           {
             DisplayOnlineImage obj = new DisplayOnlineImage();
-            CheckAndAnalysisControl.ObjectAssignment<OnlineImage, DisplayOnlineImage>(onlineImage14, obj);
+            CheckAndAnalysisControl.ObjectAssignment(onlineImage14, obj);
             obj.DisplayImage = ImageUtils.ReadImageFile(onlineImage14.Thumbnail);
             obj.Type = ImageTypeExtend.GetImageTypeDescription(onlineImage14.ImageType);
             displayOnlineImageList.Add(obj);
             this.ImageDict.Add(beginValue++, onlineImage14.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage14.ImageType));
           }
-          OnlineImage onlineImage15 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Paper));
+          OnlineImage onlineImage15 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Paper);
           if (onlineImage15 != null)
           {
             DisplayOnlineImage obj = new DisplayOnlineImage();
-            CheckAndAnalysisControl.ObjectAssignment<OnlineImage, DisplayOnlineImage>(onlineImage15, obj);
+            CheckAndAnalysisControl.ObjectAssignment(onlineImage15, obj);
             obj.DisplayImage = ImageUtils.ReadImageFile(onlineImage15.Thumbnail);
             obj.Type = ImageTypeExtend.GetImageTypeDescription(onlineImage15.ImageType);
             displayOnlineImageList.Add(obj);
             this.ImageDict.Add(beginValue++, onlineImage15.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage15.ImageType));
           }
-          OnlineImage onlineImage16 = this.imageList.Find((Predicate<OnlineImage>) (i => i.ImageType == ImageTypeEnum.Paper));
+          OnlineImage onlineImage16 = this.imageList.Find(i => i.ImageType == ImageTypeEnum.Paper);
           if (onlineImage16 != null)
           {
             DisplayOnlineImage obj = new DisplayOnlineImage();
-            CheckAndAnalysisControl.ObjectAssignment<OnlineImage, DisplayOnlineImage>(onlineImage16, obj);
+            CheckAndAnalysisControl.ObjectAssignment(onlineImage16, obj);
             obj.DisplayImage = ImageUtils.ReadImageFile(onlineImage16.Thumbnail);
             obj.Type = ImageTypeExtend.GetImageTypeDescription(onlineImage16.ImageType);
             displayOnlineImageList.Add(obj);
             this.ImageDict.Add(beginValue++, onlineImage16.ID);
             this.imageDescriptionList.Add(ImageTypeExtend.GetImageTypeDescription(onlineImage16.ImageType));
           }
-          this.gridImages.DataSource = (object) displayOnlineImageList;
+          this.gridImages.DataSource = displayOnlineImageList;
           this.gridImages.RefreshDataSource();
         }
         else
@@ -592,10 +592,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
           // from the question.
           foreach (PictureEdit pictureEdit in this.pictureEdits)
           {
-            pictureEdit.Image = (Image) null;
-            pictureEdit.Tag = (object) null;
+            pictureEdit.Image = null;
+            pictureEdit.Tag = null;
           }
-          this.gridImages.DataSource = (object) null;
+          this.gridImages.DataSource = null;
         }
         this.mmeExtraoralExamination1.Text = question.FaceRemark;
         this.mmeExtraoralExamination2.Text = question.FaceSmileRemark;
@@ -680,15 +680,15 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       {
         foreach (PictureEdit pictureEdit in this.pictureEdits)
         {
-          pictureEdit.Image = (Image) null;
-          pictureEdit.Tag = (object) null;
+          pictureEdit.Image = null;
+          pictureEdit.Tag = null;
         }
         foreach (DevExpress.XtraEditors.MemoEdit memoEdit in this.memoEdits)
           memoEdit.Text = string.Empty;
         this.mmeCheckInfo.Text = string.Empty;
         foreach (DevExpress.XtraEditors.LabelControl labelControl in this.labelControls)
           labelControl.Text = string.Empty;
-        this.gridImages.DataSource = (object) null;
+        this.gridImages.DataSource = null;
       }
     }
 
@@ -727,10 +727,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       PropertyInfo[] properties2 = type2.GetProperties();
       foreach (PropertyInfo property in properties1)
       {
-        if (((IEnumerable<PropertyInfo>) properties2).Where<PropertyInfo>((Func<PropertyInfo, bool>) (i => i.Name == property.Name)) != null)
+        if (properties2.Where(i => i.Name == property.Name) != null)
         {
-          object obj = property.GetValue((object) sourceObj, (object[]) null);
-          property.SetValue((object) targetObj, obj, (object[]) null);
+          object obj = property.GetValue(sourceObj, null);
+          property.SetValue(targetObj, obj, null);
         }
       }
     }
@@ -874,9 +874,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.tileViewColumn2.VisibleIndex = 1;
       this.tileViewColumn2.Width = 94;
       this.tablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[1]{ new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f) });
-      this.tablePanel1.Controls.Add((Control) this.groupControl3);
-      this.tablePanel1.Controls.Add((Control) this.groupControl2);
-      this.tablePanel1.Controls.Add((Control) this.groupControl1);
+      this.tablePanel1.Controls.Add(this.groupControl3);
+      this.tablePanel1.Controls.Add(this.groupControl2);
+      this.tablePanel1.Controls.Add(this.groupControl1);
       this.tablePanel1.Dock = DockStyle.Fill;
       this.tablePanel1.Location = new Point(0, 0);
       this.tablePanel1.Name = "tablePanel1";
@@ -885,33 +885,33 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.tablePanel1.TabIndex = 0;
       this.groupControl3.AppearanceCaption.Font = new Font("微软雅黑", 11f);
       this.groupControl3.AppearanceCaption.Options.UseFont = true;
-      this.tablePanel1.SetColumn((Control) this.groupControl3, 0);
-      this.groupControl3.Controls.Add((Control) this.tablePanel4);
+      this.tablePanel1.SetColumn(this.groupControl3, 0);
+      this.groupControl3.Controls.Add(this.tablePanel4);
       this.groupControl3.Dock = DockStyle.Fill;
       this.groupControl3.GroupStyle = DevExpress.Utils.GroupStyle.Title;
       this.groupControl3.Location = new Point(3, 508);
       this.groupControl3.Name = "groupControl3";
-      this.tablePanel1.SetRow((Control) this.groupControl3, 2);
+      this.tablePanel1.SetRow(this.groupControl3, 2);
       this.groupControl3.Size = new Size(785, 326);
       this.groupControl3.TabIndex = 2;
       this.groupControl3.Text = "模型分析";
       this.tablePanel4.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[3]{ new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f) });
-      this.tablePanel4.Controls.Add((Control) this.gridImages);
-      this.tablePanel4.Controls.Add((Control) this.tablePanel5);
+      this.tablePanel4.Controls.Add(this.gridImages);
+      this.tablePanel4.Controls.Add(this.tablePanel5);
       this.tablePanel4.Dock = DockStyle.Fill;
       this.tablePanel4.Location = new Point(2, 33);
       this.tablePanel4.Name = "tablePanel4";
       this.tablePanel4.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[2]{ new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f) });
       this.tablePanel4.Size = new Size(781, 291);
       this.tablePanel4.TabIndex = 0;
-      this.tablePanel4.SetColumn((Control) this.gridImages, 1);
+      this.tablePanel4.SetColumn(this.gridImages, 1);
       this.gridImages.Dock = DockStyle.Fill;
       this.gridImages.Location = new Point(10, 0);
       this.gridImages.MainView = (DevExpress.XtraGrid.Views.Base.BaseView) this.tileViewImages;
       this.gridImages.Margin = new Padding(0);
       this.gridImages.Name = "gridImages";
       this.gridImages.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[2]{ (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPictureEdit1, (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPictureEdit2 });
-      this.tablePanel4.SetRow((Control) this.gridImages, 0);
+      this.tablePanel4.SetRow(this.gridImages, 0);
       this.gridImages.Size = new Size(761, 146);
       this.gridImages.TabIndex = 5;
       this.gridImages.ViewCollection.AddRange(new BaseView[2]{ (BaseView) this.tileViewImages, (BaseView) this.gridView1 });
@@ -979,91 +979,91 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.repositoryItemPictureEdit1.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
       this.gridView1.GridControl = this.gridImages;
       this.gridView1.Name = "gridView1";
-      this.tablePanel4.SetColumn((Control) this.tablePanel5, 1);
+      this.tablePanel4.SetColumn(this.tablePanel5, 1);
       this.tablePanel5.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[2]{ new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.AutoSize, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 6f) });
-      this.tablePanel5.Controls.Add((Control) this.labelSupplementInfo);
-      this.tablePanel5.Controls.Add((Control) this.labelSqeeCurve);
-      this.tablePanel5.Controls.Add((Control) this.labelBoltonIndex);
-      this.tablePanel5.Controls.Add((Control) this.labelCrowded);
-      this.tablePanel5.Controls.Add((Control) this.labelCover);
-      this.tablePanel5.Controls.Add((Control) this.labelOverjaw);
-      this.tablePanel5.Controls.Add((Control) this.labelControl7);
-      this.tablePanel5.Controls.Add((Control) this.labelControl5);
-      this.tablePanel5.Controls.Add((Control) this.labelControl4);
-      this.tablePanel5.Controls.Add((Control) this.labelControl3);
-      this.tablePanel5.Controls.Add((Control) this.labelControl2);
-      this.tablePanel5.Controls.Add((Control) this.labelControl1);
+      this.tablePanel5.Controls.Add(this.labelSupplementInfo);
+      this.tablePanel5.Controls.Add(this.labelSqeeCurve);
+      this.tablePanel5.Controls.Add(this.labelBoltonIndex);
+      this.tablePanel5.Controls.Add(this.labelCrowded);
+      this.tablePanel5.Controls.Add(this.labelCover);
+      this.tablePanel5.Controls.Add(this.labelOverjaw);
+      this.tablePanel5.Controls.Add(this.labelControl7);
+      this.tablePanel5.Controls.Add(this.labelControl5);
+      this.tablePanel5.Controls.Add(this.labelControl4);
+      this.tablePanel5.Controls.Add(this.labelControl3);
+      this.tablePanel5.Controls.Add(this.labelControl2);
+      this.tablePanel5.Controls.Add(this.labelControl1);
       this.tablePanel5.Dock = DockStyle.Fill;
       this.tablePanel5.Location = new Point(10, 146);
       this.tablePanel5.Margin = new Padding(0);
       this.tablePanel5.Name = "tablePanel5";
-      this.tablePanel4.SetRow((Control) this.tablePanel5, 1);
+      this.tablePanel4.SetRow(this.tablePanel5, 1);
       this.tablePanel5.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[6]{ new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f) });
       this.tablePanel5.Size = new Size(761, 145);
       this.tablePanel5.TabIndex = 3;
       this.labelSupplementInfo.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelSupplementInfo.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelSupplementInfo, 1);
+      this.tablePanel5.SetColumn(this.labelSupplementInfo, 1);
       this.labelSupplementInfo.Dock = DockStyle.Fill;
       this.labelSupplementInfo.Location = new Point(114, 123);
       this.labelSupplementInfo.Name = "labelSupplementInfo";
-      this.tablePanel5.SetRow((Control) this.labelSupplementInfo, 5);
+      this.tablePanel5.SetRow(this.labelSupplementInfo, 5);
       this.labelSupplementInfo.Size = new Size(644, 19);
       this.labelSupplementInfo.TabIndex = 11;
       this.labelSqeeCurve.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelSqeeCurve.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelSqeeCurve, 1);
+      this.tablePanel5.SetColumn(this.labelSqeeCurve, 1);
       this.labelSqeeCurve.Dock = DockStyle.Fill;
       this.labelSqeeCurve.Location = new Point(114, 99);
       this.labelSqeeCurve.Name = "labelSqeeCurve";
-      this.tablePanel5.SetRow((Control) this.labelSqeeCurve, 4);
+      this.tablePanel5.SetRow(this.labelSqeeCurve, 4);
       this.labelSqeeCurve.Size = new Size(644, 18);
       this.labelSqeeCurve.TabIndex = 10;
       this.labelBoltonIndex.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelBoltonIndex.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelBoltonIndex, 1);
+      this.tablePanel5.SetColumn(this.labelBoltonIndex, 1);
       this.labelBoltonIndex.Dock = DockStyle.Fill;
       this.labelBoltonIndex.Location = new Point(114, 75);
       this.labelBoltonIndex.Name = "labelBoltonIndex";
-      this.tablePanel5.SetRow((Control) this.labelBoltonIndex, 3);
+      this.tablePanel5.SetRow(this.labelBoltonIndex, 3);
       this.labelBoltonIndex.Size = new Size(644, 18);
       this.labelBoltonIndex.TabIndex = 9;
       this.labelCrowded.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelCrowded.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelCrowded, 1);
+      this.tablePanel5.SetColumn(this.labelCrowded, 1);
       this.labelCrowded.Dock = DockStyle.Fill;
       this.labelCrowded.Location = new Point(114, 51);
       this.labelCrowded.Name = "labelCrowded";
-      this.tablePanel5.SetRow((Control) this.labelCrowded, 2);
+      this.tablePanel5.SetRow(this.labelCrowded, 2);
       this.labelCrowded.Size = new Size(644, 18);
       this.labelCrowded.TabIndex = 8;
       this.labelCover.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelCover.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelCover, 1);
+      this.tablePanel5.SetColumn(this.labelCover, 1);
       this.labelCover.Dock = DockStyle.Fill;
       this.labelCover.Location = new Point(114, 27);
       this.labelCover.Name = "labelCover";
-      this.tablePanel5.SetRow((Control) this.labelCover, 1);
+      this.tablePanel5.SetRow(this.labelCover, 1);
       this.labelCover.Size = new Size(644, 18);
       this.labelCover.TabIndex = 7;
       this.labelOverjaw.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelOverjaw.Appearance.Options.UseFont = true;
-      this.tablePanel5.SetColumn((Control) this.labelOverjaw, 1);
+      this.tablePanel5.SetColumn(this.labelOverjaw, 1);
       this.labelOverjaw.Dock = DockStyle.Fill;
       this.labelOverjaw.Location = new Point(114, 3);
       this.labelOverjaw.Name = "labelOverjaw";
-      this.tablePanel5.SetRow((Control) this.labelOverjaw, 0);
+      this.tablePanel5.SetRow(this.labelOverjaw, 0);
       this.labelOverjaw.Size = new Size(644, 18);
       this.labelOverjaw.TabIndex = 6;
       this.labelControl7.Appearance.Font = new Font("微软雅黑", 10f);
       this.labelControl7.Appearance.Options.UseFont = true;
       this.labelControl7.Appearance.Options.UseTextOptions = true;
       this.labelControl7.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl7, 0);
+      this.tablePanel5.SetColumn(this.labelControl7, 0);
       this.labelControl7.Dock = DockStyle.Fill;
       this.labelControl7.Location = new Point(3, 123);
       this.labelControl7.Name = "labelControl7";
-      this.tablePanel5.SetRow((Control) this.labelControl7, 5);
+      this.tablePanel5.SetRow(this.labelControl7, 5);
       this.labelControl7.Size = new Size(105, 19);
       this.labelControl7.TabIndex = 5;
       this.labelControl7.Text = "补充信息：";
@@ -1071,11 +1071,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.labelControl5.Appearance.Options.UseFont = true;
       this.labelControl5.Appearance.Options.UseTextOptions = true;
       this.labelControl5.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl5, 0);
+      this.tablePanel5.SetColumn(this.labelControl5, 0);
       this.labelControl5.Dock = DockStyle.Fill;
       this.labelControl5.Location = new Point(3, 99);
       this.labelControl5.Name = "labelControl5";
-      this.tablePanel5.SetRow((Control) this.labelControl5, 4);
+      this.tablePanel5.SetRow(this.labelControl5, 4);
       this.labelControl5.Size = new Size(105, 18);
       this.labelControl5.TabIndex = 4;
       this.labelControl5.Text = "Spee曲线：";
@@ -1083,11 +1083,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.labelControl4.Appearance.Options.UseFont = true;
       this.labelControl4.Appearance.Options.UseTextOptions = true;
       this.labelControl4.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl4, 0);
+      this.tablePanel5.SetColumn(this.labelControl4, 0);
       this.labelControl4.Dock = DockStyle.Fill;
       this.labelControl4.Location = new Point(3, 75);
       this.labelControl4.Name = "labelControl4";
-      this.tablePanel5.SetRow((Control) this.labelControl4, 3);
+      this.tablePanel5.SetRow(this.labelControl4, 3);
       this.labelControl4.Size = new Size(105, 18);
       this.labelControl4.TabIndex = 3;
       this.labelControl4.Text = "Bolton指数：";
@@ -1095,11 +1095,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.labelControl3.Appearance.Options.UseFont = true;
       this.labelControl3.Appearance.Options.UseTextOptions = true;
       this.labelControl3.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl3, 0);
+      this.tablePanel5.SetColumn(this.labelControl3, 0);
       this.labelControl3.Dock = DockStyle.Fill;
       this.labelControl3.Location = new Point(3, 51);
       this.labelControl3.Name = "labelControl3";
-      this.tablePanel5.SetRow((Control) this.labelControl3, 2);
+      this.tablePanel5.SetRow(this.labelControl3, 2);
       this.labelControl3.Size = new Size(105, 18);
       this.labelControl3.TabIndex = 2;
       this.labelControl3.Text = "拥挤：";
@@ -1107,11 +1107,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.labelControl2.Appearance.Options.UseFont = true;
       this.labelControl2.Appearance.Options.UseTextOptions = true;
       this.labelControl2.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl2, 0);
+      this.tablePanel5.SetColumn(this.labelControl2, 0);
       this.labelControl2.Dock = DockStyle.Fill;
       this.labelControl2.Location = new Point(3, 27);
       this.labelControl2.Name = "labelControl2";
-      this.tablePanel5.SetRow((Control) this.labelControl2, 1);
+      this.tablePanel5.SetRow(this.labelControl2, 1);
       this.labelControl2.Size = new Size(105, 18);
       this.labelControl2.TabIndex = 1;
       this.labelControl2.Text = "覆盖：";
@@ -1119,47 +1119,47 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.labelControl1.Appearance.Options.UseFont = true;
       this.labelControl1.Appearance.Options.UseTextOptions = true;
       this.labelControl1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
-      this.tablePanel5.SetColumn((Control) this.labelControl1, 0);
+      this.tablePanel5.SetColumn(this.labelControl1, 0);
       this.labelControl1.Dock = DockStyle.Fill;
       this.labelControl1.Location = new Point(3, 3);
       this.labelControl1.Name = "labelControl1";
-      this.tablePanel5.SetRow((Control) this.labelControl1, 0);
+      this.tablePanel5.SetRow(this.labelControl1, 0);
       this.labelControl1.Size = new Size(105, 18);
       this.labelControl1.TabIndex = 0;
       this.labelControl1.Text = "覆𬌗：";
       this.groupControl2.AppearanceCaption.Font = new Font("微软雅黑", 11f);
       this.groupControl2.AppearanceCaption.Options.UseFont = true;
-      this.tablePanel1.SetColumn((Control) this.groupControl2, 0);
-      this.groupControl2.Controls.Add((Control) this.tablePanel3);
+      this.tablePanel1.SetColumn(this.groupControl2, 0);
+      this.groupControl2.Controls.Add(this.tablePanel3);
       this.groupControl2.Dock = DockStyle.Fill;
       this.groupControl2.GroupStyle = DevExpress.Utils.GroupStyle.Title;
       this.groupControl2.Location = new Point(3, 269);
       this.groupControl2.Name = "groupControl2";
-      this.tablePanel1.SetRow((Control) this.groupControl2, 1);
+      this.tablePanel1.SetRow(this.groupControl2, 1);
       this.groupControl2.Size = new Size(785, 233);
       this.groupControl2.TabIndex = 1;
       this.groupControl2.Text = "口内检查";
       this.tablePanel3.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[8]{ new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f) });
-      this.tablePanel3.Controls.Add((Control) this.mmeCheckInfo);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination6);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination5);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination4);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination3);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination2);
-      this.tablePanel3.Controls.Add((Control) this.mmeIntraoralExamination1);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination6);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination5);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination4);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination3);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination2);
-      this.tablePanel3.Controls.Add((Control) this.peIntraoralExamination1);
+      this.tablePanel3.Controls.Add(this.mmeCheckInfo);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination6);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination5);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination4);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination3);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination2);
+      this.tablePanel3.Controls.Add(this.mmeIntraoralExamination1);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination6);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination5);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination4);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination3);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination2);
+      this.tablePanel3.Controls.Add(this.peIntraoralExamination1);
       this.tablePanel3.Dock = DockStyle.Fill;
       this.tablePanel3.Location = new Point(2, 33);
       this.tablePanel3.Name = "tablePanel3";
       this.tablePanel3.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[5]{ new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 7f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 7f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 60f) });
       this.tablePanel3.Size = new Size(781, 198);
       this.tablePanel3.TabIndex = 1;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination6, 6);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination6, 6);
       this.mmeIntraoralExamination6.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination6.Location = new Point(603, 79);
       this.mmeIntraoralExamination6.Margin = new Padding(1, 3, 1, 3);
@@ -1170,10 +1170,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination6.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination6.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination6.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination6, 3);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination6, 3);
       this.mmeIntraoralExamination6.Size = new Size(167, 56);
       this.mmeIntraoralExamination6.TabIndex = 17;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination5, 4);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination5, 4);
       this.mmeIntraoralExamination5.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination5.Location = new Point(349, 79);
       this.mmeIntraoralExamination5.Margin = new Padding(1, 3, 1, 3);
@@ -1184,10 +1184,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination5.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination5.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination5.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination5, 3);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination5, 3);
       this.mmeIntraoralExamination5.Size = new Size(167, 56);
       this.mmeIntraoralExamination5.TabIndex = 16;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination4, 2);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination4, 2);
       this.mmeIntraoralExamination4.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination4.Location = new Point(96, 79);
       this.mmeIntraoralExamination4.Margin = new Padding(1, 3, 1, 3);
@@ -1198,10 +1198,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination4.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination4.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination4.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination4, 3);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination4, 3);
       this.mmeIntraoralExamination4.Size = new Size(167, 56);
       this.mmeIntraoralExamination4.TabIndex = 15;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination3, 6);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination3, 6);
       this.mmeIntraoralExamination3.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination3.Location = new Point(603, 10);
       this.mmeIntraoralExamination3.Margin = new Padding(1, 3, 1, 3);
@@ -1212,10 +1212,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination3.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination3.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination3.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination3, 1);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination3, 1);
       this.mmeIntraoralExamination3.Size = new Size(167, 56);
       this.mmeIntraoralExamination3.TabIndex = 14;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination2, 4);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination2, 4);
       this.mmeIntraoralExamination2.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination2.Location = new Point(349, 10);
       this.mmeIntraoralExamination2.Margin = new Padding(1, 3, 1, 3);
@@ -1226,10 +1226,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination2.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination2.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination2.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination2, 1);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination2, 1);
       this.mmeIntraoralExamination2.Size = new Size(167, 56);
       this.mmeIntraoralExamination2.TabIndex = 13;
-      this.tablePanel3.SetColumn((Control) this.mmeIntraoralExamination1, 2);
+      this.tablePanel3.SetColumn(this.mmeIntraoralExamination1, 2);
       this.mmeIntraoralExamination1.Dock = DockStyle.Fill;
       this.mmeIntraoralExamination1.Location = new Point(96, 10);
       this.mmeIntraoralExamination1.Margin = new Padding(1, 3, 1, 3);
@@ -1240,10 +1240,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeIntraoralExamination1.Properties.Appearance.Options.UseFont = true;
       this.mmeIntraoralExamination1.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeIntraoralExamination1.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeIntraoralExamination1, 1);
+      this.tablePanel3.SetRow(this.mmeIntraoralExamination1, 1);
       this.mmeIntraoralExamination1.Size = new Size(167, 56);
       this.mmeIntraoralExamination1.TabIndex = 12;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination6, 5);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination6, 5);
       this.peIntraoralExamination6.Dock = DockStyle.Fill;
       this.peIntraoralExamination6.Location = new Point(520, 79);
       this.peIntraoralExamination6.Name = "peIntraoralExamination6";
@@ -1255,10 +1255,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination6.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination6.Properties.ShowMenu = false;
       this.peIntraoralExamination6.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination6, 3);
+      this.tablePanel3.SetRow(this.peIntraoralExamination6, 3);
       this.peIntraoralExamination6.Size = new Size(79, 56);
       this.peIntraoralExamination6.TabIndex = 11;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination5, 3);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination5, 3);
       this.peIntraoralExamination5.Dock = DockStyle.Fill;
       this.peIntraoralExamination5.Location = new Point(267, 79);
       this.peIntraoralExamination5.Name = "peIntraoralExamination5";
@@ -1270,10 +1270,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination5.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination5.Properties.ShowMenu = false;
       this.peIntraoralExamination5.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination5, 3);
+      this.tablePanel3.SetRow(this.peIntraoralExamination5, 3);
       this.peIntraoralExamination5.Size = new Size(79, 56);
       this.peIntraoralExamination5.TabIndex = 4;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination4, 1);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination4, 1);
       this.peIntraoralExamination4.Dock = DockStyle.Fill;
       this.peIntraoralExamination4.Location = new Point(13, 79);
       this.peIntraoralExamination4.Name = "peIntraoralExamination4";
@@ -1285,10 +1285,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination4.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination4.Properties.ShowMenu = false;
       this.peIntraoralExamination4.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination4, 3);
+      this.tablePanel3.SetRow(this.peIntraoralExamination4, 3);
       this.peIntraoralExamination4.Size = new Size(79, 56);
       this.peIntraoralExamination4.TabIndex = 3;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination3, 5);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination3, 5);
       this.peIntraoralExamination3.Dock = DockStyle.Fill;
       this.peIntraoralExamination3.Location = new Point(520, 10);
       this.peIntraoralExamination3.Name = "peIntraoralExamination3";
@@ -1300,10 +1300,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination3.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination3.Properties.ShowMenu = false;
       this.peIntraoralExamination3.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination3, 1);
+      this.tablePanel3.SetRow(this.peIntraoralExamination3, 1);
       this.peIntraoralExamination3.Size = new Size(79, 56);
       this.peIntraoralExamination3.TabIndex = 2;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination2, 3);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination2, 3);
       this.peIntraoralExamination2.Dock = DockStyle.Fill;
       this.peIntraoralExamination2.Location = new Point(267, 10);
       this.peIntraoralExamination2.Name = "peIntraoralExamination2";
@@ -1315,10 +1315,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination2.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination2.Properties.ShowMenu = false;
       this.peIntraoralExamination2.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination2, 1);
+      this.tablePanel3.SetRow(this.peIntraoralExamination2, 1);
       this.peIntraoralExamination2.Size = new Size(79, 56);
       this.peIntraoralExamination2.TabIndex = 1;
-      this.tablePanel3.SetColumn((Control) this.peIntraoralExamination1, 1);
+      this.tablePanel3.SetColumn(this.peIntraoralExamination1, 1);
       this.peIntraoralExamination1.Dock = DockStyle.Fill;
       this.peIntraoralExamination1.Location = new Point(13, 10);
       this.peIntraoralExamination1.Name = "peIntraoralExamination1";
@@ -1330,41 +1330,41 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peIntraoralExamination1.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peIntraoralExamination1.Properties.ShowMenu = false;
       this.peIntraoralExamination1.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel3.SetRow((Control) this.peIntraoralExamination1, 1);
+      this.tablePanel3.SetRow(this.peIntraoralExamination1, 1);
       this.peIntraoralExamination1.Size = new Size(79, 56);
       this.peIntraoralExamination1.TabIndex = 0;
       this.groupControl1.AppearanceCaption.Font = new Font("微软雅黑", 11f);
       this.groupControl1.AppearanceCaption.Options.UseFont = true;
-      this.tablePanel1.SetColumn((Control) this.groupControl1, 0);
-      this.groupControl1.Controls.Add((Control) this.tablePanel2);
+      this.tablePanel1.SetColumn(this.groupControl1, 0);
+      this.groupControl1.Controls.Add(this.tablePanel2);
       this.groupControl1.Dock = DockStyle.Fill;
       this.groupControl1.GroupStyle = DevExpress.Utils.GroupStyle.Title;
       this.groupControl1.Location = new Point(3, 3);
       this.groupControl1.Name = "groupControl1";
-      this.tablePanel1.SetRow((Control) this.groupControl1, 0);
+      this.tablePanel1.SetRow(this.groupControl1, 0);
       this.groupControl1.Size = new Size(785, 260);
       this.groupControl1.TabIndex = 0;
       this.groupControl1.Text = "口外检查";
       this.tablePanel2.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[8]{ new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 2f), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f) });
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination6);
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination5);
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination4);
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination3);
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination2);
-      this.tablePanel2.Controls.Add((Control) this.mmeExtraoralExamination1);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination6);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination5);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination4);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination3);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination2);
-      this.tablePanel2.Controls.Add((Control) this.peExtraoralExamination1);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination6);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination5);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination4);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination3);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination2);
+      this.tablePanel2.Controls.Add(this.mmeExtraoralExamination1);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination6);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination5);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination4);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination3);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination2);
+      this.tablePanel2.Controls.Add(this.peExtraoralExamination1);
       this.tablePanel2.Dock = DockStyle.Fill;
       this.tablePanel2.Location = new Point(2, 33);
       this.tablePanel2.Name = "tablePanel2";
       this.tablePanel2.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[5]{ new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 1f), new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 10f) });
       this.tablePanel2.Size = new Size(781, 225);
       this.tablePanel2.TabIndex = 0;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination6, 6);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination6, 6);
       this.mmeExtraoralExamination6.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination6.Location = new Point(603, 121);
       this.mmeExtraoralExamination6.Margin = new Padding(1, 3, 1, 3);
@@ -1375,10 +1375,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination6.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination6.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination6.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination6, 3);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination6, 3);
       this.mmeExtraoralExamination6.Size = new Size(167, 92);
       this.mmeExtraoralExamination6.TabIndex = 16;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination5, 4);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination5, 4);
       this.mmeExtraoralExamination5.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination5.Location = new Point(349, 121);
       this.mmeExtraoralExamination5.Margin = new Padding(1, 3, 1, 3);
@@ -1389,10 +1389,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination5.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination5.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination5.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination5, 3);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination5, 3);
       this.mmeExtraoralExamination5.Size = new Size(167, 92);
       this.mmeExtraoralExamination5.TabIndex = 15;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination4, 2);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination4, 2);
       this.mmeExtraoralExamination4.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination4.Location = new Point(96, 121);
       this.mmeExtraoralExamination4.Margin = new Padding(1, 3, 1, 3);
@@ -1403,10 +1403,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination4.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination4.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination4.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination4, 3);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination4, 3);
       this.mmeExtraoralExamination4.Size = new Size(167, 92);
       this.mmeExtraoralExamination4.TabIndex = 14;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination3, 6);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination3, 6);
       this.mmeExtraoralExamination3.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination3.Location = new Point(603, 13);
       this.mmeExtraoralExamination3.Margin = new Padding(1, 3, 1, 3);
@@ -1417,10 +1417,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination3.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination3.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination3.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination3, 1);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination3, 1);
       this.mmeExtraoralExamination3.Size = new Size(167, 92);
       this.mmeExtraoralExamination3.TabIndex = 13;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination2, 4);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination2, 4);
       this.mmeExtraoralExamination2.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination2.Location = new Point(349, 13);
       this.mmeExtraoralExamination2.Margin = new Padding(1, 3, 1, 3);
@@ -1431,10 +1431,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination2.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination2.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination2.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination2, 1);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination2, 1);
       this.mmeExtraoralExamination2.Size = new Size(167, 92);
       this.mmeExtraoralExamination2.TabIndex = 12;
-      this.tablePanel2.SetColumn((Control) this.mmeExtraoralExamination1, 2);
+      this.tablePanel2.SetColumn(this.mmeExtraoralExamination1, 2);
       this.mmeExtraoralExamination1.Dock = DockStyle.Fill;
       this.mmeExtraoralExamination1.Location = new Point(96, 13);
       this.mmeExtraoralExamination1.Margin = new Padding(1, 3, 1, 3);
@@ -1445,10 +1445,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeExtraoralExamination1.Properties.Appearance.Options.UseFont = true;
       this.mmeExtraoralExamination1.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeExtraoralExamination1.Properties.ReadOnly = true;
-      this.tablePanel2.SetRow((Control) this.mmeExtraoralExamination1, 1);
+      this.tablePanel2.SetRow(this.mmeExtraoralExamination1, 1);
       this.mmeExtraoralExamination1.Size = new Size(167, 92);
       this.mmeExtraoralExamination1.TabIndex = 11;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination6, 5);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination6, 5);
       this.peExtraoralExamination6.Dock = DockStyle.Fill;
       this.peExtraoralExamination6.Location = new Point(520, 121);
       this.peExtraoralExamination6.Name = "peExtraoralExamination6";
@@ -1460,10 +1460,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination6.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination6.Properties.ShowMenu = false;
       this.peExtraoralExamination6.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination6, 3);
+      this.tablePanel2.SetRow(this.peExtraoralExamination6, 3);
       this.peExtraoralExamination6.Size = new Size(79, 92);
       this.peExtraoralExamination6.TabIndex = 10;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination5, 3);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination5, 3);
       this.peExtraoralExamination5.Dock = DockStyle.Fill;
       this.peExtraoralExamination5.Location = new Point(267, 121);
       this.peExtraoralExamination5.Name = "peExtraoralExamination5";
@@ -1475,10 +1475,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination5.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination5.Properties.ShowMenu = false;
       this.peExtraoralExamination5.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination5, 3);
+      this.tablePanel2.SetRow(this.peExtraoralExamination5, 3);
       this.peExtraoralExamination5.Size = new Size(79, 92);
       this.peExtraoralExamination5.TabIndex = 4;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination4, 1);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination4, 1);
       this.peExtraoralExamination4.Dock = DockStyle.Fill;
       this.peExtraoralExamination4.Location = new Point(13, 121);
       this.peExtraoralExamination4.Name = "peExtraoralExamination4";
@@ -1490,10 +1490,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination4.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination4.Properties.ShowMenu = false;
       this.peExtraoralExamination4.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination4, 3);
+      this.tablePanel2.SetRow(this.peExtraoralExamination4, 3);
       this.peExtraoralExamination4.Size = new Size(79, 92);
       this.peExtraoralExamination4.TabIndex = 3;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination3, 5);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination3, 5);
       this.peExtraoralExamination3.Dock = DockStyle.Fill;
       this.peExtraoralExamination3.Location = new Point(520, 13);
       this.peExtraoralExamination3.Name = "peExtraoralExamination3";
@@ -1505,10 +1505,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination3.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination3.Properties.ShowMenu = false;
       this.peExtraoralExamination3.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination3, 1);
+      this.tablePanel2.SetRow(this.peExtraoralExamination3, 1);
       this.peExtraoralExamination3.Size = new Size(79, 92);
       this.peExtraoralExamination3.TabIndex = 2;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination2, 3);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination2, 3);
       this.peExtraoralExamination2.Dock = DockStyle.Fill;
       this.peExtraoralExamination2.Location = new Point(267, 13);
       this.peExtraoralExamination2.Name = "peExtraoralExamination2";
@@ -1520,10 +1520,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination2.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination2.Properties.ShowMenu = false;
       this.peExtraoralExamination2.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination2, 1);
+      this.tablePanel2.SetRow(this.peExtraoralExamination2, 1);
       this.peExtraoralExamination2.Size = new Size(79, 92);
       this.peExtraoralExamination2.TabIndex = 1;
-      this.tablePanel2.SetColumn((Control) this.peExtraoralExamination1, 1);
+      this.tablePanel2.SetColumn(this.peExtraoralExamination1, 1);
       this.peExtraoralExamination1.Dock = DockStyle.Fill;
       this.peExtraoralExamination1.Location = new Point(13, 13);
       this.peExtraoralExamination1.Name = "peExtraoralExamination1";
@@ -1535,11 +1535,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.peExtraoralExamination1.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
       this.peExtraoralExamination1.Properties.ShowMenu = false;
       this.peExtraoralExamination1.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Zoom;
-      this.tablePanel2.SetRow((Control) this.peExtraoralExamination1, 1);
+      this.tablePanel2.SetRow(this.peExtraoralExamination1, 1);
       this.peExtraoralExamination1.Size = new Size(79, 92);
       this.peExtraoralExamination1.TabIndex = 0;
-      this.tablePanel3.SetColumn((Control) this.mmeCheckInfo, 1);
-      this.tablePanel3.SetColumnSpan((Control) this.mmeCheckInfo, 6);
+      this.tablePanel3.SetColumn(this.mmeCheckInfo, 1);
+      this.tablePanel3.SetColumnSpan(this.mmeCheckInfo, 6);
       this.mmeCheckInfo.Dock = DockStyle.Fill;
       this.mmeCheckInfo.Location = new Point(11, 141);
       this.mmeCheckInfo.Margin = new Padding(1, 3, 1, 3);
@@ -1550,12 +1550,12 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
       this.mmeCheckInfo.Properties.Appearance.Options.UseFont = true;
       this.mmeCheckInfo.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       this.mmeCheckInfo.Properties.ReadOnly = true;
-      this.tablePanel3.SetRow((Control) this.mmeCheckInfo, 4);
+      this.tablePanel3.SetRow(this.mmeCheckInfo, 4);
       this.mmeCheckInfo.Size = new Size(759, 54);
       this.mmeCheckInfo.TabIndex = 18;
       this.AutoScaleDimensions = new SizeF(8f, 18f);
       this.AutoScaleMode = AutoScaleMode.Font;
-      this.Controls.Add((Control) this.tablePanel1);
+      this.Controls.Add(this.tablePanel1);
       this.Name = "CheckAndAnalysisControl";
       this.Size = new Size(791, 837);
       this.repositoryItemPictureEdit2.EndInit();
