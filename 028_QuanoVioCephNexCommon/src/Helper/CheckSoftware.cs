@@ -67,12 +67,12 @@ namespace QuanoVio.CephNex.Common.Helper
 
             RegistryKey root = RegistryKey.OpenBaseKey(RegistryHive.ClassesRoot,
                Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
-            string[] test = root.GetSubKeyNames();
+            string[] subKeyNames = root.GetSubKeyNames();
 
             // An existing key is left untouched, even if its command points elsewhere.
-            foreach (string a in test)
+            foreach (string subKeyName in subKeyNames)
             {
-                if (a == "TordaVan")
+                if (subKeyName == "TordaVan")
                 {
                     return;
                 }

@@ -54,10 +54,10 @@ namespace IPCChannel.Clinent
             #region 创建对象
             _remotingObjectc = (RemotingObject)Activator.GetObject(typeof(IRemotingObject), channelserver);
 
-            SwapObject b = new SwapObject();
+            SwapObject swapObject = new SwapObject();
 
-            _remotingObjectc.ServerToClient += new ReceiveHandler(b.ToClient);
-            b.SwapServerToClient += (a, c) => { serverToClient.Invoke(a, c); };
+            _remotingObjectc.ServerToClient += new ReceiveHandler(swapObject.ToClient);
+            swapObject.SwapServerToClient += (info, toName) => { serverToClient.Invoke(info, toName); };
 
             _remotingObjectc.ToLogin(clientname);
             #endregion 创建对象
@@ -71,10 +71,10 @@ namespace IPCChannel.Clinent
             _serverToClient = serverToClient;
             _serverExit = serverExit;
             _remotingObjectc = OneProcessRemotingObject.GetRemotingObject;
-            SwapObject b = new SwapObject();
+            SwapObject swapObject = new SwapObject();
 
-            _remotingObjectc.ServerToClient += new ReceiveHandler(b.ToClient);
-            b.SwapServerToClient += (a, c) => { serverToClient.Invoke(a, c); };
+            _remotingObjectc.ServerToClient += new ReceiveHandler(swapObject.ToClient);
+            swapObject.SwapServerToClient += (info, toName) => { serverToClient.Invoke(info, toName); };
         }
     }
 }
