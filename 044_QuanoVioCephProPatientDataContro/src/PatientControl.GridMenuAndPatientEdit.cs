@@ -335,8 +335,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                 XtraMessageBox.Show(QuanoVio.I18N.I18N._("请选中一位患者！"), QuanoVio.I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            int[] rowCount = bandedGridMain.GetSelectedRows();
-            if (rowCount.Length > 1)
+            int[] selectedRows = bandedGridMain.GetSelectedRows();
+            if (selectedRows.Length > 1)
             {
                 XtraMessageBox.Show(QuanoVio.I18N.I18N._("请选中一位患者！"), QuanoVio.I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -603,13 +603,13 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 return;
             }
-            var rowCount = bandedGridMain.GetSelectedRows();
+            var selectedRows = bandedGridMain.GetSelectedRows();
             List<string> delPatientIds = new List<string>();
             List<string> delCloudPatientIds = new List<string>();
             // CloudState 0 means the patient is both local and in the cloud, so its id goes into
             // both lists. 1 is local only and 2 is cloud only. Any other value is put in neither
             // list and is skipped.
-            foreach (var rowhandle in rowCount)
+            foreach (var rowhandle in selectedRows)
             {
                 PatientVO patientVO = GetPatientByRowHandle(rowhandle);
                 if (patientVO.CloudState == 0)

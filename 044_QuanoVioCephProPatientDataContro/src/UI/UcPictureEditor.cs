@@ -174,11 +174,11 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             this.dicTypes = item.Tag as DictTypeVO;
             // Counts the files in this stage that already have the chosen type, as the service
             // stores them. With none the label has no number; with two it reads e.g. "Photo2".
-            int Type = ((List<FileInfoVO>)FileInfoService.GetImagesByRecordID(cephProImage.StageId).ResultInfo).ToList().FindAll(p => p.Type == this.dicTypes.Key).Count();
-            if (Type == 0)
+            int sameTypeCount = ((List<FileInfoVO>)FileInfoService.GetImagesByRecordID(cephProImage.StageId).ResultInfo).ToList().FindAll(p => p.Type == this.dicTypes.Key).Count();
+            if (sameTypeCount == 0)
                 this.lblName.Text = this.dicTypes.Value == null ? string.Empty : this.dicTypes.Value.ToString();
             else
-                this.lblName.Text = (this.dicTypes.Value == null ? string.Empty : this.dicTypes.Value.ToString()) + Type;
+                this.lblName.Text = (this.dicTypes.Value == null ? string.Empty : this.dicTypes.Value.ToString()) + sameTypeCount;
             this.cephProImage.Type = this.dicTypes.Key;
             // The combined IPS/STL choice is stored as the plain IPS STL type, while the label
             // still shows the chosen name.
