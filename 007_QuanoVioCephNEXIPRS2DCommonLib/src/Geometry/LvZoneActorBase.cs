@@ -72,8 +72,8 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         /// <summary>
         /// Index of the helper point being dragged, or -1 when none is.
         /// </summary>
-        protected int u = -1;
-        protected int helperSelectedIndex { get { return u; } set { u = value; } }
+        protected int m_helperSelectedIndex = -1;
+        protected int helperSelectedIndex { get { return m_helperSelectedIndex; } set { m_helperSelectedIndex = value; } }
         protected double fhRotateAngle = 0d;
 
         protected TinySpline.BSpline spline = null;
@@ -84,7 +84,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
 
         public virtual bool IsPointSelected()
         {
-            if (u > -1)
+            if (m_helperSelectedIndex > -1)
             {
                 return true;
             }
@@ -307,12 +307,12 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
 
             // The selected helper point is drawn after the others so it appears on top in
             // base.SelectedColor.
-            if (this.u > -1)
+            if (this.m_helperSelectedIndex > -1)
             {
                 GL.PointSize(HelperControlPtsSelectedSize);
                 GL.Begin(PrimitiveType.Points);
                 GL.Color4(base.SelectedColor);
-                GL.Vertex2(helperInterpolatePoints[this.u]);
+                GL.Vertex2(helperInterpolatePoints[this.m_helperSelectedIndex]);
                 GL.End();
             }
 
@@ -332,7 +332,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
                 {
                     // The radius is in world units. Returns -1 when no helper point lies within
                     // it, which leaves nothing selected.
-                    this.u = SelectedHelperInterpolatekPoint(mouseCoords, 0.01);
+                    this.m_helperSelectedIndex = SelectedHelperInterpolatekPoint(mouseCoords, 0.01);
                     // Stored as the start of a drag, so later moves can be measured from it.
                     this.lastPoint = mouseCoords;
                 }
@@ -340,7 +340,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         }
         public bool IsHelperPointSelected()
         {
-            if (this.u != -1) return true;
+            if (this.m_helperSelectedIndex != -1) return true;
             return false;
         }
 
@@ -350,7 +350,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
             base.OnMouseUp(mouseButton, nMouseX, nMouseY,model);
             // Releasing the button always ends any landmark or helper point selection.
             this.landmarkSelectedIndex = -1;
-            this.u = -1;
+            this.m_helperSelectedIndex = -1;
             if (this.helperInterpolatePoints == null || this.landmarkPoints == null)
                 return;
         }

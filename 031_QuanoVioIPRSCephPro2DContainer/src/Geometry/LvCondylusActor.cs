@@ -150,20 +150,20 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             if (!this.IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.visNormal)
             {
-                // While hovering with no button, u holds the helper under the pointer, or -1 for
+                // While hovering with no button, m_helperSelectedIndex holds the helper under the pointer, or -1 for
                 // none. It is then used by the left-button moves that follow.
-                this.u = this.SelectedHelperInterpolatekPoint(mousePoint);
+                this.m_helperSelectedIndex = this.SelectedHelperInterpolatekPoint(mousePoint);
 
-                if (u > -1 && m_bShowPointFlag)
+                if (m_helperSelectedIndex > -1 && m_bShowPointFlag)
                     m_cursorWantToSet = Cursors.Hand;
                 else
                     m_cursorWantToSet = Cursors.Default;
             }
             else if (!this.IsCreating && mouseButton == MouseButtons.Left && model == visInteractModel.visNormal) //移动点完成.
             {
-                if (u > -1)
+                if (m_helperSelectedIndex > -1)
                 {
-                    this.helperInterpolatePoints[u] = mousePoint;
+                    this.helperInterpolatePoints[m_helperSelectedIndex] = mousePoint;
                     this.mergeInterpolatePoint();
                     spline = BSpline.InterpolateCubicNatural(this.Vector2Array2DoubleArray(interpolatePoints), 2);
                     if (m_bShowPointFlag)

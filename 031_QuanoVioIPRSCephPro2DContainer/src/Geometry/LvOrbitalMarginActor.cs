@@ -104,12 +104,12 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             Vector2 currentPos = new Vector2();
             this.CoordViewportToWorld(nMouseX, nMouseY, ref currentPos.X, ref currentPos.Y);
 
-            // Hover only picks the helper under the cursor; the pick in u is reused by the drag
+            // Hover only picks the helper under the cursor; the pick in m_helperSelectedIndex is reused by the drag
             // branch below.
             if (!this.IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.INTERACT_MODEL_DEFAULT)
             {
-                this.u = this.SelectedHelperInterpolatekPoint(currentPos, 0.01);
-                if (this.u > -1 && this.m_bShowPointFlag)
+                this.m_helperSelectedIndex = this.SelectedHelperInterpolatekPoint(currentPos, 0.01);
+                if (this.m_helperSelectedIndex > -1 && this.m_bShowPointFlag)
                 {
                     this.m_cursorWantToSet = Cursors.Hand;
                 }
@@ -120,9 +120,9 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             }
             else if (!this.IsCreating && mouseButton == MouseButtons.Left && model == visInteractModel.INTERACT_MODEL_DEFAULT)
             {
-                if (this.u > -1)
+                if (this.m_helperSelectedIndex > -1)
                 {
-                    this.helperInterpolatePoints[this.u] = currentPos;
+                    this.helperInterpolatePoints[this.m_helperSelectedIndex] = currentPos;
                     this.mergeInterpolatePoint();
                     this.spline = TinySpline.BSpline.InterpolateCubicNatural(
                           Vector2Array2DoubleArray(this.interpolatePoints).ToArray(), 2);
@@ -148,7 +148,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                     }
 
                     // The landmark selection is cleared after one move step, so further moves with
-                    // the button held only act on helper u.
+                    // the button held only act on helper m_helperSelectedIndex.
                     this.landmarkSelectedIndex = -1;
                     this.spline = TinySpline.BSpline.InterpolateCubicNatural(
                          Vector2Array2DoubleArray(this.interpolatePoints).ToArray(), 2);

@@ -173,8 +173,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             if (!this.IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.INTERACT_MODEL_DEFAULT)
             {
-                this.u = this.SelectedHelperInterpolatekPoint(currentPos, 0.01);
-                if (this.u > -1 && this.m_bShowPointFlag)
+                this.m_helperSelectedIndex = this.SelectedHelperInterpolatekPoint(currentPos, 0.01);
+                if (this.m_helperSelectedIndex > -1 && this.m_bShowPointFlag)
                 {
                     this.m_cursorWantToSet = Cursors.Hand;
                 }
@@ -185,9 +185,9 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             }
             else if (!this.IsCreating && mouseButton == MouseButtons.Left && model == visInteractModel.INTERACT_MODEL_DEFAULT)
             {
-                if (this.u > -1)
+                if (this.m_helperSelectedIndex > -1)
                 {
-                    this.helperInterpolatePoints[this.u] = currentPos;
+                    this.helperInterpolatePoints[this.m_helperSelectedIndex] = currentPos;
                     this.mergeInterpolatePoint();
                     this.spline = TinySpline.BSpline.InterpolateCubicNatural(
                           Vector2Array2DoubleArray(this.interpolatePoints).ToArray(), 2);

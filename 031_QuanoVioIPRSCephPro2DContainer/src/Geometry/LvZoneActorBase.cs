@@ -102,7 +102,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
         /// <summary>
         /// Draggable points the spline passes through, together with the landmarks merged in by
-        /// mergeInterpolatePoint. Index u refers into this array.
+        /// mergeInterpolatePoint. Index m_helperSelectedIndex refers into this array.
         /// </summary>
         protected Vector2[] helperInterpolatePoints;
 
@@ -119,7 +119,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         /// Index of the helper point under the mouse, or -1 when none. IsPointSelected and the
         /// selected-point drawing both rely on this sentinel.
         /// </summary>
-        protected int u = -1;
+        protected int m_helperSelectedIndex = -1;
         #endregion
 
         public LvZoneActorBase()
@@ -130,7 +130,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         #region Public methods
         public virtual bool IsPointSelected()
         {
-            if (u > -1)
+            if (m_helperSelectedIndex > -1)
             {
                 return true;
             }
@@ -418,12 +418,12 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             #region Draw selected point
             // Drawn after the normal helper points so that the selected one ends up on top.
-            if (u > -1)
+            if (m_helperSelectedIndex > -1)
             {
                 GL.PointSize(HelperControlPtsSelectedSize);
                 GL.Begin(PrimitiveType.Points);
                 GL.Color4(SelectedColor);
-                GL.Vertex2(helperInterpolatePoints[u]);
+                GL.Vertex2(helperInterpolatePoints[m_helperSelectedIndex]);
                 GL.End();
 
             }
@@ -445,7 +445,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             // inverse mapping, which includes transMatrix.
             if (!IsCreating && mouseButton == MouseButtons.Left)
             {
-                u = SelectedHelperInterpolatekPoint(pt);
+                m_helperSelectedIndex = SelectedHelperInterpolatekPoint(pt);
                 lastPoint = pt;
             }
         }
@@ -458,7 +458,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         {
             base.OnMouseUp(mouseButton, nMouseX, nMouseY, model);
             landmarkSelectedIndex = -1;
-            u = -1;
+            m_helperSelectedIndex = -1;
 
             if (helperInterpolatePoints == null || landmarkPoints == null)
             {
