@@ -404,7 +404,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 // Each callback restarts the timer, so the summary appears only after callbacks
                 // stop arriving for one timer interval.
                 BeginTimer();
-                q.Enqueue(aiResultStr);
+                aiResultQueue.Enqueue(aiResultStr);
                 // The flag keeps a second drain loop from starting while one is already running.
                 // Messages enqueued meanwhile are picked up by the running loop.
                 if (!isHandleQueue)
@@ -424,7 +424,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         public void queueHanle()
         {
             isHandleQueue = true;
-            while (q.Count > 0)
+            while (aiResultQueue.Count > 0)
             {
                 HandleImage();
             }
@@ -436,7 +436,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             bool flipFlag;
             // flipFlag from the callback parser is passed on so the editor can refresh its title
             // accordingly.
-            FileInfoVO updateImage = FileInfoGeneral.OperSignalRCallBackHandle(q.Dequeue().ToString(), out flipFlag);
+            FileInfoVO updateImage = FileInfoGeneral.OperSignalRCallBackHandle(aiResultQueue.Dequeue().ToString(), out flipFlag);
             if (updateImage != null)
             {
                 // Ids recorded here count as successful uploads in the summary.

@@ -81,7 +81,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         private List<string> autoUploadInfos = new List<string>();
         private List<string> callBackDatas = new List<string>();
         private readonly string classifyServiceAddress = ConfigurationManager.AppSettings["ClassifyServiceAddress"];
-        private Queue q = new Queue();
+        private Queue aiResultQueue = new Queue();
         private Timer timer;
         private bool isHandleQueue;
 

@@ -740,7 +740,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 if (!aiResult.Contains("classifyCephNEX")) return;
                 logger.Info("一键整理回调：" + aiResult);
                 BeginTimer();
-                q.Enqueue(aiResult);
+                aiResultQueue.Enqueue(aiResult);
                 // The flag keeps a callback that arrives while the queue is draining from starting
                 // a second drain loop. The flag is a plain field, so callbacks on different
                 // threads are not fully excluded.
@@ -761,7 +761,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         public void queueHanle()
         {
             isHandleQueue = true;
-            while (q.Count > 0)
+            while (aiResultQueue.Count > 0)
             {
                 this.HandleImage();
             }
@@ -776,7 +776,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             bool flag;
             // A callback that yields no file is dropped and not counted. Its id then shows up as
             // failed in the summary.
-            var file = FileInfoGeneral.OperSignalRCallBackHandle(q.Dequeue().ToString(),out flag);
+            var file = FileInfoGeneral.OperSignalRCallBackHandle(aiResultQueue.Dequeue().ToString(),out flag);
             if (file != null)
             {
                 //自己维护变量

@@ -173,7 +173,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// <summary>
         /// This Queue is not generic. Items come out as object and must be cast by the caller.
         /// </summary>
-        private Queue q = new Queue();
+        private Queue aiResultQueue = new Queue();
 
         private List<string> signalRHandleImages = new List<string>();
 
