@@ -234,12 +234,12 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
             // segments join neighbouring samples.
             for (int i = 0; i < samples.Count/2-1; i++)
             {
-                int xx = 0, yy = 0;
-                this.CoordWorldToViewport((float)samples[2*i],(float)samples[2*i+1], ref xx, ref yy);
-                yy = base.m_nViewportRect[3] - yy;
-                int xxx = 0, yyy = 0;
-                this.CoordWorldToViewport((float)samples[2 * i+2], (float)samples[2 * i+3], ref xxx, ref yyy);
-                yyy = base.m_nViewportRect[3] - yyy;
+                int x1 = 0, y1 = 0;
+                this.CoordWorldToViewport((float)samples[2*i],(float)samples[2*i+1], ref x1, ref y1);
+                y1 = base.m_nViewportRect[3] - y1;
+                int x2 = 0, y2 = 0;
+                this.CoordWorldToViewport((float)samples[2 * i+2], (float)samples[2 * i+3], ref x2, ref y2);
+                y2 = base.m_nViewportRect[3] - y2;
                 Color clg;
                 if (this.m_colorState)
                 {
@@ -250,8 +250,8 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
                     clg = this.m_setColor;
                 }
                 gr.DrawLine(new Pen(clg, 1.0f),
-                        new PointF(xx, yy),
-                        new PointF(xxx, yyy));
+                        new PointF(x1, y1),
+                        new PointF(x2, y2));
             }
         }
         public override void Render()
