@@ -393,8 +393,8 @@ namespace MainForm
                 this.toolTipController1.ShowBeak = true;
                 this.toolTipController1.ShowShadow = true;
                 this.toolTipController1.AutoPopDelay = 800;
-                var Demo = config.NetworkAvailable ? "网络状态良好" : "网络不可用";
-                this.toolTipController1.ShowHint(Demo);
+                var networkHint = config.NetworkAvailable ? "网络状态良好" : "网络不可用";
+                this.toolTipController1.ShowHint(networkHint);
             }
         }
         /// <summary>
@@ -766,9 +766,9 @@ namespace MainForm
                 // Combine with a single argument leaves the name as it is, so the file is written
                 // to the current working directory. The name has one-second resolution, so two
                 // captures in the same second share a name.
-                string sstten = Path.Combine(string.Format("ScreenShot-{0:yyMMddHHmmss}.jpg", DateTime.Now));
-                bitmap.Save(sstten);
-                SendScreenshot(currentCephImage.PatientId, currentCephImage.StageId, sstten, sc);
+                string screenshotFile = Path.Combine(string.Format("ScreenShot-{0:yyMMddHHmmss}.jpg", DateTime.Now));
+                bitmap.Save(screenshotFile);
+                SendScreenshot(currentCephImage.PatientId, currentCephImage.StageId, screenshotFile, sc);
             }
         }
 
