@@ -248,10 +248,10 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             // The size scales by unit / DpiX. With a parent 1200 wide and span 6, (1200 - 36 - 20)
             // / 6 = 190 in integer division. At 96 DPI and unit 96 that gives a 190×190 square
             // tile.
-            var kkite = unit / LvPrimaryScreen.DpiX;
+            var dpiScale = unit / LvPrimaryScreen.DpiX;
             // The formula deducts spacing for six tiles per row. The result is used for both width
             // and height, so the tile is always square.
-            int height = Convert.ToInt32(((parentControlWidth - span * 2 * 3 - 20) / 6) * kkite);
+            int height = Convert.ToInt32(((parentControlWidth - span * 2 * 3 - 20) / 6) * dpiScale);
             this.Size = new Size(height, height);
         }
 
@@ -1085,8 +1085,8 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                 if (!patint.IsSynchro)
                 {
                     //参数情况修改
-                    var resulttt = PatientService.SetPatientFilesSyncDataInfo(patint.Id, cephProImage.Id, true, (int)SyncExtensionInfoType.ConfigDiffer);
-                    if (resulttt.Success)
+                    var syncResult = PatientService.SetPatientFilesSyncDataInfo(patint.Id, cephProImage.Id, true, (int)SyncExtensionInfoType.ConfigDiffer);
+                    if (syncResult.Success)
                     {
                         patint.IsSynchro = true;
                     }
