@@ -310,10 +310,10 @@ namespace FileServer.SDK.Client
             try
             {
                 var key = cloudPath;
-                var buckek = _clientConfig.LibraryBucket;
+                var bucket = _clientConfig.LibraryBucket;
 
                 Qiniu.Storage.PutPolicy putPolicy = new Qiniu.Storage.PutPolicy();
-                putPolicy.Scope = buckek + ":" + key;
+                putPolicy.Scope = bucket + ":" + key;
                 putPolicy.SetExpires(3600);
                 var token = Qiniu.Util.Auth.CreateUploadToken(_mac, putPolicy.ToJsonString());
 

@@ -61,11 +61,11 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                 // and returns without reading a code.
                 if (addressList.Count == 1)//获取二维码，才使节点node是1
                 {
-                    HtmlElementCollection divall = webBrowser1.Document.GetElementsByTagName("img");
-                    foreach (HtmlElement div in divall)
+                    HtmlElementCollection imgs = webBrowser1.Document.GetElementsByTagName("img");
+                    foreach (HtmlElement img in imgs)
                     {
-                        string divclass = div.GetAttribute("className");
-                        if (divclass == "qrcode lightBorder")
+                        string imgClass = img.GetAttribute("className");
+                        if (imgClass == "qrcode lightBorder")
                         {
                             break;
                         }
