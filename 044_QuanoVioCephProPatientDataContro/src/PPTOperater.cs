@@ -19,12 +19,12 @@ namespace QuanoVio.CephPro.PatientDataControl
     /// </summary>
     public class PPtOperater : IDisposable
     {
-        private static readonly byte[] cste_s = null;
-        private static readonly byte[] cstt_s = null;
-        private static readonly byte[] cst_s = null;
-        private static readonly byte[] cste = null;
-        private static readonly byte[] cstt = null;
-        private static readonly byte[] cst = null;
+        private static readonly byte[] caseSummaryTemplateEnSingle = null;
+        private static readonly byte[] caseSummaryTemplateTcSingle = null;
+        private static readonly byte[] caseSummaryTemplateSingle = null;
+        private static readonly byte[] caseSummaryTemplateEn = null;
+        private static readonly byte[] caseSummaryTemplateTc = null;
+        private static readonly byte[] caseSummaryTemplate = null;
 
         /// <summary>
         /// The six templates (single or multi-slide, for SC, TC and EN) are loaded from resources
@@ -32,12 +32,12 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// </summary>
         static PPtOperater()
         {
-            cste_s = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateEn_Single;
-            cstt_s = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateTc_Single;
-            cst_s = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplate_Single;
-            cste = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateEn;
-            cstt = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateTc;
-            cst = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplate;
+            caseSummaryTemplateEnSingle = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateEn_Single;
+            caseSummaryTemplateTcSingle = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateTc_Single;
+            caseSummaryTemplateSingle = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplate_Single;
+            caseSummaryTemplateEn = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateEn;
+            caseSummaryTemplateTc = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplateTc;
+            caseSummaryTemplate = QuanoVio.CephPro.PatientDataControl.Properties.Resources.CaseSummaryTemplate;
         }
 
         private readonly Presentation presentation;
@@ -55,14 +55,14 @@ namespace QuanoVio.CephPro.PatientDataControl
                 switch (GlobalConfig.GetInstance(false).SystemConfig.CultureLanguage)
                 {
                     case CultureLanguageEnum.TC:
-                        tempate = cstt_s;
+                        tempate = caseSummaryTemplateTcSingle;
                         break;
                     case CultureLanguageEnum.EN:
-                        tempate = cste_s;
+                        tempate = caseSummaryTemplateEnSingle;
                         break;
                     case CultureLanguageEnum.SC:
                     default:
-                        tempate = cst_s;
+                        tempate = caseSummaryTemplateSingle;
                         break;
                 }
 
@@ -72,14 +72,14 @@ namespace QuanoVio.CephPro.PatientDataControl
                 switch (GlobalConfig.GetInstance(false).SystemConfig.CultureLanguage)
                 {
                     case CultureLanguageEnum.TC:
-                        tempate = cstt;
+                        tempate = caseSummaryTemplateTc;
                         break;
                     case CultureLanguageEnum.EN:
-                        tempate = cste;
+                        tempate = caseSummaryTemplateEn;
                         break;
                     case CultureLanguageEnum.SC:
                     default:
-                        tempate = cst;
+                        tempate = caseSummaryTemplate;
                         break;
                 }
             }
