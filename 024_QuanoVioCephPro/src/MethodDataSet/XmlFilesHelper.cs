@@ -765,9 +765,9 @@ namespace QuanoVio.CephPro.MethodDataSet
                             // CaluPoint child. Both branches append the Point.
                             if (!string.IsNullOrEmpty(pointinfo[j][3]))
                             {
-                                XmlElement xlcel = xmldoc.CreateElement("CaluPoint");
-                                xlcel.SetAttribute("Name", pointinfo[j][3]);
-                                xel.AppendChild(xlcel);
+                                XmlElement caluPoint = xmldoc.CreateElement("CaluPoint");
+                                caluPoint.SetAttribute("Name", pointinfo[j][3]);
+                                xel.AppendChild(caluPoint);
                                 xnl[i].AppendChild(xel);
                             }
                             else

@@ -32,15 +32,15 @@ namespace Common.FileTools
             if (string.IsNullOrEmpty(path)) return string.Empty;
             path = ToUrl(path);
             var pos = path.LastIndexOf('/');
-            var tap = path;
+            var fileName = path;
             // The folder part is cut off before searching for the dot, so a dot in a folder name
             // is never taken as the extension.
-            if (pos > -1) { tap = path.Substring(pos + 1); }
+            if (pos > -1) { fileName = path.Substring(pos + 1); }
             // Only the last dot counts: "archive.tar.gz" gives "archive.tar" and ".bashrc" gives
             // an empty string.
-            pos = tap.LastIndexOf('.');
-            if (pos < 0) return tap;
-            return tap.Substring(0, pos);
+            pos = fileName.LastIndexOf('.');
+            if (pos < 0) return fileName;
+            return fileName.Substring(0, pos);
         }
         /// <summary>
         /// 获取文件后缀名
