@@ -73,9 +73,9 @@ namespace TaskCenter
                 {
                     this._taskListData.Status = TaskListStatusEnum.Complete;
                     this._taskListData.EndTime = DateTime.Now;
-                    TaskHelper._endList.ForEach((Func<TaskListData, bool> end) => end(_taskListData));
+                    TaskHelper._endList.ForEach(end => end(_taskListData));
                 }
-                else if(this._taskListData.TaskList.Any(r => (int)r.Status == 0 || r.Status == TaskStatusEnum.Progress))
+                else if(this._taskListData.TaskList.Any(r => r.Status == TaskStatusEnum.Wait || r.Status == TaskStatusEnum.Progress))
                 {
                     this._taskListData.CalculationProgress();
                     this._taskListData.Status = TaskListStatusEnum.Progress;
@@ -85,13 +85,13 @@ namespace TaskCenter
                     this._taskListData.CalculationFail();
                     this._taskListData.Status = TaskListStatusEnum.Fail;
                     this._taskListData.EndTime = DateTime.Now;
-                    TaskHelper._endList.ForEach((Func<TaskListData, bool> end) => end(_taskListData));
+                    TaskHelper._endList.ForEach(end => end(_taskListData));
                 }
                 else
                 {
                     // When nothing is pending, running or failed, the end callbacks are still run
                     // on every tick until the timer stops.
-                    TaskHelper._endList.ForEach((Func<TaskListData, bool> end) => end(_taskListData));
+                    TaskHelper._endList.ForEach(end => end(_taskListData));
                 }
 
 
