@@ -191,7 +191,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             foreach (CephPoint p in list)
             {
                 //删除
-                XElement who = xroot.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == p.Attribute_Name).Single<XElement>();
+                XElement who = xroot.Elements("Point").Where(x => x.Attribute("Name").Value == p.Attribute_Name).Single();
                 who.Remove();
                 //增加
                 XElement ele = new XElement("Point");
@@ -285,7 +285,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                      where x.Attribute_Name == name
                      select x
                           into p
-                         select p).ToList<CephPoint>().Count <= 0)
+                         select p).ToList().Count <= 0)
                 {
                     result = false;
                 }
@@ -315,7 +315,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                                          where x.Attribute_Name == name
                                          select x
                           into p
-                                         select p).ToList<CephPoint>();
+                                         select p).ToList();
                 if (query.Count <= 0)
                 {
                     result = false;
@@ -348,7 +348,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                                      where x.Attribute_Name == name
                                      select x
                           into p
-                                     select p).ToList<CephPoint>();
+                                     select p).ToList();
             if (query.Count <= 0)
             {
                 return null;
@@ -478,7 +478,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                     XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
                     // Single throws InvalidOperationException when zero or several elements share
                     // the name; the catch below turns that into 4.
-                    XElement who = xdoc.Root.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == point.Attribute_Name).Single<XElement>();
+                    XElement who = xdoc.Root.Elements("Point").Where(x => x.Attribute("Name").Value == point.Attribute_Name).Single();
                     who.Remove();
                     int index = -1;
                     for (int i = 0; i < _pointList.Count; i++)
@@ -554,7 +554,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                     XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
                     // The element is looked up by the old name, because UpdateInfo may have
                     // renamed cp, and the Name attribute is then rewritten from cp.
-                    XElement who = xdoc.Root.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == name).Single<XElement>();
+                    XElement who = xdoc.Root.Elements("Point").Where(x => x.Attribute("Name").Value == name).Single();
                     try
                     {
                         if (cp.Attribute_IsCompute == 1)
@@ -594,7 +594,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                             {
                                 who.SetElementValue("ImagePath", cp.ImagePath);
                                 if (who.Elements("X").Count() != 0)
-                                    who.Elements("X").Single<XElement>().Remove();
+                                    who.Elements("X").Single().Remove();
                                 if (who.Elements("Y").Count() != 0)
                                     who.Elements("Y").Single().Remove();
                                 if (who.Elements("TextX").Count() != 0)
@@ -650,7 +650,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             XElement xroot = xdoc.Root;
             // Single runs outside the try, so a name missing from the file, or present more than
             // once, throws to the caller instead of returning 1.
-            XElement who = xroot.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == p.Attribute_Name).Single<XElement>();
+            XElement who = xroot.Elements("Point").Where(x => x.Attribute("Name").Value == p.Attribute_Name).Single();
             who.Remove();
 
             XElement ele = new XElement("Point");
@@ -786,13 +786,13 @@ namespace QuanoVio.CephPro.MethodDataSet
                     String extensionname = MethodBasicInfo.TraceImageFullDir + "\\" + name + ".jpg";
                     cp.UpdateToHasImage(extensionname);
                     XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
-                    XElement who = xdoc.Root.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == name).Single<XElement>();
+                    XElement who = xdoc.Root.Elements("Point").Where(x => x.Attribute("Name").Value == name).Single();
                     who.SetAttributeValue("HasImage", cp.Attribute_HasImage);
                     who.SetElementValue("ImagePath", cp.ImagePath);
                     // The coordinate elements are removed so that the element matches the image
                     // layout read by AddPointsToList.
                     if (who.Elements("X").Count() != 0)
-                        who.Elements("X").Single<XElement>().Remove();
+                        who.Elements("X").Single().Remove();
                     if (who.Elements("Y").Count() != 0)
                         who.Elements("Y").Single().Remove();
                     if (who.Elements("TextX").Count() != 0)
@@ -828,12 +828,12 @@ namespace QuanoVio.CephPro.MethodDataSet
                 {
                     cp.UpdateNoImage();
                     XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
-                    XElement who = xdoc.Root.Elements("Point").Where<XElement>(xp => xp.Attribute("Name").Value == name).Single<XElement>();
+                    XElement who = xdoc.Root.Elements("Point").Where(xp => xp.Attribute("Name").Value == name).Single();
                     who.SetAttributeValue("HasImage", cp.Attribute_HasImage);
                     // ImagePath is removed before the coordinates are written back, so the element
                     // carries only the coordinate layout.
                     if (who.Elements("ImagePath").Count() != 0)
-                        who.Elements("ImagePath").Single<XElement>().Remove();
+                        who.Elements("ImagePath").Single().Remove();
                     who.SetElementValue("X", cp.X );
                     who.SetElementValue("Y", cp.Y );
                     who.SetElementValue("TextX", cp.TextX );
@@ -892,7 +892,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             try
             {
                 XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
-                XElement who = xdoc.Root.Elements("Point").Where<XElement>(x => x.Attribute("Name").Value == name).Single<XElement>();
+                XElement who = xdoc.Root.Elements("Point").Where(x => x.Attribute("Name").Value == name).Single();
                 if (!String.IsNullOrEmpty(cp.ParentP1Name))
                     who.SetElementValue("Parent1", cp.ParentP1Name);
                 if (!String.IsNullOrEmpty(cp.ParentP1Name))

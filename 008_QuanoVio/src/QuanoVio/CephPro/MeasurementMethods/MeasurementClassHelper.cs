@@ -190,7 +190,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
            
             // The union drops entries that CephPoint equality treats as duplicates of ones already
             // cached.
-            cephPoints = cephPoints.Union<CephPoint>(cepList).ToList<CephPoint>();
+            cephPoints = cephPoints.Union(cepList).ToList();
             // 导入到数据库
             for (int i = 0; i < cepList.Count; i++)
             {
