@@ -75,7 +75,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 // Cloud-only path. The target is looked up by code on the gateway, and the merge
                 // runs only there. No local header file or local record is touched here.
-                if (currentPatient.CloudState == 2)
+                if (currentPatient.CloudState == (int)PatientCloudState.Cloud)
                 {
                     var patients = new List<PatientVO>();
                     ResponseResult<List<PatientVO>> result =
@@ -137,7 +137,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 // Synced patient. The target is looked up locally by code and by the current name,
                 // and it must itself be synced. Otherwise the merge would mix synced data with
                 // cloud-only or local-only data.
-                if (currentPatient.CloudState == 0)
+                if (currentPatient.CloudState == (int)PatientCloudState.Local)
                 {
                     // The lookup filters by the current patient's name, so a code held by a
                     // differently named patient gives no match here.
@@ -247,7 +247,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 }
                 // Local-only patient. No cloud call is made. Headers are rewritten and then the
                 // records are moved locally.
-                if (currentPatient.CloudState == 1)
+                if (currentPatient.CloudState == (int)PatientCloudState.LocalWaitUpload)
                 {
                     var patients =
                         PatientService.GetPatientByCode(txtPatientID.Text, currentPatient.PatientName).ResultInfo;

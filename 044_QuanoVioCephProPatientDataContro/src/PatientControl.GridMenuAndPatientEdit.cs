@@ -74,7 +74,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     List<PatientTagsVO> currentPatientlabels = selectPatient.PatientLabels ?? new List<PatientTagsVO>();
                     // A cloud-only patient (CloudState 2) has no local label rows, so its tags
                     // come from TagInfo carried on the row itself.
-                    if (currentPatientlabels.Count <= 0 && selectPatient.CloudState == 2)
+                    if (currentPatientlabels.Count <= 0 && selectPatient.CloudState == (int)PatientCloudState.Cloud)
                     {
                         tempTagVos = selectPatient.TagInfo;
                     }
@@ -612,16 +612,16 @@ namespace QuanoVio.CephPro.PatientDataControl
             foreach (var rowhandle in selectedRows)
             {
                 PatientVO patientVO = GetPatientByRowHandle(rowhandle);
-                if (patientVO.CloudState == 0)
+                if (patientVO.CloudState == (int)PatientCloudState.Local)
                 {
                     delPatientIds.Add(patientVO.Id);
                     delCloudPatientIds.Add(patientVO.Id);
                 }
-                else if (patientVO.CloudState == 1)
+                else if (patientVO.CloudState == (int)PatientCloudState.LocalWaitUpload)
                 {
                     delPatientIds.Add(patientVO.Id);
                 }
-                else if (patientVO.CloudState == 2)
+                else if (patientVO.CloudState == (int)PatientCloudState.Cloud)
                 {
                     delCloudPatientIds.Add(patientVO.Id);
                 }

@@ -23,7 +23,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             for (int i = 0; i < patientList.Count; i++)
             {
                 PatientVO patientTmp = patientList[i];
-                patientTmp.CloudState = 0;
+                patientTmp.CloudState = (int)PatientCloudState.Local;
                 // The row is found again by Id in the cache, so the grid's row handle is assumed
                 // to equal the cache index; with a sorted or filtered grid these can differ.
                 var index = cachePatientList.FindIndex(t => t.Id == patientTmp.Id);

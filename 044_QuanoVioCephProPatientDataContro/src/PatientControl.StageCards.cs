@@ -280,7 +280,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 {
                     // Patients with CloudState 2 get their stages from the web service; all others
                     // are read from the local stage service.
-                    if (selectVO.CloudState == 2)
+                    if (selectVO.CloudState == (int)PatientCloudState.Cloud)
                     {
                         string getStagesUrl = baseUri + string.Format("api/CephNEXService/GetStageListByPid/{0}", selectVO.Id);
                         Stopwatch watch = new Stopwatch();

@@ -258,7 +258,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         private void DeleteCurrentRecord(int isDeleteFile)
         {                                   
             PatientVO patient = GetPatientByRowHandle(bandedGridMain.FocusedRowHandle);
-            if (!patient.IsSynchro && patient.CloudState == 0) logger.Info("将本地数据同步数据置为非同步数据，DeleteCurrentRecord，患者id和Code【" + patient.Id + "，" + patient.Code + "】");
+            if (!patient.IsSynchro && patient.CloudState == (int)PatientCloudState.Local) logger.Info("将本地数据同步数据置为非同步数据，DeleteCurrentRecord，患者id和Code【" + patient.Id + "，" + patient.Code + "】");
             //删除本地数据信息
             StageService.DeleteRecord(recordList[currentRecordIndex].Id);
 

@@ -189,7 +189,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         var selectPatientTmp = GetPatientByRowHandle(gridSelectRow);
                         // Only patients in cloud state 1 are pushed. Rows in any other state in
                         // the selection are skipped without a message.
-                        if (selectPatientTmp.CloudState == 1)
+                        if (selectPatientTmp.CloudState == (int)PatientCloudState.LocalWaitUpload)
                         {
                             // The row changes to the syncing display only after the service
                             // accepts the request. A failed request leaves the row in state 1.
@@ -232,7 +232,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         var selectPatient = GetPatientByRowHandle(gridSelectRow);
                         // Only patients in cloud state 2 are pulled down. Other selected rows are
                         // ignored.
-                        if (selectPatient.CloudState == 2)
+                        if (selectPatient.CloudState == (int)PatientCloudState.Cloud)
                         {
                             needCreatePatientDic.Add(gridSelectRow, selectPatient);
                         }
@@ -253,7 +253,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             // A patient with no binding is set back to state 1 and is not created.
                             if (!doctorBingdingforPatientIdList.Contains(patientDic.Value.Id))
                             {
-                                GetPatientByRowHandle(patientDic.Key).CloudState = 1;
+                                GetPatientByRowHandle(patientDic.Key).CloudState = (int)PatientCloudState.LocalWaitUpload;
                                 bandedGridMain.RefreshRow(patientDic.Key);
                                 continue;
                             }
@@ -323,7 +323,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     foreach (var gridSelectRow in selectRows)
                     {
                         var selectPatient = GetPatientByRowHandle(gridSelectRow);
-                        if (selectPatient.CloudState == 2)
+                        if (selectPatient.CloudState == (int)PatientCloudState.Cloud)
                         {
                             needCreatePatientDic.Add(gridSelectRow, selectPatient);
                         }
@@ -608,7 +608,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     for (int i = 0; i < allSynchronizingExceptList.Count; i++)
                     {
                         var patientTmp = allSynchronizingExceptList[i];
-                        patientTmp.CloudState = 0;
+                        patientTmp.CloudState = (int)PatientCloudState.Local;
                         var index = cachePatientList.FindIndex(t => t.Id == patientTmp.Id);
 
                         var refreshPatient = PatientService.GetPatientById(patientTmp.Id).ResultInfo;
