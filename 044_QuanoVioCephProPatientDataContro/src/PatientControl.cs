@@ -537,9 +537,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                             // so a repeated message does not trigger a fresh redraw.
                             if (QuanoVio.CephNex.Common.Constant.GlobalVariable.SynchingFilesDatas != null && QuanoVio.CephNex.Common.Constant.GlobalVariable.SynchingFilesDatas.Contains(fileImage.CephProImage.Id))
                             {
-                                if (fileImage.CephProImage.FileInfoStatus != 4)
+                                if (fileImage.CephProImage.FileInfoStatus != (int)SynchSateEnum.Syching)
                                 {
-                                    fileImage.CephProImage.FileInfoStatus = 4;
+                                    fileImage.CephProImage.FileInfoStatus = (int)SynchSateEnum.Syching;
                                     // Invoke blocks this pool thread until the UI thread has
                                     // redrawn each tile.
                                     Invoke(new Action(() =>

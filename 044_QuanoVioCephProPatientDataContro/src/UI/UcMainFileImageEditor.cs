@@ -648,7 +648,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                     }
                 }
             }
-            else if (cephProImage.FileInfoStatus == 4)
+            else if (cephProImage.FileInfoStatus == (int)SynchSateEnum.Syching)
             {
                 XtraMessageBox.Show(I18N.I18N._("当前同步中得图像类型不能删除。"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -1337,7 +1337,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             #endregion
             // Syncing and cloud-only files get no stage or type submenus, which matches the
             // right-click rules.
-            if (null == cephProImage || cephProImage.FileInfoStatus == 4 || cephProImage.FileInfoStatus == 2)
+            if (null == cephProImage || cephProImage.FileInfoStatus == (int)SynchSateEnum.Syching || cephProImage.FileInfoStatus == 2)
                 return;
             GlobalVariable.WhetherRefreshPatientList = false;
 
