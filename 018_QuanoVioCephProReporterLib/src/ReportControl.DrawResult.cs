@@ -546,15 +546,15 @@ namespace QuanoVio.CephPro.ReporterLib
                     // Merges run only in column 0, so row indices do not shift. For example, 5
                     // skeletal, 3 dental and 4 soft tissue items have list indices 0–4, 5–7 and
                     // 8–11. These merge into table rows 1–5, 6–8 and 9–12.
-                    int lastGroupBoneIndex = reorderReferenceList.FindLastIndex(d => d.Type == 0);
+                    int lastGroupBoneIndex = reorderReferenceList.FindLastIndex(d => d.Type == (int)ReportCategoryEnum.Skeletal);
 
 
-                    int firstGroupTeethIndex = reorderReferenceList.FindIndex(d => d.Type == 1);
-                    int lastGroupTeethIndex = reorderReferenceList.FindLastIndex(d => d.Type == 1);
+                    int firstGroupTeethIndex = reorderReferenceList.FindIndex(d => d.Type == (int)ReportCategoryEnum.Dental);
+                    int lastGroupTeethIndex = reorderReferenceList.FindLastIndex(d => d.Type == (int)ReportCategoryEnum.Dental);
 
 
-                    int firstGroupSoftIndex = reorderReferenceList.FindIndex(d => d.Type == 2);
-                    int lastGroupSoftIndex = reorderReferenceList.FindLastIndex(d => d.Type == 2);
+                    int firstGroupSoftIndex = reorderReferenceList.FindIndex(d => d.Type == (int)ReportCategoryEnum.SoftTissue);
+                    int lastGroupSoftIndex = reorderReferenceList.FindLastIndex(d => d.Type == (int)ReportCategoryEnum.SoftTissue);
 
                     bool boneFlag = false, teethFlag = false, softFlag = false;
 
