@@ -19,6 +19,7 @@ using CephProUpgradeConsole.OldEntity;
 using QuanoVio.CephPro.EntityDTO;
 using QuanoVio.CephNex.Common.Enumeration;
 using FileInfo = TordaVan.Entity.FileInfo;
+using FileGroup = QuanoVio.CephPro.Entity.PatientManage.FileGroup;
 
 namespace CephProUpgradeConsole.DbUpdateLogic
 {
@@ -1539,11 +1540,11 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     // but the folder still goes through the multi-file branch.
                     var extension = GetDirectoryFileType(folderPath).ToUpper();
                     if (extension == ".DCM") {
-                        fileInfo.FileGroup = 9;
+                        fileInfo.FileGroup = (int)FileGroup.DICOMFILE;
                         fileInfo.Expand = ".dcm";
                     }
                     else if (extension == ".RAW") {
-                        fileInfo.FileGroup = 11;
+                        fileInfo.FileGroup = (int)FileGroup.RAWFILE;
                         fileInfo.Expand = ".raw";
                     }
                 }
@@ -1553,11 +1554,11 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                         folderPath = Path.GetDirectoryName(fileInfo.Path);
                         fileInfo.Path = folderPath;
                         if (extension == ".DCM") {
-                            fileInfo.FileGroup = 9;
+                            fileInfo.FileGroup = (int)FileGroup.DICOMFILE;
                             fileInfo.Expand = ".dcm";
                         }
                         else {
-                            fileInfo.FileGroup = 11;
+                            fileInfo.FileGroup = (int)FileGroup.RAWFILE;
                             fileInfo.Expand = ".raw";
                         }
                     }
@@ -1568,7 +1569,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     // For DICOM folders the series instance UID is stored in the Md5 column as the
                     // file's identity. If the file cannot be opened, or the folder has no DICOM
                     // file, the Md5 falls back to the thumbnail hash.
-                    if (fileInfo.FileGroup == 9) {
+                    if (fileInfo.FileGroup == (int)FileGroup.DICOMFILE) {
                         var dicomFile = GetDirectoryFile(folderPath);
                         if (!string.IsNullOrEmpty(dicomFile)) {
                             try {
