@@ -371,7 +371,7 @@ namespace QuanoVio.CephNex.Service
                     var list = dao.GetFilesByRecordIdWithNoOthers(stageIds);
                     // Only sync states 1 and 3 are kept, and screenshots are always dropped in
                     // this overload.
-                    list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode() && (p.FileSyncState == 1 || p.FileSyncState == 3));
+                    list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode() && (p.FileSyncState == (int)FileSyncType.WaitingSync || p.FileSyncState == 3));
                     
                     result.ResultSuccess(AdjustmentOrder(list), 0);
                     return result;
@@ -401,7 +401,7 @@ namespace QuanoVio.CephNex.Service
 
                     var list = dao.GetFilesByRecordIdWithNoOthers(stageIds);
                     // Sync states 1 and 3 are kept no matter what filterImageTypes holds.
-                    list = list.FindAll(p =>p.FileSyncState == 1 || p.FileSyncState == 3);
+                    list = list.FindAll(p =>p.FileSyncState == (int)FileSyncType.WaitingSync || p.FileSyncState == 3);
                     if (filterImageTypes != null && filterImageTypes.Count > 0)
                     {
                         list = list.FindAll(p => p.Type != ImageTypeEnum.IMAGE_TYPE_SCREENSHOT.GetHashCode());

@@ -482,7 +482,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         localDatas.RemoveAll(t => t.FileSyncState == 2);
                         localDatas.ForEach(i =>
                         {
-                            if (i.FileSyncState == 1)
+                            if (i.FileSyncState == (int)FileSyncType.WaitingSync)
                             {
                                 i.FileInfoStatus = 1;
                             }
@@ -629,7 +629,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 localDatas.RemoveAll(t => t.FileSyncState == 2);
                 localDatas.ForEach(i =>
                 {
-                    if (i.FileSyncState == 1)
+                    if (i.FileSyncState == (int)FileSyncType.WaitingSync)
                     {
                         i.FileInfoStatus = 1;
                     }

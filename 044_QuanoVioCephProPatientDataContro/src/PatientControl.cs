@@ -1,5 +1,6 @@
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
+using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Service;
 using QuanoVio.CephNEX.Sync;
 using QuanoVio.CephPro.CloudStore;
@@ -600,7 +601,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         // Sync state 1 is shown as status 1, state 3 as status 0,
                                         // and every other sync state as status 2. A new sync state
                                         // value will therefore appear as status 2.
-                                        if (fileInfo.FileSyncState == 1)
+                                        if (fileInfo.FileSyncState == (int)FileSyncType.WaitingSync)
                                         {
                                             //正在上传
                                             fileInfo.FileInfoStatus = 1;

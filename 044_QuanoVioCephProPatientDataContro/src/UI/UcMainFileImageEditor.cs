@@ -1293,7 +1293,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                 // These statuses are written to the fetched object, not to cephProImage, and
                 // RefreshFileStatus is not called here. imageCloud is null if the local lookup
                 // failed and no cloud copy was found.
-                if (imageCloud.FileSyncState == 1)
+                if (imageCloud.FileSyncState == (int)FileSyncType.WaitingSync)
                 {
                     imageCloud.FileInfoStatus = 1;
                 }

@@ -1441,7 +1441,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     Path = image.ImagePath,
                     PhotingTime = image.PhotingTime ?? image.CreateTime,
                     Thumbnail = image.Thumbnail,
-                    FileSyncState = 1
+                    FileSyncState = (int)FileSyncType.WaitingSync
                 };
 
                 // The thumbnail is copied before Path is touched. The mosaic branch below reuses
