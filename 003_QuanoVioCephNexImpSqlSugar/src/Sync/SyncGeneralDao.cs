@@ -16,6 +16,7 @@ using System.ComponentModel;
 using QuanoVio.CephNex.LocalEntity.Sync;
 using QuanoVio.CephPro.EntityDTO;
 using QuanoVio.CephNex.Common;
+using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephPro.Entity.PatientManage;
 
 namespace QuanoVio.CephNex.ImpSqlSugar.Sync
@@ -453,7 +454,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                 var fileIds = patientFiles.Select(p => p.FileId).ToList();
                 // Linked files are restored as not deleted and reset to file state 1.
                 DB.Updateable<FileInfo>().SetColumns(p => p.IsSynchro == whetherSync).
-                    SetColumns(t => t.FileSyncState == 1).
+                    SetColumns(t => t.FileSyncState == (int)FileSyncType.WaitingSync).
                     SetColumns(t => t.IsDelete == 0).
                     SetColumnsIF(updateModify, p => p.Updatetime == now).
                     Where(p => fileIds.Contains(p.Id)).
@@ -470,7 +471,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                     ExecuteCommand();
 
                 DB.Updateable<FileDetailInfo>().SetColumns(p => p.IsSynchro == whetherSync).
-                SetColumns(t => t.FileSyncState == 1).
+                SetColumns(t => t.FileSyncState == (int)FileSyncType.WaitingSync).
                     SetColumnsIF(updateModify, p => p.Updatetime == now).
                     Where(p => fileIds.Contains(p.ParentId)).
                     ExecuteCommand();
@@ -1314,9 +1315,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                     // For a detail-table conflict, the file, its details and its patient and stage
                     // links are all marked unsynced with file state 1, so they are kept local
                     // only. Other table names only open and commit an empty transaction.
-                    DB.Updateable<FileInfo>().SetColumns(t => t.IsSynchro == false).SetColumns(t => t.FileSyncState == 1).Where(t => fileIds.Contains(t.Id)).ExecuteCommand();
+                    DB.Updateable<FileInfo>().SetColumns(t => t.IsSynchro == false).SetColumns(t => t.FileSyncState == (int)FileSyncType.WaitingSync).Where(t => fileIds.Contains(t.Id)).ExecuteCommand();
 
-                    DB.Updateable<FileDetailInfo>().SetColumns(t => t.IsSynchro == false).SetColumns(t => t.FileSyncState == 1).Where(t => dataIds.Contains(t.Id)).ExecuteCommand();
+                    DB.Updateable<FileDetailInfo>().SetColumns(t => t.IsSynchro == false).SetColumns(t => t.FileSyncState == (int)FileSyncType.WaitingSync).Where(t => dataIds.Contains(t.Id)).ExecuteCommand();
 
                     DB.Updateable<PatientFiles>().SetColumns(t => t.IsSynchro == false).Where(t => fileIds.Contains(t.FileId)).ExecuteCommand();
 
