@@ -260,10 +260,12 @@ namespace QuanoVio.DicomLibrary
             {
                 string strDate = dt.Get<string>(DicomTag.StudyDate, "");
                 string strTime = dt.Get<string>(DicomTag.StudyTime, "");
-                CheckTime = DateTime.ParseExact(strDate + strTime, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                CheckTime = DateTime.ParseExact((strDate + strTime).Trim(' ', '\0'), new[] { "yyyyMMddHHmmss", "yyyyMMddHHmmss.FFFFFF", "yyyyMMddHHmm", "yyyyMMddHH", "yyyyMMdd" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
             }
-            catch
+            catch (Exception e)
             {
+                CheckTime = default(DateTime);
+                logger.Warn("解析检查时间失败 {0}", e.Message);
             }
 
             Voltage = Convert.ToSingle(dt.Get<string>(DicomTag.KVP, "0"),CultureInfo.InvariantCulture);
@@ -613,7 +615,8 @@ namespace QuanoVio.DicomLibrary
                     {
                         for (int i = 0; i < count; i++)
                         {
-                            ptr[(long)index * length + i] = (ushort)(pixels[i] - min);
+                            int v = pixels[i] - min;
+                            ptr[(long)index * length + i] = (ushort)(v > 0 ? v : 0);
                         }
                     }
                 }
@@ -645,7 +648,8 @@ namespace QuanoVio.DicomLibrary
                     {
                         for (int i = 0; i < count; i++)
                         {
-                            ptr[(long)index * length + i] = (uint)(pixels[i] - min);
+                            long v = (long)pixels[i] - min;
+                            ptr[(long)index * length + i] = (uint)(v > 0 ? v : 0);
                         }
                     }
                 }
@@ -715,7 +719,8 @@ namespace QuanoVio.DicomLibrary
                         {
                             for (int x = lefTop; x <= rightBottom; x++)
                             {
-                                ptr[start + index++] = (ushort)(pixels[y * col + x] - min);
+                                int v = pixels[y * col + x] - min;
+                                ptr[start + index++] = (ushort)(v > 0 ? v : 0);
                             }
                         }
                     }
@@ -846,7 +851,8 @@ namespace QuanoVio.DicomLibrary
                             int index2 = index1 + col;
                             for (int m = 0; m < halfCol; m += 2)
                             {
-                                p[currentPointIndex++] = (ushort)(GetAverage(pixel1, pixel2, index1, index2, m) - min);
+                                int v = GetAverage(pixel1, pixel2, index1, index2, m) - min;
+                                p[currentPointIndex++] = (ushort)(v > 0 ? v : 0);
                             }
                         }
                     }
