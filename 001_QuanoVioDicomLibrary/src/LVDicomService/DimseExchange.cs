@@ -164,11 +164,10 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             {
                 var date = dicomDataset.Get<string>(DicomTag.StudyDate, "");
                 var time = dicomDataset.Get<string>(DicomTag.StudyTime, "");
-                // Date "20230105" and time "143000" join to "20230105143000". A time with
-                // fractional seconds, or a missing time, does not match the format and goes to the
-                // fallback below.
-                string strTimeCombine = (date + time).Replace("-", "");
-                data.CreateTime = DateTime.ParseExact(strTimeCombine, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                // Date "20230105" and time "143000" join to "20230105143000". Fractional seconds
+                // are dropped, and a missing time leaves the date alone at midnight.
+                string strTimeCombine = (date + time.Split('.')[0]).Replace("-", "");
+                data.CreateTime = DateTime.ParseExact(strTimeCombine, new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
                 
             }
             catch
@@ -272,8 +271,8 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             {
                 var date = dicomDataset.Get<string>(DicomTag.StudyDate, "");
                 var time = dicomDataset.Get<string>(DicomTag.StudyTime, "");
-                string strTimeCombine = (date + time).Replace("-", "");
-                data.CreateTime = DateTime.ParseExact(strTimeCombine, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                string strTimeCombine = (date + time.Split('.')[0]).Replace("-", "");
+                data.CreateTime = DateTime.ParseExact(strTimeCombine, new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
             }
             catch
             {
@@ -384,12 +383,12 @@ namespace QuanoVio.DicomLibrary.LVDicomService
 
             try
             {
-                // If the sequence or its first item is missing, or the time is empty, the parse
-                // throws and CreateTime keeps its default value.
+                // If the sequence, its first item or the date is missing, the parse throws and
+                // CreateTime keeps its default value. An empty time gives the date at midnight.
                 var date = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartDate);
-                var time = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartTime);
-                string strTimeCombine = date + time;
-                data.CreateTime = DateTime.ParseExact(strTimeCombine, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                var time = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartTime, "");
+                string strTimeCombine = date + time.Split('.')[0];
+                data.CreateTime = DateTime.ParseExact(strTimeCombine, new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
             }
             catch { }
 
