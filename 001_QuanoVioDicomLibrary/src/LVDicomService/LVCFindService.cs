@@ -68,7 +68,6 @@ namespace QuanoVio.DicomLibrary.LVDicomService
                     else
                     {
                         myLogger.Info("查询返回结果异常:{0}", response.Status.ToString());
-                        cfindResponses.Add(DimseExchange.DicomCFindResponse(response));
                     }
                 };
 
@@ -128,7 +127,6 @@ namespace QuanoVio.DicomLibrary.LVDicomService
                     else
                     {
                         myLogger.Info("查询返回结果异常:{0}", response.Status.ToString());
-                        cfindResponses.Add(DimseExchange.DicomCFindResponse(response, encoding));
                     }
                 };
 
@@ -163,8 +161,8 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             {
                 findRequest.OnResponseReceived = (DicomCFindRequest request, DicomCFindResponse response) =>
                 {
-                    // Only pending replies count as matches here; the optional-keys warning is not
-                    // checked for and falls into the error branch below.
+                    // Only pending replies count as matches here; the optional-keys warning has a
+                    // pending state, so it is one of them.
                     if (response.Status == DicomStatus.Pending
                         || response.Status.State == DicomState.Pending)
                     {
@@ -177,7 +175,6 @@ namespace QuanoVio.DicomLibrary.LVDicomService
                     else
                     {
                         myLogger.Info("查询服务异常:{0}", response.Status.ToString());
-                        cfindResponses.Add(DimseExchange.DicomWorklistResponse(response));
                     }
                 };
 
@@ -221,7 +218,6 @@ namespace QuanoVio.DicomLibrary.LVDicomService
                     else
                     {
                         myLogger.Info("查询服务异常:{0}", response.Status.ToString());
-                        cfindResponses.Add(DimseExchange.DicomWorklistResponse(response, encoding));
                     }
                 };
 
