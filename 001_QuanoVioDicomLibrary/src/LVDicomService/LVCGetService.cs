@@ -13,6 +13,7 @@ namespace QuanoVio.DicomLibrary.LVDicomService
     public  class LVCGetService
     {
         private static readonly NLog.Logger myLogger = NLog.LogManager.GetCurrentClassLogger();
+        private static readonly object cgetLock = new object();
         /// <summary>
         /// 传统影像设备CGet服务
         /// 使用Cget方式下载数据
@@ -22,8 +23,10 @@ namespace QuanoVio.DicomLibrary.LVDicomService
         /// <param name="dicom">Node节点参数</param>
         public static void CGetRequest(string path, CGetRequestDataType cgetRequest, DicomNodeDataType dicom,Action<float> progressCallback = null)
         {
-            // The store callback is static and shared, so two downloads running at once would
-            // overwrite each other's target folder.
+            // The store callback is static and shared, so downloads are run one at a time to keep
+            // each transfer's target folder.
+            lock (cgetLock)
+            {
             LVDicomService.OnCStoreRequestCallBack = new LVDicomService.OnCStoreRequestCallback((request) =>
             {
                 try
@@ -92,6 +95,7 @@ namespace QuanoVio.DicomLibrary.LVDicomService
                 
 
                 lvClient.Send(dicom.IPAddr, dicom.Port, false, dicom.CallingAE, dicom.CalledAE);
+            }
             }
         }
 
