@@ -156,6 +156,8 @@ namespace QuanoVio.DicomLibrary.Utility
 
                     foreach (var file in filelist)
                     {
+                        try
+                        {
                         if (DicomFile.HasValidHeader(file) &&
                            !string.Equals(Path.GetFileName(file), "DICOMDIR", StringComparison.OrdinalIgnoreCase))
                         {
@@ -201,7 +203,7 @@ namespace QuanoVio.DicomLibrary.Utility
                             {
                                 // Later files are read with the key the first file chose; if one
                                 // lacks that tag, the empty-string SliceLocation or the missing
-                                // position throws and the outer catch ends the whole scan.
+                                // position throws and only that file is skipped.
                                 if (imageSeriesItem.DicomInfo.SortType == SortTypeEnum.SliceLocation)
                                 {
                                     var sliceLocation = dt.Get(DicomTag.SliceLocation, "");
@@ -218,6 +220,11 @@ namespace QuanoVio.DicomLibrary.Utility
                             }
 
                             imageSeriesItem.DicomInfo.DicomDataItems.Add(item);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            logger.Error(ex, "读取Dicom文件失败: " + file);
                         }
                     }
                     //生成缩略图
@@ -322,9 +329,16 @@ namespace QuanoVio.DicomLibrary.Utility
         {
             if (DicomFile.HasValidHeader(path))
             {
-                var dt = DicomFile.Open(path).Dataset;
-                return dt.Contains(DicomTag.Manufacturer) &&
-                       string.Equals(dt.Get(DicomTag.Manufacturer, ""), "quanovio", StringComparison.CurrentCultureIgnoreCase);
+                try
+                {
+                    var dt = DicomFile.Open(path).Dataset;
+                    return dt.Contains(DicomTag.Manufacturer) &&
+                           string.Equals(dt.Get(DicomTag.Manufacturer, ""), "quanovio", StringComparison.CurrentCultureIgnoreCase);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "读取Dicom文件失败: " + path);
+                }
             }
 
             return false;
