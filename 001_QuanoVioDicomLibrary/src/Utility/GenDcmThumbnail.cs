@@ -21,7 +21,8 @@ namespace QuanoVio.DicomLibrary.Utility
             if (bitmap != null)
             {
                 var imgOutputPath = Path.Combine(Path.GetDirectoryName(filepath), "thumbnail.jpg");
-                bitmap.Save(imgOutputPath);
+                using (bitmap)
+                    bitmap.Save(imgOutputPath);
             }
         }
 
@@ -37,7 +38,8 @@ namespace QuanoVio.DicomLibrary.Utility
             if (bitmap != null)
             {
                 var imgOutputPath = Path.Combine(Path.GetDirectoryName(filepath), seriesUID + ".jpg");
-                bitmap.Save(imgOutputPath);
+                using (bitmap)
+                    bitmap.Save(imgOutputPath);
             }
         }
 
@@ -64,7 +66,8 @@ namespace QuanoVio.DicomLibrary.Utility
                 outputHeight = bitmap.Height * outputWidth / bitmap.Width;
             }
 
-            return bitmap.GetThumbnailImage(outputWidth, outputHeight, null, IntPtr.Zero);
+            using (bitmap)
+                return bitmap.GetThumbnailImage(outputWidth, outputHeight, null, IntPtr.Zero);
         }
 
         #endregion
