@@ -189,13 +189,15 @@ namespace QuanoVio.DicomLibrary.Utility
         {
             DicomPixelData pixelData = DicomPixelData.Create(dt, false);
             bool multiFrame = pixelData.NumberOfFrames > 1;
-            // For multi-frame data only frame 1 is read and shifted; single-frame data uses frame
-            // 0.
-            var renderer = PixelDataFactory.Create(pixelData, multiFrame ? 1 : 0);
+            // For multi-frame data every frame is read and shifted by the same offset; single-frame
+            // data uses frame 0.
+            var renderer = PixelDataFactory.Create(pixelData, 0);
             decimal min = 0;
             if (renderer is GrayscalePixelDataS16 data)
             {
                 short[] vals = data.Data;
+                if (multiFrame)
+                    vals = Enumerable.Range(0, pixelData.NumberOfFrames).SelectMany(f => ((GrayscalePixelDataS16)PixelDataFactory.Create(pixelData, f)).Data).ToArray();
                 min = vals.Min();
                 if (min != -1000)
                 {
@@ -243,10 +245,10 @@ namespace QuanoVio.DicomLibrary.Utility
                     fEval = (reader) =>
                     {
                         var intV = reader.ReadUInt16();
-                        // Values are clamped to histMax, scaled by scaleTo/(histMax-histMin),
-                        // floored at 0 and then shifted. For example, with histMin 0, histMax 4000
-                        // and scaleTo 3000, a raw 2000 becomes 1500-1000 = 500.
-                        return (short)(Math.Round(Math.Max(0.0, Math.Min(histMax, intV) * 1.0 / (histMax - histMin) * scaleTo.Value)) - 1000.0);
+                        // Values are clamped to histMax, less histMin, scaled by
+                        // scaleTo/(histMax-histMin), floored at 0 and then shifted. For example, with
+                        // histMin 0, histMax 4000 and scaleTo 3000, a raw 2000 becomes 1500-1000 = 500.
+                        return (short)(Math.Round(Math.Max(0.0, (Math.Min(histMax, intV) - histMin) * 1.0 / (histMax - histMin) * scaleTo.Value)) - 1000.0);
                     };
                 }
                 else
@@ -265,7 +267,7 @@ namespace QuanoVio.DicomLibrary.Utility
                     fEval = (reader) =>
                     {
                         var floatV = reader.ReadSingle();
-                        return (short)(Math.Round(Math.Max(0.0, Math.Min(histMax, floatV) * 1.0 / (histMax - histMin) * scaleTo.Value)) - 1000.0);
+                        return (short)(Math.Round(Math.Max(0.0, (Math.Min(histMax, floatV) - histMin) * 1.0 / (histMax - histMin) * scaleTo.Value)) - 1000.0);
                     };
                 }
                 else
@@ -333,7 +335,7 @@ namespace QuanoVio.DicomLibrary.Utility
         /// <returns>扫描类型</returns>
         public static String GetDicomTypeString(GeneralScanType? type)
         {
-            if (type.Value < GeneralScanType.CTScan || type.Value > GeneralScanType.IonRange)
+            if (type.Value <= GeneralScanType.CTScan || type.Value >= GeneralScanType.IonRange)
                 return "CT";
             if (type == GeneralScanType.PETScan)
                 return "PX";
@@ -341,7 +343,7 @@ namespace QuanoVio.DicomLibrary.Utility
             if (type == GeneralScanType.PETMask)
                 return "PX";
 
-            if (type.Value >= GeneralScanType.DualEnergyScanBase && type.Value < GeneralScanType.IonRange)
+            if (type.Value >= GeneralScanType.DualEnergyScanBase)
                 return "DX";
 
             // Reached only for in-range types that none of the branches above cover.
