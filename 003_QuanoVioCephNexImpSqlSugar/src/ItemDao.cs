@@ -69,10 +69,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 Item itemEo = AutoMapperHelper.AutoMapper<ItemVO, Item>(itemVO);
                 // Looks up an existing live item by any of its three localized names, so a new
                 // name that matches an item's traditional or US name updates that item instead of
-                // inserting a duplicate. The business-type condition is evaluated on the input,
-                // not the column, when the input type is null, so a null type matches items of
-                // every business type.
-                var oldItem = this.DB.Queryable<Item>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (itemVO.BusinessType == null ? itemVO.BusinessType == null : p.BusinessType == itemVO.BusinessType) && p.IsDelete == 0 && (p.Name == itemVO.NameStr || p.NameUS == itemVO.NameStr || p.NameHant == itemVO.NameStr)).First();
+                // inserting a duplicate. When the input type is null, only general items (a null
+                // or generic business type) match.
+                var oldItem = this.DB.Queryable<Item>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (itemVO.BusinessType == null ? (p.BusinessType == null || p.BusinessType == IprsBusinessType.Generic.GetHashCode()) : p.BusinessType == itemVO.BusinessType) && p.IsDelete == 0 && (p.Name == itemVO.NameStr || p.NameUS == itemVO.NameStr || p.NameHant == itemVO.NameStr)).First();
                 // The lookup above runs before the transaction starts; only the writes below are
                 // covered by the commit or rollback.
                 base.DB.BeginTran();
@@ -114,10 +113,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     itemEo.UpdateUserId = GlobalVariable.CerphNexUserId;
                     itemEo.IsDelete = (int)LogicDeleteMark.No;
                     DB.Updateable<Item>(itemEo).ExecuteCommand();
-                    // Existing links are looked up by itemVO.Id, while the item row was matched by
-                    // name and keeps oldItem.Id. The two identify the same item only when the
-                    // caller passes the id of the item whose name matches.
-                    List<ItemToPoint> itp0 = this.DB.Queryable<ItemToPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && p.ItemID == itemVO.Id && p.IsDelete == 0).ToList();
+                    // Existing links are looked up by the id of the item row matched by name,
+                    // which the updated item keeps.
+                    List<ItemToPoint> itp0 = this.DB.Queryable<ItemToPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && p.ItemID == itemEo.Id && p.IsDelete == 0).ToList();
                     List<string> pointIds = itemVO.Points.Select(p => p.Id).ToList();
                     List<ItemToPoint> itemToPoints = new List<ItemToPoint>();
                     List<ItemToPoint> existItemToPoints = new List<ItemToPoint>();
@@ -175,7 +173,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                         DB.Updateable<ItemToPoint>()
                           .SetColumns(p => p.IsDelete == 1)
                           .SetColumns(p => p.Updatetime == System.DateTime.Now)
-                          .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && p.ItemID == itemVO.Id && p.IsDelete == 0 && (delPointIds.Contains(p.PointID))).ExecuteCommand();
+                          .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && p.ItemID == itemEo.Id && p.IsDelete == 0 && (delPointIds.Contains(p.PointID))).ExecuteCommand();
                     }
                 }
                 this.DB.CommitTran();
@@ -198,8 +196,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             {
                 Item itemEo = AutoMapperHelper.AutoMapper<ItemVO, Item>(itemVO);
                 // Unlike CreateOrUpdateItemWithPoints, the existing item is matched by id, not by
-                // name, and the same null business-type rule applies. If no live item with that id
-                // is found, a new item is created with a new id and the input id is not used.
+                // name, and a null input business type matches items of every type. If no live item
+                // with that id is found, a new item is created with a new id and the input id is not
+                // used.
                 var oldItem = this.DB.Queryable<Item>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (itemVO.BusinessType == null ? itemVO.BusinessType == null : p.BusinessType == itemVO.BusinessType) && p.Id == itemVO.Id && p.IsDelete == 0).First();
                 base.DB.BeginTran();
                 if (oldItem != null)
