@@ -235,9 +235,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     re = re.Remove(index - 1);
                 }
 
-                // Unlike the reads above, this takes the first row of the whole table with no
-                // IsDelete or CreateUserId filter.
-                var config = DB.Queryable<LvIpsConfig>().ToList().FirstOrDefault();
+                // Like the reads above, this takes the first row that is not deleted and was created
+                // by the current CephNex user.
+                var config = DB.Queryable<LvIpsConfig>().Where(p=>p.IsDelete ==0 && p.CreateUserId == Constant.GlobalVariable.CerphNexUserId).ToList().FirstOrDefault();
                 if (config != null)
                 {
                     config.CurveTemplates = re;
