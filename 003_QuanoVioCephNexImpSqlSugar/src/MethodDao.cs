@@ -111,11 +111,12 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (methodVo.BusinessType == null || p.BusinessType == methodVo.BusinessType) && p.IsDelete == 0 && (p.Name == methodVo.NameStr || p.NameUS == methodVo.NameStr || p.NameHant == methodVo.NameStr)).ToList().Any())
                 {
                     List<MethodToItem> mits = new List<MethodToItem>();
-                    // CreateTime and UpdateTime are not set here, so they keep whatever the mapper
-                    // copied from the input.
+                    // CreateTime and UpdateTime are set here to the current time.
                     var method = AutoMapperHelper.AutoMapper<MethodVO, Method>(methodVo);
                     
                     method.Id = SnowIdHelper.SnowId;
+                    method.CreateTime = DateTime.Now;
+                    method.UpdateTime = DateTime.Now;
                     method.CreateUserId = GlobalVariable.CerphNexUserId;
                     method.UpdateUserId = method.CreateUserId;
                     method.IsDelete = 0;
@@ -560,11 +561,10 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     {
                         if (m.IsCompute)
                         {
-                            // This link query has no IsDelete filter, so soft-deleted links still
-                            // contribute base points. The base point lookup itself does filter
-                            // deleted points.
+                            // Only active links contribute base points. The base point lookup
+                            // itself also filters deleted points.
                             var pointtopoints = DB.Queryable<PointToPoint>()
-                            .Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId) && x.CalcPointID == m.Id)
+                            .Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId) && x.CalcPointID == m.Id && x.IsDelete == 0)
                             .Select(p => new PointToPointVO
                             {
                                 Id = p.Id,
@@ -643,6 +643,10 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                              IsDelete = p.IsDelete,
                              BusinessType = p.BusinessType
                          }).ToList().FirstOrDefault();
+                         if (item == null)
+                         {
+                             return;
+                         }
                          var itemToPoints = DB.Queryable<ItemToPoint>()
                          .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && p.ItemID == i.ItemID && p.IsDelete == 0)
                          .Select(p => new ItemToPointVO
