@@ -118,12 +118,13 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             var result = new CephNEXSeachVO();
             try
             {
-                // When text is null or empty the whole WhereIF is skipped, including the user and
-                // deletion conditions, so every joined patient row is returned. Keyword matching
+                // When text is null or empty only the text condition is skipped; the user and
+                // deletion conditions still apply. Keyword matching
                 // is case-insensitive through ToUpper, while name and code matching depend on the
                 // database comparison.
                 var searchPatientList = this.DB.Queryable<Patient, DoctorPatient>((a, b) => new JoinQueryInfos(JoinType.Left, a.Id == b.PatientId && b.IsDelete == 0))
-                           .WhereIF(!string.IsNullOrEmpty(text), (a, b) => b.UserId == GlobalVariable.CerphNexUserId && a.IsDelete == 0 && (a.PatientName.Contains(text) || a.Code.Contains(text) || (a.Keyword ?? string.Empty).ToUpper().Contains(text.ToUpper())))
+                           .Where((a, b) => b.UserId == GlobalVariable.CerphNexUserId && a.IsDelete == 0)
+                           .WhereIF(!string.IsNullOrEmpty(text), (a, b) => a.PatientName.Contains(text) || a.Code.Contains(text) || (a.Keyword ?? string.Empty).ToUpper().Contains(text.ToUpper()))
                            .Select((a, b) => new CephNEXSeachItemVO
                            {
                                Id = a.Id,
@@ -132,9 +133,10 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                Code = a.Code
                            }).ToList();
                 // Tag types with an empty UserId are shared and match for every user. The same
-                // empty-text rule as above applies: no condition at all is added.
+                // empty-text rule as above applies: only the text condition is dropped.
                 var searchTagList = this.DB.Queryable<TagType, Tag>((a, p) => new JoinQueryInfos(JoinType.Left, a.Id == p.TagsTypeId && p.IsDelete == 0))
-                                    .WhereIF(!string.IsNullOrEmpty(text), (a, p) => a.IsDelete == 0 && (a.UserId == GlobalVariable.CerphNexUserId || string.IsNullOrEmpty(a.UserId)) && (p.Text.Contains(text) || (p.MnemonicCode ?? string.Empty).Contains(text)))
+                                    .Where((a, p) => a.IsDelete == 0 && (a.UserId == GlobalVariable.CerphNexUserId || string.IsNullOrEmpty(a.UserId)))
+                                    .WhereIF(!string.IsNullOrEmpty(text), (a, p) => p.Text.Contains(text) || (p.MnemonicCode ?? string.Empty).Contains(text))
                                     .Select((a, p) => new CephNEXSeachItemVO
                                     {
                                         Id = p.Id,
@@ -948,10 +950,10 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             try
             {
                 List<Stage> stages = this.DB.Queryable<Stage>().Where(m => m.IsDelete == 0 && m.PatientId == id).ToList();
-                if (stages.Any())
+                if (stages.Any(p => p.VisitTime != null))
                 {
-                    // Only stages with a VisitTime count toward the latest visit. With no stages
-                    // at all, the result stays at DateTime.Now.
+                    // Only stages with a VisitTime count toward the latest visit. With no such
+                    // stages, the result stays at DateTime.Now.
                     retTime = stages.FindAll(p => p.VisitTime != null).Max(i => Convert.ToDateTime(i.VisitTime));
                 }
             }
@@ -1200,6 +1202,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     {
                         Stage stageInfo = this.DB.Queryable<Stage>().Where(m => m.IsDelete == 0 && m.Id == stageVO.Id).First();
                         Stage stage = AutoMapperHelper.AutoMapper<StageVO, Stage>(stageVO);
+                        stage.PatientId = patient.Id;
                         if (stageInfo == null)
                         {
                             stage.Id = SnowIdHelper.SnowId;
@@ -1214,7 +1217,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                         }
                         foreach (FileInfoVO imageVO in stageVO.Images)
                         {
-                            PatientFiles patientFilesInfo = this.DB.Queryable<PatientFiles>().Where(m => m.IsDelete == 0 && m.FileId == imageVO.Id && m.PatientId == patientVO.Id).First();
+                            PatientFiles patientFilesInfo = this.DB.Queryable<PatientFiles>().Where(m => m.IsDelete == 0 && m.FileId == imageVO.Id && m.PatientId == patient.Id).First();
                             if (patientFilesInfo == null)
                             {
                                 PatientFiles patientFiles = new PatientFiles()
@@ -1222,7 +1225,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                     Id = SnowIdHelper.SnowId,
                                     FileId = imageVO.Id,
                                     IsDelete = 0,
-                                    PatientId = patientVO.Id,
+                                    PatientId = patient.Id,
                                     Createtime = serverTime,
                                     Updatetime = serverTime,
                                     CreateUserId = GlobalVariable.CerphNexUserId,
@@ -1238,13 +1241,13 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                 patientFilesInfo.UpdateUserId = GlobalVariable.CerphNexUserId;
                                 this.DB.Updateable(patientFilesInfo).ExecuteCommand();
                             }
-                            StageFiles stageFilesInfo = this.DB.Queryable<StageFiles>().Where(m => m.IsDelete == 0 && m.FileId == imageVO.Id && m.StageId == stageVO.Id).First();
+                            StageFiles stageFilesInfo = this.DB.Queryable<StageFiles>().Where(m => m.IsDelete == 0 && m.FileId == imageVO.Id && m.StageId == stage.Id).First();
                             if (stageFilesInfo == null)
                             {
                                 StageFiles stageFiles = new StageFiles()
                                 {
                                     Id = SnowIdHelper.SnowId,
-                                    StageId = stageVO.Id,
+                                    StageId = stage.Id,
                                     FileId = imageVO.Id,
                                     CreateUserId = GlobalVariable.CerphNexUserId,
                                     UpdateUserId = GlobalVariable.CerphNexUserId,
