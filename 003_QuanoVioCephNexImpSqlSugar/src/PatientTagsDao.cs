@@ -54,7 +54,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                          IsSynchro = a.IsSynchro,
                          TagName = b.Text,
                          MnemonicCode = b.MnemonicCode
-                     }).ToList();
+                     }).Distinct().ToList();
 
                 // This looks up the current user's own link to the patient. If someone else
                 // created that link, the user is only a follower and sees just type "1" tags plus
