@@ -445,9 +445,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                     Where(p => patientIds.Contains(p.PatientId)).
                     ExecuteCommand();
 
-                // This file lookup uses the instance connection, not the passed client. Inside
-                // HandleLocalSyncData it runs outside that method's transaction.
-                List<PatientFiles> patientFiles = this.DB.Queryable<PatientFiles>().
+                // This file lookup uses the passed client, so inside HandleLocalSyncData it runs
+                // within that method's transaction.
+                List<PatientFiles> patientFiles = DB.Queryable<PatientFiles>().
                     Where(p => p.IsDelete == 0 && patientIds.Contains(p.PatientId)).
                     ToList();
 
