@@ -53,9 +53,9 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
         {
             try
             {
-                // The filter is on user id alone, so this returns that user's first matching
-                // record.
-                Expression<Func<TableSyncRecord, Boolean>> expr = t => (t.UserId == userId );
+                // The filter is on user id and table name, so this returns that user's first
+                // matching record for the table.
+                Expression<Func<TableSyncRecord, Boolean>> expr = t => (t.UserId == userId && t.TableName == tableName);
                 return QueryFirstData(expr);
             }
             catch (Exception e)
