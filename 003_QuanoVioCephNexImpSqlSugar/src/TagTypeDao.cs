@@ -82,7 +82,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             try
             {
                 if (DB.Queryable<TagType>().Where(p => p.Text == tagType.Text &&
-                            p.UserId == tagType.UserId && p.IsDelete == 0).ToList().Any())
+                            p.Id != tagType.Id && p.UserId == tagType.UserId && p.IsDelete == 0).ToList().Any())
                     return -1;
                 return DB.Updateable(tagType).ExecuteCommand();
             }
@@ -135,7 +135,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 foreach (var tagType in labelGroups)
                 {
                     tagType.Text = tagType.Text.Trim();
-                    if (tagTypes.Where(p => p.Text == tagType.Text && p.IsDelete == 0).ToList().Any())
+                    if (tagTypes.Where(p => p.Text == tagType.Text && p.Id != tagType.Id && p.IsDelete == 0).ToList().Any())
                         throw new Exception("存在重复的标签组信息，重复标签组为：" + tagType.Text);
                     if (tagTypes.FirstOrDefault(p => p.Id == tagType.Id) != null)
                     {
@@ -156,13 +156,12 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                         newTag.CreateUserId = GlobalVariable.CerphNexUserId;
                         newTag.IsDelete = 0;
                         DB.Insertable(newTag).ExecuteCommand();
+                        tagType.Id = newTag.Id;
                     }
                     if (tagType.DicLabels != null)
                         foreach (var label in tagType.DicLabels)
                         {
                             label.Text = label.Text.Trim();
-                            if (tagTypes.Where(p => p.Text == tagType.Text).ToList().Any())
-                                throw new Exception("存在重复的标签组信息，重复标签组为：" + tagType.Text);
                             if (tags.FirstOrDefault(p => p.Text == label.Text) == null)
                                 if (tags.FirstOrDefault(p => p.Id == label.Id) != null)
                                     DB.Updateable<Tag>()
@@ -175,6 +174,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                     var newTag = AutoMapperHelper.AutoMapper<TagVO, Tag>(label);
                                     var index = GetMaxIndex();
                                     newTag.Index = index;
+                                    newTag.TagsTypeId = tagType.Id;
                                     newTag.Id = SnowIdHelper.SnowId;
                                     newTag.Createtime = currentDate;
                                     newTag.Updatetime = currentDate;
@@ -190,7 +190,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     foreach (var item in dicLabels)
                     {
                         item.Text = item.Text.Trim();
-                        if (tags.FirstOrDefault(p => p.Text == item.Text) != null)
+                        if (tags.FirstOrDefault(p => p.Text == item.Text && p.Id != item.Id) != null)
                             throw new Exception("存在重复的标签信息，重复标签为：" + item.Text);
                         if (tags.FirstOrDefault(p => p.Id == item.Id) != null)
                             DB.Updateable<Tag>()
