@@ -93,7 +93,7 @@ namespace QuanoVio.CephNex.Components
                     // With befores [B1,B2,B3] and afters [A1,A2], B3 has no A3 and falls back to
                     // A1.
                     var index = befores.FindIndex(P => P.Id == currentImage.Id);
-                    if (afters.Count > index)
+                    if (index >= 0 && afters.Count > index)
                     {
                         item = afters[index];
                     }
@@ -108,7 +108,7 @@ namespace QuanoVio.CephNex.Components
                 else if (currentImage.Type == ImageTypeEnum.CEPHAFTER.GetHashCode())
                 {
                     var index = afters.FindIndex(P => P.Id == currentImage.Id);
-                    if (befores.Count > index)
+                    if (index >= 0 && befores.Count > index)
                     {
                         item = befores[index];
                     }
