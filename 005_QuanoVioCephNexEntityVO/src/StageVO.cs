@@ -110,8 +110,8 @@ namespace QuanoVio.CephNex.EntityVO
         public string UpdateUserId { get; set; }
 
         /// <summary>
-        /// Backing field. The getter overwrites it, so a value written through the setter is never
-        /// what a later read returns.
+        /// Backing field. Holds a value written through the setter; when empty, the getter derives
+        /// the value from StageType.
         /// </summary>
         string localPhaseType = string.Empty;
         /// <summary>
@@ -121,10 +121,11 @@ namespace QuanoVio.CephNex.EntityVO
         {
             get
             {
-                // Computed again from StageType on every read. If StageType is null, .Value throws
-                // InvalidOperationException, so StageType must be set before LocalPhase is read.
-                localPhaseType = ((PhaseType)StageType.Value).GetPhaseString();
-                return localPhaseType;
+                // A value written through the setter is returned as is. Otherwise it is computed from
+                // StageType on each read, or is empty when StageType is null.
+                if (!string.IsNullOrEmpty(localPhaseType))
+                    return localPhaseType;
+                return StageType.HasValue ? ((PhaseType)StageType.Value).GetPhaseString() : string.Empty;
             }
             set
             {
