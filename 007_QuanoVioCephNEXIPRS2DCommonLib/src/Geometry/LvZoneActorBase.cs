@@ -162,10 +162,9 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
                 if (x_max < landmarkPoints[i].X) x_max = landmarkPoints[i].X;
                 if (y_max < landmarkPoints[i].Y) y_max = landmarkPoints[i].Y;
             }
-            // The third and fourth values are the maximum corner, not a width and height as
-            // RectangleF usually expects. With no points at all, the box is left at the float
-            // extreme values.
-            return new RectangleF(x_min, y_min, x_max, y_max);
+            // The third and fourth values are the width and height, as RectangleF expects. With
+            // no points at all, the box is built from the float extreme values.
+            return new RectangleF(x_min, y_min, x_max - x_min, y_max - y_min);
         }
         public virtual void SynZoneHelpPointsFunc(int pindex,ZoneType curtype, float nposx, float nposy)
         {
