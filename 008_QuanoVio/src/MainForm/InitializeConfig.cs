@@ -90,12 +90,12 @@ namespace MainForm
                 var dirs = path.GetDirectories();
                 foreach (var item in dirs)
                 {
-                    // Only direct subfolders are checked, and only files directly inside them
-                    // count. A subfolder is removed only once its old logs have been deleted and
+                    // Only direct subfolders are checked, and files in their nested folders
+                    // count too. A subfolder is removed only once its old logs have been deleted and
                     // no file is left in it.
-                    if (item.GetFiles().Length == 0)
+                    if (item.GetFiles("*", SearchOption.AllDirectories).Length == 0)
                     {
-                        Directory.Delete(item.FullName);
+                        Directory.Delete(item.FullName, true);
                     }
                 }
             }
