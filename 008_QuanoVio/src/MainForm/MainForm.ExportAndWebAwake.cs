@@ -791,8 +791,11 @@ namespace MainForm
                         relationFiles.FileDetailInfo = fileDetailinfoNew;
                         // Server paths and thumbnails are replaced with the local ones from the
                         // sync record before serializing.
-                        relationFiles.FileDetailInfo.Path = item.FileSyncRecord.localPath;
-                        relationFiles.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
+                        if (relationFiles.FileDetailInfo != null)
+                        {
+                            relationFiles.FileDetailInfo.Path = item.FileSyncRecord.localPath;
+                            relationFiles.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
+                        }
                         relationFiles.FileInfo.Path = item.FileSyncRecord.localPath;
                         relationFiles.FileInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
                         relationFiles.FileInfo.FileserviceId = item.FileSyncRecord.localPath;
@@ -800,8 +803,11 @@ namespace MainForm
                     else
                     {
                         relationFiles.FileDetailInfo = fileDetailinfoNew;
-                        relationFiles.FileDetailInfo.Path = item.FileSyncRecord.localPath;
-                        relationFiles.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
+                        if (relationFiles.FileDetailInfo != null)
+                        {
+                            relationFiles.FileDetailInfo.Path = item.FileSyncRecord.localPath;
+                            relationFiles.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
+                        }
                     }
                     var br = JsonConvert.SerializeObject(relationFiles);
                     // BusinessData is written onto the record objects themselves, which are the
