@@ -59,6 +59,8 @@ namespace MainForm
                                 {
                                     Directory.CreateDirectory(localimagepath);
                                 }
+                                string oldHistoryPath = null;
+                                string oldAutoPath = null;
                                 if (File.Exists(currentHistoryPath))
                                 {
                                     string newHistoryPath = Path.Combine(localimagepath, Path.GetFileName(currentHistoryPath));
@@ -66,13 +68,10 @@ namespace MainForm
                                     // name already exists in the history folder, and the record is
                                     // then left unchanged.
                                     File.Copy(currentHistoryPath, newHistoryPath);
-                                    // The old local history file is deleted only after the new
-                                    // copy exists, so a failed copy never leaves the image without
+                                    // The old local history file is deleted only after the record
+                                    // is saved, so a failed copy never leaves the image without
                                     // a history file.
-                                    if (File.Exists(img.FileIpsExpansionVO.HistoryPath))
-                                    {
-                                        File.Delete(img.FileIpsExpansionVO.HistoryPath);
-                                    }
+                                    oldHistoryPath = img.FileIpsExpansionVO.HistoryPath;
                                     img.FileIpsExpansionVO.HistoryPath = newHistoryPath;
                                 }
 
@@ -80,17 +79,26 @@ namespace MainForm
                                 {
                                     string newAutoPath = Path.Combine(localimagepath, Path.GetFileName(currentAutoSoftline));
                                     File.Copy(currentAutoSoftline, newAutoPath);
-                                    if (File.Exists(img.FileIpsExpansionVO.AutoSoftline))
-                                    {
-                                        File.Delete(img.FileIpsExpansionVO.AutoSoftline);
-                                    }
+                                    oldAutoPath = img.FileIpsExpansionVO.AutoSoftline;
                                     img.FileIpsExpansionVO.AutoSoftline = newAutoPath;
                                 }
 
                                 // Saves both path changes in one update, after every copy has
                                 // succeeded.
-                                QuanoVio.CephNex.Service.FileInfoService.UpdateImage(img);
-                                result = true;
+                                // An empty result means the record was not saved; the old files
+                                // then stay.
+                                if (!string.IsNullOrEmpty(QuanoVio.CephNex.Service.FileInfoService.UpdateImage(img).ResultInfo))
+                                {
+                                    if (File.Exists(oldHistoryPath))
+                                    {
+                                        File.Delete(oldHistoryPath);
+                                    }
+                                    if (File.Exists(oldAutoPath))
+                                    {
+                                        File.Delete(oldAutoPath);
+                                    }
+                                    result = true;
+                                }
                             }
                         }
                     }
@@ -774,12 +782,10 @@ namespace MainForm
 
         private void StartScreenShot()
         {
-            using (var f = new lxzh.MainForm((int)config.SystemConfig.CultureLanguage))
-            {
-                f.GetBitmapEventHandler = ReceiveScreenShotMessage;
-                f.SaveBitmapEventHandler = SaveScreenShotBitmap;
-                f.Show();
-            }
+            var f = new lxzh.MainForm((int)config.SystemConfig.CultureLanguage);
+            f.GetBitmapEventHandler = ReceiveScreenShotMessage;
+            f.SaveBitmapEventHandler = SaveScreenShotBitmap;
+            f.Show();
         }
 
         /// <summary>
