@@ -176,7 +176,7 @@ namespace MainForm
 			        if (result == null)
 			        {
 			            // Closes the modal dialog from the worker thread when the loader returns
-			            // nothing. Without this, ShowDialog would keep waiting.
+			            // nothing.
 			            progressFrm.ToBeClosed = true;
                         return (IPSImageIOArgs)null;
 			        }
@@ -212,10 +212,10 @@ namespace MainForm
 			        progressFrm.ToBeClosed = true;
 			        return ioArgs;
 		        });
+                task.ContinueWith(t => { progressFrm.ToBeClosed = true; });
 
-                // ShowDialog blocks until the worker sets ToBeClosed. Every path that returns from
-                // the task must set it, or the dialog never closes. An exception thrown by the
-                // worker does not set it.
+                // ShowDialog blocks until ToBeClosed is set; the continuation above sets it
+                // however the worker ends.
                 progressFrm.ShowDialog(this);
 		        // task.Result waits for the worker. A rethrown load exception surfaces here
 		        // wrapped in an AggregateException, not as the original type.
@@ -629,7 +629,6 @@ namespace MainForm
                         }
 
                         result = ceph2DControl.OpenVTOPage(p);
-                        result = true;
                     }
                 }
             }
