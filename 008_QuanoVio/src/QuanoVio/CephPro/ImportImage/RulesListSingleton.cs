@@ -270,6 +270,7 @@ namespace QuanoVio.CephPro.ImportImage
         }
         public void Reset()
         {
+            RuleList.Clear();
             File.Delete(rulesText);
         }
 
