@@ -107,10 +107,12 @@ namespace QuanoVio.CephPro
                 {
                     imageCount++;
                     var nowCount = imageCount;
+                    var createTime = GetImageTakenDate(fi.FullName);
                     // Images are grouped per containing directory, and each directory becomes one
                     // queued ImageBox and one import record.
+                    lock (foldersQueue)
+                    {
                     var folder = foldersQueue.FirstOrDefault(f => f.FolderPath == fi.DirectoryName);
-                    var createTime = GetImageTakenDate(fi.FullName);
                     if (folder == null)
                     {
                         var newFolder = new ImageBox()
@@ -137,6 +139,7 @@ namespace QuanoVio.CephPro
                             folder.MaxCreateTime = createTime;
                         }
                         folder.Images.Add(fi.FullName);
+                    }
                     }
                     Task.Run(() =>
                     {
@@ -252,11 +255,19 @@ namespace QuanoVio.CephPro
             {
                 return;
             }
-            while (foldersQueue.Count > 0)
+            while (true)
             {
                 ImportRecordVO import = new ImportRecordVO();
 
-                var folder = foldersQueue.Dequeue();
+                ImageBox folder;
+                lock (foldersQueue)
+                {
+                    if (foldersQueue.Count == 0)
+                    {
+                        break;
+                    }
+                    folder = foldersQueue.Dequeue();
+                }
                 // The watched root is cut off the folder path and the rest split into one name per
                 // level. For root C:\in and folder C:\in\Zhang\001, levels is [Zhang, 001], so a
                 // rule with MenuLevel 1 is matched against 001.
@@ -688,6 +699,8 @@ namespace QuanoVio.CephPro
             {
                 var task = Task.Factory.StartNew(() =>
                 {
+                    try
+                    {
                     foreach (var patientRecord in patients)
                     {
                         patientRecord.Patient.Keyword = PinyinHelper.ConvertToFirstSpell(patientRecord.Patient.PatientName);
@@ -747,7 +760,11 @@ namespace QuanoVio.CephPro
                     }
                     // Setting ToBeClosed lets the modal progress dialog close, after which
                     // ShowDialog returns and the task is awaited.
+                    }
+                    finally
+                    {
                     progressForm.ToBeClosed = true;
+                    }
                 });
                 progressForm.ShowDialog();
                 task.Wait();
