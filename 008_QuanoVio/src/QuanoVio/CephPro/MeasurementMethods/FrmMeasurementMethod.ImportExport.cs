@@ -223,8 +223,9 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     #region 导入项
 
                     // The point cache is reloaded after the import so the item relations below
-                    // resolve against points as they now are stored. Find gives null where a
-                    // PointID is in neither the file nor the database.
+                    // resolve against points as they now are stored. A point kept under its local
+                    // id (the user declined to overwrite it) is found by its name and type in the
+                    // file; a relation that resolves to no point is skipped.
                     MeasurementMethodHelper.Instance.LoadPoints();
                     points = MeasurementMethodHelper.Instance.CephPoints;
                     var items = MeasurementMethodHelper.Instance.CephItems;
@@ -238,8 +239,10 @@ namespace QuanoVio.CephPro.MeasurementMethods
                             var relations = parentObj.ItemToPoints.Where(x => x.ItemID == obj.Id).OrderBy(x => x.Index);
                             foreach (var relation in relations)
                             {
-                                var point = points.Find(x => x.Id == relation.PointID);
-                                obj.Points.Add(point);
+                                var filePoint = parentObj.Points.Find(x => x.Id == relation.PointID);
+                                var point = points.Find(x => x.Id == relation.PointID) ?? points.Find(x => filePoint != null && x.NameStr == filePoint.NameStr && x.Type == filePoint.Type);
+                                if (point != null)
+                                    obj.Points.Add(point);
                             }
 
                             #region 用来判断名称和类型相同的点是否相同
@@ -282,8 +285,8 @@ namespace QuanoVio.CephPro.MeasurementMethods
 
                     #region 导入方法
                     // Items are reloaded so the method relations below see the items imported just
-                    // now. If Find does not resolve an ItemID, selectItem.Id throws. That goes to
-                    // the catch below and stops the remaining import.
+                    // now. An item kept under its local id is found by its name and type in the
+                    // file; a relation that resolves to no item is skipped.
                     MeasurementMethodHelper.Instance.LoadItems();
                     items = MeasurementMethodHelper.Instance.CephItems;
                     var methods = MethodService.GetMethods(IprsBusinessType.CephBusiness.GetHashCode()).ResultInfo;
@@ -297,10 +300,11 @@ namespace QuanoVio.CephPro.MeasurementMethods
                             var relations = parentObj.MethodToItems.Where(x => x.MethodID == obj.Id);
                             foreach (var relation in relations)
                             {
-                                var selectItem = items.Find(x => x.Id == relation.ItemID);
+                                var fileItem = parentObj.Items.Find(x => x.Id == relation.ItemID);
+                                var selectItem = items.Find(x => x.Id == relation.ItemID) ?? items.Find(x => fileItem != null && x.NameStr == fileItem.NameStr && x.Type == fileItem.Type);
                                 // An item is added to a method only once, so a repeated relation
                                 // in the file does not add it twice.
-                                if (!obj.Items.Any(x => x.Id == selectItem.Id))
+                                if (selectItem != null && !obj.Items.Any(x => x.Id == selectItem.Id))
                                 {
                                     obj.Items.Add(selectItem);
                                 }
@@ -353,7 +357,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                 }
                 catch (Exception ex)
                 {
-
+                    XtraMessageBox.Show(I18N.I18N._("导入失败"), I18N.I18N._("提示"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 }
 
                 // Each grid is given a null data source and then the reloaded list. Only entries
