@@ -110,8 +110,8 @@ namespace QuanoVio.CephPro.MeasurementMethods
         /// <returns>0: 成功;1:导入点中出错;</returns>
         private int ImportPoints(string pointxmlpath, string bmpdir)
         {
-            // Stays 0 even when a later database write breaks out of the loop below. Only a parse
-            // exception returns 1.
+            // Set to 1 by a parse exception or by a database write that breaks out of the loop
+            // below.
             int judge = 0;
 
             
@@ -203,11 +203,12 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     {
                         if (XtraMessageBox.Show("存在重名点" + exPoint.Attribute_Name + "是否替换该点", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
-                            // A failed update stops the remaining points but still returns 0, so
-                            // items are imported next.
+                            // A failed update stops the remaining points and returns 1, so
+                            // items are not imported.
                             if (PointXMLHelper.ImportUpdate(cepList[i]) == 1)
                             {
                                 XtraMessageBox.Show("导入点" + exPoint.Attribute_Name + "失败", I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                judge = 1;
                                 break;
                             }
                             if (cepList[i].Attribute_HasImage == 1)  //需要重建图
@@ -222,9 +223,8 @@ namespace QuanoVio.CephPro.MeasurementMethods
                                     FileStream fs = new FileStream(bmpdir + "//" + cepList[i].Attribute_Name + ".jpg", FileMode.Open);
                                     Image image = Image.FromStream(fs);
                                     // A replaced point's image is written under
-                                    // ItemTypeImageFullDir. A new point's image goes under
-                                    // TraceImageFullDir.
-                                    image.Save(MethodBasicInfo.ItemTypeImageFullDir + cepList[i].Attribute_Name + ".jpg");
+                                    // TraceImageFullDir, like a new point's image.
+                                    image.Save(MethodBasicInfo.TraceImageFullDir + "\\" + cepList[i].Attribute_Name + ".jpg");
                                     image.Dispose();
                                     fs.Close();
                                     fs.Dispose();
@@ -242,6 +242,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     if (!PointXMLHelper.ImportPoint(cepList[i])) //导入点
                     {
                         XtraMessageBox.Show("导入点" + cepList[i].ToString() + "失败", I18N.I18N._("错误"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        judge = 1;
                         break;
                     }
                     //导入图片
@@ -388,8 +389,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     {
                         if (!u.Equals(celItem))
                         {
-                            u = celItem;
-                            ItemXMLHelper.ImportUpdate(u);
+                            cephItems[cephItems.IndexOf(u)] = celItem;
                         }
                     }
                 }
@@ -479,6 +479,8 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     currentIndex =1 ;
                 
                   Task task =  Task.Factory.StartNew(()=> {
+                      try
+                      {
                       
                       
                         foreach (XmlElement methodItem in methodroot.ChildNodes)
@@ -510,8 +512,12 @@ namespace QuanoVio.CephPro.MeasurementMethods
 
                         }
 
-                      // When the loop breaks early, this flag is still set.
+                      }
+                      finally
+                      {
+                      // When the loop breaks early or throws, this flag is still set.
                       progressForm.ToBeClosed = true;
+                      }
                     });
                     progressForm.ShowDialog();
                     // Rethrows any exception from the task on this thread so the catch below
@@ -522,7 +528,8 @@ namespace QuanoVio.CephPro.MeasurementMethods
 
 
 
-                // Cached methods that differ are updated without a prompt, just like items.
+                // Cached methods that differ are replaced in the cache, just like items. The
+                // database write waits for the prompt below.
                 foreach (var item in melist)
                 {
                     string nam = item.Attribute_Name;
@@ -531,8 +538,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     {
                         if (!u.Equals(item))
                         {
-                            u = item;
-                            MethodXMLHelper2.ImportUpdate(u);
+                            cephMethods[cephMethods.IndexOf(u)] = item;
                         }
                     }
 
