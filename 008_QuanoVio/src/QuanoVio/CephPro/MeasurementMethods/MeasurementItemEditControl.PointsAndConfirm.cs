@@ -241,14 +241,14 @@ namespace QuanoVio.CephPro.MeasurementMethods {
             }
             CephItemType cephItemType = (cbeItemType.SelectedItem.ToString()).GetCephItemType();
             int pointCount = cephItemType.GetTypeCount();
-            // This rejects an addition when the rows picked at once exceed the type's point count,
-            // or when the selected list already holds that many points.
-            if (selectedRows.Count() > pointCount) {
-                XtraMessageBox.Show(_("不可添加多于该类型上限的点"), _("提示"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
-                return;
-            }
+            // This rejects an addition when the selected list already holds the type's point
+            // count, or when the rows picked at once plus the points already selected exceed it.
             if (this.viewMeasurementSelectedPoints.RowCount >= pointCount) {
                 XtraMessageBox.Show(_("该类型的可选点已达到上限"), _("提示"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return;
+            }
+            if (selectedRows.Count() + this.viewMeasurementSelectedPoints.RowCount > pointCount) {
+                XtraMessageBox.Show(_("不可添加多于该类型上限的点"), _("提示"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 return;
             }
             // This does nothing when the alternative list is empty or has no focused row.
