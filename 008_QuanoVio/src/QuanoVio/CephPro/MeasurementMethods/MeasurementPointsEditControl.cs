@@ -273,8 +273,9 @@ namespace QuanoVio.CephPro.MeasurementMethods
             else
             {
                 xtcPointEdit.SelectedTabPageIndex = 0;
-                this.peCustomPoint.Image = Resources.newnavimage_HD;
+                this.peCustomPoint.Image = isCephPro ? Resources.newnavimage_HD : Resources.frontfacenavimage;
                 teCustomPointName.Enabled = true;
+                teResultPointName.Enabled = true;
                 teCustomPointName.Text = String.Empty;
                 mmeCustomPointDescription.Text = String.Empty;
 
@@ -479,18 +480,17 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private void btnAddCalcPoints_Click(object sender, EventArgs e)
         {
             var rows = viewMeasurementCalcAlternativePoint.GetSelectedRows();
-            // More than four picked at once is refused before the count of already-selected points
-            // is checked.
-            if (rows.Count() > 4)
-            {
-                XtraMessageBox.Show(I18N.I18N._("不可添加多于该类型上限的点"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
             // A computed point takes exactly four base points. Adding stops once four are
             // selected.
             if (viewMeasurementCalcSelectedPoint.RowCount >= 4)
             {
                 XtraMessageBox.Show(I18N.I18N._("该类型的可选点已达到上限"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            // Picking more points than the room left under four allows is refused.
+            if (rows.Count() + viewMeasurementCalcSelectedPoint.RowCount > 4)
+            {
+                XtraMessageBox.Show(I18N.I18N._("不可添加多于该类型上限的点"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (viewMeasurementCalcAlternativePoint.RowCount < 1 || viewMeasurementCalcAlternativePoint.FocusedRowHandle < 0)
