@@ -195,17 +195,19 @@ namespace QuanoVio.Tests
             var store = new TaskCenterStore(null, Disk(dir));
             var upload = NewTask(TaskType.Upload, Node(WriteFile(dir, "a", 10), "a", smb));
             int fileErrors = 0;
+            var succeeded = new ManualResetEventSlim();
             object failed = null;
             var ended = new ManualResetEventSlim();
             var watch = Stopwatch.StartNew();
 
-            store.AddTask(upload, null, (current, total, task, node) => fileErrors++, task => ended.Set(), task => failed = task);
+            store.AddTask(upload, null, (current, total, task, node) => fileErrors++, task => succeeded.Set(), task => { failed = task; ended.Set(); });
 
             Assert.True(ended.Wait(30000));
             // Each of the two retries waits 2 s.
             Assert.True(watch.ElapsedMilliseconds >= 3900, watch.ElapsedMilliseconds.ToString());
             Assert.Equal(1, fileErrors);
             Assert.Same(upload, failed);
+            Assert.False(succeeded.Wait(500));
             Assert.Equal(TaskInfoStatus.Failed, upload.TaskStatus);
         }
 

@@ -111,7 +111,10 @@ namespace TaskCenter.Service.Service
                 LogHelper.WriteLog(data.TaskId + "任务开始");
                 //循环这个任务对应的单个文件
                 //循环处理文件
-                GetFiles(data.Children, data.TaskType);
+                if (data.Children != null)
+                {
+                    GetFiles(data.Children, data.TaskType);
+                }
 
                 List<NodeInfo> nodes = data.Children;
 
@@ -297,10 +300,10 @@ namespace TaskCenter.Service.Service
                             {
                                 taskErrorCallBack(data);
                             }
-                            break;
+                            return;
                         }
                     }
-                    // Runs after the loop ends in any way, including the break above.
+                    // Runs only when the loop ends without the task reporting Fail.
                     LogHelper.WriteLog("任务成功回调");
                     if (taskCallBack != null)
                     {
@@ -517,7 +520,7 @@ namespace TaskCenter.Service.Service
                         //循环处理文件
                         List<NodeInfo> nodes = data.Children;
                         // This run does not size files, skip empty paths or paused files, or
-                        // retry. It also has no FailCallback and no error callbacks.
+                        // retry. It also has no error callbacks.
                         for (int j = 0; j < nodes.Count; j++)
                         {
                             NodeInfo nodeInfo = nodes[j];
@@ -560,26 +563,40 @@ namespace TaskCenter.Service.Service
                                     CancelCallback = () =>
                                     {
 
+                                    },
+                                    FailCallback = (error) =>
+                                    {
+                                        LogHelper.WriteLog("文件上传失败", error);
+                                        nodeInfo.progressConf.CancelState = true;
+                                        nodeInfo.SetNodeStatus(TaskInfoStatus.Fail);
+                                        nodeInfo.SetUpdateTime(DateTime.Now);
                                     }
                                 };
 
-                                if (data.TaskType == TaskType.Upload)
+                                try
                                 {
-                                    var client = Client;
-                                    if (nodeInfo.ClientConfig != null)
+                                    if (data.TaskType == TaskType.Upload)
                                     {
-                                        client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
+                                        var client = Client;
+                                        if (nodeInfo.ClientConfig != null)
+                                        {
+                                            client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
+                                        }
+                                        client.UploadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
                                     }
-                                    client.UploadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                    else if (data.TaskType == TaskType.Download)
+                                    {
+                                        var client = Client;
+                                        if (nodeInfo.ClientConfig != null)
+                                        {
+                                            client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
+                                        }
+                                        client.DownLoadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                    }
                                 }
-                                else if (data.TaskType == TaskType.Download)
+                                catch (Exception ex)
                                 {
-                                    var client = Client;
-                                    if (nodeInfo.ClientConfig != null)
-                                    {
-                                        client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
-                                    }
-                                    client.DownLoadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                    nodeInfo.progressConf.FailCallback(ex.ToString());
                                 }
                             }
                         }
