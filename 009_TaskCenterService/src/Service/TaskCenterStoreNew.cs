@@ -108,7 +108,10 @@ namespace TaskCenter.Service.Service
             {
                 //循环这个任务对应的单个文件
                 //循环处理文件
-                GetFiles(data.Children, data.TaskType);
+                if (data.Children != null)
+                {
+                    GetFiles(data.Children, data.TaskType);
+                }
 
                 List<NodeInfo> nodes = data.Children;
 
@@ -219,6 +222,10 @@ namespace TaskCenter.Service.Service
                                                     client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
                                                 }
                                                 client.UploadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                                if (nodeInfo.ClientConfig != null)
+                                                {
+                                                    client.Disconnect();
+                                                }
 
                                             }
                                         }
