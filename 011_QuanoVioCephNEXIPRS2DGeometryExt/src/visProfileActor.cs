@@ -545,12 +545,14 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                 m_listLowerDrawPoints[i].CoordX = listExistedlowerDrawPoints[i].CoordX;
                 m_listLowerDrawPoints[i].CoordY = listExistedlowerDrawPoints[i].CoordY;
                 m_listLowerDrawPoints[i].IsChoosed = listExistedlowerDrawPoints[i].IsChoosed;
+                m_listLowerDrawPoints[i].PointName = listExistedlowerDrawPoints[i].PointName;
             }
             for (int i = 0; i < listExistedUpperdrawPoints.Count; i++)
             {
                 m_listUpperDrawPoints[i].CoordX = listExistedUpperdrawPoints[i].CoordX;
                 m_listUpperDrawPoints[i].CoordY = listExistedUpperdrawPoints[i].CoordY;
                 m_listUpperDrawPoints[i].IsChoosed = listExistedUpperdrawPoints[i].IsChoosed;
+                m_listUpperDrawPoints[i].PointName = listExistedUpperdrawPoints[i].PointName;
             }
 
 
@@ -1015,7 +1017,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         //调整与顶点位置对应的绘制点的座标
                         for (int i = 0; i < m_listLowerControlProfilePoints.Count; i++)
                         {
-                            if (m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordX == m_listLowerControlProfilePoints[i].CoordX &&
+                            if ((m_WhichLowerDrawPointIsSelected < m_listLowerDrawPoints.Count) &&
+                                m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordX == m_listLowerControlProfilePoints[i].CoordX &&
                                 m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordY == m_listLowerControlProfilePoints[i].CoordY)
                             {
                                 m_listLowerControlProfilePoints[i].CoordX = posx;
@@ -1040,8 +1043,11 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         }
 
                         //调整与顶点位置对应的绘制点的座标
-                        m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordX = posx;
-                        m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordY = posy;
+                        if (m_WhichLowerDrawPointIsSelected < m_listLowerDrawPoints.Count)
+                        {
+                            m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordX = posx;
+                            m_listLowerDrawPoints[m_WhichLowerDrawPointIsSelected].CoordY = posy;
+                        }
 
                     }
                     if (m_WhichUpperDrawPointIsSelected != -1)
@@ -1970,6 +1976,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         if (!m_listUpperDrawPoints[j].IsChoosed)
                             break;
                         tempCount = tempCount + 1;
+                        if (m_listUpperDrawPoints[j].PointName == m_listUpperProfilePoints[i - 1].PointName)
+                            break;
                     }
                     float[] tempX = new float[tempCount];
                     float[] tempY = new float[tempCount];
