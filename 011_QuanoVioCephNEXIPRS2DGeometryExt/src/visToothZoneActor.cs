@@ -874,7 +874,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         }
 
                     }
-                    else
+                    else if (m_keypointList[m_WhichPointIsSelected].PointName != "translation" && m_keypointList[m_WhichPointIsSelected].PointName != "rotate")
                     {
                         //调整牙颌整体转动
                         m_IsManipulate = true;
@@ -1552,10 +1552,12 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             geneflag = false;
             this.m_finaldrawLine.Clear();
             this.m_FacePointList.Clear();
+            this.m_finaldrawLineBase.Clear();
             // GetCatmullRomSpline needs at least three template points, so m_destpointList must
             // hold three or more points before InitAllPoints is called.
             this.m_finaldrawLine = GetCatmullRomSpline(false, out this.m_FacePointList, m_templetpointList.ToArray());
             this.m_FacesetList.Clear();
+            this.m_FacesetBaseList.Clear();
             //只有画图的时候才进行是否成功的判断，其他时候的赋值不用判断
             if (this.m_finaldrawLine.Count > 0)
             {
