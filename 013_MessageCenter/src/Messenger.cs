@@ -46,14 +46,14 @@ namespace MessageCenter
                 //用于临时存储找到的无效引用的key
                 var removeList = new List<string>();
                 var keylist = subscribeCenter[name];
-                foreach (var item in keylist)
+                foreach (var item in keylist.ToArray())
                 {
                     // A recipient with a public IsDisposed property is skipped once it reports
                     // true; null recipients are also dropped.
                     if (CheckRecipientValid(recipientDic[item]))
                     {
-                        // Handlers run while the lock is held, so a handler that registers for
-                        // this same name changes the list being enumerated and throws.
+                        // Handlers run while the lock is held; a snapshot of the list is
+                        // enumerated, so a handler that registers for this same name is safe.
                         handleDic[item].Invoke(message);
                     }
                     else
@@ -61,7 +61,8 @@ namespace MessageCenter
                         //从引用从找到这条引用后，收集起来用于删除
                         removeList.Add(item);
                         // Removal from the lookup dictionaries is safe mid-loop because only
-                        // keylist is being enumerated; keylist itself is pruned afterwards.
+                        // a snapshot of keylist is being enumerated; keylist itself is pruned
+                        // afterwards.
                         recipientDic.Remove(item);
                         handleDic.Remove(item);
                     }
@@ -83,21 +84,23 @@ namespace MessageCenter
             // Each call gets a fresh key, so registering the same recipient twice makes it receive
             // every message twice.
             var uniqueKey = Guid.NewGuid().ToString("N");
-            // Register does not take the lock that SendMessage holds, so concurrent use can
-            // corrupt the shared dictionaries.
-            if (subscribeCenter.ContainsKey(name))
+            // Register takes the same lock that SendMessage holds.
+            lock (subscribeCenter)
             {
-                subscribeCenter[name].Add(uniqueKey);
+                if (subscribeCenter.ContainsKey(name))
+                {
+                    subscribeCenter[name].Add(uniqueKey);
 
-                recipientDic.Add(uniqueKey, recipient);
-                handleDic.Add(uniqueKey, handle);
-            }
-            else
-            {
-                subscribeCenter.Add(name, new List<string>() { uniqueKey });
+                    recipientDic.Add(uniqueKey, recipient);
+                    handleDic.Add(uniqueKey, handle);
+                }
+                else
+                {
+                    subscribeCenter.Add(name, new List<string>() { uniqueKey });
 
-                recipientDic.Add(uniqueKey, recipient);
-                handleDic.Add(uniqueKey, handle);
+                    recipientDic.Add(uniqueKey, recipient);
+                    handleDic.Add(uniqueKey, handle);
+                }
             }
         }
 
