@@ -341,10 +341,14 @@ namespace TaskCenter.ControlLibrary.Progress
         public WaveProgressControl()
         {
             InitializeComponent();
-            // The XAML binds without explicit sources, so the control is its own data context; a
-            // DataContext set by the host on this control would replace it and break every
-            // internal binding.
-            this.DataContext = this;
+            // The XAML binds without explicit sources, so the root content element uses the
+            // control as its data context; the control itself keeps the inherited context of the
+            // host.
+            var root = this.Content as FrameworkElement;
+            if (root != null)
+            {
+                root.DataContext = this;
+            }
             // Written again here so the radius is a local value, which outranks styles and the
             // registered default.
             WaveProgressRadius = 50;
@@ -370,11 +374,11 @@ namespace TaskCenter.ControlLibrary.Progress
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnPropertyChanged(e);
-            if (e.Property == ValueProperty) //指定属性
+            if (e.Property == ValueProperty || e.Property == MaxValueProperty || e.Property == WaveProgressRadiusProperty) //指定属性
             {
                 // MaxValue defaults to 0, so until a positive MaxValue is set every Value falls to
-                // the reset branch. Only a change to Value recomputes; changing MaxValue or the
-                // radius alone leaves height and text stale.
+                // the reset branch. A change to Value, MaxValue or the radius recomputes height
+                // and text.
                 if (Value >= 0 && MaxValue > 0)
                 {
                     //设置 值
