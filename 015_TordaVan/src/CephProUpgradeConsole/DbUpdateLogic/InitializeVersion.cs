@@ -1161,8 +1161,11 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                 var newDirectory = Path.GetDirectoryName(newPath);
                 // string.Replace swaps every occurrence of the old directory, not only the leading
                 // one. A null or relative avatar path is kept unchanged.
-                if (patient.Avatar != null && patient.Avatar.StartsWith(oldDirectory))
+                if (patient.Avatar != null && patient.Avatar.StartsWith(oldDirectory)) {
+                    var avatarSource = patient.Avatar;
                     patient.Avatar = patient.Avatar.Replace(oldDirectory, newDirectory);
+                    CopyFile(avatarSource, patient.Avatar, "复制头像文件存在错误，具体为：");
+                }
                 patients.Add(patient);
 
                 // Every migrated patient gets exactly one DoctorPatient link to the upgrading
@@ -1184,8 +1187,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                 // PatientTags row whose TagId is looked up in OldTagIds. A key that is null or not
                 // in the table still produces a row, but with an empty TagId. Every tag gets
                 // TagTypeId "1".
-                var tags = JsonConvert.DeserializeObject<List<string>>(old.TagsStr);
-                if (tags.Any()) {
+                var tags = string.IsNullOrEmpty(old.TagsStr) ? new List<string>() : JsonConvert.DeserializeObject<List<string>>(old.TagsStr);
+                if (tags != null && tags.Any()) {
                     foreach (var tag in tags) {
                         var tagId = tag != null && OldTagIds.TryGetValue(tag, out var mappedId) ? mappedId : string.Empty;
                         patientTags.Add(new PatientTags {
