@@ -108,11 +108,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
         /// <param name="e"></param>
         private void btnExpertNextStep_Click(object sender, EventArgs e)
         {
-            // FocusedRowHandle is -1 when nothing is focused; the self-check below skips that
-            // case, yet the index is still used right after, so a valid focus is assumed.
+            // FocusedRowHandle is -1 when nothing is focused; the click is then ignored.
             var currentHandle = tileViewExpertInfo.FocusedRowHandle;
+            if (currentHandle < 0) return;
             //当前选中专家点击无效
-            if (currentHandle > -1 && currentHandle < tileViewExpertInfo.RowCount &&
+            if (currentHandle < tileViewExpertInfo.RowCount &&
                 config.OnlineUserId == expertList[currentHandle].OnLineUserId)
             {
                 XtraMessageBox.Show(I18N.I18N._("不可选择当前登录用户作为提问对象"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -181,6 +181,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                 {
                     config.CurrentQuestion = question;
                     config.CurrentQuestion.RefPatient = onlinePatient;
+                    config.CurrentQuestion.IsPublic = tghIsShare.IsOn;
                 }
                 // Record fields are copied after the draft is loaded, so treatment data from the
                 // record overrides any stale values in the draft.
@@ -522,8 +523,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                     }
 
                     // Local state is written only after the server confirms success; a missing
-                    // "success" key makes this throw inside the task, where the outer catch cannot
-                    // see it.
+                    // "success" key makes this throw inside the task, and the continuation below
+                    // then keeps the draft and releases the question.
                     if (JObject.Parse(response)["success"].ToObject<bool>())
                     {
                         // RefPatient is cleared before saving, so the question row is stored
@@ -540,7 +541,19 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
 
                     SaveAndShowException();
                     ReleaseAskQuestionAction?.Invoke();
-                });
+                }).ContinueWith(t =>
+                {
+                    logger.Error(t.Exception?.GetBaseException().Message);
+                    try
+                    {
+                        SaveAndShowException();
+                    }
+                    catch (Exception saveEx)
+                    {
+                        logger.Error(saveEx.Message);
+                    }
+                    ReleaseAskQuestionAction?.Invoke();
+                }, TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ex)
             {
