@@ -456,11 +456,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                 return null;
             }
             // The cast to int limits this to streams under 2 GB; the stream is read into the array
-            // and then decoded from its current position, so the stream must not be left at its
-            // end for Image.FromStream to succeed.
+            // and then rewound, so Image.FromStream decodes it from the start.
             int num = (int)fileStream.Length;
             byte[] array = new byte[num];
             fileStream.Read(array, 0, num);
+            fileStream.Position = 0;
             Image image = Image.FromStream(fileStream);
             fileStream.Flush();
             fileStream.Close();
