@@ -383,7 +383,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 labelChiefComplaintA.Text = I18N._("患者主诉：");
                 labelChiefComplaintA.ToolTip = string.Empty;
                 xtpTreatmentStageA.TabPages.Clear();
-                recQustionInputQ.CreateNewDocument(false);
+                recQustionInputA.CreateNewDocument(false);
             }
         }
 
