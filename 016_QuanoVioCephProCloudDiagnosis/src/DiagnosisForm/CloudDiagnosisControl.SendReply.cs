@@ -39,9 +39,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 return;
             }
             // Lock the send button and the editor until the background task ends. They are
-            // unlocked again when the reply is posted, in ShowExceptionMsg after a failed upload,
-            // or in the catch below. Steps: save each picture locally with a thumbnail, upload the
-            // files, post the reply, then write the local rows.
+            // unlocked again when the reply is posted, in ShowExceptionMsg after a failed upload
+            // or task fault, or in the catch below. Steps: save each picture locally with a
+            // thumbnail, upload the files, post the reply, then write the local rows.
             btnSendQ.Enabled = false;
             recQustionInputQ.ReadOnly = true;
             // Patient folder name is Name and Code joined with no separator; for Name "Li" and
@@ -97,13 +97,13 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                                 if (File.Exists(currentAutoprofile))
                                 {
                                     string newAutoSoftline = Path.Combine(history_dir, Path.GetFileName(currentAutoprofile));
-                                    File.Copy(currentAutoprofile, newAutoSoftline);
+                                    File.Copy(currentAutoprofile, newAutoSoftline, true);
                                     cephReply.AutoSoftline = newAutoSoftline;
                                 }
                                 if (File.Exists(currentHispath))
                                 {
                                     string newHisPath = Path.Combine(history_dir, Path.GetFileName(currentHispath));
-                                    File.Copy(currentHispath, newHisPath);
+                                    File.Copy(currentHispath, newHisPath, true);
                                     cephReply.HistoryPath = newHisPath;
                                 }
                             }
@@ -198,7 +198,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                         recQustionInputQ.ReadOnly = false;
                         XtraMessageBox.Show(insertResult ? I18N.I18N._("发送回复成功！") : I18N.I18N._("发送回复失败！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }));
-                });               
+                }).ContinueWith(t => this.ShowExceptionMsg(), TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ex)
             {
@@ -264,13 +264,13 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                                 if (File.Exists(currentAutoprofile))
                                 {
                                     string newAutoSoftline = Path.Combine(history_dir, Path.GetFileName(currentAutoprofile));
-                                    File.Copy(currentAutoprofile, newAutoSoftline);
+                                    File.Copy(currentAutoprofile, newAutoSoftline, true);
                                     cephReply.AutoSoftline = newAutoSoftline;
                                 }
                                 if (File.Exists(currentHispath))
                                 {
                                     string newHisPath = Path.Combine(history_dir, Path.GetFileName(currentHispath));
-                                    File.Copy(currentHispath, newHisPath);
+                                    File.Copy(currentHispath, newHisPath, true);
                                     cephReply.HistoryPath = newHisPath;
                                 }
                             }
@@ -355,7 +355,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                         recQustionInputA.ReadOnly = false;
                         XtraMessageBox.Show(insertResult ? I18N.I18N._("发送回复成功！") : I18N.I18N._("发送回复失败！"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }));
-                });
+                }).ContinueWith(t => this.ShowExceptionMsg(), TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (Exception ex)
             {
