@@ -373,15 +373,15 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
         private void btnAnsweredQ_Click(object sender, EventArgs e)
         {
             this.currentAnswerState = AnswerStateEnum.ANSWERED;
-            // The list reloads only when switching from the unanswered tab. A repeated click while
-            // the answered tab is showing leaves the current list as it is.
+            // Always reloads, even when the answered tab is already selected. JumpPage relies on
+            // this for fresh data.
             if (xtcQuestionList.SelectedTabPageIndex != 1)
             {
                 btnUnansweredQ.Appearance.BackColor = Color.FromArgb(45, 45, 48);
                 btnAnsweredQ.Appearance.BackColor = Color.FromArgb(0, 122, 204);
                 xtcQuestionList.SelectedTabPageIndex = 1; 
-                this.GetPatient(string.Empty, false);
             }
+            this.GetPatient(string.Empty, false);
 
         }
 
@@ -470,14 +470,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 // questions is assigned before any page is added. Adding a page can raise
                 // SelectedPageChanged, which indexes questions by tab index, so page i must
                 // correspond to questions[i].
-                questions = row.QuestionList;
+                questions = row.QuestionList.FindAll(q => q != null);
                 // Null entries get no tab page.
-                foreach (OnlineQuestion item in row.QuestionList)
+                foreach (OnlineQuestion item in questions)
                 {
-                    if (item != null)
-                    {
-                        SetQuestionsPage(item);
-                    }
+                    SetQuestionsPage(item);
                 }
             }
             else
