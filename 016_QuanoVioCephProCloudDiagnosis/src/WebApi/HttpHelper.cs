@@ -315,6 +315,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
         public static string PostChunkUpload(string filePath, string requestApi)
         {
             string resultFilePath = string.Empty;
+            Stream iStream = null;
             try
             {
                 if (!File.Exists(filePath))
@@ -355,7 +356,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     // totalChunk is 3.
                     int chunnkCount = (int)(fi.Length / EFileSize);
                     byte[] buffer = new byte[EFileSize];
-                    Stream iStream = fi.Open(FileMode.Open);
+                    iStream = fi.Open(FileMode.Open);
                     int lastDataPortion = (int)(fi.Length % EFileSize);
                     var totalChunk = lastDataPortion == 0 ? chunnkCount : chunnkCount + 1;
                     client.QueryString["totalChunk"] = totalChunk.ToString();
@@ -406,6 +407,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
             }
             catch (Exception ex)
             {
+                if (iStream != null)
+                {
+                    iStream.Close();
+                }
                 logger.Error(ex.Message);
                 return null;
             }
