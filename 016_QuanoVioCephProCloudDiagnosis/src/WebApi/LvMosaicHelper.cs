@@ -28,28 +28,28 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
         static readonly string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Temp");
 
         /// <summary>
-        /// The scale factor is shared static state set by GetThumbnailImage. Concurrent calls can
-        /// therefore scale boxes with another image's ratio.
+        /// Writes a thumbnail, 480 in the utility's terms, and returns in ratio the ratio of source
+        /// width to thumbnail width. Returns false on any failure without logging it.
         /// </summary>
-        static float ratio = 1f;
-        /// <summary>
-        /// Writes a thumbnail, 480 in the utility's terms, and records the ratio of source width to
-        /// thumbnail width. Returns false on any failure without logging it.
-        /// </summary>
-        public static bool GetThumbnailImage(string sourceImagePath,string thumbnailPath)
+        public static bool GetThumbnailImage(string sourceImagePath,string thumbnailPath, out float ratio)
         {
+            ratio = 1f;
             try
             {
                 
-                Bitmap bitmap = CephPro.Utility.ImageUtils.ReadImageFile(sourceImagePath);
-                if (bitmap == null)
+                using (Bitmap bitmap = CephPro.Utility.ImageUtils.ReadImageFile(sourceImagePath))
                 {
-                    return false;
+                    if (bitmap == null)
+                    {
+                        return false;
+                    }
+                    using (var thumbnail = CephPro.Utility.ImageUtils.GetThumbnailImage(bitmap, 480))
+                    {
+                        // Example: a 1920-wide source with a 480-wide thumbnail gives a ratio of 4.
+                        ratio = (1f * bitmap.Width) / thumbnail.Width;
+                        thumbnail.Save(thumbnailPath);
+                    }
                 }
-                var thumbnail = CephPro.Utility.ImageUtils.GetThumbnailImage(bitmap, 480);
-                // Example: a 1920-wide source with a 480-wide thumbnail gives a ratio of 4.
-                ratio = (1f * bitmap.Width) / thumbnail.Width;
-                thumbnail.Save(thumbnailPath);
 
             }
             catch
@@ -74,7 +74,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                 // deleted here.
                 var thumbnailPath = Path.Combine(strPath, Guid.NewGuid().ToString()+Path.GetExtension(filePath));
 
-                if (!GetThumbnailImage(filePath, thumbnailPath))
+                if (!GetThumbnailImage(filePath, thumbnailPath, out float ratio))
                 {
                     response.State = -1;
                     response.Message = I18N.I18N._("生成缩略图失败");
