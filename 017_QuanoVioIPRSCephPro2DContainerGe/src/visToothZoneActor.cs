@@ -692,10 +692,9 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                         {
                             m_scalexy = 1.095f;
                         }
-                        // The zone to scale is found by m_WhichZoneIsSelected, but the check here
-                        // is on the point index. The zone index must therefore be valid whenever a
-                        // point is selected.
-                        if (m_WhichPointIsSelected != -1)
+                        // The zone to scale is found by m_WhichZoneIsSelected, so both the point
+                        // index and the zone index are checked here.
+                        if (m_WhichPointIsSelected != -1 && m_WhichZoneIsSelected != -1)
                         {
                                 for (int i = 0; i < m_listZones[m_WhichZoneIsSelected].Count; i++)
                                 {
@@ -1103,7 +1102,10 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                         yTmp = m_nViewportRect[3] - yTmp;
                         pos[i] = new PointF(xTmp, yTmp);
                     }
-                    gr.DrawLines(new Pen(glcolor, glwidth), pos);
+                    using (Pen pen = new Pen(glcolor, glwidth))
+                    {
+                        gr.DrawLines(pen, pos);
+                    }
                 }
                 if (geneflag&&m_isToothFill)
                 {
@@ -1138,6 +1140,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                             path.AddLine(new PointF(tmpx3, tmpy3), new PointF(tmpx1, tmpy1));
                             Region tempmain = new Region(path);
                             list.Add(tempmain);
+                            path.Dispose();
                             List<Point> tempPoint = new List<Point>();
                             tempPoint.Add(new Point(tmpx1, tmpy1));
                             tempPoint.Add(new Point(tmpx2, tmpy2));
@@ -1169,6 +1172,11 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                                 }
                             }
                         }
+                    }
+                    sbrush.Dispose();
+                    foreach (Region region in list)
+                    {
+                        region.Dispose();
                     }
                 }
             }
@@ -1292,9 +1300,11 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             geneflag = false;
             m_finaldrawLine.Clear();
             m_FacePointList.Clear();
+            m_finaldrawLineBase.Clear();
+            m_FacesetBaseList.Clear();
             // GetCatmullRomSpline returns null when there are fewer than three template points, so
-            // the Count check just below depends on there being at least three.
-            m_finaldrawLine = GetCatmullRomSpline(false, out m_FacePointList, m_templetpointList.ToArray());
+            // an empty list is used in that case for the Count check just below.
+            m_finaldrawLine = GetCatmullRomSpline(false, out m_FacePointList, m_templetpointList.ToArray()) ?? new List<Vector2>();
             m_FacesetList.Clear();
             if (m_finaldrawLine.Count > 0)
             {
@@ -1302,9 +1312,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             }
             for (int i = 0; i < m_finaldrawLine.Count; i++)
             {
-                // The Base lists only have items appended here and are never cleared, so calling
-                // this more than once adds a second copy after the first. InitZoneGraph loops over
-                // the full Base length.
+                // The Base lists are cleared at the start of this method and refilled here.
+                // InitZoneGraph loops over the full Base length.
                 m_finaldrawLineBase.Add(new Vector2(m_finaldrawLine[i].X, m_finaldrawLine[i].Y));
             }//面解析准备为面生成的数据
             List<Vector2> tmpFacePointList = new List<Vector2>();//面点集合
