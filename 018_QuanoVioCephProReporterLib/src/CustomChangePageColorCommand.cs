@@ -24,10 +24,10 @@ namespace QuanoVio.CephPro.ReporterLib
             // The base command sets the new page colour first, so the check below reads the colour
             // just chosen.
             base.ExecuteCore();
-            // Color equality also compares how the colour was created, so only a match with
-            // Color.Black or Color.White recolours text; any other page colour leaves it as it
+            // Colours are compared by their ARGB values, so only a black or white page colour
+            // recolours text; any other page colour leaves it as it
             // was.
-            if (Control.Document.PageBackColor == Color.Black)
+            if (Control.Document.PageBackColor.ToArgb() == Color.Black.ToArgb())
             {
                 // Covers the whole main document, so every run is forced to white, including text
                 // that had its own colour.
@@ -50,7 +50,7 @@ namespace QuanoVio.CephPro.ReporterLib
                 HeaderSub2.EndUpdateCharacters(rightcharPr);
                 section.EndUpdateHeader(HeaderSub2);
             }
-            else if (Control.Document.PageBackColor == Color.White)
+            else if (Control.Document.PageBackColor.ToArgb() == Color.White.ToArgb())
             {
                 CharacterProperties charPr = Control.Document.BeginUpdateCharacters(Control.Document.Range);
                 charPr.ForeColor = Color.Black;
