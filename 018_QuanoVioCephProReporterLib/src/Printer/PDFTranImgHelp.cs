@@ -33,9 +33,9 @@ namespace QuanoVio.CephPro.ReporterLib.Printer
                 {
                     Directory.CreateDirectory(imageOutputPath);
                 }
-                // The page range is normalized in three steps: the start is clamped up to 1, the
-                // end is clamped down to PageCount, and a reversed range is swapped. For example,
-                // 0..99 on a 5-page file becomes 1..5.
+                // The page range is normalized in four steps: the start is clamped up to 1, the
+                // end is clamped down to PageCount, a reversed range is swapped, and the end is
+                // clamped again. For example, 0..99 on a 5-page file becomes 1..5.
                 if (startPageNum <= 0)
                 {
                     startPageNum = 1;
@@ -44,13 +44,17 @@ namespace QuanoVio.CephPro.ReporterLib.Printer
                 {
                     endPageNum = pdfFile.PageCount;
                 }
-                // The swap only runs after clamping. For example, a start of 8 on a 5-page file
-                // ends up as the range 5..8, so the loop asks for pages beyond the end.
+                // The swap runs after clamping, so the end is clamped again afterwards. For example,
+                // a start of 8 on a 5-page file ends up as the range 5..5.
                 if (startPageNum > endPageNum)
                 {
                     int tempPageNum = startPageNum;
                     startPageNum = endPageNum;
                     endPageNum = tempPageNum;
+                }
+                if (endPageNum > pdfFile.PageCount)
+                {
+                    endPageNum = pdfFile.PageCount;
                 }
                 for (int i = startPageNum; i <= endPageNum; i++)
                 {
