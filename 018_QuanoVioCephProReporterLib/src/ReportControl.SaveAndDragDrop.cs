@@ -316,8 +316,9 @@ namespace QuanoVio.CephPro.ReporterLib
             fs.Read(image, 0, filelength);
             fs.Position = 0;
             System.Drawing.Image result = System.Drawing.Image.FromStream(fs);
+            System.Drawing.Bitmap copy = new System.Drawing.Bitmap(result);
             fs.Close();
-            return new System.Drawing.Bitmap(result);
+            return copy;
         }
 
         /// <summary>
