@@ -517,6 +517,11 @@ namespace QuanoVio.CephPro.ReporterLib
             else
             {
                 var measurementData = GetMeasurementItemData?.Invoke(recordName, methodID, historyPath, Convert.ToInt32(currentPatient.DentalAge), sex);
+                if (measurementData == null)
+                {
+                    XtraMessageBox.Show(I18N.I18N._("该方法包含测量点未描迹，请重新选择"), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
 
                 DrawResult(measurementData.Features, measurementData.ItemResultDict, measurementData.ItemResultDictStr, measurementData.ItemDict, Convert.ToInt32(currentPatient.DentalAge), sex, recordName, imageType);
             }
