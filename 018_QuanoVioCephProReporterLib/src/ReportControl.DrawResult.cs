@@ -189,7 +189,7 @@ namespace QuanoVio.CephPro.ReporterLib
                             CharacterProperties properties3 = document.BeginUpdateCharacters(table.Rows[m + 1].Range);
                             properties3.FontName = "微软雅黑";
                             properties3.FontSize = 10;
-                            properties3.ForeColor = Color.Blue;
+                            properties3.ForeColor = Color.Black;
                             document.EndUpdateCharacters(properties3);
                         }
                     }
@@ -392,8 +392,8 @@ namespace QuanoVio.CephPro.ReporterLib
                     document.InsertText(table[m + 1, 1].Range.Start, reItem.NameStr);
 
                     // The norm columns repeat the same gender and dental-age selection as above.
-                    // If a mean and SD pair exists, it goes into columns 2 and 3. Otherwise the
-                    // reference value is written to column 4.
+                    // If a mean and SD pair exists, it goes into columns 2 and 3. The reference
+                    // value is written to column 4 once, after the switch, for every item.
                     if (m_dentalagetype == 1)
                     {
                         switch (gender)
@@ -404,11 +404,6 @@ namespace QuanoVio.CephPro.ReporterLib
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].MeanT.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].SdT.ToString());
                                 }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-
-                                }
                                 break;
                             case 1:
                                 if (!string.IsNullOrEmpty(ItemDict[reItem.NameStr].MeanTMale) && !string.IsNullOrEmpty(ItemDict[reItem.NameStr].SdTMale))
@@ -416,21 +411,12 @@ namespace QuanoVio.CephPro.ReporterLib
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].MeanTMale.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].SdTMale.ToString());
                                 }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-                                }
                                 break;
                             case 2:
                                 if (!string.IsNullOrEmpty(ItemDict[reItem.NameStr].MeanTFemale) && !string.IsNullOrEmpty(ItemDict[reItem.NameStr].SdTFemale))
                                 {
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].MeanTFemale.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].SdTFemale.ToString());
-                                }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-
                                 }
                                 break;
                         }
@@ -445,11 +431,6 @@ namespace QuanoVio.CephPro.ReporterLib
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].Mean.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].Sd.ToString());
                                 }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-
-                                }
                                 break;
                             case 1:
                                 if (!string.IsNullOrEmpty(ItemDict[reItem.NameStr].MeanMale) && !string.IsNullOrEmpty(ItemDict[reItem.NameStr].SdMale))
@@ -457,21 +438,12 @@ namespace QuanoVio.CephPro.ReporterLib
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].MeanMale.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].SdMale.ToString());
                                 }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-                                }
                                 break;
                             case 2:
                                 if (!string.IsNullOrEmpty(ItemDict[reItem.NameStr].MeanFemale) && !string.IsNullOrEmpty(ItemDict[reItem.NameStr].SdFemale))
                                 {
                                     document.InsertText(table[m + 1, 2].Range.Start, ItemDict[reItem.NameStr].MeanFemale.ToString());
                                     document.InsertText(table[m + 1, 3].Range.Start, ItemDict[reItem.NameStr].SdFemale.ToString());
-                                }
-                                else
-                                {
-                                    document.InsertText(table[m + 1, 4].Range.Start, ItemDict[reItem.NameStr].Reference.ToString());
-
                                 }
                                 break;
                         }
@@ -726,7 +698,7 @@ namespace QuanoVio.CephPro.ReporterLib
                 }
 
                 table.EndUpdate();
-                document.EndUpdate();
+                this.richEdit_Report.EndUpdate();
                 #endregion
             }
             catch (Exception ex)
