@@ -424,6 +424,7 @@ namespace QuanoVio.CephPro.ReporterLib
                     QuanoVio.CephNex.EntityVO.PatientVO patient = PatientService.GetPatientAndRecord(patientID, 0).ResultInfo;
                     autoReport = false;
                     this.RefreshReport(patient);
+                    if (currentPatient.Id != patientID) return;
                 }
                 if (autoReport == false && contentChange == true)
                 {
@@ -612,6 +613,7 @@ namespace QuanoVio.CephPro.ReporterLib
                 }
                 patient = result.ResultInfo;
             }
+            if (patient == null && currentPatient != null) return;
             // For the same patient, or when none is loaded, the lists reload without a save prompt
             // and the image list is not reloaded here.
             if (currentPatient == null||currentPatient.Id == patient.Id)
