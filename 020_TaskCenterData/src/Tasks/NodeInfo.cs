@@ -99,7 +99,7 @@ namespace TaskCenter.Data.Tasks
 
             long total = 0;
 
-            for (int i = 0; i < Children.Count; i++)
+            for (int i = 0; Children != null && i < Children.Count; i++)
             {
                 var item = Children[i];
                 total += item.Current;
@@ -131,7 +131,7 @@ namespace TaskCenter.Data.Tasks
 
             long total = 0;
 
-            for (int i = 0; i < Children.Count; i++)
+            for (int i = 0; Children != null && i < Children.Count; i++)
             {
                 var item = Children[i];
                 total += item.Last;
@@ -197,13 +197,13 @@ namespace TaskCenter.Data.Tasks
         {
             double speed = 0;
             TimeSpan dateDiff = DateTime.Now - UpdateTime;
-            if (dateDiff.Milliseconds == 0)
+            if (dateDiff.TotalSeconds == 0)
             {
                 speed = Current - Last;
             }
             else
             {
-                speed = (Current - Last) / dateDiff.Milliseconds;
+                speed = (Current - Last) / dateDiff.TotalSeconds;
             }
 
             if (speed < 0)
@@ -249,7 +249,7 @@ namespace TaskCenter.Data.Tasks
             }
             else
             {
-                if (Children.Count > 0)
+                if (Children != null && Children.Count > 0)
                 {
                     for (int i = 0; i < Children.Count; i++)
                     {
@@ -282,7 +282,7 @@ namespace TaskCenter.Data.Tasks
             bool pause = false; //暂停
             bool cancel = false; //取消
 
-            for (int i = 0; i < Children.Count; i++)
+            for (int i = 0; Children != null && i < Children.Count; i++)
             {
                 var item = Children[i];
                 if (item.NodeStatus != TaskInfoStatus.Completed)
@@ -361,7 +361,7 @@ namespace TaskCenter.Data.Tasks
                 return _updateTime;
             }
 
-            for (int i = 0; i < Children.Count; i++)
+            for (int i = 0; Children != null && i < Children.Count; i++)
             {
                 var item = Children[i];
                 if (item.UpdateTime > _updateTime)
