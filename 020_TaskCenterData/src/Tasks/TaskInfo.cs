@@ -169,13 +169,13 @@ namespace TaskCenter.Data.Tasks
         {
             double speed = 0;
             TimeSpan dateDiff = DateTime.Now - UpdateTime;
-            if (dateDiff.Milliseconds == 0)
+            if (dateDiff.TotalSeconds == 0)
             {
                 speed = Current - Last;
             }
             else
             {
-                speed = (Current - Last) / dateDiff.Milliseconds;
+                speed = (Current - Last) / dateDiff.TotalSeconds;
             }
 
             if (speed < 0)
