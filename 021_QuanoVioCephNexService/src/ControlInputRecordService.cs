@@ -206,6 +206,7 @@ namespace QuanoVio.CephNex.Service
                         // maxNum is at least 1.
                         var firstRecord = sortList.First();
                         firstRecord.RecordContent = newInputContent;
+                        firstRecord.Createtime = serverTime;
                         firstRecord.Updatetime = serverTime;
                         firstRecord.UpdateUserId = GlobalVariable.CerphNexUserId;
                         //保存数据到数据库
