@@ -162,10 +162,8 @@ namespace QuanoVio.CephNex.Service
                     // input both pass the filter and are both saved.
                     Result<bool> batchSaveResult = BatchSavePatientLabels(stockPatientTagsVos);
 
-                    // Only the bool payload is copied. If the inner save failed, its failure
-                    // message is lost and this result still reports Success = true with a false
-                    // value.
-                    result.ResultSuccess(batchSaveResult.ResultInfo);
+                    // The inner save's result is returned as is, so a failure keeps its message.
+                    return batchSaveResult;
 
                 }
                 catch(Exception ex)
