@@ -58,6 +58,7 @@ namespace QuanoVio.Utility.Network
             if (url.StartsWith("https", StringComparison.OrdinalIgnoreCase))
             {
                 //对服务端证书进行有效性校验
+                ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(RemoteCertificateValidate);
                 ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(RemoteCertificateValidate);
                 request = WebRequest.Create(url) as HttpWebRequest;
                 request.ProtocolVersion = HttpVersion.Version10;
@@ -117,6 +118,7 @@ namespace QuanoVio.Utility.Network
             if (url.StartsWith("https", StringComparison.OrdinalIgnoreCase))
             {
                 //对服务端证书进行有效性校验
+                ServicePointManager.ServerCertificateValidationCallback -= new RemoteCertificateValidationCallback(RemoteCertificateValidate);
                 ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(RemoteCertificateValidate);
 
                 request = WebRequest.Create(url) as HttpWebRequest;
