@@ -63,9 +63,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         public override System.Collections.Generic.List<string> GetPointNameList()
         {
             System.Collections.Generic.List<string> ret = new System.Collections.Generic.List<string>();
-            // The bound is the literal 5, not the array length, so this list never holds more than
-            // five names.
-            for (int i = 0; i < 5; i++)
+            // The bound is the array length, so this list holds every named slot.
+            for (int i = 0; i < APDIPointNameArr.Length; i++)
             {
                 if (APDIPointNameArr[i] != null)
                 {
