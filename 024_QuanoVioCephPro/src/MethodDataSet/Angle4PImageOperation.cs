@@ -284,7 +284,7 @@ namespace QuanoVio.CephPro.MethodDataSet {
                             L3.X = (40 - AB_KB.Y) / AB_KB.X;
                             L3.Y = 40;
 
-                            L4.X = 40 * CD_KB.X - AB_KB.Y / AB_KB.X;
+                            L4.X = 40 / CD_KB.X - AB_KB.Y / AB_KB.X;
                             L4.Y = 40;
 
                             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -319,11 +319,11 @@ namespace QuanoVio.CephPro.MethodDataSet {
                             if (Math.Abs((float)Math.Acos((ALine.X * BLine.X + ALine.Y * BLine.Y) / (lenA * lenB))) < 0.2618) {
                                 float angle = 0.2618f;
 
-                                // The x on AB is found by solving with img_width as the y value.
-                                L2.X = (img_width - AB_KB.Y) / AB_KB.X;
+                                // The x on AB is found by solving with img_height as the y value.
+                                L2.X = (img_height - AB_KB.Y) / AB_KB.X;
                                 L2.Y = img_height;
 
-                                L3.X = (img_width - 40 - AB_KB.Y) / AB_KB.X;
+                                L3.X = (img_height - 40 - AB_KB.Y) / AB_KB.X;
                                 L3.Y = img_height - 40;
 
                                 float[,] trans = new float[2, 2];
@@ -408,7 +408,7 @@ namespace QuanoVio.CephPro.MethodDataSet {
                             L3.X = img_width - 40;
                             L3.Y = AB_KB.X * (img_width - 40) + AB_KB.Y;
 
-                            L4.X = 40;
+                            L4.X = img_width - 40;
                             L4.Y = -CD_KB.X * 40 + L2.Y;
 
                             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -437,7 +437,7 @@ namespace QuanoVio.CephPro.MethodDataSet {
                             L3.X = img_width - 40;
                             L3.Y = AB_KB.X * (img_width - 40) + AB_KB.Y;
 
-                            L4.X = 40;
+                            L4.X = img_width - 40;
                             L4.Y = -CD_KB.X * 40 + L2.Y;
 
                             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
