@@ -57,9 +57,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         public override System.Collections.Generic.List<string> GetPointNameList()
         {
             System.Collections.Generic.List<string> ret = new System.Collections.Generic.List<string>();
-            // The literal 5 caps the list at the first five names, out of the 20 that
-            // GetPointCount reports.
-            for (int i = 0; i < 5; i++)
+            // The list covers all the names that GetPointCount reports.
+            for (int i = 0; i < CFPointNameArr.Length; i++)
             {
                 if (CFPointNameArr[i] != null)
                 {
