@@ -963,9 +963,9 @@ namespace QuanoVio.CephPro.MethodDataSet
             }
             if (removeid != -1)
             {
-                // Only the local copy from GetPointNameList is changed, so PointNameArr still
-                // holds the name. Only the point's reference to this item is removed.
-                mStrList.RemoveAt(removeid);
+                // The slot in PointNameArr that holds the name is cleared, and the point's
+                // reference to this item is removed.
+                PointNameArr[PointNameArr.First(p => pointname.Equals(p.Value)).Key] = null;
             }
 
             PointXMLHelper.QueryByName(pointname).SubItemRefer(Attribute_Name);
@@ -1389,8 +1389,14 @@ namespace QuanoVio.CephPro.MethodDataSet
                 }
             }
             // 同时把XML文档也改了
-            ItemXMLHelper.UpdatePoints(Attribute_Name, ItemType, PointNameArr[0],
-                PointNameArr[1], PointNameArr[2], PointNameArr[3], PointNameArr[4]);
+            ItemXMLHelper.UpdatePoints(Attribute_Name, ItemType, GetSlotName(0),
+                GetSlotName(1), GetSlotName(2), GetSlotName(3), GetSlotName(4));
+        }
+
+        private string GetSlotName(int index)
+        {
+            string name;
+            return PointNameArr.TryGetValue(index, out name) ? name : null;
         }
 
 
@@ -1449,8 +1455,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         private bool CheckStrEquals(string s1, string s2)
         {
             // Null and empty count as equal. When both texts parse as doubles they are compared by
-            // value, so "31" and "31.0" match. If either does not parse, the texts are treated as
-            // equal without comparing them.
+            // value, so "31" and "31.0" match. If either does not parse, the texts are compared
+            // as they are.
             if (string.IsNullOrEmpty(s1) && string.IsNullOrEmpty(s2)) return true;
             if ((string.IsNullOrEmpty(s1)) && (!string.IsNullOrEmpty(s2))) return false;
             if ((!string.IsNullOrEmpty(s1)) && string.IsNullOrEmpty(s2)) return false;
@@ -1461,6 +1467,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             {
                 if (d1 != d2) return false;
             }
+            else return s1 == s2;
             return true;
         }
     }
