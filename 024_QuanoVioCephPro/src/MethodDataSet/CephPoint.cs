@@ -877,8 +877,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         {
             list.Clear();
             var myType2 = GetType();
-            // Lists public instance fields, not properties.
-            var Fieldinfo = myType2.GetFields(System.Reflection.BindingFlags.Instance |
+            // Lists public instance properties.
+            var Fieldinfo = myType2.GetProperties(System.Reflection.BindingFlags.Instance |
                                               System.Reflection.BindingFlags.Public);
             foreach (var temp in Fieldinfo) list.Add(temp.Name);
         }
@@ -910,22 +910,22 @@ namespace QuanoVio.CephPro.MethodDataSet
                         var p = PointXMLHelper.QueryByName(ParentP1Name);
                         if (p != null)
                             p.ChildSub(oldpointname);
-                        p.BeParentAdd(Attribute_Name);
+                        p?.BeParentAdd(Attribute_Name);
 
                         p = PointXMLHelper.QueryByName(ParentP2Name);
                         if (p != null)
                             p.ChildSub(oldpointname);
-                        p.BeParentAdd(Attribute_Name);
+                        p?.BeParentAdd(Attribute_Name);
 
                         p = PointXMLHelper.QueryByName(ParentP3Name);
                         if (p != null)
                             p.ChildSub(oldpointname);
-                        p.BeParentAdd(Attribute_Name);
+                        p?.BeParentAdd(Attribute_Name);
 
                         p = PointXMLHelper.QueryByName(ParentP4Name);
                         if (p != null)
                             p.ChildSub(oldpointname);
-                        p.BeParentAdd(Attribute_Name);
+                        p?.BeParentAdd(Attribute_Name);
                     }
 
                     break;
