@@ -111,9 +111,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         public override List<string> GetPointNameList()
         {
             var lst = new List<string>();
-            // Only the first five entries are returned, while GetPointCount reports the whole
-            // array.
-            for (var i = 0; i < 5; i++)
+            // All entries are returned, matching the whole array reported by GetPointCount.
+            for (var i = 0; i < EIPointNameArr.Length; i++)
                 if (EIPointNameArr[i] != null)
                     lst.Add(EIPointNameArr[i]);
 
