@@ -49,6 +49,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             float value = (vector1.X * vector2.X + vector1.Y * vector2.Y)
               / (length1 * length2);
 
+            value = Math.Max(-1f, Math.Min(1f, value));
             float radianValue = (float)Math.Acos(value);
 
             // Rounding can put the cosine a little off 1; an exact 1 is forced to a zero angle.
@@ -213,8 +214,12 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <returns></returns>
         public static PointF GetFootPoint(PointF P1, PointF P2, PointF P3)
         {
-            // Line P2-P3 is written as kx - y + c = 0; a vertical P2-P3 makes k infinite and the
-            // result NaN.
+            // Line P2-P3 is written as kx - y + c = 0; a vertical P2-P3 is projected
+            // horizontally instead.
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             float k = (float)(P3.Y - P2.Y) / (float)(P3.X - P2.X);
 
             float fA = k;
@@ -243,6 +248,10 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <returns></returns>
         public static PointF GetFootPoint2(PointF P1, PointF P2, PointF P3)
         {
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             float k = (float)(P3.Y - P2.Y) / (float)(P3.X - P2.X);
 
             float fA = k;
@@ -458,7 +467,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             bool ret = false;
             // result.X is set to x even on the false paths.
             result.X = x;
-            if (a.X == b.X && a.Y==b.Y)
+            if (a.X == b.X)
             {
                 return ret;
             }
