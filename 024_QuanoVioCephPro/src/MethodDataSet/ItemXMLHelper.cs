@@ -1336,13 +1336,6 @@ namespace QuanoVio.CephPro.MethodDataSet
                     tmap3.X = ((ItemBitmap.Width) - kb12.Y) / kb12.X - 40 / kb34.X;
                     tmap3.Y = ItemBitmap.Height - 40;
 
-                    tmap1.X = 0;
-                    tmap1.Y = kb12.Y;
-                    tmap2.X = 40;
-                    tmap2.Y = kb12.X * 40 + kb12.Y;
-                    tmap3.X = 40;
-                    tmap3.Y = kb34.X * 40 + kb12.Y;
-
 
 
                 }
@@ -1415,7 +1408,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 tmap1.Y = (float)(kb12.X * ItemBitmap.Width) + kb12.Y;
                 tmap2.X = ItemBitmap.Width - 40;
                 tmap2.Y = (float)(kb12.X * (ItemBitmap.Height - 40)) + kb12.Y;
-                tmap3.X = 40;
+                tmap3.X = ItemBitmap.Width - 40;
                 tmap3.Y = (float)(-kb34.X * (40)) + tmap1.Y;
 
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -1446,7 +1439,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 tmap1.Y = (float)(kb12.X * ItemBitmap.Width) + kb12.Y;
                 tmap2.X = ItemBitmap.Width - 40;
                 tmap2.Y = (float)(kb12.X * (ItemBitmap.Width - 40)) + kb12.Y;
-                tmap3.X = 40;
+                tmap3.X = ItemBitmap.Width - 40;
                 tmap3.Y = (float)(-kb34.X * (40)) + tmap1.Y;
 
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -2485,14 +2478,14 @@ namespace QuanoVio.CephPro.MethodDataSet
                     newitem.SetAttributeValue("SD_T", item.Attribute_SD_T);
                     newitem.SetAttributeValue("Mean", item.Attribute_Mean);
                     newitem.SetAttributeValue("SD", item.Attribute_SD);
-                    newitem.SetAttributeValue("Mean_T_Male", item.Attribute_Mean_T);
-                    newitem.SetAttributeValue("SD_T_Male", item.Attribute_SD_T);
-                    newitem.SetAttributeValue("Mean_Male", item.Attribute_Mean);
-                    newitem.SetAttributeValue("SD_Male", item.Attribute_SD);
-                    newitem.SetAttributeValue("Mean_T_Female", item.Attribute_Mean_T);
-                    newitem.SetAttributeValue("SD_T_Female", item.Attribute_SD_T);
-                    newitem.SetAttributeValue("Mean_Female", item.Attribute_Mean);
-                    newitem.SetAttributeValue("SD_Female", item.Attribute_SD);
+                    newitem.SetAttributeValue("Mean_T_Male", item.Attribute_Mean_T_Male);
+                    newitem.SetAttributeValue("SD_T_Male", item.Attribute_SD_T_Male);
+                    newitem.SetAttributeValue("Mean_Male", item.Attribute_Mean_Male);
+                    newitem.SetAttributeValue("SD_Male", item.Attribute_SD_Male);
+                    newitem.SetAttributeValue("Mean_T_Female", item.Attribute_Mean_T_Female);
+                    newitem.SetAttributeValue("SD_T_Female", item.Attribute_SD_T_Female);
+                    newitem.SetAttributeValue("Mean_Female", item.Attribute_Mean_Female);
+                    newitem.SetAttributeValue("SD_Female", item.Attribute_SD_Female);
                     newitem.SetAttributeValue("Reference", item.Attribute_Reference);
                     newitem.SetAttributeValue("Desc", item.Desc);
                     //根据不同的参考点个数创建不同项目的参考点节点
@@ -2515,7 +2508,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 }
             }
 
-            doc.Save("D:\\1.xml");
+            doc.Save(MethodBasicInfo.ItemXMLFullPath);
             return IsSuccess;
         }
 
