@@ -102,9 +102,8 @@ namespace QuanoVio.CephPro.MethodDataSet
         public override List<string> GetPointNameList()
         {
             var lst = new List<string>();
-            // The list stops after the first five names, A through ANS, while GetPointCount
-            // reports 8.
-            for (var i = 0; i < 5; i++)
+            // The list holds every name, matching GetPointCount.
+            for (var i = 0; i < ODIPointNameArr.Length; i++)
                 if (ODIPointNameArr[i] != null)
                     lst.Add(ODIPointNameArr[i]);
 
