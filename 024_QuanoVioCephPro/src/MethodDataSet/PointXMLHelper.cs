@@ -22,15 +22,20 @@ namespace QuanoVio.CephPro.MethodDataSet
 
         private static Int32 LoadPrevList()
         {
+            return LoadPrevList(MethodBasicInfo.PointXMLFullPath);
+        }
+
+        private static Int32 LoadPrevList(string path)
+        {
             int result = 0;
-            if (!File.Exists(MethodBasicInfo.PointXMLFullPath))
+            if (!File.Exists(path))
             {
                 result = 1;
                 return result;
             }
             try
             {
-                XDocument staticpointdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
+                XDocument staticpointdoc = XDocument.Load(path);
                 var selectelements = staticpointdoc.Root.Elements();
                 // The list is cleared only after XDocument.Load has parsed the file. A missing or
                 // unreadable file therefore leaves the previous list in place.
@@ -63,10 +68,10 @@ namespace QuanoVio.CephPro.MethodDataSet
                     int buildin = int.Parse(xelitem.Attribute("IsBuildIn").Value);
                     p = new CephPoint(xelitem.Attribute("Name").Value,  //name
                                                                   buildin,
-                                                                  xelitem.Element("Parent1").Value,
-                                                                  xelitem.Element("Parent2").Value,
-                                                                  xelitem.Element("Parent3").Value,
-                                                                  xelitem.Element("Parent4").Value,
+                                                                  (string)xelitem.Element("Parent1") ?? String.Empty,
+                                                                  (string)xelitem.Element("Parent2") ?? String.Empty,
+                                                                  (string)xelitem.Element("Parent3") ?? String.Empty,
+                                                                  (string)xelitem.Element("Parent4") ?? String.Empty,
                                                                   xelitem.Element("Describe").Value,
                                                                   xelitem.Element("FullName").Value
                                                                   );
@@ -162,7 +167,7 @@ namespace QuanoVio.CephPro.MethodDataSet
         public static int LoadPointList(string path)
         {
             int result = -1;
-            if (LoadPrevList() == 0)
+            if (LoadPrevList(path) == 0)
             {
                 foreach (CephPoint p in _pointList)
                 {
@@ -200,8 +205,8 @@ namespace QuanoVio.CephPro.MethodDataSet
                 ele.SetAttributeValue("HasImage", p.Attribute_HasImage);
                 ele.SetAttributeValue("IsCompute", p.Attribute_IsCompute);
                 ele.SetElementValue("Describe", p.Describe);
-                ele.SetElementValue("X", p.X * 2);
-                ele.SetElementValue("Y", p.Y * 2);
+                ele.SetElementValue("X", p.X);
+                ele.SetElementValue("Y", p.Y);
                 ele.SetElementValue("TextX", p.TextX);
                 ele.SetElementValue("TextY", p.TextY);
                 ele.SetElementValue("PointTextLoc", (int)(p.PointTextLoc));
@@ -226,6 +231,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 ele.SetElementValue("FullName", p.FullName);
                 xroot.Add(ele);
             }
+            xdoc.Save(MethodBasicInfo.PointXMLFullPath);
         }
 
         public static int UpdateListForItem()
@@ -463,10 +469,14 @@ namespace QuanoVio.CephPro.MethodDataSet
                         // Unlinks a derived point from its four parents before removal. Otherwise
                         // the parents would keep reporting it as a child and could never be
                         // deleted themselves.
-                        QueryByName(point.ParentP1Name).ChildSub(point);
-                        QueryByName(point.ParentP2Name).ChildSub(point);
-                        QueryByName(point.ParentP3Name).ChildSub(point);
-                        QueryByName(point.ParentP4Name).ChildSub(point);
+                        if (IsNameExists(point.ParentP1Name))
+                            QueryByName(point.ParentP1Name).ChildSub(point);
+                        if (IsNameExists(point.ParentP2Name))
+                            QueryByName(point.ParentP2Name).ChildSub(point);
+                        if (IsNameExists(point.ParentP3Name))
+                            QueryByName(point.ParentP3Name).ChildSub(point);
+                        if (IsNameExists(point.ParentP4Name))
+                            QueryByName(point.ParentP4Name).ChildSub(point);
                         #endregion 
                     }
                     // The image file is deleted before the XML entry, so a later XML failure still
@@ -630,7 +640,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             }
             catch (Exception ex)
             {
-
+                result = 4;//write excetption
             }
             return result;
 
@@ -838,7 +848,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                     who.SetElementValue("Y", cp.Y );
                     who.SetElementValue("TextX", cp.TextX );
                     who.SetElementValue("TextY", cp.TextY );
-                    who.SetElementValue("PointTextLoc", cp.PointTextLoc );
+                    who.SetElementValue("PointTextLoc", ((int)(cp.PointTextLoc)));
                     xdoc.Save(MethodBasicInfo.PointXMLFullPath);
 
                 }
@@ -1186,15 +1196,18 @@ namespace QuanoVio.CephPro.MethodDataSet
                 }
             }
             List<String> normalpoints = new List<string>() { "U7d", "U7r", "U4d", "U5d" };
-            // These four names use the background with more teeth, and every other name uses the
-            // standard one.
-            if (normalpoints.Contains(p.Attribute_Name))
+            // When no image was loaded, these four names use the background with more teeth, and
+            // every other name uses the standard one.
+            if (PointBitmap == null)
             {
-                PointBitmap = Utility.Properties.Resources.newnavimage_MoreTooth;
-            }
-            else
-            {
-                PointBitmap = Utility.Properties.Resources.newnavimage_HD;
+                if (normalpoints.Contains(p.Attribute_Name))
+                {
+                    PointBitmap = Utility.Properties.Resources.newnavimage_MoreTooth;
+                }
+                else
+                {
+                    PointBitmap = Utility.Properties.Resources.newnavimage_HD;
+                }
             }
             if (PointBitmap == null)
             {
@@ -1342,13 +1355,16 @@ namespace QuanoVio.CephPro.MethodDataSet
                 }
             }
             List<String> normalpoints = new List<string>() { "U7d", "U7r", "U4d", "U5d" };
-            if (normalpoints.Contains(p.Attribute_Name))
+            if (PointBitmap == null)
             {
-                PointBitmap = Utility.Properties.Resources.newnavimage_MoreTooth;
-            }
-            else
-            {
-                PointBitmap = Utility.Properties.Resources.newnavimage_HD;
+                if (normalpoints.Contains(p.Attribute_Name))
+                {
+                    PointBitmap = Utility.Properties.Resources.newnavimage_MoreTooth;
+                }
+                else
+                {
+                    PointBitmap = Utility.Properties.Resources.newnavimage_HD;
+                }
             }
             if (PointBitmap == null)
             {
