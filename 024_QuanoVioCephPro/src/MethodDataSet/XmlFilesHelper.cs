@@ -35,9 +35,9 @@ namespace QuanoVio.CephPro.MethodDataSet
             // call from the current UI culture. A culture changed at run time takes effect on the
             // next call.
             String language = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
-            // The comparison is case-sensitive, so "zh-TW" (lower-case z) does not match "Zh-TW"
-            // and falls through to the English files.
-            if (language == "zh-CN" || language == "Zh-TW")
+            // The comparison is case-sensitive, so culture names must match exactly; any other
+            // culture falls through to the English files.
+            if (language == "zh-CN" || language == "zh-TW")
             {
                 strMethodXMLPath = AppDomain.CurrentDomain.BaseDirectory + "//XMLFile//Methods.XML";
                 strItemXMLPath = AppDomain.CurrentDomain.BaseDirectory + "//XMLFile//Items.XML";
@@ -420,16 +420,14 @@ namespace QuanoVio.CephPro.MethodDataSet
                     xmleles.SetAttribute("SD_T", itemslist[i][6]);
                     xmleles.SetAttribute("Flag", itemslist[i][7]);
 
-                    // The Item is appended to the method only inside this point loop. A row with
-                    // exactly 8 entries (no points) therefore adds no Item at all. Appending the
-                    // same element again just keeps it in place.
+                    // The Item is appended to the method once, whether or not the row has points.
+                    xn.AppendChild(xmleles);
                     for (int j = 8; j < itemslist[i].Count; j += 2)
                     {
                         XmlElement xmlelep = xmldoc.CreateElement("Point");
                         xmlelep.SetAttribute("Name", itemslist[i][j]);
                         xmlelep.SetAttribute("Desc", itemslist[i][j + 1]);
                         xmleles.AppendChild(xmlelep);
-                        xn.AppendChild(xmleles);
                     }
                 }
             }
