@@ -100,6 +100,7 @@ namespace QuanoVio.CephPro.MethodDataSet {
       m_fCoordX = m_fCoordY = 0;
       m_strPointName = pointName;
       m_bIsChoosed = false;
+      visCaluMethod = caluMethod;
       visCaluPoints = new List<visPoint>();
       // The caller's list is stored as is, so later changes to it show up in this point.
       visCaluPoints = pointinfo;
