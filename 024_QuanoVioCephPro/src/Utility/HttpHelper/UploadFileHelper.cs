@@ -24,7 +24,7 @@ namespace QuanoVio.CephPro.Utility.HttpHelper
             //生成随机标识，标识一张图片
             var uid = Guid.NewGuid().ToString();
             var cephResponse = new CephResponse{Result = "failure"};
-            var fs = new FileStream(filePath, FileMode.Open);
+            var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             try
             {
                 //先判断是不是有处理过
@@ -154,7 +154,11 @@ namespace QuanoVio.CephPro.Utility.HttpHelper
                     cs = JsonConvert.DeserializeObject<CephResponse>(responseString);
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                cs.Result = "failure";
+                cs.Message = ex.Message;
+            }
             return cs;
         }
 
