@@ -141,9 +141,9 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             float length2 = (float)Math.Sqrt(p4.X * p4.X + p4.Y * p4.Y);
             if (length1 == 0 || length2 == 0)
             {
-                // With a degenerate arm there is no angle to halve, and the stored vertex is
-                // returned directly.
-                return m_Points[1];
+                // With a degenerate arm there is no angle to halve, and the vertex in screen
+                // space is returned directly.
+                return p1;
             }
             float cosvalue = (p3.X * p4.X + p3.Y * p4.Y) / (length1 * length2);
             float resultdegree = (float)Math.Acos((double)cosvalue);
@@ -187,6 +187,10 @@ namespace QuanoVio.CephPro.Utility.ImageTool
 
             float length1 = (float)Math.Sqrt(p3.X * p3.X + p3.Y * p3.Y);
             float length2 = (float)Math.Sqrt(p4.X * p4.X + p4.Y * p4.Y);
+            if (length1 == 0 || length2 == 0)
+            {
+                return p1;
+            }
 
             float cosvalue = (p3.X * p4.X + p3.Y * p4.Y) / (length1 * length2);
             float resultdegree = (float)Math.Acos((double)cosvalue);
