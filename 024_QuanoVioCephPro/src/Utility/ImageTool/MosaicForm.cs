@@ -570,6 +570,18 @@ namespace QuanoVio.CephPro.Utility.ImageTool
                 var height = (int)(m_baseImage.Height / ratio);
                 this.m_offsetx = (imgpanel.Width - width) / 2;
                 this.m_offsety = (imgpanel.Height - height) / 2;
+                this.destimgwidth = width;
+                this.destimgheight = height;
+                this.InitRect = new RectangleF(m_offsetx, m_offsety, width, height);
+                this.m_zoompara = 1f;
+                this.m_nMouseAcumX = 0;
+                this.m_nMouseAcumY = 0;
+                foreach (var item in this.m_toolslist)
+                {
+                    item.xoffset = 0;
+                    item.yoffset = 0;
+                    item.m_zoompara = 1f;
+                }
                 imgpanel.Refresh();
             }
         }
@@ -724,8 +736,8 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             }
             // The edited bitmap is disposed and replaced with a new clone, so m_initImage is never
             // changed and can be used for any number of resets.
-            this.m_baseImage.Dispose();
-            this.m_baseImage = this.m_initImage.Clone() as Bitmap;
+            this.m_baseImage?.Dispose();
+            this.m_baseImage = this.m_initImage?.Clone() as Bitmap;
             imgpanel.Refresh();
         }
 
@@ -758,6 +770,8 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             // The bitmap is saved to the target path given to the constructor, in the format Save
             // picks when no format is given, and the dialog then closes with DialogResult.Yes.
             this.SelectImg = GetFinalImage();
+            if (this.SelectImg == null || string.IsNullOrEmpty(this.localtargetPath))
+                return;
             this.SelectImg.Save(this.localtargetPath);
             this.DialogResult = DialogResult.Yes;
             this.Close();
