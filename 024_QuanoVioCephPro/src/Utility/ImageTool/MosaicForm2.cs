@@ -194,6 +194,7 @@ namespace QuanoVio.CephPro.Utility.ImageTool
 
                 m_nMouseAcumX = 0f;
                 m_nMouseAcumY = 0f;
+                m_zoompara = 1f;
                 result = true;
 
                 // Annotations from the previous image do not carry over to the new one.
@@ -506,6 +507,18 @@ namespace QuanoVio.CephPro.Utility.ImageTool
                 int h = (int)(m_baseImage.Height / ratio);
                 m_offsetx = (imgpanel.Width - w) / 2;
                 m_offsety = (imgpanel.Height - h) / 2;
+                destimgwidth = w;
+                destimgheight = h;
+                InitRect = new RectangleF(m_offsetx, m_offsety, destimgwidth, destimgheight);
+                m_zoompara = 1f;
+                m_nMouseAcumX = 0f;
+                m_nMouseAcumY = 0f;
+                foreach (ToolActor ac in m_toolslist)
+                {
+                    ac.xoffset = 0;
+                    ac.yoffset = 0;
+                    ac.m_zoompara = 1f;
+                }
                 imgpanel.Refresh();
             }
         }
@@ -638,8 +651,11 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             if (!string.IsNullOrWhiteSpace(localtargetPath))
             {
                 SelectImg = GetFinalImage();
-                SelectImg.Save(localtargetPath);
-                DialogResult = DialogResult.Yes;
+                if (SelectImg != null)
+                {
+                    SelectImg.Save(localtargetPath);
+                    DialogResult = DialogResult.Yes;
+                }
             }
             Close();
         }
