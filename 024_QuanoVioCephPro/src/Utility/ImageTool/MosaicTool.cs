@@ -147,10 +147,10 @@ namespace QuanoVio.CephPro.Utility.ImageTool
         }
 
         /// <summary>
-        /// 渲染箭头
+        /// 渲染矩形
         /// </summary>
         /// <param name="g"></param>
-        /// <param name="ratio">ratio 是按照所画箭头的比例尺渲染</param>
+        /// <param name="ratio">ratio 是按照所画矩形的比例尺渲染</param>
         /// <param name="offsetx"></param>
         /// <param name="offsety"></param>
         public override void RenderToPicture(Graphics g, float ratio, float offsetx, float offsety)
@@ -158,15 +158,10 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             if (m_urState != ArrowState.SecondPointFinished)
                 return;
 
-            PointF start = new PointF((m_Points[0].X - offsetx) * ratio, (m_Points[0].Y - offsety) * ratio);
-            PointF end = new PointF((m_Points[1].X - offsetx) * ratio, (m_Points[1].Y - offsety) * ratio);
+            Rectangle rect = GetFinalRect(ratio, offsetx, offsety);
             g.SmoothingMode = SmoothingMode.AntiAlias;
             Pen newpen = new Pen(m_toolColor, 3 * ratio);
-            newpen.StartCap = LineCap.Round;
-            newpen.EndCap = LineCap.ArrowAnchor;
-            AdjustableArrowCap arrowCap = new AdjustableArrowCap(3, 4, true);
-            newpen.CustomEndCap = arrowCap;
-            g.DrawLine(newpen, start, end);
+            g.DrawRectangle(newpen, rect);
 
             newpen.Dispose();
         }
