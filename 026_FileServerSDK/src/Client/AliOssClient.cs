@@ -148,6 +148,10 @@ namespace FileServer.SDK.Client
                                 throw new Exception($"获取ststoken失败{result.Error}");
                             }
                         }
+                        else
+                        {
+                            throw new Exception($"获取ststoken失败{resp.StatusCode}");
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -571,7 +575,8 @@ namespace FileServer.SDK.Client
                             if (conf.CancelState)
                             {
                                 conf.CancelCallback.Invoke();
-                                break;
+                                AliClient.AbortMultipartUpload(new AbortMultipartUploadRequest(_clientConfig.LibraryBucket, cloudPath, uploadId));
+                                return false;
                             }
                             var file = i * PARTSIZE;
                             fs.Seek(file, SeekOrigin.Begin);
@@ -658,7 +663,8 @@ namespace FileServer.SDK.Client
                             if (conf.CancelState)
                             {
                                 conf.CancelCallback.Invoke();
-                                break;
+                                AliClient.AbortMultipartUpload(new AbortMultipartUploadRequest(_clientConfig.LibraryBucket, cloudPath, uploadId));
+                                return false;
                             }
                             var file = i * PARTSIZE;
                             fs.Seek(file, SeekOrigin.Begin);
