@@ -16,11 +16,19 @@ namespace FileServer.SDK.Client
             _clientConfig = clientConfig;
         }
 
+        /// <summary>
+        /// 云端路径对应的本地路径：去掉开头的斜杠，否则 Path.Combine 会丢掉库根目录
+        /// </summary>
+        private string FullPath(string cloudPath)
+        {
+            return Path.Combine(_clientConfig.LibraryRoot, cloudPath.TrimStart('/', '\\'));
+        }
+
         public bool DeleteFile(string cloudPath)
         {
             try
             {
-                string path = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string path = FullPath(cloudPath);
                 if (File.Exists(path))
                 {
                     File.Delete(path);
@@ -41,7 +49,7 @@ namespace FileServer.SDK.Client
 
         public bool DownLoadFile(string physicalPath, string cloudPath)
         {
-            string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+            string cp = FullPath(cloudPath);
             if (File.Exists(cp))
             {
                 string directoryName = Path.GetDirectoryName(physicalPath);
@@ -59,7 +67,7 @@ namespace FileServer.SDK.Client
 
         public bool DownLoadFile(string physicalPath, string cloudPath, ProgressConf conf)
         {
-            string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+            string cp = FullPath(cloudPath);
             if (File.Exists(cp))
             {
                 string directoryName = Path.GetDirectoryName(physicalPath);
@@ -84,7 +92,7 @@ namespace FileServer.SDK.Client
             fileName = string.Empty;
             try
             {
-                string path = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string path = FullPath(cloudPath);
                 if (File.Exists(path))
                 {
                     var fileStream = File.OpenRead(path);
@@ -128,7 +136,7 @@ namespace FileServer.SDK.Client
 
         public List<string> GetFileList(string cloudPath)
         {
-            string path = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+            string path = FullPath(cloudPath);
             if (Directory.Exists(path))
             {
                 var files = Directory.GetFiles(path);
@@ -144,7 +152,7 @@ namespace FileServer.SDK.Client
 
         public long GetFileSize(string cloudPath)
         {
-            string path = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+            string path = FullPath(cloudPath);
             if (File.Exists(path))
             {
                 return new FileInfo(path).Length;
@@ -161,7 +169,7 @@ namespace FileServer.SDK.Client
         {
             try
             {
-                string path = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string path = FullPath(cloudPath);
                 return File.Exists(path);
             }
             catch (Exception ex)
@@ -174,7 +182,7 @@ namespace FileServer.SDK.Client
         {
             try
             {
-                string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string cp = FullPath(cloudPath);
                 string directoryName = Path.GetDirectoryName(cp);
                 //判断文件夹是否还存在
                 if (!Directory.Exists(directoryName))
@@ -195,7 +203,7 @@ namespace FileServer.SDK.Client
         {
             try
             {
-                string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string cp = FullPath(cloudPath);
                 string directoryName = Path.GetDirectoryName(cp);
                 //判断文件夹是否还存在
                 if (!Directory.Exists(directoryName))
@@ -219,7 +227,7 @@ namespace FileServer.SDK.Client
         {
             try
             {
-                string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string cp = FullPath(cloudPath);
                 string directoryName = Path.GetDirectoryName(cp);
                 //判断文件夹是否还存在
                 if (!Directory.Exists(directoryName))
@@ -243,7 +251,7 @@ namespace FileServer.SDK.Client
         {
             try
             {
-                string cp = Path.Combine(_clientConfig.LibraryRoot, cloudPath);
+                string cp = FullPath(cloudPath);
                 string directoryName = Path.GetDirectoryName(cp);
                 //判断文件夹是否还存在
                 if (!Directory.Exists(directoryName))
