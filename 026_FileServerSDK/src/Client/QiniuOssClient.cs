@@ -218,18 +218,24 @@ namespace FileServer.SDK.Client
             // An empty delimiter lists keys at every depth under the prefix, not just direct
             // children.
             string delimiter = "";
-            // Only one page is fetched, starting from an empty marker, so at most 100 keys come
-            // back even when more match.
+            // Pages of up to 100 keys are fetched, starting from an empty marker and following
+            // the returned marker until the listing ends.
             int limit = 100;
             string marker = "";
-            var ret = bucketManager.ListFiles(bucket, prefix, marker, limit, delimiter);
-            if (ret.Code != 200)
+            var keys = new List<string>();
+            do
             {
-                // Any non-200 listing is raised as an exception.
-                throw new Exception("获取文件列表失败");
-            }
-            // Only the keys are returned. Size, hash and time are dropped.
-            return ret.Result.Items.Select(r => r.Key).ToList();
+                var ret = bucketManager.ListFiles(bucket, prefix, marker, limit, delimiter);
+                if (ret.Code != 200)
+                {
+                    // Any non-200 listing is raised as an exception.
+                    throw new Exception("获取文件列表失败");
+                }
+                // Only the keys are returned. Size, hash and time are dropped.
+                keys.AddRange(ret.Result.Items.Select(r => r.Key));
+                marker = ret.Result.Marker;
+            } while (!string.IsNullOrEmpty(marker));
+            return keys;
         }
 
         public void Init()
@@ -285,7 +291,6 @@ namespace FileServer.SDK.Client
 
                 PutExtra extra = new PutExtra();
                 extra.ResumeRecordFile = ResumeHelper.GetDefaultRecordKey(filePath, key);
-                extra.ResumeRecordFile = "test.progress";
                 // "v2" selects the newer multipart upload protocol of the resumable uploader.
                 extra.Version = "v2";
 
@@ -354,7 +359,6 @@ namespace FileServer.SDK.Client
 
                 PutExtra extra = new PutExtra();
                 extra.ResumeRecordFile = ResumeHelper.GetDefaultRecordKey(filePath, key);
-                extra.ResumeRecordFile = "test.progress";
                 extra.Version = "v2";
 
                 var result = uploader.UploadFile(filePath, key, token, extra);

@@ -36,7 +36,8 @@ namespace Qiniu.Storage
 
         /// <summary>
         /// Keys under the prefix at every depth, in ordinal order, after the marker (the last key of
-        /// the page before), at most limit of them. Keys are not grouped by the delimiter.
+        /// the page before), at most limit of them, and the marker of the next page (empty after the
+        /// last). Keys are not grouped by the delimiter.
         /// </summary>
         public ListResult ListFiles(string bucket, string prefix, string marker, int limit, string delimiter)
         {
@@ -46,9 +47,10 @@ namespace Qiniu.Storage
                 .Select(f => new ListItem { Key = f.Substring(folder.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/') })
                 .Where(i => i.Key.StartsWith(prefix ?? "", StringComparison.Ordinal) && string.CompareOrdinal(i.Key, marker ?? "") > 0)
                 .OrderBy(i => i.Key, StringComparer.Ordinal)
-                .Take(limit)
                 .ToList();
-            return new ListResult { Code = 200, Result = new ListInfo { Items = items } };
+            var page = items.Take(limit).ToList();
+            var next = items.Count > limit ? page.Last().Key : "";
+            return new ListResult { Code = 200, Result = new ListInfo { Items = page, Marker = next } };
         }
     }
 
@@ -70,6 +72,7 @@ namespace Qiniu.Storage
     public class ListInfo
     {
         public List<ListItem> Items { get; set; }
+        public string Marker { get; set; }
     }
 
     public class ListItem
