@@ -128,11 +128,12 @@ namespace FileServer.SDK.Client
         }
 
         /// <summary>
-        /// Deletion is done by opening the file with FILE_DELETE_ON_CLOSE and closing it. The open
-        /// status is never checked, so this returns true even when the file is missing or locked.
+        /// Deletion is done by opening the file with FILE_DELETE_ON_CLOSE and closing it. When the
+        /// open fails, e.g. the file is missing or locked, this returns false.
         /// </summary>
         public bool DeleteFile(string cloudPath)
         {
+            bool opened = false;
             try
             {
                 ISMBFileStore fileStore;
@@ -154,6 +155,7 @@ namespace FileServer.SDK.Client
                 object handle;
 
                 status = fileStore.CreateFile(out handle, out fileStatus, cloudPath, AccessMask.DELETE, FileAttributes.Normal, ShareAccess.Read, CreateDisposition.FILE_OPEN, CreateOptions.FILE_DELETE_ON_CLOSE, null);
+                opened = status == NTStatus.STATUS_SUCCESS;
 
                 // The handle is null when the open failed, and then only the tree is disconnected.
                 if (handle != null )
@@ -169,15 +171,16 @@ namespace FileServer.SDK.Client
             }
 
 
-            return true;
+            return opened;
         }
 
         /// <summary>
         /// Creates the local folder, then copies the remote file in MaxReadSize chunks. When the
-        /// remote open fails, nothing is written and it still returns true.
+        /// remote open fails, nothing is written and it returns false.
         /// </summary>
         public bool DownLoadFile(string physicalPath, string filePath)
         {
+            bool opened = false;
             try
             {
                 ISMBFileStore fileStore;
@@ -198,6 +201,7 @@ namespace FileServer.SDK.Client
                 object handle;
 
                 status = fileStore.CreateFile(out handle, out fileStatus, filePath,AccessMask.GENERIC_READ | AccessMask.SYNCHRONIZE,FileAttributes.Normal, ShareAccess.Read, CreateDisposition.FILE_OPEN,CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,null);
+                opened = status == NTStatus.STATUS_SUCCESS;
 
 
                 if (status == NTStatus.STATUS_SUCCESS)
@@ -246,7 +250,7 @@ namespace FileServer.SDK.Client
             }
 
 
-            return true;
+            return opened;
         }
 
 
@@ -256,6 +260,7 @@ namespace FileServer.SDK.Client
         /// </summary>
         public bool DownLoadFile(string physicalPath, string filePath, ProgressConf conf)
         {
+            bool opened = false;
 
             try
             {
@@ -283,6 +288,7 @@ namespace FileServer.SDK.Client
                     ShareAccess.Read, CreateDisposition.FILE_OPEN,
                     CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,
                     null);
+                opened = status == NTStatus.STATUS_SUCCESS;
 
 
                 if (status == NTStatus.STATUS_SUCCESS)
@@ -338,18 +344,19 @@ namespace FileServer.SDK.Client
             }
 
 
-            return true;
+            return opened;
         }
 
         /// <summary>
         /// Buffers the whole file into a MemoryStream, so memory use equals the file size. When the
-        /// open fails, this returns true with an empty stream and an empty fileName.
+        /// open fails, this returns false with an empty stream and an empty fileName.
         /// </summary>
         public bool GetFileByCloudPath(string cloudPath, out Stream stream, out string fileName)
         {
             cloudPath = HandleString(cloudPath);
 
             stream = new MemoryStream();
+            bool opened = false;
 
             fileName = string.Empty;
 
@@ -397,6 +404,7 @@ namespace FileServer.SDK.Client
                     // The name is taken from the share path, after the root prefix has been added,
                     // and not from the caller's argument.
                     fileName = PathHelper.GetFileName(cloudPath);
+                    opened = true;
                 }
 
                 if (handle != null)
@@ -415,7 +423,7 @@ namespace FileServer.SDK.Client
             }
 
 
-            return true;
+            return opened;
         }
 
         /// <summary>
@@ -428,6 +436,7 @@ namespace FileServer.SDK.Client
             fileId = fileId.Replace("/", "\\");
 
             stream = new MemoryStream();
+            bool opened = false;
 
             fileName = string.Empty;
 
@@ -473,6 +482,7 @@ namespace FileServer.SDK.Client
                     }
 
                     fileName = PathHelper.GetFileName(fileId);
+                    opened = true;
                 }
 
                 if (handle != null)
@@ -491,7 +501,7 @@ namespace FileServer.SDK.Client
             }
 
 
-            return true;
+            return opened;
         }
 
         /// <summary>
@@ -501,6 +511,7 @@ namespace FileServer.SDK.Client
         public List<string> GetFileList(string cloudPath)
         {
 
+            string listPath = cloudPath;
             cloudPath = HandleString(cloudPath);
 
 
@@ -541,9 +552,9 @@ namespace FileServer.SDK.Client
                         {
 
 
-                            // Each entry is joined to the share path after the root prefix and any
-                            // SMB1 "\\" have been added, so results include _rootPath.
-                            list.Add(PathHelper.Combine(PathHelper.ToUrl(cloudPath), temp.FileName));
+                            // Each entry is joined to the caller's cloud path, so results do not
+                            // include _rootPath or the SMB1 "\\".
+                            list.Add(PathHelper.Combine(PathHelper.ToUrl(listPath), temp.FileName));
                         }
                     }
                 }
@@ -693,7 +704,7 @@ namespace FileServer.SDK.Client
 
         /// <summary>
         /// Creates each missing parent folder, then replaces the remote file in MaxWriteSize
-        /// chunks. It returns true even when the final open fails.
+        /// chunks. It returns false when the final open fails.
         /// </summary>
         public bool UploadFile(string physicalPath, string cloudPath)
         {
@@ -783,6 +794,7 @@ namespace FileServer.SDK.Client
                         FileAttributes.Normal, ShareAccess.None, CreateDisposition.FILE_SUPERSEDE,
                         CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,
                         null);
+                    bool opened = status == NTStatus.STATUS_SUCCESS;
                     if (status == NTStatus.STATUS_SUCCESS)
                     {
 
@@ -822,7 +834,7 @@ namespace FileServer.SDK.Client
                     }
 
                     status=fileStore.Disconnect();
-                    issuccess = true;
+                    issuccess = opened;
                 }
             }
             catch (Exception ex)
@@ -908,6 +920,7 @@ namespace FileServer.SDK.Client
                     FileAttributes.Normal, ShareAccess.None, CreateDisposition.FILE_SUPERSEDE,
                     CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,
                     null);
+                bool opened = status == NTStatus.STATUS_SUCCESS;
                 if (status == NTStatus.STATUS_SUCCESS)
                 {
 
@@ -945,7 +958,7 @@ namespace FileServer.SDK.Client
                 }
 
                 status = fileStore.Disconnect();
-                issuccess = true;
+                issuccess = opened;
 
 
             }
@@ -1046,6 +1059,7 @@ namespace FileServer.SDK.Client
                         ShareAccess.None, CreateDisposition.FILE_SUPERSEDE,
                         CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,
                         null);
+                    bool opened = status == NTStatus.STATUS_SUCCESS;
                     if (status == NTStatus.STATUS_SUCCESS)
                     {
                         long numberOfBytesWritten = 0;
@@ -1083,12 +1097,12 @@ namespace FileServer.SDK.Client
                         
 
                         // Only an open failure of the target file reports here, and the method
-                        // still returns true. Write errors throw instead.
+                        // returns false. Write errors throw instead.
                         conf?.FailCallback?.Invoke("Failed to write to file");
                     }
 
                     status =fileStore.Disconnect();
-                    issuccess = true;
+                    issuccess = opened;
                 }
 
 
@@ -1178,6 +1192,7 @@ namespace FileServer.SDK.Client
                     FileAttributes.Normal, ShareAccess.None, CreateDisposition.FILE_SUPERSEDE,
                     CreateOptions.FILE_NON_DIRECTORY_FILE | CreateOptions.FILE_SYNCHRONOUS_IO_ALERT,
                     null);
+                bool opened = status == NTStatus.STATUS_SUCCESS;
                 if (status == NTStatus.STATUS_SUCCESS)
                 {
 
@@ -1224,7 +1239,7 @@ namespace FileServer.SDK.Client
                 }
 
                 status= fileStore.Disconnect();
-                issuccess = true;
+                issuccess = opened;
 
 
             }
