@@ -40,6 +40,8 @@ namespace FileServer.SDK.Helper
                     return new LocalDisk(clientConfig);
                 case LibraryEnum.QiniuOss:
                     return new QiniuOssClient(clientConfig);
+                case LibraryEnum.AliSts:
+                    return new AliOssClient(clientConfig, token);
                 default:
                     return new LocalOssClient(clientConfig, token);
             }
