@@ -181,8 +181,7 @@ namespace QuanoVio.CephNex.Common.DateTimeHelpers
                 var timeSpan = DateTime.Now - ss;
                 // Adds the time spent on the request, as in GetInternetTime, so the clock is set
                 // to roughly the server's time at the moment of the response.
-                SetLocalDateTime(dateTimeTemp.Subtract(-timeSpan));
-                return true;
+                return SetLocalDateTime(dateTimeTemp.Subtract(-timeSpan));
             }
             catch (Exception)
             {
