@@ -130,7 +130,7 @@ namespace QuanoVio.CephNex.Common.Helper
                             string chunkFilePath = Path.Combine(tempPath, string.Format("{0}-{1}", Path.GetFileNameWithoutExtension(fileInfo.FullName), chunkIndex));
                             web.QueryString["chunkIndex"] = chunkIndex.ToString();
                             //写文件
-                            FileStream tempFs = new FileStream(chunkFilePath, FileMode.OpenOrCreate);
+                            FileStream tempFs = new FileStream(chunkFilePath, FileMode.Create);
                             BinaryWriter tempWriter = new BinaryWriter(tempFs);
                             // ReadBytes returns fewer than EFileSize bytes only on the last chunk,
                             // so the final temp file holds just the remainder.
@@ -151,7 +151,8 @@ namespace QuanoVio.CephNex.Common.Helper
                                     ret = JsonConvert.DeserializeObject<ResponseResult<ResponseResultData>>(Encoding.GetEncoding("utf-8").GetString(resultBs));
                                     // A response that parses but reports failure sets isBreak at
                                     // once. Retries of the same chunk continue until the count
-                                    // runs out, but no later chunk is sent after that.
+                                    // runs out. A later success clears it; otherwise no later
+                                    // chunk is sent.
                                     if (!ret.Success)
                                     {
                                         isBreak = true;
@@ -164,6 +165,7 @@ namespace QuanoVio.CephNex.Common.Helper
                                     else
                                     {
                                         //跳出循环，发送下一个分块
+                                        isBreak = false;
                                         wcRetryNum = retryNum + 1;
                                     }
                                 }
@@ -233,12 +235,13 @@ namespace QuanoVio.CephNex.Common.Helper
         public static bool DownloadFile(string requestUrl, string bucketName, string localPath,
             string cloudPath, string token = "")
         {
+            bool fileCreated = false;
             try
             {
                 HttpsSecuritySettings(requestUrl);
-                // Query values are appended without URL encoding, so a cloud path containing '&',
-                // '#', '?' or spaces changes the request.
-                requestUrl += "?bucketName=" + bucketName + "&fileFullName=" + cloudPath;
+                // The cloud path is URL encoded so that '&', '#', '?' or spaces in it do not
+                // change the request.
+                requestUrl += "?bucketName=" + bucketName + "&fileFullName=" + Uri.EscapeDataString(cloudPath);
                 var webRequest = WebRequest.Create(requestUrl);
                 webRequest.Method = "POST";
                 webRequest.ContentLength = 0;
@@ -260,6 +263,7 @@ namespace QuanoVio.CephNex.Common.Helper
                 }
 
                 // FileMode.Create truncates any existing file at localPath before the copy starts.
+                fileCreated = true;
                 using (var filestream = new FileStream(localPath, System.IO.FileMode.Create))
                 {
                     fileUrl.CopyTo(filestream);
@@ -270,9 +274,9 @@ namespace QuanoVio.CephNex.Common.Helper
             }
             catch (Exception ex)
             {
-                // Also removes a file that was already at localPath before the call if the failure
-                // comes after truncation, or even before the request is sent.
-                if (File.Exists(localPath))
+                // Removes the local file only if the failure comes once it was opened for
+                // writing, including a file that was already at localPath before the call.
+                if (fileCreated && File.Exists(localPath))
                 {
                     File.Delete(localPath);
                 }
@@ -293,6 +297,7 @@ namespace QuanoVio.CephNex.Common.Helper
         /// </summary>
         public static bool DownloadFile(string requestUrl, string fileServiceId, string localPath, string token = "")
         {
+            bool fileCreated = false;
             try
             {
                 HttpsSecuritySettings(requestUrl);
@@ -315,6 +320,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     Directory.CreateDirectory(parentPath);
                 }
 
+                fileCreated = true;
                 using (var filestream = new FileStream(localPath, System.IO.FileMode.Create))
                 {
                     fileUrl.CopyTo(filestream);
@@ -325,7 +331,7 @@ namespace QuanoVio.CephNex.Common.Helper
             }
             catch (Exception ex)
             {
-                if (File.Exists(localPath))
+                if (fileCreated && File.Exists(localPath))
                 {
                     File.Delete(localPath);
                 }
