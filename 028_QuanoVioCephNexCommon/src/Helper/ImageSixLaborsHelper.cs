@@ -89,9 +89,10 @@ public class ImageSixLaborsHelper
             using var cephImage = SixLabors.ImageSharp.Image.Load(sourceImagePath);
             ExifProfile exifProfile = cephImage.Metadata.ExifProfile;
 
-            // With no orientation tag, the image is saved at its original size and is not resized.
+            // With no orientation tag, the image is resized without any rotation or flip.
             if (exifProfile == null || exifProfile.GetValue(ExifTag.Orientation) == null)//无方向信息则不需预调整方向
             {
+                cephImage.Mutate(x => x.Resize(width, height));
                 cephImage.Save(ms, new JpegEncoder());
                 return ms;
             }
@@ -100,22 +101,24 @@ public class ImageSixLaborsHelper
             int exifOrientation = (int)exifProfile.GetValue(ExifTag.Orientation)!.Value;
 
             // These orientation values mark the image for a horizontal flip.
-            HashSet<int> filpHorizontalOrientation = new() { 2, 4, 5, 7 };
-            HashSet<int> filpVerticalOrientation = new() { 3, 4, 7, 8 };
+            HashSet<int> filpHorizontalOrientation = new() { 2, 5, 7 };
+            HashSet<int> filpVerticalOrientation = new() { 4 };
 
             bool flipHorizontal = filpHorizontalOrientation.Contains(exifOrientation);
             bool flipVertical = filpVerticalOrientation.Contains(exifOrientation);
 
             int rotationAngleInDegrees = 0;
-            // Only orientations 3, 6 and 8 rotate. Every other value keeps an angle of 0.
+            // Only orientations 3, 5, 6, 7 and 8 rotate. Every other value keeps an angle of 0.
             switch (exifOrientation)
             {
                 case 3:
                     rotationAngleInDegrees = 180;
                     break;
+                case 5:
                 case 6:
                     rotationAngleInDegrees = 90;
                     break;
+                case 7:
                 case 8:
                     rotationAngleInDegrees = 270;
                     break;
@@ -131,6 +134,8 @@ public class ImageSixLaborsHelper
                         x.Rotate(rotationAngleInDegrees);
                     if (flipHorizontal)
                         x.Flip(SixLabors.ImageSharp.Processing.FlipMode.Horizontal);
+                    if (flipVertical)
+                        x.Flip(SixLabors.ImageSharp.Processing.FlipMode.Vertical);
                 });
 
                 //调整后设置为正常
