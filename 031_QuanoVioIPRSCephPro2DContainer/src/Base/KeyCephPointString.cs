@@ -140,7 +140,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Base
         public static readonly string[] FHOverlapKeyPoint= new string[] { "P", "Or" };
         public static readonly string[] SNOverlapKeyPoint = new string[] { "S", "N" };
         public static readonly string[] UpperOverlapKeyPoint = new string[] { "PNS", "ANS"};
-        public static readonly string[] LowerOverlapKeyPoint = new string[] { "Me", "Go_1" };
+        public static readonly string[] LowerOverlapKeyPoint = new string[] { "Go_1", "Me" };
 
 
         /// <summary>
