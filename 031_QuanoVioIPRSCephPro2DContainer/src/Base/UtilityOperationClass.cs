@@ -173,8 +173,8 @@ namespace  QuanoVio.IPRS.CephPro2DContainer.Base
                     System.Buffer.BlockCopy(bytes, row * width * 3, bytesExtra, row * (width * 3 + extra), width * 3);
                 }
 
-                // Copies the padded buffer, so its length must not exceed stride * height.
-                Marshal.Copy(bytesExtra, 0, bitmapData.Scan0, bytesExtra.Length);
+                // Copies stride * height bytes, as much as the locked bitmap holds.
+                Marshal.Copy(bytesExtra, 0, bitmapData.Scan0, bitmapData.Stride * height);
             }
             finally
             {
