@@ -798,7 +798,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             // shape.
             m_rotMat = OpenTK.Matrix4.Mult(m_rotMat, rotMat);
             // Includes m_transMat, so the current scale is kept while rotating.
-            var trans = OpenTK.Matrix4.Mult(m_transMat, m_rotMat);
+            var trans = OpenTK.Matrix4.Mult(m_rotMat, m_transMat);
 
             foreach (var item in m_srcPointDic)
             {
