@@ -110,9 +110,9 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
 			v1 = Vector2.Normalize(v1);
 			v2 = Vector2.Normalize(v2);
-			// Acos gives an unsigned angle from 0 to pi. If the first two placed landmarks
+			// The angle is signed, from the template segment to the placed one. If the first two placed landmarks
 			// coincide, the length is zero, scale is 0 and the normalized directions are NaN.
-			double angle = Math.Acos(Vector2.Dot(v1, v2));
+			double angle = LvMathBase.SignedAngleU2V(v1, v2);
             for (int i = 0; i < helperInterpolatePoints.Length; i++)
             {
                 helperInterpolatePoints[i] = this.Rotate(centerPoint2, this.baseHelperPts[i] + deltaPoint, angle, scale);
