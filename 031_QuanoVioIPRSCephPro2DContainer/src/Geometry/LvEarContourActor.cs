@@ -104,7 +104,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                 if (yMax < ps[i].Y) yMax = ps[i].Y;
             }
 
-            return new RectangleF(xMin, yMin, xMax, yMax);
+            return new RectangleF(xMin, yMin, xMax - xMin, yMax - yMin);
         }
 
         private void DrawCircle(int pointNumber)
