@@ -101,10 +101,10 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             baseDiff = Vector2.Normalize(baseDiff);
             landMarkDiff = Vector2.Normalize(landMarkDiff);
-            // Acos yields only 0 to π with no sign, so the rotation direction is always -theta
-            // whichever way the landmarks turned. Normalize of a zero-length difference (Ba equal
-            // to S) yields NaN.
-            double theta = Math.Acos(Vector2.Dot(baseDiff, landMarkDiff));
+            // theta is the signed angle from the measured direction back to the template
+            // direction, so -theta turns the template onto the measured direction. Normalize of a
+            // zero-length difference (Ba equal to S) yields NaN.
+            double theta = LvMathBase.SignedAngleU2V(landMarkDiff, baseDiff);
 
             this.logger.Debug(string.Format("t {0}, s {1}, theta {2}", t, s, theta));
 
