@@ -34,12 +34,12 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             this.baseHelperPts.Add(new Vector2(0.3644f, 0.1847f));
             this.baseHelperPts.Add(new Vector2(0.366f, 0.2193f));
             this.baseHelperPts.Add(new Vector2(0.3502f, 0.2178f));
-            // The array gets 7 slots for 5 helpers and 2 landmarks. The merge writes 6 entries
-            // from orderFlag and then Ptm again as the 7th, so Pt is never placed on the curve.
+            // The array gets 8 slots for 5 helpers, 2 landmarks and the closing Ptm. The merge
+            // writes 7 entries from orderFlag and then Ptm again as the 8th, closing the curve.
             this.baseHelperPts.Add(new Vector2(0.3354f, 0.1368f));
 
             this.helperInterpolatePoints = new Vector2[this.baseHelperPts.Count];
-            this.interpolatePoints = new Vector2[this.baseHelperPts.Count + this.baseLandmarkPts.Count];
+            this.interpolatePoints = new Vector2[this.baseHelperPts.Count + this.baseLandmarkPts.Count + 1];
 
             this.InitializePtsName();
         }
@@ -80,9 +80,9 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             baseDiff = Vector2.Normalize(baseDiff);
             landMarkDiff = Vector2.Normalize(landMarkDiff);
-            // Unsigned angle from Acos, applied as -theta; the turning direction is not preserved.
+            // Signed angle from the landmark direction to the template direction, applied as -theta.
             // Coincident landmarks give NaN.
-            double theta = Math.Acos(Vector2.Dot(baseDiff, landMarkDiff));
+            double theta = LvMathBase.SignedAngleU2V(landMarkDiff, baseDiff);
 
             for (int idx = 0; idx < this.helperInterpolatePoints.Length; ++idx)
             {
@@ -93,8 +93,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         protected override void mergeInterpolatePoint()
         {
             // Pattern gives: Ptm, helpers 0 to 3, Ptm again (landmark counter 1 reads index 1 =
-            // Pt? no, see below), helper 4. Only the first six entries are read, since the loop
-            // stops at Length-1.
+            // Pt? no, see below), helper 4. All seven entries are read; the loop stops at
+            // Length-1, before the closing slot.
             int[] orderFlag = new int[] { 0, 1, 1, 1, 1, 0, 1 };
             int totalInterpolateFlag = 0;
             int landmarkPointFlag = 0;
