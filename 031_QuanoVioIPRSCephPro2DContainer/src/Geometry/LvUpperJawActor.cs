@@ -95,9 +95,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             baseDiff = Vector2.Normalize(baseDiff);
             landMarkDiff = Vector2.Normalize(landMarkDiff);
-            // Acos loses the sign of rotation, and a zero-length span gives NaN. Both fits share
-            // this.
-            double theta = Math.Acos(Vector2.Dot(baseDiff, landMarkDiff));
+            // A zero-length span gives NaN. Both fits share this.
+            double theta = -LvMathBase.SignedAngleU2V(baseDiff, landMarkDiff);
 
             // The limit of 7 splits the helpers between the two fits; it must match the orderFlag
             // layout and the drag index lists.
@@ -123,7 +122,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             baseDiff = Vector2.Normalize(baseDiff);
             landMarkDiff = Vector2.Normalize(landMarkDiff);
-            theta = Math.Acos(Vector2.Dot(baseDiff, landMarkDiff));
+            theta = -LvMathBase.SignedAngleU2V(baseDiff, landMarkDiff);
 
 
 
