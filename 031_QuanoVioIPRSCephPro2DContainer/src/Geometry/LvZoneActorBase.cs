@@ -249,9 +249,8 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                     maxy = landmarkPoints[i].Y;
                 }
             }
-            // The last two arguments go into the width and height slots, so the result's Right is
-            // minx+maxx, not maxx.
-            return new RectangleF(minx, miny, maxx, maxy);
+            // Built from the four edges, so the result's Right is maxx and its Bottom is maxy.
+            return RectangleF.FromLTRB(minx, miny, maxx, maxy);
         }
 
         public void FHRotate(double angle)
