@@ -110,7 +110,7 @@ namespace TaskCenter
                 tablePanel.Rows.Clear();
                 tablePanel.Columns.Clear();
 
-                // Item1 is the header text and Item2 the absolute column width. Their order must
+                // Item1 is the header text and Item2 the relative column width. Their order must
                 // match the order in which each task row fills columns j = 0 to 4.
                 List<Tuple<string, int, int>> tableHeaders = new List<Tuple<string, int, int>>()
                 {
@@ -132,7 +132,7 @@ namespace TaskCenter
 
                 for (int k = 0; k < tableHeaders.Count; k++)
                 {
-                    tablePanel.Columns.Add(new TablePanelColumn(TablePanelEntityStyle.Absolute, tableHeaders[k].Item2));
+                    tablePanel.Columns.Add(new TablePanelColumn(TablePanelEntityStyle.Relative, tableHeaders[k].Item2));
                     Label label = new Label
                     {
                         Text = tableHeaders[k].Item1,
@@ -441,7 +441,7 @@ namespace TaskCenter
                     else
                     {
                         // A row that has not failed places the bare delete icon in the cell, with
-                        // margins that roughly centre it in the 35-wide column.
+                        // margins that roughly centre it in the last column.
                         deleteLink.Margin = new Padding(20, 0, 40, 0);
 
                         tablePanel.Rows.Add(new TablePanelRow(TablePanelEntityStyle.Relative, 200));
