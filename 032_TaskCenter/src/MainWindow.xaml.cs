@@ -366,7 +366,7 @@ namespace TaskCenter
                     // The size is read now, so a file that changes before upload keeps this total.
                     NodeInfo.SetTotal(new FileInfo(item).Length);
                     NodeInfo.PhysicalPath = item;
-                    NodeInfo.CloudPath = Common.FileTools.PathHelper.GetFileName(item);
+                    NodeInfo.CloudPath = item.Substring(folderDialog.SelectedPath.Length).TrimStart('\\', '/').Replace('\\', '/');
 
                     taskInfo.Children.Add(NodeInfo);
                 }
