@@ -171,7 +171,7 @@ namespace TaskCenter
 
         private void showhide_Click(object sender, EventArgs e)
         {
-            if (this.Validate())
+            if (this.Visible)
             {
                 this.Hide();
                 if (bigForm != null && bigForm.Visible)
