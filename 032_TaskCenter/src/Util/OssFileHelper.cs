@@ -71,7 +71,7 @@ namespace TaskCenter.Util
             var partETags = new List<PartETag>();
             try
             {
-                using (var fs = File.Open(fileToUpload.FullName, FileMode.Open))
+                using (var fs = File.Open(fileToUpload.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     for (var i = 0; i < partCount; i++)
                     {
@@ -176,6 +176,10 @@ namespace TaskCenter.Util
                         {
                             return false;
                         }
+                        if (ossTaskFile.IsDirectory && objectSummary.Key.EndsWith("/"))
+                        {
+                            continue;
+                        }
                         var getObjectRequest = new GetObjectRequest(bucket, objectSummary.Key);
                         var setCon = new Aliyun.OSS.Common.ClientConfiguration();
                         setCon.MaxErrorRetry = 2;
@@ -198,9 +202,8 @@ namespace TaskCenter.Util
                         else
                         {
                             sevpath = ossTaskFile.Path;
-                            // For a single file, the parent folder of the local path is created
-                            // only when the key has more than two '/'-separated segments.
-                            path = objectSummary.Key.Split('/').Count() > 2 ? sevpath.Substring(0, sevpath.LastIndexOf('\\')) : ossTaskFile.Path;
+                            // For a single file, the parent folder of the local path is created.
+                            path = Path.GetDirectoryName(Path.GetFullPath(sevpath));
                         }
                         if (!Directory.Exists(path))
                         {
