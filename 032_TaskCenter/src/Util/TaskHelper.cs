@@ -73,6 +73,10 @@ namespace TaskCenter.Util
             #region 加入任务列表
             var job = new Job(async () =>
             {
+                if (task.Status == Entities.TaskStatusEnum.Stop)
+                {
+                    return;
+                }
                 task.Status = Entities.TaskStatusEnum.Progress;
                 var isSucc = true;
                 foreach (var item in task.TaskFiles)
@@ -338,6 +342,10 @@ namespace TaskCenter.Util
                 task.Status = TaskStatusEnum.Wait;
                 var job = new Job(async () =>
                 {
+                    if (task.Status == TaskStatusEnum.Stop)
+                    {
+                        return;
+                    }
                     task.Status = TaskStatusEnum.Progress;
                     var isSucc = true;
                     foreach (var item in task.TaskFiles)
