@@ -222,11 +222,18 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                     Code = this.txtVerificationCode.Text,
                     Password = Md5Helper.Md5By32(this.txtPassword.Text)
                 });
-                JObject result = JObject.Parse(HttpHelper.Instance.Post(jsonStr, HttpHelper.RegisterWithCode));
-                success = (bool)result["success"];
-                if (!String.IsNullOrWhiteSpace(result["error"].ToString()))
+                try
                 {
-                    error = System.Text.RegularExpressions.Regex.Unescape(result["error"]["message"]?.ToString());
+                    JObject result = JObject.Parse(HttpHelper.Instance.Post(jsonStr, HttpHelper.RegisterWithCode));
+                    success = (bool)result["success"];
+                    if (!String.IsNullOrWhiteSpace(result["error"]?.ToString()))
+                    {
+                        error = System.Text.RegularExpressions.Regex.Unescape(result["error"]["message"]?.ToString() ?? "");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "注册异常");
                 }
             }
             else
@@ -341,13 +348,13 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
             var isRegister = string.IsNullOrWhiteSpace(unionid);
             this.hlkLogin.Visible = isRegister;
             this.lvLabelControl3.Visible = isRegister;
+            this.Unionid = unionid;
+            this.NickName = nickName;
             if (isRegister)
             {
                 this.lvLabelControl2.Text = "注册";
                 return;
             }
-            this.Unionid = unionid;
-            this.NickName = nickName;
             this.lvLabelControl2.Text = "绑定/注册";
         }
     }
