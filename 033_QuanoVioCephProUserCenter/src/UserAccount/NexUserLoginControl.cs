@@ -195,6 +195,7 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                 var result = NexuserService.KeepPassword(nexuserVO1);
                 if (result.Success == false)
                 {
+                    this.btnLogin.Enabled = true;
                     XtraMessageBox.Show(LookAndFeel, I18N._(result.Error.message), I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
