@@ -437,12 +437,14 @@ namespace QuanoVio.CephPro.UserCenter
                             var r1 = cloudFileTransfer.DownLoadFile(config.FileLibraryConfig.LibraryBucket, filePath, Doctor.Certificate,false,"",Token,false);
                             if (r1)
                             {
-                                // The stream is disposed after FromStream, but GDI+ images
-                                // normally need their stream open for their lifetime, so the Image
-                                // here can fail when used later.
+                                // The stream is disposed after reading, so the image is copied into
+                                // a Bitmap that does not depend on the stream.
                                 using (StreamReader sr = new StreamReader(filePath))
                                 {
-                                    Doctor.CertificateImage = System.Drawing.Image.FromStream(sr.BaseStream);
+                                    using (var img = System.Drawing.Image.FromStream(sr.BaseStream))
+                                    {
+                                        Doctor.CertificateImage = new Bitmap(img);
+                                    }
                                 }
                             }
                         }
