@@ -256,7 +256,10 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                 request.ContentType = "application/x-www-form-urlencoded";
                 var response = (HttpWebResponse)request.GetResponse();
                 Stream stream = response.GetResponseStream();
-                System.Drawing.Image image = System.Drawing.Image.FromStream(stream);
+                var ms = new MemoryStream();
+                stream.CopyTo(ms);
+                ms.Position = 0;
+                System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
                 stream.Close();
                 if (response != null)
                 {
@@ -280,7 +283,10 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                     var response = (HttpWebResponse)((WebException)ex).Response;
                     if (response != null)
                     {
-                        HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        using (response)
+                        {
+                            HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        }
                     }
                 }
                 return null;
@@ -388,7 +394,10 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                     var response = (HttpWebResponse)((WebException)ex).Response;
                     if (response != null)
                     {
-                        HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        using (response)
+                        {
+                            HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        }
                     }
                 }
                 return null;
@@ -460,7 +469,10 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                     var response = (HttpWebResponse)((WebException)ex).Response;
                     if (response != null)
                     {
-                        HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        using (response)
+                        {
+                            HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        }
                     }
                 }
                 return null;
@@ -529,7 +541,10 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                     var response = (HttpWebResponse)((WebException)ex).Response;
                     if (response != null)
                     {
-                        HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        using (response)
+                        {
+                            HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        }
                     }
                 }
                 return null;
