@@ -72,8 +72,11 @@ namespace CephNEXToTordaVanMigrationFile
                 {
                     // Only top-level names are checked; ignored names deeper down are still
                     // copied.
-                    if(!IgnoreFolderNames.Contains(file.Name))
-                        CopyFileFolder(file.FullName, Path.Combine(Path.GetDirectoryName(newPath), file.Name));
+                    if(!IgnoreFolderNames.Contains(file.Name) && !CopyFileFolder(file.FullName, Path.Combine(Path.GetDirectoryName(newPath), file.Name)))
+                    {
+                        logger.Error("文件夹移动失败");
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
@@ -152,15 +155,17 @@ namespace CephNEXToTordaVanMigrationFile
                 {
                     string sourceFolderPathTwo = Path.Combine(sourceFolderPath, folderArr[i].Name);
                     string targetFolderPathTwo = Path.Combine(targetFolderPath, folderArr[i].Name);
-                    // Recursion copies the whole tree; a failure inside a subfolder is swallowed
-                    // and not passed up.
-                    CopyFileFolder(sourceFolderPathTwo, targetFolderPathTwo);
+                    // Recursion copies the whole tree; a failure inside a subfolder stops the copy
+                    // and is passed up.
+                    if (!CopyFileFolder(sourceFolderPathTwo, targetFolderPathTwo))
+                        return false;
                 }
                 return true;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.Error(ex, $"复制文件夹失败:{sourceFolderPath}");
                 return false;
             }
         }
