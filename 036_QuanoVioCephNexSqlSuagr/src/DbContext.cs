@@ -366,16 +366,20 @@ namespace QuanoVio.CephNex.SqlSuagr
 
         #region 构造函数
         private string connectionString = AppConfigHelper.DataBaseConnect;
+        private string dataBase = AppConfigHelper.DataBaseType;
         /// <summary>
         /// Uses the shared DataBaseConnect string but does not create tables or seed data.
         /// </summary>
         public DataBaseContext()
         {
-            // Always Sqlite here, whatever the configured DataBaseType.
+            // Any unrecognised or missing type value falls through to Sqlite.
             DB = new SqlSugarClient(new ConnectionConfig()
             {
                 ConnectionString = connectionString,
-                DbType = SqlSugar.DbType.Sqlite,
+                DbType = dataBase == DataBaseType.MySql.ToString() ? SqlSugar.DbType.MySql
+                    : dataBase == DataBaseType.Sqlserver.ToString() ? SqlSugar.DbType.SqlServer
+                    : dataBase == DataBaseType.Oracle.ToString() ? SqlSugar.DbType.Oracle
+                    : SqlSugar.DbType.Sqlite,
                 IsAutoCloseConnection = true
             });
         }
