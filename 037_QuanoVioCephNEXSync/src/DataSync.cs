@@ -298,8 +298,8 @@ namespace QuanoVio.CephNEX.Sync
                 logger.Info(string.Format("本次同步结束时间：{0:yyyy/MM/dd HH:mm:ss.fff}", currSyncTime));
                 //获取需要参与同步的表记录
                 var allSyncRecords = syncRecordDao.GetSyncRecordByUserId(config.CurrentNexUser.UserId);
-                var allSyncTableNames = allSyncRecords.Select(t => t.TableName);
                 if (allSyncRecords == null) allSyncRecords = new List<TableSyncRecord>();
+                var allSyncTableNames = allSyncRecords.Select(t => t.TableName);
                 //验在第一次登录的时只有初始化同步完成，将会同步业务数据
                 if (allSyncRecords.Count <= 0)
                 {
@@ -1351,7 +1351,7 @@ namespace QuanoVio.CephNEX.Sync
             };
             // The cloud relation wins over the local one when both know the record. If neither has
             // the id, the record is returned with no PatientId.
-            if (cloudBusinessPatientRelation != null && cloudBusinessPatientRelation.Count() > 0 && JsonConvert.DeserializeObject<Dictionary<string, string>>(cloudBusinessPatientRelation[tableName]).TryGetValue(dataId, out string cloudPatientId))
+            if (cloudBusinessPatientRelation != null && cloudBusinessPatientRelation.TryGetValue(tableName, out string cloudRelationJson) && JsonConvert.DeserializeObject<Dictionary<string, string>>(cloudRelationJson).TryGetValue(dataId, out string cloudPatientId))
             {
                 fileSyncRecord.PatientId = cloudPatientId;
                 return fileSyncRecord;
@@ -1424,6 +1424,8 @@ namespace QuanoVio.CephNEX.Sync
                 int fileTakeCount = 30;
                 int fileTakeScale = currSyncRecords.Count / fileTakeCount;
                 fileTakeScale = currSyncRecords.Count % fileTakeCount > 0 ? fileTakeScale + 1 : fileTakeScale;
+                //云空间不足时停止处理的记录
+                FileSyncRecord spaceShortageRecord = null;
 
                 try
                 {
@@ -1477,10 +1479,12 @@ namespace QuanoVio.CephNEX.Sync
                                     {
                                         if (surplusData == null || surplusData.Surplus < syncData.FileSize)
                                         {
-                                            // When space runs out, the method returns and the
-                                            // remaining records and batches are left unprocessed
-                                            // this run. The finally block still releases the lock.
-                                            return;
+                                            // When space runs out, this record and the ones after
+                                            // it are put back in the wait queue once the records
+                                            // finished in this batch are written back.
+                                            syncData.TrySyncNumber = syncData.TrySyncNumber - 1;
+                                            spaceShortageRecord = syncData;
+                                            break;
                                         }
                                     }
                                 }
@@ -1667,6 +1671,14 @@ namespace QuanoVio.CephNEX.Sync
                             FileSyncCompletionCallBackList.Clear();
                         }
                         #endregion
+                        if (spaceShortageRecord != null)
+                        {
+                            var pendingRecords = currSyncRecords.SkipWhile(t => t != spaceShortageRecord).ToList();
+                            var pendingIds = pendingRecords.Select(t => t.Id).ToList();
+                            BackgroundSyncFileCache.RemoveAll(t => pendingIds.Contains(t.Id));
+                            pendingRecords.ForEach(t => { WaitSyncQueue.Enqueue(t); });
+                            break;
+                        }
                     }
                 }
                 catch (Exception ex)
