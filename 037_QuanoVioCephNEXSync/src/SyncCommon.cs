@@ -355,6 +355,11 @@ namespace QuanoVio.CephNEX.Sync
             {
                 // DELETE builds one statement with an IN list of the column 0 values from every
                 // row, regardless of row state.
+                if (dataTable.Rows.Count == 0)
+                {
+                    return "";
+                }
+
                 sql.AppendFormat("DELETE {0} WHERE {1} IN(", dataTable.TableName, dataTable.Columns[0].Caption);
                 for (i = 0; i < dataTable.Rows.Count; i++)
                 {
