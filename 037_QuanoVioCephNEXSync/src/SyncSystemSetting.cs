@@ -13,6 +13,7 @@ namespace QuanoVio.CephNEX.Sync
     public  class SyncSystemSetting
     {
         private static readonly GlobalConfig config = GlobalConfig.GetInstance(false);
+        private static readonly NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// 新增病例后，影像数据的同步
@@ -21,10 +22,11 @@ namespace QuanoVio.CephNEX.Sync
         public static void CheckWhetherAutoUploadFiles(List<string> patientIds)
         {
             // Runs on a pool thread, so the caller does not wait for the database update and the
-            // sync. Exceptions here are not caught.
+            // sync. Exceptions here are caught and logged so they do not end the process.
             ThreadPool.QueueUserWorkItem(delegate
             {
-
+                try
+                {
                 //判断客户端配置里是否开启了上传文件的配置
                 if (config.SystemConfig.IsAutoSyncUpload)
                 {
@@ -35,6 +37,11 @@ namespace QuanoVio.CephNEX.Sync
                     // includes them.
                     DataSync dataSync = DataSync.GetInstance();
                     dataSync.StructAutoSync(DateTime.Now);
+                }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "自动同步：新增病例后同步影像出错");
                 }
             });
             
