@@ -131,6 +131,11 @@ namespace QuanoVio.CephNEX.Sync
         public static object CacheLock = new object();
 
         /// <summary>
+        /// 已占用预留云端空间的文件同步记录（文件同步记录Id，预留大小）
+        /// </summary>
+        private static readonly ConcurrentDictionary<string, decimal> AdvanceSpaceRecordCache = new ConcurrentDictionary<string, decimal>();
+
+        /// <summary>
         /// 同步写入数据资料类，实际使用的是和Helper一样的实例
         /// </summary>
         /// <returns></returns>
@@ -480,6 +485,7 @@ namespace QuanoVio.CephNEX.Sync
                         if (isSpaceInsufficient)
                         {
                             canAdd.RemoveAll(t => t.SyncDirection == 1);
+                            tmpSize = 0M;
                         }
                     }
                     catch (Exception ex)
@@ -497,6 +503,10 @@ namespace QuanoVio.CephNEX.Sync
 
                 //这里添加任务中心成功后回调的缓存
                 canAdd.ForEach(t=> TaskCenterSyncFileCache.TryAdd(t.Id, t));  
+                if (remaining != -1)
+                {
+                    canAdd.Where(t => t.SyncDirection == 1 && t.IsOccupiedSpace).ToList().ForEach(t => AdvanceSpaceRecordCache.TryAdd(t.Id, (decimal)t.FileSize));
+                }
                 // The reservation stays until RemoveTaskCenterSyncCache subtracts the file sizes
                 // when the task completes, fails or is deleted.
                 AdvanceCloudSpace += tmpSize;
@@ -1416,10 +1426,15 @@ namespace QuanoVio.CephNEX.Sync
         public void CancelAllTask()
         {
             //仅从任务加入任务器的任务开始结束。
-            foreach (var task in FileAndTaskRelationCache)
+            List<string> taskIds;
+            lock (CacheLock)
+            {
+                taskIds = FileAndTaskRelationCache.Values.ToList();
+            }
+            foreach (var taskId in taskIds)
             {
                 TaskCenterClientOneProcess taskCenter = _taskCenter();
-                taskCenter.DeleteTask(task.Value);
+                taskCenter.DeleteTask(taskId);
             }
         }
 
@@ -1567,9 +1582,17 @@ namespace QuanoVio.CephNEX.Sync
                     //这里任务中心触发的删除不一定，最好把升级放到客户端和任务中心关联的入口
                     if (isHandleFileAdvanceSpace)
                     {
-                        // The full size of the records is released. For example, if a task
+                        // Only sizes that were reserved are released. For example, if a task
                         // reserved 30 + 70, this subtracts 100 from AdvanceCloudSpace.
-                        AdvanceCloudSpace -= (decimal)fileSyncRecords.Sum(t => t.FileSize);
+                        decimal released = 0M;
+                        foreach (var detailId in removeDetailIds)
+                        {
+                            if (AdvanceSpaceRecordCache.TryRemove(detailId, out var reservedSize))
+                            {
+                                released += reservedSize;
+                            }
+                        }
+                        AdvanceCloudSpace -= released;
                     }
                 }
                 catch (Exception ex)
