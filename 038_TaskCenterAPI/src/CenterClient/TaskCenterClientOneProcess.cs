@@ -62,18 +62,11 @@ namespace TaskCenterAPI.CenterClient
 
         public void Init()
         {
-            // Any failure is swallowed and _remotingObject stays null, after which every
-            // SendToClient silently does nothing.
-            try
-            {
-                //初始化任务窗口
-                _iPCServer = new IPCServer(ClientToServer, Login, Exit, true);
+            // Any failure reaches the caller, so it learns why the IPC server could not be created.
+            //初始化任务窗口
+            _iPCServer = new IPCServer(ClientToServer, Login, Exit, true);
 
-                _remotingObject = _iPCServer._remotingObject;
-            }
-            catch (Exception ex)
-            { 
-            }
+            _remotingObject = _iPCServer._remotingObject;
         }
 
 
@@ -256,9 +249,9 @@ namespace TaskCenterAPI.CenterClient
 
                     if (commstr.Length > 0)
                     {
-                        // Empty fields are removed, so later fields shift left. Missing indexes
+                        // Empty fields are kept, so each field stays at its position. Missing indexes
                         // leave empty strings through the catches below.
-                        string[] commandList = commstr.Split(new string[] { "*,*" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] commandList = commstr.Split(new string[] { "*,*" }, StringSplitOptions.None);
                         command = commandList[0];
                         try
                         {
