@@ -49,8 +49,7 @@ namespace TaskCenterAPI
         public RemotingObject _remotingObject;
 
         /// <summary>
-        /// Set only when a process named TaskCenter is already running at Init; launching the
-        /// process here does not set it.
+        /// Set when Init finds a process named TaskCenter already running or launches it.
         /// </summary>
         private bool isStart = false;
 
@@ -143,6 +142,7 @@ namespace TaskCenterAPI
                 // The Process object is disposed after Start; this only releases the handle and
                 // leaves the child running.
                 p.Start();
+                isStart = true;
             }
         }
 
@@ -152,7 +152,7 @@ namespace TaskCenterAPI
         public void AddTask(TaskInfo tasks)
         {
             // Retries Init up to five times about a second apart; after that it throws. The loop
-            // only ends early if a TaskCenter process is found, because isStart is set only then.
+            // ends once Init has found or launched a TaskCenter process and set isStart.
             int index = 0;
             while (!isStart)
             {
@@ -367,9 +367,9 @@ namespace TaskCenterAPI
 
                     if (commstr.Length > 0)
                     {
-                        // RemoveEmptyEntries shifts fields left when one is empty. For example
-                        // "TaskError*,**,*msg" gives "msg" as the client id.
-                        string[] commandList = commstr.Split(new string[] { "*,*" }, StringSplitOptions.RemoveEmptyEntries);
+                        // Empty fields are kept so later fields stay in their positions. For example
+                        // "TaskError*,**,*msg" gives an empty client id and "msg" as the result.
+                        string[] commandList = commstr.Split(new string[] { "*,*" }, StringSplitOptions.None);
                         command = commandList[0];
                         try
                         {
