@@ -83,12 +83,12 @@ namespace TaskCenterAPI
             }
             catch (Exception)
             {
-                _Singleton = null;
                 error = true;
             }
 
             if (error)
             {
+                _Singleton = null;
                 try
                 {
                     //结束可能存在的任务中心
@@ -106,9 +106,8 @@ namespace TaskCenterAPI
 
                 lock (Singleton_Lock)
                 {
-                    // After a broken channel is detected by a return value rather than an
-                    // exception, _Singleton is still non-null, so no new client is built and the
-                    // stale one is returned.
+                    // A broken channel clears _Singleton above, so a new client is built here
+                    // unless another thread has already built one.
                     if (_Singleton == null)
                     {
                         _Singleton = new TaskCenterClient(taskCenterPath, defaultclientConfig, token, fileFinish, fileError, taskFinish, taskError, taskCance, isShow);
