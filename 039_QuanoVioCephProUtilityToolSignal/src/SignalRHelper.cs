@@ -51,6 +51,7 @@ namespace QuanoVio.CephPro.UtilityTool.SignalR
                     // ms.
                     await Task.Delay(new Random().Next(0, 5) * 1000);
                     await connection.StartAsync();
+                    connectionId = connection.ConnectionId;
                 }
             };
 
@@ -82,7 +83,7 @@ namespace QuanoVio.CephPro.UtilityTool.SignalR
             }
             catch (Exception)
             {
-
+                throw;
             }
 
         }

@@ -307,8 +307,9 @@ namespace MainForm
 
         public void ConnectSignalR() {
             // The userId is appended unencoded to the query string, and CurrentNexUser must be set
-            // before this call.
-            signalRHelper.ConnectAsync(ServiceAddressSignalR + "socket?userId=" + config.CurrentNexUser.UserId);
+            // before this call. A failed connection is logged.
+            signalRHelper.ConnectAsync(ServiceAddressSignalR + "socket?userId=" + config.CurrentNexUser.UserId)
+                .ContinueWith(t => logger.Error(t.Exception, "SignalR连接失败"), TaskContinuationOptions.OnlyOnFaulted);
         }
 
         private void ShowAlertMessage(string title, string message, Image image, object tag = null)
