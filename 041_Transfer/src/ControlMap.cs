@@ -420,11 +420,16 @@ namespace Transfer
             }
             // Empty text means the user has cleared the box with Backspace; it is treated as
             // threshold 0, the lowest level.
+            int minValue;
             if (dudMin.Text == "")
             {
                 trackBarMin.Value = 0;
             }
-            else if (int.Parse(dudMin.Text) >= trackBarMax.Value)
+            else if (!int.TryParse(dudMin.Text, out minValue))
+            {
+                return;
+            }
+            else if (minValue >= trackBarMax.Value)
             {
                 dudMin.Text = (trackBarMax.Value - 1).ToString();
                 trackBarMin.Value = Convert.ToInt32(dudMin.Text);
@@ -432,7 +437,7 @@ namespace Transfer
             }
             else
             {
-                trackBarMin.Value = Convert.ToInt32(dudMin.Text);
+                trackBarMin.Value = minValue;
             }
 
             // This index must follow the descending fill in InitialControls; with 4096 levels and
@@ -608,16 +613,22 @@ namespace Transfer
                 {
                     LoadXml(tscbLoad.SelectedItem.ToString());//从Xml预设中加载传递函数
                     SetControls();//修改界面实现控件
-                    // This throws NullReferenceException when nobody subscribes; the catch then
-                    // reloads the default state.
-                    OnTFUpdate(null, null);//该事件会刷新颜色显示，并通知外部窗口刷新数据                   
+                    // Subscribers are notified only when present; a load failure makes the catch
+                    // reload the default state.
+                    if (OnTFUpdate != null)
+                    {
+                        OnTFUpdate(null, null);//该事件会刷新颜色显示，并通知外部窗口刷新数据
+                    }
                 }
                 catch (Exception)
                 {
                     MessageBox.Show(Properties.Resources.tscbLoad_SelectedIndexChanged_loadStateFail);
                     LoadXml(_defaultStateName);
                     SetControls();//修改界面实现控件
-                    OnTFUpdate(null, null);
+                    if (OnTFUpdate != null)
+                    {
+                        OnTFUpdate(null, null);
+                    }
                 }
             }
             else//“删除”模式
@@ -690,7 +701,10 @@ namespace Transfer
                     isLoad = true;
                     tsbtnLoadOrDelete.Text = Properties.Resources.loadLabel;
                     UpdateTscbLoad();
-                    OnTFUpdate(null, null);
+                    if (OnTFUpdate != null)
+                    {
+                        OnTFUpdate(null, null);
+                    }
                     tsbtnAlign.Text = Properties.Resources.exitLineMode;
                 }
                 else
