@@ -748,14 +748,20 @@ namespace Transfer
                 {
                     LoadXml(tscbLoad.SelectedItem.ToString());
                     SetControls();
-                    OnTFUpdate(null, null);
+                    if (OnTFUpdate != null)
+                    {
+                        OnTFUpdate(null, null);
+                    }
                 }
                 catch (Exception)
                 {
                     MessageBox.Show(Properties.Resources.tscbLoad_SelectedIndexChanged_loadStateFail);
                     LoadXml("Default");
                     SetControls();
-                    OnTFUpdate(null, null);
+                    if (OnTFUpdate != null)
+                    {
+                        OnTFUpdate(null, null);
+                    }
                 }
 
             }
