@@ -86,15 +86,16 @@ namespace QuanoVio.DicomLibrary.Utility
                 imageHeader.Comment = GetDicomTagName(dt, DicomTag.ImageComments);
                 try
                 {
-                    var time = dt.Get<string>(DicomTag.StudyTime, 0);
+                    var time = dt.Get<string>(DicomTag.StudyTime, "");
                     // StudyTime may carry fractional seconds, e.g. "101530.123456"; keeping the
                     // first six characters gives "101530" so it fits the HHmmss part of the
                     // format.
                     if (time.Contains(".")) time = time.Substring(0, 6);
-                    // A missing or malformed date or time is swallowed here so CheckTime keeps its
-                    // default while the rest of the header is still read.
+                    // A missing time gives the date at midnight. A missing or malformed date is
+                    // swallowed here so CheckTime keeps its default while the rest of the header
+                    // is still read.
                     imageHeader.CheckTime = DateTime.ParseExact(dt.Get<string>(DicomTag.StudyDate, 0) + time,
-                        "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                        new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
                 }
                 catch
                 {
@@ -383,10 +384,10 @@ namespace QuanoVio.DicomLibrary.Utility
             if (birthDTI != DateTime.MinValue) smartvInfo.PatientBirth = birthDTI;
             try
             {
-                var time = dataset.Get<string>(DicomTag.StudyTime, 0);
+                var time = dataset.Get<string>(DicomTag.StudyTime, "");
                 if (time.Contains(".")) time = time.Substring(0, 6);
                 imageHeader.CheckTime = DateTime.ParseExact(dataset.Get<string>(DicomTag.StudyDate, 0) + time,
-                    "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                    new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
             }
             catch (Exception ex)
             {
