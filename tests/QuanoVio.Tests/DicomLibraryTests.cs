@@ -167,6 +167,25 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void ScanSkipsAFileCutShortAndIndexesTheRestOfTheSeries()
+        {
+            for (var n = 0; n < 2; n++)
+            {
+                var image = Image("1.2.3.80", 1, 2, 1, 2);
+                image.Add(DicomTag.SliceLocation, (1 - n).ToString());
+                Save(image, (n + 1) + ".dcm");
+            }
+            var cut = File.ReadAllBytes(Save(Image("1.2.3.80", 1, 2, 1, 2), "3.dcm")).Take(140).ToArray();
+            File.WriteAllBytes(Path.Combine(dir, "3.dcm"), cut);
+
+            var series = DicomUtils.ScanDicomPath(dir);
+
+            Assert.Equal(2, Assert.Single(series).DicomInfo.DicomDataItems.Count);
+            Assert.Equal(new[] { "2.dcm", "1.dcm" }, File.ReadAllLines(Path.Combine(dir, "1.2.3.80")));
+            Assert.True(File.Exists(Path.Combine(dir, "thumbnail.jpg")));
+        }
+
+        [Fact]
         public void MultiFrameFileWithDescendingPositionsIsLoadedBottomUp()
         {
             var image = Image("1.2.3.40", 1, 1, 5, 6, 7);
