@@ -186,6 +186,32 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void SeriesWithoutAWindowClipsSlicesBelowTheFirstSlicesMinimumAtZero()
+        {
+            var values = new[] { new short[] { -100, 50 }, new short[] { -300, 60 } };
+            for (var n = 0; n < 2; n++)
+            {
+                var image = Image("1.2.3.90", 1, 2, values[n]);
+                image.Add(DicomTag.SliceLocation, n.ToString());
+                Save(image, (n + 1) + ".dcm");
+            }
+            var memory = Marshal.AllocHGlobal(2 * 2 * sizeof(ushort));
+            try
+            {
+                DicomReader.Instance.LoadDcmToPtr(dir, memory);
+
+                var loaded = new short[4];
+                Marshal.Copy(memory, loaded, 0, 4);
+                // The first slice's minimum, -100, becomes zero.
+                Assert.Equal(new short[] { 0, 150, 0, 160 }, loaded);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(memory);
+            }
+        }
+
+        [Fact]
         public void MultiFrameFileWithDescendingPositionsIsLoadedBottomUp()
         {
             var image = Image("1.2.3.40", 1, 1, 5, 6, 7);
