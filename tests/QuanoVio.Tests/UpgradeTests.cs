@@ -163,6 +163,23 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void APatientWithoutTagsIsUpgradedWithItsAvatarCopied()
+        {
+            Gateway(server.BaseUrl);
+            var p3 = "p3-" + Guid.NewGuid().ToString("N");
+            var avatar = Path.Combine(oldInstall, "Avatars", "p3.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(avatar));
+            File.Copy(photo, avatar);
+            Old("CephPro.db", new[] { typeof(OldPatient) }, new OldPatient { Id = p3, Code = "P003", Name = "王五", AvatarPath = avatar, FirstVisitTime = DateTime.Today });
+
+            Assert.Equal(0, Upgrade());
+
+            var copied = PatientService.GetPatientById(p3).ResultInfo.Avatar;
+            Assert.Equal(Path.Combine(newInstall, "Avatars", "p3.png"), copied);
+            Assert.Equal(ImageUtils.GetHashString(avatar), ImageUtils.GetHashString(copied));
+        }
+
+        [Fact]
         public void AStoppedUpgradeResumesFromTheStepItStoppedAt()
         {
             Gateway("http://127.0.0.1:1/");
