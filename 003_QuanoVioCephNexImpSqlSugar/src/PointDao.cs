@@ -114,8 +114,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             {
                 FixedPoint point = AutoMapperHelper.AutoMapper<PointVO, FixedPoint>(pointVo);
                 FixedPoint fixedPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
-&& (pointVo.BusinessType == null ? pointVo.BusinessType == null : p.BusinessType == pointVo.BusinessType)
-      && p.IsDelete == 0 && p.Name == pointVo.NameStr || p.NameUS == pointVo.NameStr || p.NameHant == pointVo.NameStr).ToList().FirstOrDefault();
+&& (pointVo.BusinessType == null ? (p.BusinessType == null || p.BusinessType == (int)IprsBusinessType.Ceph) : p.BusinessType == pointVo.BusinessType)
+      && p.IsDelete == 0 && (p.Name == pointVo.NameStr || p.NameUS == pointVo.NameStr || p.NameHant == pointVo.NameStr)).ToList().FirstOrDefault();
                 DB.BeginTran();
                 if (fixedPoint == null)
                 {
@@ -283,8 +283,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 // keeps the row live.
                 point.IsDelete = 0;
                 FixedPoint fixedPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
-                && (pointVo.BusinessType == null ? pointVo.BusinessType == null : p.BusinessType == pointVo.BusinessType)
-                       && p.IsDelete == 0 && p.Name == pointVo.NameStr || p.NameUS == pointVo.NameStr || p.NameHant == pointVo.NameStr).First();
+                && (pointVo.BusinessType == null ? (p.BusinessType == null || p.BusinessType == (int)IprsBusinessType.Ceph) : p.BusinessType == pointVo.BusinessType)
+                       && p.IsDelete == 0 && (p.Name == pointVo.NameStr || p.NameUS == pointVo.NameStr || p.NameHant == pointVo.NameStr)).First();
                 if (fixedPoint == null)
                 {
                     point.Id = SnowIdHelper.SnowId;
