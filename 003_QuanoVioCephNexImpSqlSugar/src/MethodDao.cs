@@ -178,7 +178,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 // can match a record stored under another. When several match, the first row
                 // returned is the one updated.
                 var oldMethod = DB.Queryable<Method>()
-                    .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (methodVO.BusinessType == null || p.BusinessType == methodVO.BusinessType) && p.IsDelete == 0
+                    .Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId) && (methodVO.BusinessType == null ? (p.BusinessType == null || p.BusinessType == (int)IprsBusinessType.Reconstruction) : p.BusinessType == methodVO.BusinessType) && p.IsDelete == 0
                     && (p.Name == methodVO.NameStr || p.NameUS == methodVO.NameStr || p.NameHant == methodVO.NameStr)).ToList().FirstOrDefault();
                 if (oldMethod == null)
                 {
