@@ -282,6 +282,18 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AGroupSentUnderItsOwnNameSavesTheLabelAddedToIt()
+        {
+            // The label screen sends a group whose name box was edited back to its name, with its labels.
+            string group = Ok(TagTypeService.CreateDicLabelGroup(new TagTypeVO { Text = "Habits" }));
+            Assert.True(Ok(TagTypeService.BatchSaveOrUpdate(new List<TagTypeVO>
+            {
+                new TagTypeVO { Id = group, Text = "Habits", DicLabels = new List<TagVO> { new TagVO { Text = "Thumb sucking", TagsTypeId = group } } }
+            }, new List<TagVO>())));
+            Assert.Equal(new[] { "Thumb sucking" }, Ok(TagService.GetDicLabelsByGroupId(group)).Select(l => l.Text));
+        }
+
+        [Fact]
         public void SeededImageTypesAndSmartVClassesFilterThePatientsImages()
         {
             var types = Ok(DictTypeService.GetDicTypes());
