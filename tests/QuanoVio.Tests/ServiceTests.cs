@@ -342,6 +342,25 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnItemSavedAgainByNameKeepsOneLinkAPointAndLeavesAFaceItemOfThatNameAlone()
+        {
+            var s = new PointVO { BusinessType = 0, NameStr = "S" };
+            var n = new PointVO { BusinessType = 0, NameStr = "N" };
+            s.Id = Ok(PointService.CreatePoint(s));
+            n.Id = Ok(PointService.CreatePoint(n));
+            int face = (int)IprsBusinessType.FaceAnalyse;
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { BusinessType = face, NameStr = "S-N", Points = new List<PointVO> { s } })));
+
+            // A general item, saved twice by name as an import of a methods file saves it.
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { NameStr = "S-N", Points = new List<PointVO> { s, n } })));
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { NameStr = "S-N", Points = new List<PointVO> { s, n } })));
+            var item = Ok(ItemService.GetItems(0)).Single();
+            Assert.Equal(new[] { "S", "N" }, Ok(ItemService.GetPointsList(item.Id)).Select(p => p.Name));
+            var faceItem = Ok(ItemService.GetItems(face)).Single();
+            Assert.Equal(new[] { "S" }, Ok(ItemService.GetPointsList(faceItem.Id)).Select(p => p.Name));
+        }
+
+        [Fact]
         public void ComputedPointKeepsItsBasePointsWhenImportedAgainAndOnlyItsBasePointsAreReferred()
         {
             var bases = new[] { "Po", "Or", "Go", "Me" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
