@@ -25,6 +25,17 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
     {
         private string connectionString = AppConfigHelper.DataBaseConnect;
         private string onlyLocalConnectionString = AppConfigHelper.LocalDataBaseConnect;
+        /// <summary>
+        /// The SqlSugar type of a configured database type, as the data contexts choose it: any
+        /// unrecognised or missing value is Sqlite.
+        /// </summary>
+        private static SqlSugar.DbType GetDbType(string dataBase)
+        {
+            return dataBase == DataBaseType.MySql.ToString() ? SqlSugar.DbType.MySql
+                : dataBase == DataBaseType.Sqlserver.ToString() ? SqlSugar.DbType.SqlServer
+                : dataBase == DataBaseType.Oracle.ToString() ? SqlSugar.DbType.Oracle
+                : SqlSugar.DbType.Sqlite;
+        }
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
@@ -164,13 +175,13 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
         {
             isRefreshPatientList = false;
             bool syncSuccess = true;
-            // Two SQLite connections are used: "0" holds business data and "1" holds the
+            // Two connections are used: "0" holds business data and "1" holds the
             // local-only sync bookkeeping. One BeginTran on the client covers both, so records and
             // data commit or roll back together.
             SqlSugarClient DB = new SqlSugarClient(new List<ConnectionConfig>()
             {
-                new ConnectionConfig(){ConfigId="0",DbType =SqlSugar.DbType.Sqlite,ConnectionString=connectionString,IsAutoCloseConnection = true},
-                new ConnectionConfig(){ConfigId="1",DbType =SqlSugar.DbType.Sqlite,ConnectionString=onlyLocalConnectionString,IsAutoCloseConnection = true}
+                new ConnectionConfig(){ConfigId="0",DbType =GetDbType(AppConfigHelper.DataBaseType),ConnectionString=connectionString,IsAutoCloseConnection = true},
+                new ConnectionConfig(){ConfigId="1",DbType =GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=onlyLocalConnectionString,IsAutoCloseConnection = true}
             });
 
             try
@@ -495,8 +506,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
             bool result = true;
             SqlSugarClient DB = new SqlSugarClient(new List<ConnectionConfig>()
             {
-                new ConnectionConfig(){ConfigId="0",DbType =SqlSugar.DbType.Sqlite,ConnectionString=connectionString,IsAutoCloseConnection = true},
-                new ConnectionConfig(){ConfigId="1",DbType =SqlSugar.DbType.Sqlite,ConnectionString=onlyLocalConnectionString,IsAutoCloseConnection = true}
+                new ConnectionConfig(){ConfigId="0",DbType =GetDbType(AppConfigHelper.DataBaseType),ConnectionString=connectionString,IsAutoCloseConnection = true},
+                new ConnectionConfig(){ConfigId="1",DbType =GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=onlyLocalConnectionString,IsAutoCloseConnection = true}
             });
 
             try
