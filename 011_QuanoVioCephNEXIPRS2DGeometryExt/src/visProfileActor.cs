@@ -1810,9 +1810,9 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             {
                 count = 0;
                 int nAhead = i;
-                for (int j = i; j < m_listLowerDrawPoints.Count; j++)
+                for (int j = i; j < m_listLowerProfilePoints.Count; j++)
                 {
-                    if (m_listLowerDrawPoints[j].IsChoosed == false)
+                    if (m_listLowerProfilePoints[j].IsChoosed == false)
                         break;
                     ++count;
                 }
@@ -1849,7 +1849,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         GL.LineWidth(config.IpsConfig.TagLineWidth);
 
                     // The start is the last draw entry named after the run's first key point, and
-                    // the fit covers the chosen draw points that follow it.
+                    // the fit covers the chosen draw points that follow it, up to the run's last key
+                    // point.
                     int tempCount = 0;
                     int start = 0;
                     //寻找后面的辅助点的起始点
@@ -1866,6 +1867,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         if (m_listLowerDrawPoints[j].IsChoosed == false)
                             break;
                         ++tempCount;
+                        if (m_listLowerDrawPoints[j].PointName == m_listLowerProfilePoints[i - 1].PointName)
+                            break;
                     }
                     float[] tempX = new float[tempCount];
                     float[] tempY = new float[tempCount];
