@@ -1414,7 +1414,10 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         y = this.m_nViewportRect[3] - y;
                         PDrawList[i] = new PointF(x, y);
                     }
-                    gr.DrawLines(new Pen(rgb, linewidth), PDrawList);
+                    using (Pen pen = new Pen(rgb, linewidth))
+                    {
+                        gr.DrawLines(pen, PDrawList);
+                    }
                 }
             }
         }
@@ -1553,9 +1556,9 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             this.m_finaldrawLine.Clear();
             this.m_FacePointList.Clear();
             this.m_finaldrawLineBase.Clear();
-            // GetCatmullRomSpline needs at least three template points, so m_destpointList must
-            // hold three or more points before InitAllPoints is called.
-            this.m_finaldrawLine = GetCatmullRomSpline(false, out this.m_FacePointList, m_templetpointList.ToArray());
+            // GetCatmullRomSpline returns null when there are fewer than three template points, so
+            // an empty list is used in that case for the Count check just below.
+            this.m_finaldrawLine = GetCatmullRomSpline(false, out this.m_FacePointList, m_templetpointList.ToArray()) ?? new List<OpenTK.Vector2>();
             this.m_FacesetList.Clear();
             this.m_FacesetBaseList.Clear();
             //只有画图的时候才进行是否成功的判断，其他时候的赋值不用判断
