@@ -1737,7 +1737,10 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         pts[i] = new PointF((float)ipx, (float)bpy);
 
                     }
-                    gr.DrawLines(new Pen(lineClr, (float)linewidth), pts);
+                    using (Pen pen = new Pen(lineClr, (float)linewidth))
+                    {
+                        gr.DrawLines(pen, pts);
+                    }
                 }
             }
 
@@ -1793,7 +1796,10 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                         pts[i] = new PointF((float)ipx, (float)bpy);
 
                     }
-                    gr.DrawLines(new Pen(lineClr, (float)linewidth), pts);
+                    using (Pen pen = new Pen(lineClr, (float)linewidth))
+                    {
+                        gr.DrawLines(pen, pts);
+                    }
                 }
             }
         }
