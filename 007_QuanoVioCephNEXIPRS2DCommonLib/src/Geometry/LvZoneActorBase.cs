@@ -218,6 +218,8 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
         {
             if (this.ShowFlag == false || this.landmarkPoints == null || this.IsCreating == true)
                 return;
+            using (SolidBrush brush = new SolidBrush(base.SelectedColor))
+            {
             for (int i = 0; i < this.helperInterpolatePoints.Length; i++)
             {
                 int x = 0, y = 0;
@@ -226,7 +228,20 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
                 // down from the top. For example, with a viewport height of 600, a projected Y of
                 // 100 is drawn at 500.
                 y = base.m_nViewportRect[3] - y;
-                gr.FillEllipse(new SolidBrush(base.SelectedColor), new RectangleF(x-3, y-3, 6,6));            }
+                gr.FillEllipse(brush, new RectangleF(x-3, y-3, 6,6));
+            }
+            }
+            Color clg;
+            if (this.m_colorState)
+            {
+                clg = config.IpsConfig.ColorZoneGraph;
+            }
+            else
+            {
+                clg = this.m_setColor;
+            }
+            using (Pen pen = new Pen(clg, 1.0f))
+            {
             uint nsample = 500;
             var samples= this.spline.Sample(nsample);
             // Sample returns a flat list of X,Y pairs. 500 samples give 1000 values, so 499
@@ -239,18 +254,10 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Geometry
                 int x2 = 0, y2 = 0;
                 this.CoordWorldToViewport((float)samples[2 * i+2], (float)samples[2 * i+3], ref x2, ref y2);
                 y2 = base.m_nViewportRect[3] - y2;
-                Color clg;
-                if (this.m_colorState)
-                {
-                    clg = config.IpsConfig.ColorZoneGraph;
-                }
-                else
-                {
-                    clg = this.m_setColor;
-                }
-                gr.DrawLine(new Pen(clg, 1.0f),
+                gr.DrawLine(pen,
                         new PointF(x1, y1),
                         new PointF(x2, y2));
+            }
             }
         }
         public override void Render()
