@@ -307,14 +307,17 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
 
             #region Draw Helper Points
 
+            using (SolidBrush brush = new SolidBrush(m_SelectedColor))
+            {
             for (int i = 0; i < helperInterpolatePoints.Length; i++)
             {
                 int centerScreenX = 0;
                 int centerScreenY = 0;
                 CoordWorldToViewport(helperInterpolatePoints[i].X, helperInterpolatePoints[i].Y, ref centerScreenX, ref centerScreenY);
                 centerScreenY = m_nViewportRect[3] - centerScreenY;
-                gr.FillEllipse(new SolidBrush(m_SelectedColor), new RectangleF(centerScreenX - 3, centerScreenY - 3, 6, 6));
+                gr.FillEllipse(brush, new RectangleF(centerScreenX - 3, centerScreenY - 3, 6, 6));
 
+            }
             }
             #endregion
             // 500 samples give 499 segments. Samples are packed x,y pairs, hence the Count / 2 - 1
@@ -322,6 +325,18 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             uint n = 500;
             var samples = spline.Sample(n);
 
+            Color col;
+            if (m_colorState)
+            {
+                col = config.IpsConfig.ColorZoneGraph;
+            }
+            else
+            {
+                col = m_setColor;
+            }
+
+            using (Pen pen = new Pen(col, 1.0f))
+            {
             for (int i = 0; i < samples.Count / 2 - 1; i++)
             {
                 int x1 = 0;
@@ -339,20 +354,11 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
                    ref x2, ref y2);
                 y2 = m_nViewportRect[3] - y2;
 
-                Color col;
-                if (m_colorState)
-                {
-                    col = config.IpsConfig.ColorZoneGraph;
-                }
-                else
-                {
-                    col = m_setColor;
-                }
-
                 gr.DrawLine(
-                    new Pen(col, 1.0f),
+                    pen,
                     new PointF(x1, y1),
                     new PointF(x2, y2));
+            }
             }
 
         }
