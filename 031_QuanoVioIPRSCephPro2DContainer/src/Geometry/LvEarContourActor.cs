@@ -148,7 +148,10 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             {
                 drawColor = m_setColor;
             }
-            gr.DrawLines(new Pen(drawColor, 1f), points.ToArray());
+            using (Pen pen = new Pen(drawColor, 1f))
+            {
+                gr.DrawLines(pen, points.ToArray());
+            }
         }
 
 
