@@ -169,7 +169,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
         };
         public static readonly String[] LowerOverlapKeyPoint = new String[]
         { 
-            "Me","Go_1"
+            "Go_1","Me"
         };
 
         public static readonly String[] OverlapAllKeyPoints = new String[]
