@@ -189,7 +189,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
                     Buffer.BlockCopy(bytes, i * width * 3, data, i * (width * 3 + offset), width * 3);
                 }
 
-                Marshal.Copy(data, 0, bmpData.Scan0, data.Length);
+                Marshal.Copy(data, 0, bmpData.Scan0, bmpData.Stride * height);
             }
             finally
             {
@@ -223,7 +223,7 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
                     Buffer.BlockCopy(bytes, i * width * 4, data, i * (width * 4 + offset), width * 4);
                 }
 
-                Marshal.Copy(data, 0, bmpData.Scan0, data.Length);
+                Marshal.Copy(data, 0, bmpData.Scan0, bmpData.Stride * height);
             }
             finally
             {
