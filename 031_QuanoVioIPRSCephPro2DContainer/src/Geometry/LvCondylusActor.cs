@@ -146,7 +146,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             base.OnMouseMove(mouseButton, nMouseX, nMouseY, model);
 
             Vector2 mousePoint = new Vector2();
-            CoordViewportToWorld(nMouseX, nMouseY, out mousePoint.X, out mousePoint.Y);
+            CoordViewportToWorld(nMouseX, nMouseY, ref mousePoint.X, ref mousePoint.Y);
 
             if (!this.IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.visNormal)
             {
