@@ -202,7 +202,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         public override void OnMouseDown(MouseButtons mouseButton, int nMouseX, int nMouseY, visInteractModel model, Keys key = Keys.None)
         {
             Vector2 mousePoint = new Vector2();
-            CoordViewportToWorld(nMouseX, nMouseY, out mousePoint.X, out mousePoint.Y);
+            CoordViewportToWorld(nMouseX, nMouseY, ref mousePoint.X, ref mousePoint.Y);
 
             if (!IsCreating && mouseButton == MouseButtons.Left)
             {
@@ -218,7 +218,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
             base.OnMouseMove(mouseButton, nMouseX, nMouseY, model);
 
             Vector2 mousePoint = new Vector2();
-            CoordViewportToWorld(nMouseX, nMouseY, out mousePoint.X, out mousePoint.Y);
+            CoordViewportToWorld(nMouseX, nMouseY, ref mousePoint.X, ref mousePoint.Y);
 
             if (!IsCreating && mouseButton == MouseButtons.None && model == visInteractModel.visNormal)
             {
