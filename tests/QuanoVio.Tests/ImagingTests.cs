@@ -96,6 +96,24 @@ namespace QuanoVio.Tests
             Assert.Equal(uia.Y + (ui.Y - uia.Y) * 2 / 3f, controls[1].CoordY, 4);
         }
 
+        [Fact]
+        public void ToothZoneActorInitialisedAgainFitsOneOutline()
+        {
+            var once = new UpperCanine();
+            once.ComputeBoundingBox();
+            once.InitAllPoints();
+            var actor = new UpperCanine();
+            actor.ComputeBoundingBox();
+            actor.InitAllPoints();
+            actor.InitAllPoints();
+            var landmarks = new List<visCephPoint> { Landmark("UI", 0.3f, -0.2f), Landmark("UIA", 0.1f, 0.15f) };
+            once.SetKeyPoint(landmarks);
+
+            actor.SetKeyPoint(landmarks);
+
+            Assert.Equal(once.Outline, actor.Outline);
+        }
+
         static List<visCephPoint> LowerJaw() => new List<visCephPoint>
         {
             Landmark("R1", -0.30f, 0.10f), Landmark("R3", -0.32f, 0.30f), Landmark("Co", -0.35f, 0.55f),
