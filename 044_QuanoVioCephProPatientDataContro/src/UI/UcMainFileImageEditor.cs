@@ -970,32 +970,27 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                 {
                     index++;
                     var relationFilesVO = new RelationFilesVO();
-                    // If the detail is not found, fileDetailInfo is null, and setting its Filename
-                    // then throws.
+                    // A detail that is not found stays null and its paths are left unset.
                     var fileDetailInfo = localFileDetails.Find(t => t.Id == item.FileDetailInfoVO.Id);
+                    relationFilesVO.FileDetailInfo = fileDetailInfo;
+                    if (relationFilesVO.FileDetailInfo != null)
+                    {
+                        relationFilesVO.FileDetailInfo.Filename = item.FileSyncRecord.Filename;
+                        relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.CloudPath;
+                        relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.CloudPath;
+                    }
                     if (index == 1)
                     {
                         relationFilesVO.FileInfo = relationFilesNewVO.FileInfo;
                         relationFilesVO.FileIpsExpansion = relationFilesNewVO.FileIpsExpansion;
                         relationFilesVO.PatientFiles = relationFilesNewVO.PatientFiles;
                         relationFilesVO.StageFiles = relationFilesNewVO.StageFiles;
-                        relationFilesVO.FileDetailInfo = fileDetailInfo;
-                        relationFilesVO.FileDetailInfo.Filename = item.FileSyncRecord.Filename;
-                        relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.CloudPath;
-                        relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.CloudPath;
                         // The first record also changes the shared FileInfo. Its FileserviceId is
                         // set to the cloud path so the file points at its cloud copy.
                         relationFilesVO.FileInfo.Filename = item.FileSyncRecord.Filename;
                         relationFilesVO.FileInfo.Path = item.FileSyncRecord.CloudPath;
                         relationFilesVO.FileInfo.Thumbnail = item.FileSyncRecord.CloudThumbnail;
                         relationFilesVO.FileInfo.FileserviceId = item.FileSyncRecord.CloudPath;
-                    }
-                    else
-                    {
-                        relationFilesVO.FileDetailInfo = fileDetailInfo;
-                        relationFilesVO.FileDetailInfo.Filename = item.FileSyncRecord.Filename;
-                        relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.CloudPath;
-                        relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.CloudPath;
                     }
                     var businessData = JsonConvert.SerializeObject(relationFilesVO);
                     item.FileSyncRecord.BusinessData = businessData;
@@ -1021,24 +1016,21 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                         index++;
                         var relationFilesVO = new RelationFilesVO();
                         var fileDetailInfo = cloudFileDetails.Find(t => t.Id == item.FileDetailInfoVO.Id);
+                        relationFilesVO.FileDetailInfo = fileDetailInfo;
+                        if (relationFilesVO.FileDetailInfo != null)
+                        {
+                            relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.localPath;
+                            relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
+                        }
                         if (index == 1)
                         {
                             relationFilesVO.FileInfo = relationFilesNewVO.FileInfo;
                             relationFilesVO.FileIpsExpansion = relationFilesNewVO.FileIpsExpansion;
                             relationFilesVO.PatientFiles = relationFilesNewVO.PatientFiles;
                             relationFilesVO.StageFiles = relationFilesNewVO.StageFiles;
-                            relationFilesVO.FileDetailInfo = fileDetailInfo;
-                            relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.localPath;
-                            relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
                             relationFilesVO.FileInfo.Path = item.FileSyncRecord.localPath;
                             relationFilesVO.FileInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
                             relationFilesVO.FileInfo.FileserviceId = item.FileSyncRecord.localPath;
-                        }
-                        else
-                        {
-                            relationFilesVO.FileDetailInfo = fileDetailInfo;
-                            relationFilesVO.FileDetailInfo.Path = item.FileSyncRecord.localPath;
-                            relationFilesVO.FileDetailInfo.Thumbnail = item.FileSyncRecord.LocalThumbnail;
                         }
                         var businessData = JsonConvert.SerializeObject(relationFilesVO);
                         item.FileSyncRecord.BusinessData = businessData;
