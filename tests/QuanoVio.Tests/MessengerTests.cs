@@ -17,5 +17,17 @@ namespace QuanoVio.Tests
             Assert.Equal(42, got);
             Assert.Null(other);
         }
+
+        [Fact]
+        public void AReceiverThatRegistersForTheSameMessageLeavesTheOthersTheirs()
+        {
+            object got = null;
+            Messenger.Register(new object(), "test.joined", m => Messenger.Register(new object(), "test.joined", n => { }));
+            Messenger.Register(new object(), "test.joined", m => got = m);
+
+            Messenger.SendMessage("test.joined", 7);
+
+            Assert.Equal(7, got);
+        }
     }
 }
