@@ -291,6 +291,15 @@ namespace QuanoVio.Tests
             Assert.Null(StartProgram());
         }
 
+        [Fact]
+        public void StartRemovesASyncLogFolderThatHoldsOnlyEmptyFolders()
+        {
+            string old = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyncLogs", "old-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(old, "nested"));
+            Start();
+            Assert.False(Directory.Exists(old));
+        }
+
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
 
         /// <summary>Keeps a message box's text (Mono's box draws it) and answers OK.</summary>
