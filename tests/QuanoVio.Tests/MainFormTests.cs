@@ -300,6 +300,16 @@ namespace QuanoVio.Tests
             Assert.False(Directory.Exists(old));
         }
 
+        [Fact]
+        public void TheScreenshotToolStartedFromThe3DTabStaysOpen()
+        {
+            var form = Start();
+            Field<IPRS3DContainer>(form, "iprs3DControl").StartScreenShotEventHandler();
+            var tool = Application.OpenForms.OfType<lxzh.MainForm>().Single();
+            Assert.True(tool.Visible);
+            Assert.NotNull(tool.GetBitmapEventHandler);
+        }
+
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
 
         /// <summary>Keeps a message box's text (Mono's box draws it) and answers OK.</summary>
