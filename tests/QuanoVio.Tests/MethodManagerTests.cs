@@ -323,6 +323,38 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnImportedItemTakesTheLocalPointTheUserKeptInsteadOfTheFilesOne()
+        {
+            var form = OpenManager();
+            AddPoint(form, false, "S", 0.3f, 0.3f);
+            AddPoint(form, false, "N", 0.7f, 0.3f);
+            var itemEdit = BeginAddItem(form, false);
+            FillItem(itemEdit, "S-N", CephItemType.PointToPointDistance, "S", "N");
+            Click(itemEdit, "btnConfirm");
+            string file = Path.Combine(folder, "methods.json");
+            Field<SaveFileDialog>(form, "saveFileDialog1").FileName = file;
+            OnNextDialog(save =>
+            {
+                Answer(DialogResult.OK);
+                All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            Click(form, "btnExportAll");
+            form.Close();
+
+            // Another database holds its own S elsewhere; the user keeps it.
+            UseDatabase("db2");
+            var other = OpenManager();
+            AddPoint(other, false, "S", 0.4f, 0.6f);
+            Field<OpenFileDialog>(other, "openFileDialog1").FileName = file;
+            PressOnNextDialog("Open");
+            ShownWindows.OnShown<CephPro.FrmCoverOption>(cover => ((Button)Field<Control>(cover, "btnNotCover")).PerformClick());
+            Click(other, "btnImportMethods");
+
+            var item = Ok(ItemService.GetItems((int)IprsBusinessType.CephProMesure)).Single();
+            Assert.Equal(new[] { "S", "N" }, Ok(ItemService.GetPointsList(item.Id)).Select(p => p.NameStr));
+        }
+
+        [Fact]
         public void CurveTemplateIsEditedAndSaved()
         {
             var form = OpenManager();
