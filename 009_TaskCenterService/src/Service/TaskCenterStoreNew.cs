@@ -288,10 +288,10 @@ namespace TaskCenter.Service.Service
                             {
                                 taskErrorCallBack(data);
                             }
-                            break;
+                            return;
                         }
                     }
-                    // Runs after the loop ends in any way, including the break above.
+                    // Runs only when the loop ends without the task reporting Fail.
                     LogHelper.WriteLog("任务成功回调");
                     if (taskCallBack != null)
                     {
