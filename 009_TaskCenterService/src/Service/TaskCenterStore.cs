@@ -235,6 +235,10 @@ namespace TaskCenter.Service.Service
                                                     client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
                                                 }
                                                 client.UploadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                                if (nodeInfo.ClientConfig != null)
+                                                {
+                                                    client.Disconnect();
+                                                }
                                             }
                                         }
                                         else if (data.TaskType == TaskType.Download)
@@ -583,6 +587,10 @@ namespace TaskCenter.Service.Service
                                             client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
                                         }
                                         client.UploadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                        if (nodeInfo.ClientConfig != null)
+                                        {
+                                            client.Disconnect();
+                                        }
                                     }
                                     else if (data.TaskType == TaskType.Download)
                                     {
@@ -592,6 +600,10 @@ namespace TaskCenter.Service.Service
                                             client = FileServerHelper.GetOssClient(nodeInfo.ClientConfig);
                                         }
                                         client.DownLoadFile(nodeInfo.PhysicalPath, nodeInfo.CloudPath, nodeInfo.progressConf);
+                                        if (nodeInfo.ClientConfig != null)
+                                        {
+                                            client.Disconnect();
+                                        }
                                     }
                                 }
                                 catch (Exception ex)
