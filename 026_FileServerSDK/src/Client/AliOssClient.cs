@@ -377,7 +377,7 @@ namespace FileServer.SDK.Client
                 try
                 {
                     WriteLock.EnterWriteLock();
-                    using (var fs = File.Open(physicalPath, FileMode.Open))
+                    using (var fs = File.Open(physicalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         for (int i = 0; i < partCount; i++)
                         {
@@ -568,7 +568,7 @@ namespace FileServer.SDK.Client
                 try
                 {
                     WriteLock.EnterWriteLock();
-                    using (var fs = File.Open(physicalPath, FileMode.Open))
+                    using (var fs = File.Open(physicalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         for (int i = 0; i < partCount; i++)
                         {
