@@ -435,7 +435,7 @@ namespace FileServer.SDK.Client
                         // FileMode.Open requires the file to exist. Disposing the multipart
                         // content at the end of the using also disposes this stream if the Close
                         // below is never reached.
-                        FileStream file = File.Open(physicalPath, FileMode.Open);
+                        FileStream file = File.Open(physicalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         content.Add(new StreamContent(file), inputName, PathHelper.GetFileName(physicalPath));
                         
                        
@@ -721,7 +721,7 @@ namespace FileServer.SDK.Client
                     using (var content = new MultipartFormDataContent())
                     {
 
-                        FileStream file = File.Open(physicalPath, FileMode.Open);
+                        FileStream file = File.Open(physicalPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         // The length is captured before sending, for the single (total, total)
                         // progress report after success.
                         long logth = file.Length;
