@@ -211,6 +211,25 @@ namespace QuanoVio.Tests
             Assert.Equal(TaskInfoStatus.Failed, upload.TaskStatus);
         }
 
+        [Fact]
+        public void ARestartedTaskWhoseFileIsGoneEndsFailed()
+        {
+            var dir = TempDir();
+            var store = new TaskCenterStore(null, Disk(Path.Combine(dir, "disk")));
+            string a = WriteFile(dir, "a", 100);
+            var upload = NewTask(TaskType.Upload, Node(a, "a"));
+            var ended = new ManualResetEventSlim();
+            store.AddTask(upload, null, null, task => ended.Set());
+            Assert.True(ended.Wait(10000));
+
+            File.Delete(a);
+            ended.Reset();
+            store.RestartTask(upload.TaskId, null, task => ended.Set());
+
+            Assert.True(ended.Wait(10000));
+            Assert.Equal(TaskInfoStatus.Failed, upload.TaskStatus);
+        }
+
         /// <summary>The in-process channel, its client and server and the store as a new process
         /// has them (each is made once per process, with the callbacks of its first caller).</summary>
         internal static void NewInProcessChannel()
