@@ -321,7 +321,7 @@ namespace TaskCenter.Service.Service
         /// </summary>
         private void GetFiles(List<NodeInfo> nodeInfos, TaskType taskType)
         {
-            for (int i = 0; i < nodeInfos.Count; i++)
+            for (int i = 0; nodeInfos != null && i < nodeInfos.Count; i++)
             {
                 NodeInfo nodeInfo = nodeInfos[i];
 
