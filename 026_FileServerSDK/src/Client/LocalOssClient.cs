@@ -123,10 +123,10 @@ namespace FileServer.SDK.Client
 
 
             string APILink = "fileApi/FileService/DeleteFile";
-            // cloudPath is appended to the query without escaping, so characters such as '&', '#'
-            // or '+' change what the server receives.
+            // cloudPath is escaped in the query, so characters such as '&', '#' or '+' reach the
+            // server as they are.
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             try
             {
 
@@ -182,7 +182,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/DownLoadObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             bool flag = false;
             try
             {
@@ -241,7 +241,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/DownLoadObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             bool flag = false;
             try
             {
@@ -362,7 +362,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/DoesFileExist";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
          
             try
             {
@@ -421,7 +421,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/PutObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             string inputName = @"file";
             try
             {
@@ -539,7 +539,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/DownLoadObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
 
             stream = new MemoryStream();
 
@@ -593,7 +593,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/PutObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             string inputName = @"file";
             try
             {
@@ -656,7 +656,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/GetFileListForFolder";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&folderFullName=" + cloudPath;
+                          "&folderFullName=" + Uri.EscapeDataString(cloudPath);
             try
             {
                 using (var client = new HttpClient())
@@ -708,7 +708,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/PutObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
 
             string inputName = @"file";
             try
@@ -780,7 +780,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/PutObject";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
 
             string inputName = @"file";
             try
@@ -851,7 +851,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/GetFileSize";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileFullName=" + cloudPath;
+                          "&fileFullName=" + Uri.EscapeDataString(cloudPath);
             try
             {
                 using (var client = new HttpClient())
