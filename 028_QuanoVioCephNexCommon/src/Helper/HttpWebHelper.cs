@@ -388,7 +388,7 @@ namespace QuanoVio.CephNex.Common.Helper
             try
             {
                 HttpsSecuritySettings(requestUrl);
-                requestUrl += "?bucketName=" + bucketName + "&fileFullName=" + cloudPath;
+                requestUrl += "?bucketName=" + bucketName + "&fileFullName=" + Uri.EscapeDataString(cloudPath);
                 var webRequest = WebRequest.Create(requestUrl);
                 webRequest.Method = "POST";
                 webRequest.Timeout = timeout;
@@ -422,7 +422,7 @@ namespace QuanoVio.CephNex.Common.Helper
         {
             try
             {
-                requestUrl += "?fileFullName=" + cloudPath;
+                requestUrl += "?fileFullName=" + Uri.EscapeDataString(cloudPath);
                 var webRequest = WebRequest.Create(requestUrl);
                 webRequest.Method = "GET";
                 webRequest.Timeout = timeout;
