@@ -1356,7 +1356,7 @@ namespace QuanoVio.CephNEX.Sync
                 fileSyncRecord.PatientId = cloudPatientId;
                 return fileSyncRecord;
             }
-            if (localBusinessPatientRelation != null && localBusinessPatientRelation.Count() > 0 && localBusinessPatientRelation[tableName].TryGetValue(dataId, out string localPatientId))
+            if (localBusinessPatientRelation != null && localBusinessPatientRelation.TryGetValue(tableName, out var localRelation) && localRelation.TryGetValue(dataId, out string localPatientId))
             {
                 fileSyncRecord.PatientId = localPatientId;
                 return fileSyncRecord;
