@@ -56,6 +56,8 @@ namespace QuanoVio.CephNEX.Sync
         {
             ThreadPool.QueueUserWorkItem(delegate
             {
+                try
+                {
                 if (config.SystemConfig.IsAutoSyncUpload)
                 {
                     // Files of a patient who has not been synced are not uploaded here; only
@@ -69,6 +71,11 @@ namespace QuanoVio.CephNEX.Sync
                     DataSync dataSync = new DataSync();
                     dataSync.StructAutoSync(DateTime.Now);
                     return;
+                }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error(ex, "自动同步：上传文件后同步出错");
                 }
             });
         }
