@@ -271,6 +271,28 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnItemWithOnlyAReferenceValueShowsItOnceInTheMeasurementTable()
+        {
+            NewFile(ImageTypeEnum.CephImage, stageId, "ceph.png", Path.Combine(folder, "history.xml"));
+            var measured = Measured();
+            // No mean and SD for the patient: the reference value is the item's only norm.
+            measured.ItemDict["SNA"] = new ItemVO { NameStr = "SNA", Reference = "82" };
+            control.GetMeasurementEvenHandler = isFace => new Dictionary<string, string> { ["Steiner"] = "steiner" };
+            control.GetMeasurementItemData = (record, method, path, age, sex) => measured;
+            control.RefreshReport(Patient);
+
+            OnForm<MeasurementForm>(form =>
+            {
+                form.NeedGraphic = false;
+                form.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First(b => b.Name == "btnOK").PerformClick();
+            });
+            Click("barButtonMethod");
+
+            var table = Doc.Tables[Doc.Tables.Count - 1];
+            Assert.Equal("82", Doc.GetText(table[1, 4].Range).Trim());
+        }
+
+        [Fact]
         public void ExcelExportHandsTheVisitMethodAndFileToTheHost()
         {
             string history = Path.Combine(folder, "history.xml");
