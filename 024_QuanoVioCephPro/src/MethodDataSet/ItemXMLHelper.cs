@@ -1276,7 +1276,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 tmap1.Y = 0;
                 tmap2.X = (40 - kb12.Y) / kb12.X;
                 tmap2.Y = 40;
-                tmap3.X = 40 * kb34.X - kb12.Y / kb12.X;
+                tmap3.X = 40 / kb34.X - kb12.Y / kb12.X;
                 tmap3.Y = 40;
 
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -1316,9 +1316,9 @@ namespace QuanoVio.CephPro.MethodDataSet
                 if (Math.Abs(radIx) < 0.2618)
                 {
                     var rad = 0.2618f;
-                    tmap1.X = (ItemBitmap.Width - kb12.Y) / kb12.X;
+                    tmap1.X = (ItemBitmap.Height - kb12.Y) / kb12.X;
                     tmap1.Y = ItemBitmap.Height;
-                    tmap2.X = (ItemBitmap.Width - 40 - kb12.Y) / kb12.X;
+                    tmap2.X = (ItemBitmap.Height - 40 - kb12.Y) / kb12.X;
                     tmap2.Y = ItemBitmap.Height - 40;
                     float[,] tran = new float[,] { { (float)Math.Cos(rad), (float)Math.Sin(rad) }, { (float)-Math.Sin(rad), (float)Math.Cos(rad) } };
                     var pmid = new PointF(tmap2.X - tmap1.X, tmap2.Y - tmap1.Y);
@@ -1329,11 +1329,11 @@ namespace QuanoVio.CephPro.MethodDataSet
                 }
                 else
                 {
-                    tmap1.X = (ItemBitmap.Width - kb12.Y) / kb12.X;
+                    tmap1.X = (ItemBitmap.Height - kb12.Y) / kb12.X;
                     tmap1.Y = ItemBitmap.Height;
-                    tmap2.X = (ItemBitmap.Width - 40 - kb12.Y) / kb12.X;
+                    tmap2.X = (ItemBitmap.Height - 40 - kb12.Y) / kb12.X;
                     tmap2.Y = ItemBitmap.Height - 40;
-                    tmap3.X = ((ItemBitmap.Width) - kb12.Y) / kb12.X - 40 / kb34.X;
+                    tmap3.X = ((ItemBitmap.Height) - kb12.Y) / kb12.X - 40 / kb34.X;
                     tmap3.Y = ItemBitmap.Height - 40;
 
 
@@ -1407,7 +1407,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 tmap1.X = ItemBitmap.Width;
                 tmap1.Y = (float)(kb12.X * ItemBitmap.Width) + kb12.Y;
                 tmap2.X = ItemBitmap.Width - 40;
-                tmap2.Y = (float)(kb12.X * (ItemBitmap.Height - 40)) + kb12.Y;
+                tmap2.Y = (float)(kb12.X * (ItemBitmap.Width - 40)) + kb12.Y;
                 tmap3.X = ItemBitmap.Width - 40;
                 tmap3.Y = (float)(-kb34.X * (40)) + tmap1.Y;
 
