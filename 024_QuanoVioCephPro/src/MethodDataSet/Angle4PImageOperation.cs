@@ -314,17 +314,17 @@ namespace QuanoVio.CephPro.MethodDataSet {
                             float lenA = (float)Math.Sqrt(ALine.X * ALine.X + ALine.Y * ALine.Y);
                             float lenB = (float)Math.Sqrt(BLine.X * BLine.X + BLine.Y * BLine.Y);
 
+                            // The x on AB is found by solving with img_height as the y value.
+                            L2.X = (img_height - AB_KB.Y) / AB_KB.X;
+                            L2.Y = img_height;
+
+                            L3.X = (img_height - 40 - AB_KB.Y) / AB_KB.X;
+                            L3.Y = img_height - 40;
+
                             // This is the same 15-degree minimum-angle check as for the left-edge
                             // case.
                             if (Math.Abs((float)Math.Acos((ALine.X * BLine.X + ALine.Y * BLine.Y) / (lenA * lenB))) < 0.2618) {
                                 float angle = 0.2618f;
-
-                                // The x on AB is found by solving with img_height as the y value.
-                                L2.X = (img_height - AB_KB.Y) / AB_KB.X;
-                                L2.Y = img_height;
-
-                                L3.X = (img_height - 40 - AB_KB.Y) / AB_KB.X;
-                                L3.Y = img_height - 40;
 
                                 float[,] trans = new float[2, 2];
                                 trans[0, 0] = (float)Math.Cos(angle);
@@ -337,14 +337,8 @@ namespace QuanoVio.CephPro.MethodDataSet {
                                 L4.X = L32F.X * trans[0, 0] + L32F.Y * trans[1, 0] + L2.X;
                                 L4.Y = L32F.X * trans[0, 1] + L32F.Y * trans[1, 1] + L2.Y;
                             } else {
-                                L2.X = 0;
-                                L2.Y = AB_KB.Y;
-
-                                L3.X = 40;
-                                L3.Y = AB_KB.X * 40 + AB_KB.Y;
-
-                                L4.X = 40;
-                                L4.Y = CD_KB.X * 40 + AB_KB.Y;
+                                L4.X = L2.X - 40 / CD_KB.X;
+                                L4.Y = img_height - 40;
                             }
 
 
