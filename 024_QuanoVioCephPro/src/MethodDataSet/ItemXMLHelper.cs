@@ -133,11 +133,15 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <summary>
         /// Returns the foot of the perpendicular from P1 to the line through P2 and P3. The line is
         /// written as kx - y + B = 0 (A = -1). Example: P2 = (0,0), P3 = (2,2), P1 = (2,0) gives k
-        /// = 1, B = 0 and foot (1,1). A vertical P2P3 (equal X) makes k infinite, and the result is
-        /// then not a usable point.
+        /// = 1, B = 0 and foot (1,1). A vertical P2P3 (equal X) has no k, and the foot is then
+        /// straight across from P1.
         /// </summary>
         public static PointF GetFootPoint(PointF P1, PointF P2, PointF P3)
         {
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             //y=kx+b;
             // k = (y3-y2)/(x3-x2);
             float k = (P3.Y - P2.Y) / (P3.X - P2.X);
@@ -167,6 +171,10 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// </summary>
         public static PointF GetFootPoint2(PointF P1, PointF P2, PointF P3)
         {
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             //y=kx+b;
             // k = (y3-y2)/(x3-x2);
             float k = (P3.Y - P2.Y) / (P3.X - P2.X);
@@ -308,6 +316,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             float tmpNumber1 = (float)Math.Sqrt(vector1.X * vector1.X + vector1.Y * vector1.Y);
             float tmpNumber2 = (float)Math.Sqrt(vector2.X * vector2.X + vector2.Y * vector2.Y);
             float tmpNumber = (vector1.X * vector2.X + vector1.Y * vector2.Y) / (tmpNumber1 * tmpNumber2);
+            tmpNumber = Math.Max(-1f, Math.Min(1f, tmpNumber));
             float result = (float)Math.Acos(tmpNumber);
             // An exact cosine of 1 is forced to an angle of 0.
             if (tmpNumber == 1)
@@ -500,8 +509,8 @@ namespace QuanoVio.CephPro.MethodDataSet
 
         /// <summary>
         /// Gives the point at the given x on the line through c that is parallel to ab. It fails
-        /// when a and b coincide, or when x equals c.X, because then the point would be c itself.
-        /// ab must not be vertical, since abVector.X is the divisor.
+        /// when ab is vertical, so that no other point of the parallel has another x, or when x
+        /// equals c.X, because then the point would be c itself.
         /// </summary>
         private static bool GetPointForPara(PointF a, PointF b, PointF c, float x, ref PointF result)
         {
@@ -510,7 +519,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             bool bSuccessed = false;
 
             result.X = x;
-            if (a.X == b.X && a.Y == b.Y)
+            if (a.X == b.X)
             {
                 //不存在交点
                 return false;
