@@ -938,7 +938,7 @@ namespace QuanoVio.CephPro.MethodDataSet
         {//使用点向式方程
             bool deald = false;
             result.X = x;
-            if (a.X == b.X && a.Y == b.Y)
+            if (a.X == b.X)
             {
                 return deald;
             }
@@ -967,6 +967,10 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <param name="P3"></param>
         internal PointF GetFootPoint(PointF P1, PointF P2, PointF P3)//
         {
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             float k = (float)((P3.Y - P2.Y) / (P3.X - P2.X));//AB的斜率 
             float a = k;
             float b = (float)-1;
@@ -1103,7 +1107,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             PointF pointf4 = new PointF(pointp4.X, pointp4.Y);
             PointF pointf2 = new PointF(pointp2.X, pointp2.Y);
             PointF f34 = new PointF();
-            // Returns early when p3 and p1 coincide or p4 already lies on x = 0. In both cases
+            // Returns early when p3 and p1 share an x or p4 already lies on x = 0. In both cases
             // there is no usable parallel line through p4.
             dealed = GetPointForPara(pointf3, pointf1, pointf4, 0, ref f34);
             if (!dealed)
