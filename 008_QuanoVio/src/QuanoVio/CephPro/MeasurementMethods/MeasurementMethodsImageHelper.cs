@@ -161,8 +161,11 @@ namespace QuanoVio.CephPro.MeasurementMethods
         {
             float m, n, a, b, c, d, x, y;
             // Line P2P3 is taken as y = m·x + b, that is m·x - y + b = 0, which is why n = m and a
-            // = -1 below. Float division does not throw: if P2.X equals P3.X the slope is not
-            // finite and neither is the result.
+            // = -1 below. A vertical P2P3 has no slope, and the foot is straight across from P1.
+            if (P3.X == P2.X)
+            {
+                return new PointF(P2.X, P1.Y);
+            }
             m = ((float)(P3.Y - P2.Y)) / (float)(P3.X - P2.X);
             n = m;
             a = -1;
@@ -207,7 +210,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
             // This finds the point at the given x on the line through c that runs parallel to AB.
             result.X = x;
             //a 代表任一条平行线上面的点
-            if ((a.X == b.X) && (a.Y == b.Y))
+            if (a.X == b.X)
             {
                 return flag;
             }
