@@ -116,6 +116,19 @@ namespace QuanoVio.Tests
             Assert.Equal("test method", MethodXMLHelper2.QueryByName("Test").Attribute_Desc);
         }
 
+        [Fact]
+        public void ADerivedPointSavedWithoutParentsDoesNotStopTheLoad()
+        {
+            // A derived point whose first parent is empty is written with no parent elements.
+            File.WriteAllText(MethodBasicInfo.PointXMLFullPath, File.ReadAllText(MethodBasicInfo.PointXMLFullPath).Replace("<Points>",
+                "<Points><Point Name=\"G\" IsBuildIn=\"0\" HasImage=\"0\" IsCompute=\"1\"><Describe>G</Describe><FullName>Point G</FullName></Point>"));
+
+            Load();
+
+            Assert.Equal(1, PointXMLHelper.QueryByName("G").Attribute_IsCompute);
+            Assert.Equal(new[] { 100, 300, 100, 300 }, ItemXMLHelper.QueryByName("ANGLE").GetPointsList().Select(p => p.X));
+        }
+
         static visPoint P(float x, float y) => new visPoint { CoordX = x, CoordY = y };
 
         [Fact]
