@@ -156,5 +156,29 @@ namespace QuanoVio.Tests
                 Assert.Equal(Color.FromArgb(255, 255, 255, 255), result.GetPixel(600 + (int)(65 * ratio), 450 + (int)(45 * ratio)));
             }
         }
+
+        [Fact]
+        public void MosaicAfterTheWindowGrowsCoversTheDraggedArea()
+        {
+            var target = Path.Combine(folder, "mosaic.jpg");
+            var form = new MosaicForm2(source, target);
+            form.Show();
+            form.Size += new Size(300, 100);
+            Application.DoEvents();
+            var panel = Field<Control>(form, "imgpanel");
+            Field<Button>(form, "btn_Mosaic").PerformClick();
+            Mouse(panel, "OnMouseDown", Center(panel));
+            Mouse(panel, "OnMouseUp", Center(panel) + new Size(60, 40));
+
+            Field<Button>(form, "btn_Save").PerformClick();
+
+            // The image is fitted to the grown panel, and its centre stays at the panel's centre.
+            var ratio = Math.Max(1200f / panel.Width, 900f / panel.Height);
+            using (var result = new Bitmap(target))
+            {
+                Assert.Equal(Color.FromArgb(255, 0, 0, 0), result.GetPixel(600 + (int)(55 * ratio), 450 + (int)(35 * ratio)));
+                Assert.Equal(Color.FromArgb(255, 255, 255, 255), result.GetPixel(590, 440));
+            }
+        }
     }
 }
