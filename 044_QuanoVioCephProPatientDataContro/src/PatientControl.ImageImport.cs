@@ -60,6 +60,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                     // XtraMessageBox.
                     var t = Task.Factory.StartNew(() =>
                     {
+                        try
+                        {
                         bool hasCancel = false;
                         logger.Info($"进入异步方法");
                         foreach (var tmpDicomFile in fileList)
@@ -108,8 +110,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 string imageDir = string.Empty;
                                 // ImageDir may name either a file or a folder. Only a folder taken
                                 // from it is usable for copying later. If neither exists, imageDir
-                                // stays empty and Directory.GetFiles below throws, which the outer
-                                // catch does not see because it runs on the task.
+                                // stays empty and Directory.GetFiles below throws. The outer catch
+                                // does not see it because it runs on the task, but the task's
+                                // finally still closes the progress dialog.
                                 if (File.Exists(header.PatientInfo.ImageDir))
                                 {
                                     imageDir = System.IO.Path.GetDirectoryName(header.PatientInfo.ImageDir);
@@ -130,7 +133,6 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 {
                                     if (XtraMessageBox.Show(I18N.I18N._("导入的当前数据与患者信息不符，是否继续导入？"), I18N.I18N._("警告"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                                     {
-                                        progressForm.ToBeClosed = true;
                                         return;
                                     }
                                 }
@@ -414,6 +416,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                             currentIndex++;
                         }
                         logger.Info($"循环已经走完，开始刷新界面，进度条关闭");
+                        }
+                        finally
+                        {
+                            progressForm.ToBeClosed = true;
+                        }
                     });
                     progressForm.ShowDialog(this);
                     // The continuation is attached after ShowDialog returns, so the task is
