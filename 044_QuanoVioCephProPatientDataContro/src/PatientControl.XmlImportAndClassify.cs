@@ -124,10 +124,12 @@ namespace QuanoVio.CephPro.PatientDataControl
                         using (LvProgressBar progressForm = new LvProgressBar())
                         {
                             // The import runs off the UI thread while the modal progress form
-                            // pumps messages. The task sets ToBeClosed when it finishes, and that
-                            // is what lets ShowDialog return.
+                            // pumps messages. The task sets ToBeClosed when it finishes, also on
+                            // an exception, and that is what lets ShowDialog return.
                             var task = Task.Factory.StartNew(() =>
                             {
+                                try
+                                {
                                 BonusSkins.Register();
                                 UserLookAndFeel.Default.SkinName = "Visual Studio 2013 Light";
                                 if (files.Count() > 0)
@@ -144,7 +146,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 // records above. They are passed as exclusions so their images are
                                 // not loaded a second time as loose data items.
                                 headers = DataManager.LoadDataItem(dir, (d) => progressForm.Progress = d, exception);
-                                progressForm.ToBeClosed = true;
+                                }
+                                finally
+                                {
+                                    progressForm.ToBeClosed = true;
+                                }
                             });
                             // ShowDialog blocks until the task closes the form. Because of this,
                             // headers and exception are already assigned when the code below reads
@@ -162,6 +168,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 int currentIndex = 1;
                                 var task = Task.Factory.StartNew(() =>
                                 {
+                                    try
+                                    {
                                     foreach (var header in headers)
                                     {
                                         // Progress is a fraction in the range 0 to 1. currentIndex
@@ -170,8 +178,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         progressForm.Progress = (float)currentIndex / totalCount;
                                         var dataHeader = header.DataImageHeader;
                                         // A header without image data ends the whole loop, not
-                                        // just this item. The remaining headers are not imported
-                                        // and ToBeClosed is never set from this task.
+                                        // just this item. The remaining headers are not imported;
+                                        // the finally below still sets ToBeClosed.
                                         if (dataHeader == null)
                                             return;
 
@@ -453,7 +461,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         patientIds.Add(id);
                                         #endregion
                                     }
-                                    progressForm.ToBeClosed = true;
+                                    }
+                                    finally
+                                    {
+                                        progressForm.ToBeClosed = true;
+                                    }
                                 });
                                 progressForm.ShowDialog();
                                 // This waits for the task that has already been closed, so any
