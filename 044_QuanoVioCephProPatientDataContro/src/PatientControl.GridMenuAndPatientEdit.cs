@@ -663,10 +663,13 @@ namespace QuanoVio.CephPro.PatientDataControl
             }
             using (LvProgressBar progressForm = new LvProgressBar())
             {
-                // The work runs off the UI thread while the modal progress form is shown. Each
-                // failure path sets ToBeClosed so the dialog closes and the Wait below can return.
+                // The work runs off the UI thread while the modal progress form is shown. The
+                // finally sets ToBeClosed on every path, an exception too, so the dialog closes
+                // and the Wait below can return.
                 var t = Task.Factory.StartNew(() =>
                 {
+                    try
+                    {
                     //临时变量，带示是否删除了云端数据，删除了就需更新空间数据
                     bool isDelCloud = false;
                     // Cloud deletion runs before any local change. If it fails, nothing local has
@@ -682,7 +685,6 @@ namespace QuanoVio.CephPro.PatientDataControl
                             if (!string.IsNullOrEmpty(response.Error.Message) && !response.Error.Message.Equals("未找到需要删除的患者数据"))
                             {
                                 XtraMessageBox.Show(QuanoVio.I18N.I18N._("删除云端数据失败，具体信息为：" + response.Error.Message), QuanoVio.I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                progressForm.ToBeClosed = true;
                                 return;
                             }
                         }
@@ -701,7 +703,6 @@ namespace QuanoVio.CephPro.PatientDataControl
                     if (!listFileInfos.Success)
                     {
                         XtraMessageBox.Show(QuanoVio.I18N.I18N._("查询本地数据失败，具体信息为：" + listFileInfos.Error.message), QuanoVio.I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        progressForm.ToBeClosed = true;
                         return;
                     }
                     progressForm.Progress = 0.52;
@@ -736,7 +737,6 @@ namespace QuanoVio.CephPro.PatientDataControl
                     {
                         XtraMessageBox.Show(QuanoVio.I18N.I18N._("删除本地数据失败，具体信息为：" + deleteResult.Error.message), QuanoVio.I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                        progressForm.ToBeClosed = true;
                         return;
                     }
                     progressForm.Progress = 0.88;
@@ -761,6 +761,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                     if (isDelCloud)
                     {
                         RefreshSpace();
+                    }
+                    }
+                    finally
+                    {
+                        progressForm.ToBeClosed = true;
                     }
                 });
                 // ShowDialog blocks until the task sets ToBeClosed or the progress reaches 1. Wait
