@@ -590,9 +590,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 var currentIndex = 1;
                                 // The deletion runs off the UI thread while the progress dialog
                                 // blocks. ToBeClosed lets the dialog close itself once the work is
-                                // done.
+                                // done or has failed.
                                 Task.Factory.StartNew(() =>
                                 {
+                                    try
+                                    {
                                     FileInfoService.BatchDeleteImage(categorizedList.Select(p => p.Id).ToList());
                                     categorizedList.ForEach(i =>
                                     {
@@ -607,7 +609,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         }
                                         currentIndex++;
                                     });
-                                    progressForm.ToBeClosed = true;
+                                    }
+                                    finally
+                                    {
+                                        progressForm.ToBeClosed = true;
+                                    }
                                 });
 
                                 progressForm.ShowDialog();
