@@ -52,9 +52,12 @@ namespace QuanoVio.CephPro.PatientDataControl
                     FileInfoVO lastImage = null;
                     List<FileInfoVO> cephProImageList = new List<FileInfoVO>();
                     // The import runs on a worker task while the progress dialog is shown modally
-                    // below. The dialog stays open until the task sets ToBeClosed.
+                    // below. The dialog stays open until the bar reaches the end or the task sets
+                    // ToBeClosed, which its finally does even when the import throws.
                     var task = Task.Factory.StartNew(() =>
                     {
+                        try
+                        {
                         var dicomImported = false;
                         logger.Info($"进入异步方法");
                         FileInfoVO image = null;
@@ -123,7 +126,6 @@ namespace QuanoVio.CephPro.PatientDataControl
                                     if (XtraMessageBox.Show(_("导入的当前数据与患者信息不符，是否继续导入？"), _("警告"),
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
                                     {
-                                        progressForm.ToBeClosed = true;
                                         return;
                                     }
                                 }
@@ -513,6 +515,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                         }
 
                         logger.Info($"一键整理方法执行完毕，开始执行校验是否自动同步。");
+                        }
+                        finally
+                        {
+                            progressForm.ToBeClosed = true;
+                        }
                     });
 
                     // This blocks until the worker task closes the dialog.

@@ -299,6 +299,31 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void TheProgressClosesWhenAnImportIntoAStageFails()
+        {
+            var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
+            var form = OpenStages(stageId);
+            var photo = Png("front.png");
+            // A model the dialog offers (*.stl) that has no picture to make a thumbnail from.
+            var model = Path.Combine(folder, "source", "arch.stl");
+            File.WriteAllText(model, "solid arch\nendsolid arch\n");
+            var left = false;
+            using (var watchdog = new Timer { Interval = 10000 })
+            {
+                // A progress still open after 10 s is left open for good: closed here so the test ends.
+                watchdog.Tick += (s, e) =>
+                {
+                    watchdog.Stop();
+                    foreach (var bar in Application.OpenForms.OfType<TelteRel.LvProgressBar>().ToList()) { left = true; bar.ToBeClosed = true; }
+                };
+                watchdog.Start();
+                Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { model, photo });
+            }
+
+            Assert.False(left, "the progress stayed open");
+        }
+
+        [Fact]
         public void FileTypeAndStageAreChangedFromItsTile()
         {
             var first = NewStage("2021-03-05", new DateTime(2021, 3, 5));
