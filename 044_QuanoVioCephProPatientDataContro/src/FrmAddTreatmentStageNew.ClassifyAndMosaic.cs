@@ -325,6 +325,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             {
                                 progressForm.Invoke(new Action(() => { progressForm.ProgressValue = rate; }));
                             }));
+                    task.ContinueWith(t => { progressForm.ToBeClosed = true; });
 
                     progressForm.ShowDialog();
                     task.ContinueWith(t =>
@@ -357,6 +358,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                              {
                                  progressForm.Invoke(new Action(() => progressForm.ProgressValue = rate));
                              }, out var mosaicfailures)));
+                    task.ContinueWith(t => { progressForm.ToBeClosed = true; });
 
                     task.ContinueWith(t =>
                         {
