@@ -243,11 +243,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
             {
                 btnUnansweredA.Appearance.BackColor = Color.FromArgb(45, 45, 48);
                 btnAnsweredA.Appearance.BackColor = Color.FromArgb(0, 122, 204);
-                // Unlike the unanswered button, this reloads only when actually switching;
-                // clicking the already active button just resets the state.
                 xtcAnswerList.SelectedTabPageIndex = 1;
-                GetPatient();
             }
+            // Like the unanswered button, this always reloads: JumpPage needs fresh data.
+            GetPatient();
         }
 
         private void peASearch_Click(object sender, EventArgs e)
@@ -357,14 +356,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 // Pages are rebuilt from scratch for each row, and new pages start with Tag 0.
                 xtpTreatmentStageA.TabPages.Clear();
                 // Tab index is used as the position in answers, so answers must be set before
-                // pages are added and stay in the same order as the pages.
-                answers = row.QuestionList;
-                foreach (var item in row.QuestionList)
+                // pages are added and stay in the same order as the pages; nulls get no page.
+                answers = row.QuestionList.FindAll(q => q != null);
+                foreach (var item in answers)
                 {
-                    if (item != null)
-                    {
-                        this.SetAnswersPage(item);
-                    }
+                    this.SetAnswersPage(item);
                 }
             }
             else
