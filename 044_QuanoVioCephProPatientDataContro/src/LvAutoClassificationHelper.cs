@@ -138,20 +138,25 @@ namespace QuanoVio.CephPro.PatientDataControl
             // cannot be written.
             try
             {
-                var originalImag = ImageUtils.ReadImageFile(sourceImagePath);
-                if (originalImag == null)
+                using (var originalImag = ImageUtils.ReadImageFile(sourceImagePath))
                 {
-                    return false;
+                    if (originalImag == null)
+                    {
+                        return false;
+                    }
+                    //判断要保存文件的文件夹是否存在
+                    var dirPath = Path.GetDirectoryName(thumbnailPath);
+                    // CreateDirectory also creates any missing parent folders.
+                    if (!Directory.Exists(dirPath))
+                    {
+                        Directory.CreateDirectory(dirPath);
+                    }
+                    // 480 is passed to ImageUtils as the thumbnail size argument.
+                    using (var thumbnail = ImageUtils.GetThumbnailImage(originalImag, 480))
+                    {
+                        thumbnail.Save(thumbnailPath);
+                    }
                 }
-                //判断要保存文件的文件夹是否存在
-                var dirPath = Path.GetDirectoryName(thumbnailPath);
-                // CreateDirectory also creates any missing parent folders.
-                if (!Directory.Exists(dirPath))
-                {
-                    Directory.CreateDirectory(dirPath);
-                }
-                // 480 is passed to ImageUtils as the thumbnail size argument.
-                ImageUtils.GetThumbnailImage(originalImag, 480).Save(thumbnailPath);
             }
             catch (Exception)
             {
