@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -610,6 +611,31 @@ namespace QuanoVio.Tests
             Assert.Equal((string)sent["ID"], local.ID);
             Assert.True(File.Exists(local.Images.Single().ImagePath));
             Assert.Equal(0, editor.Document.Shapes.Count());
+        }
+
+        [Fact]
+        public void AReplyThatCannotReachTheCloudIsReportedAndCanBeSentAgain()
+        {
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            var id = (string)AskOnTheCloud(CloudToken(DoctorPhone, DoctorPassword), "Theta" + tag, "Retainer?")["ID"];
+            LogIn(ExpertPhone, ExpertPassword);
+            var control = CloudTab();
+            Field<TextEdit>(control, "teAInput").Text = tag;
+            Click(control, "peASearch_Click");
+            Assert.Equal(id, Field<OnlineQuestion>(control, "currentQuestion").ID);
+            Field<DevExpress.XtraRichEdit.RichEditControl>(control, "recQustionInputA").Text = "Wear it at night";
+
+            // The network drops before the text-only reply goes: nothing listens at the cloud's address.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Set(typeof(CloudHttp), "BaseUri", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+            listener.Stop();
+            CloseMessageBoxes();
+            Click(control, "btnSendA_Click");
+            WaitFor(() => messageBoxes.Count > 0);
+
+            Assert.Contains("发送回复失败", messageBoxes.Single());
+            Assert.True(Field<SimpleButton>(control, "btnSendA").Enabled);
         }
 
         private static int Colours(Bitmap image, Rectangle area) =>
