@@ -244,6 +244,28 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void RegisteringWhileTheServerIsUnreachableFailsWithAMessage()
+        {
+            var register = Shown(new NexRegisterControl());
+            Field<TextEdit>(register, "txtPhoneNumber").Text = NewPhone();
+            Field<TextEdit>(register, "txtVerificationCode").Text = "1234";
+            Field<TextEdit>(register, "txtPassword").Text = Field<TextEdit>(register, "txtRepeatPassword").Text = "secret1";
+            Field<CheckEdit>(register, "chkAgreeProtocol").Checked = true;
+            // The network drops after the code came: nothing listens at the server's address.
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            foreach (var name in new[] { "BaseUri", "IDS4Uri" })
+                typeof(AppConfigHelper).GetField(name).SetValue(null, $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+            listener.Stop();
+
+            using (var dialogs = new Dialogs())
+            {
+                register.btnRegister_Click(null, EventArgs.Empty);
+                Assert.Contains(dialogs.Texts, t => t.Contains("注册失败"));
+            }
+        }
+
+        [Fact]
         public void PasswordIsResetWithACode()
         {
             var phone = NewAccount("secret1");
