@@ -108,10 +108,7 @@ namespace TaskCenter.Service.Service
             {
                 //循环这个任务对应的单个文件
                 //循环处理文件
-                if (data.Children != null)
-                {
-                    GetFiles(data.Children, data.TaskType);
-                }
+                GetFiles(data.Children, data.TaskType);
 
                 List<NodeInfo> nodes = data.Children;
 
