@@ -663,8 +663,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     // is therefore written only if both inserts succeed under the shared
                     // transaction.
                     SqlSugarClient db = new SqlSugarClient(new List<ConnectionConfig>() {
-                                new ConnectionConfig(){ ConfigId="0",DbType=GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
-                                new ConnectionConfig(){ConfigId="1",DbType=GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
+                                new ConnectionConfig(){ ConfigId="0",DbType=DataBaseContext.GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
+                                new ConnectionConfig(){ConfigId="1",DbType=DataBaseContext.GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
                     });
 
                     try
@@ -1340,17 +1340,6 @@ namespace QuanoVio.CephNex.ImpSqlSugar
         /// "1".
         /// </summary>
         private string onlyLocalConnectionString = AppConfigHelper.LocalDataBaseConnect;
-        /// <summary>
-        /// The SqlSugar type of a configured database type, as the data contexts choose it: any
-        /// unrecognised or missing value is Sqlite.
-        /// </summary>
-        private static DbType GetDbType(string dataBase)
-        {
-            return dataBase == DataBaseType.MySql.ToString() ? DbType.MySql
-                : dataBase == DataBaseType.Sqlserver.ToString() ? DbType.SqlServer
-                : dataBase == DataBaseType.Oracle.ToString() ? DbType.Oracle
-                : DbType.Sqlite;
-        }
 
         /// <summary>
         /// 设置患者的本地同步数据信息
@@ -1367,8 +1356,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
             // flag updates and the queue inserts both run inside the one transaction started
             // below, so a failure rolls back both sides.
             SqlSugarClient db = new SqlSugarClient(new List<ConnectionConfig>() {
-                            new ConnectionConfig(){ ConfigId="0",DbType=GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
-                            new ConnectionConfig(){ConfigId="1",DbType=GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
+                            new ConnectionConfig(){ ConfigId="0",DbType=DataBaseContext.GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
+                            new ConnectionConfig(){ConfigId="1",DbType=DataBaseContext.GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
             });
             try
             {
@@ -1454,8 +1443,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
         public bool SetPatientFilesSyncDataInfo(string ptId, string fileId, bool whetherSync, int syncType, bool updateModify = true)
         {
             SqlSugarClient db = new SqlSugarClient(new List<ConnectionConfig>() {
-                            new ConnectionConfig(){ ConfigId="0",DbType=GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
-                            new ConnectionConfig(){ConfigId="1",DbType=GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
+                            new ConnectionConfig(){ ConfigId="0",DbType=DataBaseContext.GetDbType(AppConfigHelper.DataBaseType),ConnectionString=this.connectionString,IsAutoCloseConnection = true},
+                            new ConnectionConfig(){ConfigId="1",DbType=DataBaseContext.GetDbType(AppConfigHelper.LocalDataBaseType),ConnectionString=this.onlyLocalConnectionString,IsAutoCloseConnection = true}
             });
             try
             {

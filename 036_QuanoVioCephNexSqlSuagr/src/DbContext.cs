@@ -372,16 +372,24 @@ namespace QuanoVio.CephNex.SqlSuagr
         /// </summary>
         public DataBaseContext()
         {
-            // Any unrecognised or missing type value falls through to Sqlite.
             DB = new SqlSugarClient(new ConnectionConfig()
             {
                 ConnectionString = connectionString,
-                DbType = dataBase == DataBaseType.MySql.ToString() ? SqlSugar.DbType.MySql
-                    : dataBase == DataBaseType.Sqlserver.ToString() ? SqlSugar.DbType.SqlServer
-                    : dataBase == DataBaseType.Oracle.ToString() ? SqlSugar.DbType.Oracle
-                    : SqlSugar.DbType.Sqlite,
+                DbType = GetDbType(dataBase),
                 IsAutoCloseConnection = true
             });
+        }
+
+        /// <summary>
+        /// The SqlSugar type of a configured database type: any unrecognised or missing value is
+        /// Sqlite.
+        /// </summary>
+        public static SqlSugar.DbType GetDbType(string dataBase)
+        {
+            return dataBase == DataBaseType.MySql.ToString() ? SqlSugar.DbType.MySql
+                : dataBase == DataBaseType.Sqlserver.ToString() ? SqlSugar.DbType.SqlServer
+                : dataBase == DataBaseType.Oracle.ToString() ? SqlSugar.DbType.Oracle
+                : SqlSugar.DbType.Sqlite;
         }
         #endregion
     }

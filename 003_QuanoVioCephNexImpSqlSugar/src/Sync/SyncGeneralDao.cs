@@ -25,17 +25,6 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
     {
         private string connectionString = AppConfigHelper.DataBaseConnect;
         private string onlyLocalConnectionString = AppConfigHelper.LocalDataBaseConnect;
-        /// <summary>
-        /// The SqlSugar type of a configured database type, as the data contexts choose it: any
-        /// unrecognised or missing value is Sqlite.
-        /// </summary>
-        private static SqlSugar.DbType GetDbType(string dataBase)
-        {
-            return dataBase == DataBaseType.MySql.ToString() ? SqlSugar.DbType.MySql
-                : dataBase == DataBaseType.Sqlserver.ToString() ? SqlSugar.DbType.SqlServer
-                : dataBase == DataBaseType.Oracle.ToString() ? SqlSugar.DbType.Oracle
-                : SqlSugar.DbType.Sqlite;
-        }
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
