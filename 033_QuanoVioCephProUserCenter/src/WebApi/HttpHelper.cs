@@ -583,10 +583,7 @@ namespace QuanoVio.CephPro.UserCenter.WebApi
                             resultUrl = resultUrl.Remove(resultUrl.LastIndexOf("&"));
                         }
 
-                        // File.Open with only a mode asks for read-write access and no sharing. A
-                        // read-only file or one open elsewhere therefore fails, and the call
-                        // returns null.
-                        var fs = File.Open(filePath, FileMode.Open);
+                        var fs = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         content.Add(new StreamContent(fs), "file", Path.GetFileName(filePath));
 
                         var req = new HttpRequestMessage(HttpMethod.Put, resultUrl)
