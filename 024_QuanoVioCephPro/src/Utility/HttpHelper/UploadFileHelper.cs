@@ -62,7 +62,7 @@ namespace QuanoVio.CephPro.Utility.HttpHelper
                     {
                         var strSaveFilePath = $"{strPath}\\{Path.GetFileNameWithoutExtension(filePath)}{i}";
                         //创建文件写入流
-                        var fsTemp = new FileStream(strSaveFilePath, FileMode.OpenOrCreate);
+                        var fsTemp = new FileStream(strSaveFilePath, FileMode.Create);
                         var bw = new BinaryWriter(fsTemp);
 
                         //文件写入
