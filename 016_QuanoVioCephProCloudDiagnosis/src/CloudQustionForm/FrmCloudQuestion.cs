@@ -462,9 +462,10 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
             fileStream.Read(array, 0, num);
             fileStream.Position = 0;
             Image image = Image.FromStream(fileStream);
+            Bitmap copy = new Bitmap(image);
             fileStream.Flush();
             fileStream.Close();
-            return new Bitmap(image);
+            return copy;
         }
 
         private void tileViewExpertInfo_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
