@@ -64,6 +64,7 @@ namespace QuanoVio.CephNex.Common.Helper
             // Starts as a failure so that a missing file, or a loop that never assigns ret, still
             // returns a failed result.
             ResponseResult<ResponseResultData> ret = new ResponseResult<ResponseResultData>().ResultFail("", "");
+            FileStream fs = null;
             try
             {
                 if (File.Exists(localFilePath))
@@ -110,7 +111,7 @@ namespace QuanoVio.CephNex.Common.Helper
                             Directory.CreateDirectory(tempPath);
                         }
                         //大文件，则进行分块
-                        FileStream fs = fileInfo.Open(FileMode.Open);
+                        fs = fileInfo.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         BinaryReader r = new BinaryReader(fs);
                         byte[] tempChunkBytes;
                         //总共有多少个分块
@@ -197,8 +198,6 @@ namespace QuanoVio.CephNex.Common.Helper
                         // early on a failed chunk. It is not increased on the small-file path.
                         uploadByte = uploadByte + fs.Length;
 
-                        // The reader and source stream are closed only on the normal path. An
-                        // exception thrown before this point leaves them open until collection.
                         r.Close();  //关闭文件流对象
                         fs.Close();
                     }
@@ -213,7 +212,8 @@ namespace QuanoVio.CephNex.Common.Helper
             {
                 // Any exception that escapes the chunk loop, such as a file I/O error, becomes an
                 // error result. For a WebException with a response, the status code is also passed
-                // to the status checker.
+                // to the status checker. The source file is closed.
+                fs?.Close();
                 ret = ret.ResultError(e.Message, e.StackTrace);
                 if (e is WebException webEx)
                 {
@@ -221,6 +221,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
             }
@@ -286,6 +287,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return false;
@@ -341,6 +343,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return false;
@@ -377,6 +380,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return null;
@@ -408,6 +412,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return null;
@@ -442,6 +447,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return null;
@@ -554,6 +560,7 @@ namespace QuanoVio.CephNex.Common.Helper
                     if (response != null)
                     {
                         HttpRequestStatusHelp.CheckHttpRequestStatus(response.StatusCode);
+                        response.Close();
                     }
                 }
                 return result;
