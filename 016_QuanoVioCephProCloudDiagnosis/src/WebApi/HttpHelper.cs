@@ -356,7 +356,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     // totalChunk is 3.
                     int chunnkCount = (int)(fi.Length / EFileSize);
                     byte[] buffer = new byte[EFileSize];
-                    iStream = fi.Open(FileMode.Open);
+                    iStream = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     int lastDataPortion = (int)(fi.Length % EFileSize);
                     var totalChunk = lastDataPortion == 0 ? chunnkCount : chunnkCount + 1;
                     client.QueryString["totalChunk"] = totalChunk.ToString();
