@@ -448,14 +448,14 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             try
             {
                 var date = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartDate);
-                var time = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartTime);
-                string strTimeCombine = date + time;
-                data.CreateTime = DateTime.ParseExact(strTimeCombine, "yyyyMMddHHmmss", CultureInfo.CurrentCulture);
+                var time = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartTime, "");
+                string strTimeCombine = date + time.Split('.')[0];
+                data.CreateTime = DateTime.ParseExact(strTimeCombine, new[] { "yyyyMMddHHmmss", "yyyyMMdd" }, CultureInfo.CurrentCulture, DateTimeStyles.None);
             }
             catch
             {
                 // Falls back to the date alone at midnight when date plus time does not parse, for
-                // example when the time is empty or has fractional seconds.
+                // example when the time gives only hours and minutes.
                 try
                 {
                     var date = dicomDataset.Get<DicomSequence>(DicomTag.ScheduledProcedureStepSequence).Items[0].Get<string>(DicomTag.ScheduledProcedureStepStartDate);
