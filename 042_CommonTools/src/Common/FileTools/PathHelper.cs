@@ -212,7 +212,7 @@ namespace Common.FileTools
                     string url = ToUrlBase(tem);
                     if (string.IsNullOrEmpty(result))
                     {
-                        result = url;
+                        result = string.IsNullOrEmpty(url) ? "/" : url;
                     }
                     else
                     {
