@@ -91,7 +91,10 @@ namespace CommonTools.Reflection
                 return null;
             }
 
-            // Any target type not handled above, such as numbers or dictionaries, gives null
+            if (obj is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
+                return System.Convert.ChangeType(obj, type);
+
+            // Any target type not handled above, such as dictionaries, gives null
             // instead of an error.
             return null;
         }
