@@ -67,9 +67,14 @@ namespace QuanoVio.CephPro.PatientDataControl
             // shrinking controlList, so removing it here keeps rows from piling up.
             tpPhaseRecords.Rows.RemoveAt(tpPhaseRecords.Rows.Count - 1);
             ChangeRecordState(controlList[lastRecordIndex], false);
-            // Moves the remembered selection back when the deleted stage was at or before it. This
-            // keeps lastRecordIndex pointing at the same stage after the list shifts up.
-            if (currentRecordIndex <= lastRecordIndex)
+            // Moves the remembered selection back when the deleted stage was before it. This
+            // keeps lastRecordIndex pointing at the same stage after the list shifts up. When the
+            // deleted stage was the selected one, no stage owns the remark box any more.
+            if (currentRecordIndex == lastRecordIndex)
+            {
+                lastRecordIndex = -1;
+            }
+            else if (currentRecordIndex < lastRecordIndex)
             {
                 lastRecordIndex--;
             }

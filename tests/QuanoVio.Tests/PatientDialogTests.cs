@@ -244,6 +244,21 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void TheRemarkOfTheSelectedStageIsNotSavedIntoAnotherWhenItIsDeleted()
+        {
+            NewStage("2023-03-05", new DateTime(2023, 3, 5));
+            NewStage("2022-03-05", new DateTime(2022, 3, 5));
+            var form = OpenStages(NewStage("2021-03-05", new DateTime(2021, 3, 5)));
+            Field<MemoEdit>(form, "mmeRemark").Text = "extraction planned";
+
+            // The selected stage is the last card (stages run newest first); it has no images, so no question.
+            Call(form, "PeClose_Click", Cards(form)[2].peClose, EventArgs.Empty);
+            form.Close();
+
+            Assert.DoesNotContain(Ok(StageService.GetRecords(patient.Id)), s => s.Remark == "extraction planned");
+        }
+
+        [Fact]
         public void AFutureStageDateIsRefusedAndTheStageKeepsItsDate()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
