@@ -84,7 +84,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             var imageId = SnowIdHelper.SnowId;
                             var imageType = ImageTypeEnum.AI_Unclassified;
                             StageVO stage =  new StageVO();
-                            if (imageExpand == ".dcm" || imageExpand == ".raw")
+                            if (imageExpand.ToLower() == ".dcm" || imageExpand.ToLower() == ".raw")
                             {
                                 dicomImported = true;
 
@@ -497,6 +497,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                         }
 
                         lastImage = image;
+                        if (image == null)
+                        {
+                            return;
+                        }
                         lastImageId = image.Id;
                         logger.Info($"循环已经走完，开始刷新界面，进度条关闭");
                         // The grid must be refreshed on the UI thread, so the refresh is posted
@@ -526,10 +530,15 @@ namespace QuanoVio.CephPro.PatientDataControl
                     progressForm.ShowDialog(this);
 
                     // This continuation runs after the task completes, on the captured UI context.
-                    // It reloads the unclassified grid and shows any stored error.
+                    // It reloads the unclassified grid and shows any stored error or what the task threw.
                     task.GetAwaiter().OnCompleted(() =>
                     {
                         logger.Info($"异步执行完毕，进入界面刷新操作。");
+                        if (task.IsFaulted)
+                        {
+                            logger.Error(task.Exception, "数据导入异常");
+                            promptStr = _("导入数据信息出现异常，具体为：" + task.Exception.GetBaseException().Message);
+                        }
                         // An empty list is bound when the lookup returns null, so the grid never
                         // gets a null data source.
                         gridImage.DataSource = GetUncategorizedList() ?? new List<FileInfoVO>();
@@ -601,7 +610,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             FileInfoVO image;
 
             ImageTypeEnum imageType = (ImageTypeEnum)oldImage.Type;
-            if (imageExpand == ".dcm" || imageExpand== ".raw")
+            if (imageExpand.ToLower() == ".dcm" || imageExpand.ToLower() == ".raw")
             {
                 var importImage = DataManager.LoadFile(importFileName, out var fileGroup);
                 // ImageDir may be a folder, which has no extension, or a file. In the file case
@@ -648,11 +657,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                 {
                     imageDir = Path.Combine(config.SystemConfig.ServerImagePath,
                        importImage.PatientInfo.PatientName + importImage.PatientInfo.PatientUID, "image", imageId);
-                    imageCacheDir = Path.Combine(imageFilesDir,
+                    imageCacheDir = Path.Combine(imageDir,
                         "thumbnail.jpg");
                     // If the directory copy reports failure, the replacement stops here. The old
                     // image has already been detached.
-                    if (!CommonHelper.DirectoryCopy(importImage.PatientInfo.ImageDir, imageFilesDir, false))
+                    if (!CommonHelper.DirectoryCopy(imageFilesDir, imageDir, false))
                     {
                         return;
                     }
@@ -660,7 +669,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 else
                 {
                     imageDir = imageFilesDir;
-                    imageCacheDir = Path.Combine(importImage.PatientInfo.ImageDir, "thumbnail.jpg");
+                    imageCacheDir = Path.Combine(imageFilesDir, "thumbnail.jpg");
                 }
 
                 image = new FileInfoVO
@@ -759,6 +768,12 @@ namespace QuanoVio.CephPro.PatientDataControl
            
 
             var createImageResult = FileInfoService.CreateImage(image, config.SystemConfig.IsAutoSyncUpload);
+            if (!createImageResult.Success)
+            {
+                XtraMessageBox.Show(this.LookAndFeel, _(createImageResult.Error.message), _("提示"),
+                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // The record is reloaded by the id returned from the create call, so the picture box
             // shows the values as stored.

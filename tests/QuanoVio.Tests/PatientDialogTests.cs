@@ -314,7 +314,7 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
-        public void TheProgressClosesWhenAnImportIntoAStageFails()
+        public void TheProgressClosesAndTheErrorIsShownWhenAnImportIntoAStageFails()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
             var form = OpenStages(stageId);
@@ -323,6 +323,8 @@ namespace QuanoVio.Tests
             var model = Path.Combine(folder, "source", "arch.stl");
             File.WriteAllText(model, "solid arch\nendsolid arch\n");
             var left = false;
+            string said = null;
+            OnForm<Form>(box => { said = box.Text; box.Controls.OfType<Button>().First(b => b.Text == DialogResult.OK.ToString()).PerformClick(); });
             using (var watchdog = new Timer { Interval = 10000 })
             {
                 // A progress still open after 10 s is left open for good: closed here so the test ends.
@@ -336,6 +338,8 @@ namespace QuanoVio.Tests
             }
 
             Assert.False(left, "the progress stayed open");
+            Wait(() => said != null, 5000);
+            Assert.Equal(I18N.I18N._("提示"), said);
         }
 
         [Fact]
