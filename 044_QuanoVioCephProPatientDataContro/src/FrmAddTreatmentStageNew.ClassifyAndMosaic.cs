@@ -65,7 +65,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 }
                 // Chooses the stage of the most recently updated image. Images without an update
                 // time are left out of the choice.
-                string stageId = proImages.FindAll(p => p.Updatetime.HasValue).OrderByDescending(p => p.Updatetime)?.First()?.StageId;
+                string stageId = proImages.FindAll(p => p.Updatetime.HasValue).OrderByDescending(p => p.Updatetime)?.FirstOrDefault()?.StageId;
                 RefreshImportedDatas(stageId);
                 // The grid falls back to an empty list, so the uncategorized view is cleared
                 // rather than left holding the previous patient's rows.
@@ -319,6 +319,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                 var total = needRemoveMosaicList.Count();
                 using (var progressForm = new TelteRel.LvProgressBar())
                 {
+                    // The handle is made now, so a report sent before ShowDialog can be invoked.
+                    IntPtr progressHandle = progressForm.Handle;
                     var task = System.Threading.Tasks.Task.Factory.StartNew(
                         () => RemoveMosaic(needRemoveMosaicList, total,
                             (rate) =>
@@ -335,7 +337,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             var mosaicResult = FileInfoService.GetMosaicImages(cephPros.Select(p => p.Id).ToList()).ResultInfo ?? new List<FileInfoVO>();// 已打过码的图像信息。
                             GetImages();
                         }
-                    });
+                    }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 #endregion
             }
@@ -352,6 +354,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                 using (var progressForm = new TelteRel.LvProgressBar())
                 {
                     var total = needMosaicList.Count();
+                    // The handle is made now, so a report sent before ShowDialog can be invoked.
+                    IntPtr progressHandle = progressForm.Handle;
                     var task = System.Threading.Tasks.Task.Factory.StartNew((() =>
                          Mosaic(needMosaicList, total, mosaicDirectory,
                              (rate) =>
@@ -363,13 +367,14 @@ namespace QuanoVio.CephPro.PatientDataControl
                     task.ContinueWith(t =>
                         {
                             GetImages();
-                        });
+                        }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
 
                     progressForm.ShowDialog();
                 }
                 #endregion
             }
-            // The icon set is chosen again because the reload may have changed isMosaic.
+            // The button goes back to its non-hover icon. The reloads posted above also set it,
+            // from the new isMosaic, when they run.
             tempSvgImageCollection = isMosaic ? sicRemoveMosaic : sicAddMosaic;
             if (config.SystemConfig.CultureLanguage == CultureLanguageEnum.English)
             {
