@@ -319,7 +319,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                     XtraMessageBox.Show(I18N._("该患者当前状态未找到能执行合并操作的数据信息"), I18N._("消息"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                logger.Error(ex, "移动患者异常");
+                XtraMessageBox.Show(I18N._("移动患者异常") + ": " + ex.Message, I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }
