@@ -102,7 +102,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             // leaves the presentation null.
             if (File.Exists(pptFile) && Path.GetExtension(pptFile) == ".pptx")
             {
-                using (Stream stream = new FileStream(pptFile, FileMode.Open))
+                using (Stream stream = new FileStream(pptFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     presentation = new Presentation(stream);
                 }
@@ -406,6 +406,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                 columnStyles.OrderBy(t => t.ColumnIndex);
                 rowStyles?.OrderBy(t => t.RowIndex);
                 List<DataTable> tables = SplitDataTable(dataSource, maxRowNum);
+                if (tables.Count > 1 && tables[tables.Count - 1].Rows.Count == 0)
+                {
+                    tables.RemoveAt(tables.Count - 1);
+                }
                 addSlideNum = tables.Count - 1;
                 //向上插入幻灯片
                 for (var k = 0; k < addSlideNum; k++)
