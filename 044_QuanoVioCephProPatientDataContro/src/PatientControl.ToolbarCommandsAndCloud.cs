@@ -154,7 +154,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         // patient.
                         if (string.IsNullOrEmpty(stageId))
                         {
-                            cd = StageService.GetRecords(patient.Id).ResultInfo.ToList();
+                            cd = StageService.GetRecords(patient.Id).ResultInfo?.ToList();
                             if (cd == null)
                             {
                                 continue;
@@ -187,7 +187,7 @@ namespace QuanoVio.CephPro.PatientDataControl
 
                         foreach (var item in cd)
                         {
-                            List<FileInfoVO> fils = FileInfoService.GetImagesByRecordID(item.Id).ResultInfo.ToList();
+                            List<FileInfoVO> fils = FileInfoService.GetImagesByRecordID(item.Id).ResultInfo?.ToList();
                             item.Images = fils;
                             patient.Records.Add(item);
                             if (fils != null && fils.Count > 0)
