@@ -87,9 +87,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                             ImageTypeEnum imageTypeEnum = ImageTypeEnum.CommonPicture;
                             FileInfoVO fileVO = null;
                             StageVO stage = new StageVO();
-                            // The extension test is case sensitive. ".DCM" or ".RAW" fall through
-                            // to the photo branch.
-                            if (ext == ".dcm" || ext == ".raw")
+                            // The extension test ignores case, so ".DCM" and ".RAW" are scans too.
+                            if (ext.ToLower() == ".dcm" || ext.ToLower() == ".raw")
                             {
                                 // This is set before loading, so a scan that fails to load still
                                 // stops the rest of the batch.
@@ -110,9 +109,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 string imageDir = string.Empty;
                                 // ImageDir may name either a file or a folder. Only a folder taken
                                 // from it is usable for copying later. If neither exists, imageDir
-                                // stays empty and Directory.GetFiles below throws. The outer catch
-                                // does not see it because it runs on the task, but the task's
-                                // finally still closes the progress dialog.
+                                // stays empty and Directory.GetFiles below throws. The task's own
+                                // catch logs it and sets the message shown after the dialog closes.
                                 if (File.Exists(header.PatientInfo.ImageDir))
                                 {
                                     imageDir = System.IO.Path.GetDirectoryName(header.PatientInfo.ImageDir);
@@ -361,7 +359,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 var dirThumbnail = Path.Combine(thumbnailPath, "thumbnail" + fileId + ".jpg");
                                 ImageUtils.GetThumbnailImage(dest, dirThumbnail);
 
-                                // The ".stl" test is case sensitive, like the scan test.
+                                // The ".stl" test is case sensitive, unlike the scan test.
                                 if (ext == ".stl")
                                 {
                                     imageTypeEnum = ImageTypeEnum.STLDicom;
@@ -417,6 +415,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                         }
                         logger.Info($"循环已经走完，开始刷新界面，进度条关闭");
                         }
+                        catch (Exception ex)
+                        {
+                            logger.Error(ex, "文件备份路径异常");
+                            promptStr = I18N.I18N._("文件备份路径异常！");
+                        }
                         finally
                         {
                             progressForm.ToBeClosed = true;
@@ -425,7 +428,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     progressForm.ShowDialog(this);
                     // The continuation is attached after ShowDialog returns, so the task is
                     // normally finished already and the callback runs at once on the UI thread.
-                    // Exceptions thrown inside the task are not observed here.
+                    // Exceptions thrown inside the task were caught there into promptStr.
                     t.GetAwaiter().OnCompleted(() =>
                     {
                         if (!string.IsNullOrEmpty(promptStr))
@@ -484,7 +487,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 ImageTypeEnum imageTypeEnum = ImageTypeEnum.CommonPicture;
                 FileInfoVO fileVO;
                 StageVO stage = new StageVO();
-                if (ext == ".dcm" || ext == ".raw")
+                if (ext.ToLower() == ".dcm" || ext.ToLower() == ".raw")
                 {
                     FileGroup fileGroup = FileGroup.Empty;
                     var header = DataManager.LoadFile(importFileName, out fileGroup);
@@ -519,7 +522,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     }
                     else
                     {
-                        if (ext == ".dcm")
+                        if (ext.ToLower() == ".dcm")
                         {
                             ImageUtility.ThumbnailHelper.GenThumbnail(Interface.FilePath.ItemPath.DcmItemPath.GetImagePathFrom(desPath));
                         }
