@@ -200,8 +200,8 @@ namespace QuanoVio.CephPro.PatientDataControl
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute,21F));
             this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel2.Controls.Add(this.panelControl24,0,0);
-            this.tableLayoutPanel2.Controls.Add(this.panelControl23,0,0);
+            this.tableLayoutPanel2.Controls.Add(this.panelControl24,2,0);
+            this.tableLayoutPanel2.Controls.Add(this.panelControl23,1,0);
             this.tableLayoutPanel2.Controls.Add(this.panelControl19,0,0);
             this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel2.Location = new System.Drawing.Point(78,38);
