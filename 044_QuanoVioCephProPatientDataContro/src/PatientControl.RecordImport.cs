@@ -143,8 +143,9 @@ namespace QuanoVio.CephPro.PatientDataControl
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                XtraMessageBox.Show(I18N.I18N.@_("数据导入失败，具体情况为：" + ex.Message), I18N.I18N.@_("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             if (config.SystemConfig.CultureLanguage == CultureLanguageEnum.En)
                 btnImportRecord.ImageOptions.Image = Resources.ImportRecordNormalEn;
@@ -394,8 +395,17 @@ namespace QuanoVio.CephPro.PatientDataControl
                 if (dataHeader == null)
                     return;
                 #endregion
+                // Characters that are unsafe in a folder name, plus full-width Chinese
+                // punctuation, become "-" so the UID can later be joined into the patient image
+                // folder path. A patient this import created holds the replaced value as its Code,
+                // one entered by hand the UID as typed: the lookup tries the typed UID first.
+                var codeUID = dataHeader.PatientInfo.PatientUID;
+                var reqPatientUID = Regex.Replace(dataHeader.PatientInfo.PatientUID, "([,]|[.]|[<]|[>]|[|]|[/]|[\\\\]|[;]|[:]|[(]|[)]|[[]|[]]|[{]|[}]|[<]|[>]|[*]|[\\^]|[\"]|[']|[《]|[》]|[，]|[。]|[“]|[”]|[？]|[【]|[】]|[、]|[·])", "-");
+                dataHeader.PatientInfo.PatientUID = reqPatientUID;
+                if (PatientService.GetPatientCount(codeUID).ResultInfo == 0)
+                    codeUID = reqPatientUID;
                 #region 检查病例是否已存在存在，存在则获取病例，否则创建病例
-                var hasPatient = PatientService.GetPatientCount(dataHeader.PatientInfo.PatientUID).ResultInfo > 0;
+                var hasPatient = PatientService.GetPatientCount(codeUID).ResultInfo > 0;
                 string patientId;
                 if (!hasPatient)
                 {
@@ -405,19 +415,12 @@ namespace QuanoVio.CephPro.PatientDataControl
                 else
                 {
                     //病历号唯一
-                    var listPatient = PatientService.GetPatientByCode(dataHeader.PatientInfo.PatientUID);
+                    var listPatient = PatientService.GetPatientByCode(codeUID);
                     // Patient codes are unique, so the first match is taken.
                     patientId = listPatient == null ? null : listPatient.ResultInfo?.FirstOrDefault()?.Id;
                 }
                 #endregion
 
-                // Characters that are unsafe in a folder name, plus full-width Chinese
-                // punctuation, become "-" so the UID can later be joined into the patient image
-                // folder path. This runs after the patient lookup, so that lookup used the
-                // unmodified UID, while a newly created patient gets the replaced value as its
-                // Code.
-                var reqPatientUID = Regex.Replace(dataHeader.PatientInfo.PatientUID, "([,]|[.]|[<]|[>]|[|]|[/]|[\\\\]|[;]|[:]|[(]|[)]|[[]|[]]|[{]|[}]|[<]|[>]|[*]|[\\^]|[\"]|[']|[《]|[》]|[，]|[。]|[“]|[”]|[？]|[【]|[】]|[、]|[·])", "-");
-                dataHeader.PatientInfo.PatientUID = reqPatientUID;
                 var reqPatientName = Regex.Replace(dataHeader.PatientInfo.PatientName, "([,]|[.]|[<]|[>]|[|]|[/]|[\\\\]|[;]|[:]|[(]|[)]|[[]|[]]|[{]|[}]|[<]|[>]|[*]|[\\^]|[\"]|[']|[《]|[》]|[，]|[。]|[“]|[”]|[？]|[【]|[】]|[、]|[·])", "-");
                 dataHeader.PatientInfo.PatientName = reqPatientName;
 

@@ -112,16 +112,22 @@ namespace QuanoVio.Tests
         private string NewStage(string patientId, string name, int phase) =>
             Ok(StageService.CreateRecord(new StageVO { PatientId = patientId, Name = name, StageType = phase, VisitTime = DateTime.Today }));
 
-        /// <summary>An image of the stage, its file in the patient's folder.</summary>
-        private FileInfoVO NewImage(string patientId, string stageId, string name)
+        /// <summary>A picture in a folder of the test's own.</summary>
+        private string Png(string dir, string name)
         {
-            var dir = Directory.CreateDirectory(Path.Combine(folder, "Images", patientId)).FullName;
-            var path = Path.Combine(dir, name);
+            var path = Path.Combine(Directory.CreateDirectory(Path.Combine(folder, dir)).FullName, name);
             using (var bitmap = new Bitmap(40, 30))
             {
                 using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.SteelBlue);
                 bitmap.Save(path, ImageFormat.Png);
             }
+            return path;
+        }
+
+        /// <summary>An image of the stage, its file in the patient's folder.</summary>
+        private FileInfoVO NewImage(string patientId, string stageId, string name)
+        {
+            var path = Png(Path.Combine("Images", patientId), name);
             var id = Ok(FileInfoService.CreateImage(new FileInfoVO
             {
                 PatientId = patientId, StageId = stageId, Path = path, Filename = name, Thumbnail = path, Md5 = "md5-" + name,
@@ -325,6 +331,31 @@ namespace QuanoVio.Tests
             Assert.Equal(ct, file.Path);
             Assert.Equal(Path.Combine(ct, "thumbnail.jpg"), file.Thumbnail);
             Assert.True(File.Exists(file.Thumbnail));
+        }
+
+        [Fact]
+        public void ImportedDataJoinsThePatientOfItsIdAsImportedOrAsTyped()
+        {
+            config.SystemConfig.ServerImagePath = Path.Combine(folder, "Images");
+            var typed = NewPatient("Q.7", "李四");
+            Open(1);
+            // The description an acquisition program hands over (the import deletes it once read).
+            void Import(string uid)
+            {
+                var xml = Path.Combine(folder, "info.xml");
+                File.WriteAllText(xml, $"<OrthodonticsInfo><PatientID>{uid}</PatientID><Name>张三</Name><Gender>M</Gender><Age>12</Age>"
+                    + $"<bCephLateral>true</bCephLateral><CephLateralPath>{Png("source", "ceph.png")}</CephLateralPath></OrthodonticsInfo>");
+                control.ImportData(xml);
+            }
+            // A new patient's code holds "-" for the dot; the second import finds it by that code.
+            Import("P.001");
+            Import("P.001");
+            var patient = Ok(PatientService.GetPatientByCode("P-001")).Single();
+            Assert.Equal(2, Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Count);
+            // A patient entered by hand keeps the code as typed.
+            Import("Q.7");
+            Assert.Empty(Ok(PatientService.GetPatientByCode("Q-7")));
+            Assert.Single(Ok(FileInfoService.GetImagesByPatientID(typed)));
         }
 
         [Fact]
