@@ -106,16 +106,15 @@ namespace QuanoVio.CephPro.PatientDataControl
                     if (imgInfoVO!= null)
                     {
                         // A record that itself came from DICOM import is reused in place and
-                        // pointed at the new copy; its spacing is reset to 0 rather than set from
-                        // the spacing argument.
+                        // pointed at the new copy; its spacing is set from the spacing argument.
                         if (imgInfoVO.DataSource == DataSourceEnum.DicomImport.GetHashCode().ToString())
                         {                            
                             imgInfoVO.Path = Path.Combine(serverPath, Path.GetFileName(imageString));                           
                             imgInfoVO.Thumbnail = smallUrl;
                             imgInfoVO.Createtime = fileTime;
                             imgInfoVO.FileIpsExpansionVO.HistoryPath = string.Empty;
-                            imgInfoVO.FileIpsExpansionVO.XSpacing = 0;
-                            imgInfoVO.FileIpsExpansionVO.YSpacing = 0;
+                            imgInfoVO.FileIpsExpansionVO.XSpacing = spacing;
+                            imgInfoVO.FileIpsExpansionVO.YSpacing = spacing;
                             file = imgInfoVO;
                         }
                         else
@@ -139,8 +138,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 imageObj.Createtime = fileTime;
                                 imageObj.StageId = stage.Id;
                                 imageObj.FileIpsExpansionVO.HistoryPath = string.Empty;
-                                imageObj.FileIpsExpansionVO.XSpacing = 0;
-                                imageObj.FileIpsExpansionVO.YSpacing = 0;
+                                imageObj.FileIpsExpansionVO.XSpacing = spacing;
+                                imageObj.FileIpsExpansionVO.YSpacing = spacing;
                                 FileInfoService.UpdateImage(imageObj);
 
                                 file = imageObj;
@@ -170,7 +169,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         }
                     }
                     // A new record is created only when no existing record was reused or
-                    // reclaimed; only this path stores the spacing argument, used for both axes.
+                    // reclaimed; this path stores the spacing argument, used for both axes.
                     if (file == null)
                     {
                         file = new FileInfoVO
