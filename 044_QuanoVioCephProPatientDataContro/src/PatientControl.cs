@@ -523,11 +523,17 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// </summary>
         private void RefreshFilesList()
         {
-            // This runs on a pool thread but reads flpMainContainer.Controls directly. Only the
+            // This runs on a pool thread. The controls are copied on the UI thread first, and the
             // status redraw is marshalled back with Invoke.
             ThreadPool.QueueUserWorkItem((p) =>
             {
-                foreach (Control control in flpMainContainer.Controls)
+                Control[] controls = null;
+                Invoke(new Action(() =>
+                {
+                    controls = new Control[flpMainContainer.Controls.Count];
+                    flpMainContainer.Controls.CopyTo(controls, 0);
+                }));
+                foreach (Control control in controls)
                 {
                     if (control is UcMainFileImageEditor fileImage)
                     {
