@@ -295,6 +295,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 if (imageType == "Table")
                                 {
                                     string contentType = positionXE.Attribute("ContentType").Value;
+                                    if (ipsFile == null)
+                                    {
+                                        continue;
+                                    }
                                     MeasurementData measurementResultData = GetMeasurementItemData(stages[stageIndex].Name, ipsFile.LastMethodId, ipsFile.HistoryPath, currentPatient.DentalAge.Value, currentPatient.Sex.Value);
                                     List<ItemMesureResult> quanoVioResult = MeasurementDataParse(measurementResultData);
                                     if (quanoVioResult != null && quanoVioResult.Count > 0)
