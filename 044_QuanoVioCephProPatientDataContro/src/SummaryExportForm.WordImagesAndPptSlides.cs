@@ -192,7 +192,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 index++;
                             }
 
-                            currentParagraph++;
+                            currentParagraph += index;
                         }
 
                         toBeInserted.Clear();
@@ -737,8 +737,9 @@ namespace QuanoVio.CephPro.PatientDataControl
             if (chkCompare.Checked)
             {
                 // Only the images of the first stage in sorted order are used here.
+                var result = FileInfoService.GetImagesByRecordID(recordIds.FirstOrDefault());
                 List<FileInfoVO> cephImages =
-                    FileInfoService.GetImagesByRecordID(recordIds.FirstOrDefault()).ResultInfo;
+                    (result.Success ? result.ResultInfo : null) ?? new List<FileInfoVO>();
 
                 pptImagesPairs = new Dictionary<string, Image>();
                 foreach (FileInfoVO cif in cephImages)
