@@ -196,14 +196,15 @@ namespace QuanoVio.CephPro.PatientDataControl
                     pptOperater.ReplaceText(pageTmp, new Dictionary<string, string>() { { "{stage}", stage } });
                 }
 
-                // Page 2 takes only the first file of its ImageType across all selected stages,
-                // placed at the slide's first Position.
+                // Page 2 takes only the first file of its ImageType across all selected stages
+                // (else of its ReplaceImageTypes, where the position names one), placed at the
+                // slide's first Position.
                 if (pageTmp == 2)
                 {
                     XElement positionElement = slide.Elements("Position").First();
                     ImageTypeEnum imageType = (ImageTypeEnum)Enum.Parse(typeof(ImageTypeEnum), positionElement.Attribute("ImageType").Value);
                     List<FileInfoVO> fileInfos = files.FindAll(p => p.Type == imageType.GetHashCode());
-                    if (fileInfos == null && fileInfos.Count <= 0)
+                    if ((fileInfos == null || fileInfos.Count <= 0) && positionElement.Attribute("ReplaceImageTypes") != null)
                     {
                         ImageTypeEnum replaceImageType = (ImageTypeEnum)Enum.Parse(typeof(ImageTypeEnum), positionElement.Attribute("ReplaceImageTypes").Value);
                         fileInfos = files.FindAll(p => p.Type == replaceImageType.GetHashCode());
@@ -332,12 +333,16 @@ namespace QuanoVio.CephPro.PatientDataControl
                             if (imgType == "Table")
                             {
                                 string contentType = positionElement.Attribute("ContentType").Value;
+                                if (ipsFileInfo == null)
+                                {
+                                    continue;
+                                }
                                 MeasurementData messureItemsData = GetMeasurementItemData(stageInfoList[stageIndex].Name, ipsFileInfo.LastMethodId, ipsFileInfo.HistoryPath, currentPatient.DentalAge.Value, currentPatient.Sex.Value);
                                 List<ItemMesureResult> itemDataList = MeasurementDataParse(messureItemsData);
 
                                 if (itemDataList == null || itemDataList.Count <= 0)
                                 {
-                                    removeSlideNodes.Add(pageTmp);
+                                    continue;
                                 }
                                 else
                                 {
