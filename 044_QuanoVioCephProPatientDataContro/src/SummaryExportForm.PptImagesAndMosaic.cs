@@ -294,6 +294,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                             {
                                 image = Image.FromFile(historyImage.LocalMosaicPath);
                             }
+                            else
+                            {
+                                image = Image.FromFile(historyImagePath);
+                            }
                         }
                         else
                         {
