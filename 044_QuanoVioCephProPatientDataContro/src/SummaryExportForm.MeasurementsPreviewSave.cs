@@ -24,6 +24,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraSplashScreen;
@@ -390,6 +391,8 @@ namespace QuanoVio.CephPro.PatientDataControl
 
         #region Private
 
+        private readonly object pptLock = new object();
+
         /// <summary>
         /// Word is previewed from a .docx, while PPTX and PDF are both previewed from a .pdf. Each
         /// is a temp file named by GetFileName and reused if it already exists.
@@ -465,6 +468,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         Task.Factory
                             .StartNew((() =>
                                         {
+                                            Monitor.Enter(pptLock);
                                             try
                                             {
                                                 if (SplashScreenManager.Default == null)
@@ -505,6 +509,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                                 {
                                                     SplashScreenManager.CloseForm();
                                                 }
+                                                Monitor.Exit(pptLock);
                                             }
                                         })).GetAwaiter().OnCompleted(() =>
                                                                         {
@@ -623,7 +628,16 @@ namespace QuanoVio.CephPro.PatientDataControl
                                               : Path.Combine(tempSavePath, timeStamp + ".pdf");
                         // A preview made with the same options and format is copied to the
                         // destination instead of being regenerated, and is filed with the
-                        // patient's records through SaveSummaryReport.
+                        // patient's records through SaveSummaryReport. A preview still being
+                        // generated is waited for with this thread's messages handled, as its
+                        // worker may show a message box through this thread; the button is off
+                        // meanwhile, so a second click does not export twice.
+                        btnOK.Enabled = false;
+                        while (!Monitor.TryEnter(pptLock, 50))
+                        {
+                            Application.DoEvents();
+                        }
+                        btnOK.Enabled = true;
                         if (File.Exists(tempFile))
                         {
                             try
@@ -682,6 +696,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 SplashScreenManager.CloseForm();
                             }
                         }
+                        Monitor.Exit(pptLock);
                     }
 
                     // An empty result is the only success signal. Both SaveAs and the caught
@@ -776,19 +791,18 @@ namespace QuanoVio.CephPro.PatientDataControl
             currentFormatIndex = rdgFormat.SelectedIndex;
             if (!string.IsNullOrEmpty(txtSavePath.Text))
             {
-                string oldExtension = Path.GetExtension(txtSavePath.Text);
                 switch (rdgFormat.SelectedIndex)
                 {
                     case 0:
-                        txtSavePath.EditValue = txtSavePath.Text.Replace(oldExtension, ".pptx");
+                        txtSavePath.EditValue = Path.ChangeExtension(txtSavePath.Text, ".pptx");
                         break;
 
                     case 1:
-                        txtSavePath.EditValue = txtSavePath.Text.Replace(oldExtension, ".pdf");
+                        txtSavePath.EditValue = Path.ChangeExtension(txtSavePath.Text, ".pdf");
                         break;
 
                     case 2:
-                        txtSavePath.EditValue = txtSavePath.Text.Replace(oldExtension, ".docx");
+                        txtSavePath.EditValue = Path.ChangeExtension(txtSavePath.Text, ".docx");
                         break;
 
                     default:
@@ -864,9 +878,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                           chkCompare.Checked ? 1 : 0,
                           chkMeasuring.Checked ? 1 : 0,
                           useWatermark ? "1" + txtWatermark.Text.Trim() : "0");
-            // The mosaic checkbox and the mosaic index are added, not concatenated, so mosaic
-            // ticked with index 1 appends "2".
-            timeStamp += string.Format("{0}", (chkMosaic.Checked ? 1 : 0) + rdgMosaic.SelectedIndex);
+            // The mosaic checkbox and the mosaic index are concatenated, so mosaic ticked with
+            // index 1 appends "11".
+            timeStamp += string.Format("{0}{1}", chkMosaic.Checked ? 1 : 0, rdgMosaic.SelectedIndex);
             if (ccbStage.EditValue is List<object> listData)
             {
                 // Stages are sorted by type and then name before their ids are appended, so the

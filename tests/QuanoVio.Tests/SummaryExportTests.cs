@@ -299,5 +299,20 @@ namespace QuanoVio.Tests
             Assert.False(File.Exists(path));
             Assert.DoesNotContain(FileInfoService.GetImagesByPatientID(patientId).ResultInfo, f => f.FileGroup == (int)FileGroup.Summary);
         }
+
+        [Fact]
+        public void FormatChangeGivesASavePathTypedWithoutExtensionTheNewExtension()
+        {
+            var path = Path.Combine(folder, "summary");
+            string changed = null;
+            Open(Patient(), Pdf, form =>
+            {
+                var savePath = Field<TextEdit>(form, "txtSavePath");
+                savePath.Text = path;
+                Field<RadioGroup>(form, "rdgFormat").SelectedIndex = Pptx;
+                changed = savePath.Text;
+            });
+            Assert.Equal(path + ".pptx", changed);
+        }
     }
 }
