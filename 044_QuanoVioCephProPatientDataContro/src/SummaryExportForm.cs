@@ -195,7 +195,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             checkState = CheckState.Checked;
                         }
                         // StageType is read with .Value, so every stage needs a phase type.
-                        ccbStage.Properties.Items.Add(item, string.Format("{0}({1:yyyy/MM/dd})", PhaseExtend.GetPhaseDescription((PhaseEnum)item.StageType.Value), item.Name), checkState, enabled: true);
+                        ccbStage.Properties.Items.Add(item, string.Format("{0}({1:yyyy/MM/dd})", PhaseExtend.GetPhaseDescription((PhaseEnum)item.StageType.Value), item.VisitTime), checkState, enabled: true);
                         i++;
                     }
                 }
@@ -204,7 +204,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 {
                     XtraMessageBox.Show(I18N.I18N._(labelsResult.Error.message), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                var labels = labelsResult.ResultInfo.Select(p => p.TagName).ToList();
+                var labels = labelsResult.ResultInfo?.Select(p => p.TagName).ToList() ?? new List<string>();
 
                 // The row count adds up four text blocks: complaint tags, medical history,
                 // allergies and family history.
