@@ -291,7 +291,9 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
 
         private void pictureEdit_KeyDown(object sender, KeyEventArgs e)
         {
-            // Any key pressed on the picture starts the delete prompt.
+            // Any key pressed on a file's picture starts the delete prompt.
+            if (cephProImage == null)
+                return;
             DeleteImage();
         }
 
