@@ -80,8 +80,13 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
             role = new RolesLocalVO();
             role.Name = teRoleName.EditValue.ToString();
             SetChecked(role);
-            RolesLocalService.CreateRole(role);
-            // The caller sees Yes only after a role was built and passed to CreateRole. Validation
+            var createResult = RolesLocalService.CreateRole(role);
+            if (!createResult.Success)
+            {
+                XtraMessageBox.Show(I18N.I18N._(createResult.Error.message), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            // The caller sees Yes only after CreateRole reports success. Validation and save
             // failures keep the dialog open.
             this.DialogResult = DialogResult.Yes;
         }
