@@ -159,8 +159,15 @@ namespace QuanoVio.Tests
         [Fact]
         public void PasswordChangesOnlyAfterTheOldOneIsGiven()
         {
-            User("li", "old", Role("Doctor"));
+            var role = Role("Doctor");
+            User("wang", "old", role);
+            User("li", "old", role);
             var form = ShownManager();
+            // A click on the account header sorts the list, so li comes first.
+            var grid = Field<GridControl>(form, "gridUsers").Controls.OfType<DataGridView>().Single();
+            var header = grid.GetCellDisplayRectangle(grid.Columns["colID"].Index, -1, false);
+            UserMouse.Click(grid, new Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+            ShownWindows.Until(() => UserRow(form, 0)[0] == "li");
             Field<GridView>(form, "gridView1").FocusedRowHandle = 0;
             string refused = null;
             OnDialog<FrmModifyPassword>(change =>
@@ -178,6 +185,7 @@ namespace QuanoVio.Tests
             Assert.Equal(I18N.I18N._("原密码错误"), refused);
             Assert.Null(UsersService.CheckUser("li", "old").ResultInfo);
             Assert.NotNull(UsersService.CheckUser("li", "new").ResultInfo);
+            Assert.NotNull(UsersService.CheckUser("wang", "old").ResultInfo);
         }
 
         /// <summary>A click on the delete icon of a row of the user list.</summary>

@@ -82,6 +82,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
             roleList = roleResult.ResultInfo ?? new List<RolesLocalVO>();
             gridUsers.DataSource = MappingList(userList);
             gridRoles.DataSource = GetDisplayRoles(roleList);
+            SetCheckEdits();
 
             // The handlers are attached after the data is loaded. Every CheckEdit in tablePanel4
             // is treated as a permission box, so its name must fit the rule in
@@ -130,9 +131,9 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 return;
             }
 
-            // Reloads the users and picks one by grid row handle, so the store must return users
-            // in the same order the grid shows them.
-            using (FrmEditUsers frm = new FrmEditUsers(UsersService.GetUsers().ResultInfo[gridView1.FocusedRowHandle]))
+            // Reloads the users and picks the focused row's index in the bound list, so the store
+            // must return users in the order the list was bound in.
+            using (FrmEditUsers frm = new FrmEditUsers(UsersService.GetUsers().ResultInfo[gridView1.GetDataSourceRowIndex(gridView1.FocusedRowHandle)]))
             {
                 if (frm.ShowDialog() == DialogResult.Yes)
                 {
@@ -149,7 +150,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 return;
             }
 
-            using (FrmModifyPassword frm = new FrmModifyPassword(UsersService.GetUsers().ResultInfo[gridView1.FocusedRowHandle]))
+            using (FrmModifyPassword frm = new FrmModifyPassword(UsersService.GetUsers().ResultInfo[gridView1.GetDataSourceRowIndex(gridView1.FocusedRowHandle)]))
             {
                 frm.ShowDialog();
             }
@@ -157,12 +158,9 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
 
         private void gridView2_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
         {
-            // Only left-click focus changes reload the check boxes. Code that moves the focus must
-            // call SetCheckEdits itself, as the create and delete role paths do.
-            if (Control.MouseButtons == MouseButtons.Left)
-            {
-                SetCheckEdits();
-            }
+            // Every focus change reloads the check boxes. The create and delete role paths also
+            // call SetCheckEdits themselves after moving the focus.
+            SetCheckEdits();
         }
 
         private void SetCheckEdits()
@@ -224,8 +222,8 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                     }
                     roleList = roleResult.ResultInfo;
                     gridRoles.DataSource = GetDisplayRoles(roleList);
-                    // Focus is set from code, so the FocusedRowChanged handler skips its refresh
-                    // and SetCheckEdits is called directly.
+                    // The focus may stay on row 0, which raises no FocusedRowChanged, so
+                    // SetCheckEdits is called directly.
                     gridView2.FocusedRowHandle = roleList.Count > 0 ? 0 : -1;
                     SetCheckEdits();
                 }
@@ -450,7 +448,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                     roleList = refreshResult.ResultInfo;
                     gridRoles.DataSource = GetDisplayRoles(roleList);
                     // After the delete, focus goes to the first row, or to none if the list is
-                    // empty. The check boxes are reloaded from code for the same reason as in
+                    // empty. The check boxes are reloaded directly for the same reason as in
                     // btnCreateRole_Click.
                     gridView2.FocusedRowHandle = roleList.Count > 0 ? 0 : -1;
                     SetCheckEdits();
@@ -471,7 +469,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
             }
 
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo hitInfo = (sender as DevExpress.XtraGrid.Views.Grid.GridView).CalcHitInfo(new Point(e.X, e.Y));
-            if (hitInfo.Column == null)
+            if (hitInfo.Column == null || hitInfo.RowHandle < 0)
             {
                 return;
             }
@@ -483,7 +481,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 {
                     // The Id comes from the cached userList, and the user is then found again in a
                     // fresh load, so a row that is out of date is matched by Id, not by position.
-                    string tempId = userList[hitInfo.RowHandle].Id;
+                    string tempId = userList[gridView1.GetDataSourceRowIndex(hitInfo.RowHandle)].Id;
                     var users = UsersService.GetUsers().ResultInfo ?? new List<UsersVO>();
                     var user = users.Where(i => i.Id == tempId).FirstOrDefault();
                     var currentUser = config.CurrentUser;
