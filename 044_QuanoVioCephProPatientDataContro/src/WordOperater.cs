@@ -279,8 +279,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                         if (mergeColumns.TryGetValue(j, out Dictionary<string, List<int>> indexValues))
                         {
                             // Equal values are grouped per column wherever they occur, not only in
-                            // adjacent rows. Merging spans from the first to the last occurrence
-                            // and covers any different rows between them.
+                            // adjacent rows. Merging is done separately for each run of adjacent rows.
                             if (indexValues.TryGetValue(value, out List<int> indexs))
                             {
                                 indexs.Add(newRowIndex);
@@ -300,30 +299,35 @@ namespace QuanoVio.CephPro.PatientDataControl
                     Dictionary<string, List<int>> columnMergeValue = columnMerge.Value;
                     foreach (KeyValuePair<string, List<int>> columnMergeIndex in columnMergeValue)
                     {
-                        int begin = columnMergeIndex.Value.First();
-                        int end = columnMergeIndex.Value.Last();
-                        string mergeValue = columnMergeIndex.Key;
-                        // A value that appears only once needs no merge.
-                        if (begin == end) continue;
+                        List<int> rows = columnMergeIndex.Value;
+                        for (int r = 0; r < rows.Count; r++)
+                        {
+                            int begin = rows[r];
+                            while (r + 1 < rows.Count && rows[r + 1] == rows[r] + 1) r++;
+                            int end = rows[r];
+                            string mergeValue = columnMergeIndex.Key;
+                            // A run of a single row needs no merge.
+                            if (begin == end) continue;
 
-                        //合并
-                        table.MergeCells(table.Cell(begin, columnMergeKey), table.Cell(end, columnMergeKey));
-                        // After merging, the cell holds the joined texts. It is reset to the
-                        // single value and then the font is reapplied, because the merge loses row
-                        // formatting.
-                        document.Replace(table.Cell(begin, columnMergeKey).Range, mergeValue);
-                        document.InsertText(table.Cell(begin, columnMergeKey).Range.Start, mergeValue);
-                        CharacterProperties cp = document.BeginUpdateCharacters(table.Cell(begin, columnMergeKey).Range);
-                        cp.FontName = "微软雅黑";
-                        cp.FontSize = 10F;
-                        cp.ForeColor = System.Drawing.Color.Black;
-                        document.EndUpdateCharacters(cp);
-                        //垂直中层对齐
-                        table.Cell(begin, columnMergeKey).VerticalAlignment = TableCellVerticalAlignment.Center;
+                            //合并
+                            table.MergeCells(table.Cell(begin, columnMergeKey), table.Cell(end, columnMergeKey));
+                            // After merging, the cell holds the joined texts. It is emptied, the
+                            // single value inserted and then the font is reapplied, because the merge
+                            // loses row formatting.
+                            document.Replace(table.Cell(begin, columnMergeKey).Range, string.Empty);
+                            document.InsertText(table.Cell(begin, columnMergeKey).Range.Start, mergeValue);
+                            CharacterProperties cp = document.BeginUpdateCharacters(table.Cell(begin, columnMergeKey).Range);
+                            cp.FontName = "微软雅黑";
+                            cp.FontSize = 10F;
+                            cp.ForeColor = System.Drawing.Color.Black;
+                            document.EndUpdateCharacters(cp);
+                            //垂直中层对齐
+                            table.Cell(begin, columnMergeKey).VerticalAlignment = TableCellVerticalAlignment.Center;
 
-                        // The merged cell is set to white, overriding the stripe colour from its
-                        // first row.
-                        table.Cell(begin, columnMergeKey).BackgroundColor = System.Drawing.Color.White;
+                            // The merged cell is set to white, overriding the stripe colour from its
+                            // first row.
+                            table.Cell(begin, columnMergeKey).BackgroundColor = System.Drawing.Color.White;
+                        }
                     }
                 }
             }

@@ -215,6 +215,23 @@ namespace QuanoVio.Tests
             Assert.Contains(pictures, Bluish);
         }
 
+        /// <summary>The Word summary's measurement table merges its category column: each run of equal
+        /// rows becomes one cell showing the value once, and a row between two runs keeps its own.</summary>
+        [Fact]
+        public void WordTableMergesEachRunOfEqualCategoriesShowingItOnce()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("分类");
+            table.Columns.Add("测量项目");
+            foreach (var row in new[] { "骨性|SNA", "骨性|SNB", "牙性|U1-SN", "骨性|ANB" }) table.Rows.Add(row.Split('|'));
+            var word = new WordOperater();
+            word.AddTable(0, table, out _, new List<TableColumnStyle> { new TableColumnStyle { ColumnIndex = 0, IsMergeSameValue = true } });
+
+            var document = word.WordRichEdit.Document;
+            var cells = Enumerable.Range(1, 4).Select(r => document.GetText(document.Tables[0].Cell(r, 0).Range).Trim());
+            Assert.Equal(new[] { "骨性", "", "牙性", "骨性" }, cells);
+        }
+
         [Fact]
         public void PowerPointSummaryIsSavedByPPtOperaterAndOpensAgainWithTheNameAndPictures()
         {
