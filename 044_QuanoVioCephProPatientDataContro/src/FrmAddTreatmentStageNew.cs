@@ -561,7 +561,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             // the delete.
             deleteLock = true;
             currentRecordIndex = (int)((sender as PictureEdit).Parent.Parent.Tag);
-            var categorizedList = FileInfoService.GetFilesByRecordIdWithNoOthers(recordsList[currentRecordIndex].Id).ResultInfo.ToList();
+            var categorizedList = FileInfoService.GetFilesByRecordIdWithNoOthers(recordsList[currentRecordIndex].Id).ResultInfo?.ToList();
             if (categorizedList == null)
             {
                 categorizedList = new List<FileInfoVO>();
@@ -609,6 +609,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         }
                                         currentIndex++;
                                     });
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        logger.Error(ex, "删除治疗阶段图像错误");
                                     }
                                     finally
                                     {
