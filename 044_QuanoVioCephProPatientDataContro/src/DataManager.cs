@@ -216,10 +216,8 @@ namespace QuanoVio.CephPro.PatientDataControl
             if (File.Exists(filePath))
             {
                 FileInfo fileInfo = new FileInfo(filePath);
-                // Only the lowercase extension matches, so ".RAW" or ".DCM" falls through to the
-                // format error message.
-                bool isRaw = fileInfo.Extension == ".raw";
-                bool isDcm = fileInfo.Extension == ".dcm";
+                bool isRaw = fileInfo.Extension.ToLower() == ".raw";
+                bool isDcm = fileInfo.Extension.ToLower() == ".dcm";
                 string fileFold = fileInfo.DirectoryName;
                 if (isRaw)
                 {
@@ -299,8 +297,8 @@ namespace QuanoVio.CephPro.PatientDataControl
             if (File.Exists(filePath))
             {
                 FileInfo fileInfo = new FileInfo(filePath);
-                bool isRaw = fileInfo.Extension == ".raw";
-                bool isDcm = fileInfo.Extension == ".dcm";
+                bool isRaw = fileInfo.Extension.ToLower() == ".raw";
+                bool isDcm = fileInfo.Extension.ToLower() == ".dcm";
                 string fileFold = fileInfo.DirectoryName;
                 if (isRaw)
                 {
