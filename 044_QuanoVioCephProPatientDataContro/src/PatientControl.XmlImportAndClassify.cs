@@ -114,6 +114,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 {
                     try
                     {
+                        deletePatientId = null;
                         var cephProImageList = new List<FileInfoVO> { };
                         string dir = folderBrowserImport.SelectedPath;
                         var isCopy = IsCopyData(dir);
@@ -154,8 +155,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                             });
                             // ShowDialog blocks until the task closes the form. Because of this,
                             // headers and exception are already assigned when the code below reads
-                            // them, even though this first task is never awaited.
+                            // them. The task is then waited on so any exception it raised reaches
+                            // the catch below.
                             progressForm.ShowDialog();
+                            task.Wait();
                         }
                         if (headers != null)
                         {
@@ -177,30 +180,34 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         // with 4 headers the bar shows 0.25, 0.5, 0.75 and 1.
                                         progressForm.Progress = (float)currentIndex / totalCount;
                                         var dataHeader = header.DataImageHeader;
-                                        // A header without image data ends the whole loop, not
-                                        // just this item. The remaining headers are not imported;
-                                        // the finally below still sets ToBeClosed.
+                                        // A header without image data is skipped and the loop
+                                        // moves on to the remaining headers.
                                         if (dataHeader == null)
-                                            return;
+                                        {
+                                            currentIndex++;
+                                            continue;
+                                        }
 
                                         #region 编号已存在关联病历
-                                        // The existence check uses the UID as read from the file,
-                                        // before the special characters are replaced below. A
-                                        // patient stored under the replaced code is looked up by
-                                        // the unreplaced value.
-                                        var isexit = PatientService.GetPatientCount(dataHeader.PatientInfo.PatientUID).ResultInfo > 0;
+                                        string reg = "([,]|[.]|[<]|[>]|[|]|[/]|[\\\\]|[;]|[:]|[(]|[)]|[[]|[]]|[{]|[}]|[<]|[>]|[*]|[\\^]|[\"]|[']|[《]|[》]|[，]|[。]|[“]|[”]|[？]|[【]|[】]|[、]|[·])";
+                                        // The UID is looked up as read and, failing that, with
+                                        // the special characters replaced as below, the code under
+                                        // which this import stores a new patient.
+                                        var lookupUID = dataHeader.PatientInfo.PatientUID;
+                                        if (PatientService.GetPatientCount(lookupUID).ResultInfo == 0)
+                                            lookupUID = Regex.Replace(lookupUID, reg, "-");
+                                        var isexit = PatientService.GetPatientCount(lookupUID).ResultInfo > 0;
                                         string id;
                                         if (!isexit)
                                             id = SnowIdHelper.SnowId;
                                         else
                                         {
-                                            var patientInfo = PatientService.GetPatientByCode(dataHeader.PatientInfo.PatientUID).ResultInfo?.FirstOrDefault();
+                                            var patientInfo = PatientService.GetPatientByCode(lookupUID).ResultInfo?.FirstOrDefault();
                                             id = patientInfo?.Id;
                                         }
 
                                         int selectCount = bandedGridMain.GetSelectedRows().Count();
                                         /***************替换特殊字符******************/
-                                        string reg = "([,]|[.]|[<]|[>]|[|]|[/]|[\\\\]|[;]|[:]|[(]|[)]|[[]|[]]|[{]|[}]|[<]|[>]|[*]|[\\^]|[\"]|[']|[《]|[》]|[，]|[。]|[“]|[”]|[？]|[【]|[】]|[、]|[·])";
                                         // Each listed punctuation mark, ASCII or full-width,
                                         // becomes "-". For example, "A.12/3" becomes "A-12-3".
                                         // Because the UID and name are joined to form a folder
@@ -211,7 +218,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         string regPatientName = Regex.Replace(dataHeader.PatientInfo.PatientName, reg, "-");
                                         dataHeader.PatientInfo.PatientName = regPatientName;
                                         /******************************************/
-                                        deletePatientId = id;
+                                        // Only a patient created by this import is removed on failure.
+                                        deletePatientId = isexit ? null : id;
                                         lastId = id;
                                         if (isexit)
                                         {
@@ -404,10 +412,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                                                     var destFileName = Path.Combine(filePaht, fileName);
                                                     File.Copy(sourceFile, destFileName, true);
                                                 }
-                                                // The original file or folder name is reattached
-                                                // under the server folder, so Filename and Md5 refer
-                                                // to the copied item.
-                                                localFilePath = Path.Combine(filePaht, dirName);
+                                                // The original file name is reattached under the
+                                                // server folder; a folder maps to the server folder
+                                                // itself, since its files were copied flat into it.
+                                                localFilePath = currentImageStr == dataHeader.PatientInfo.ImageDir ? filePaht : Path.Combine(filePaht, dirName);
                                                 thumbPath = Path.Combine(filePaht, "thumbnail.jpg");
                                             }
                                             else
@@ -491,8 +499,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                     catch (Exception ex)
                     {
                         logger.Error(ex, "数据导入异常");
-                        // Only the last patient id recorded during the loop is deleted. Patients
-                        // and images saved earlier in the same run are kept.
+                        // Only the patient being imported when the failure happened is deleted,
+                        // and only if this import created it. Patients and images saved earlier in
+                        // the same run are kept.
                         PatientService.DeletePatient(deletePatientId);
                         if (config.SystemConfig.CultureLanguage == CultureLanguageEnum.English)
                         {

@@ -285,20 +285,8 @@ namespace QuanoVio.Tests
             ScanData.Series(Path.Combine(source, "ot"), "1.2.4", 1, "OT");
             ScanData.Raw(Path.Combine(source, "raw"), QuanoVio.Interface.DataType.ScsDpc.GeneralScanType.CTScan, 2);
             Open(0);
-            // The organisation the patients are filed under, then the folder (Mono's dialog: its form's owner is the dialog).
-            var dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            OnForm<FrmChoiseOrganInfo>(organ =>
-            {
-                typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty });
-                OnForm<Form>(dialog =>
-                {
-                    var browser = (FolderBrowserDialog)dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                    typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, source);
-                    dialog.DialogResult = DialogResult.OK;
-                });
-            });
 
-            control.btnLoadDatafromXmls_Click(null, EventArgs.Empty);
+            ImportFolder(source);
 
             var files = Ok(FileInfoService.GetImagesByPatientID(Ok(PatientService.GetPatientByCode("P001")).Single().Id));
             Assert.Equal(3, files.Count);
@@ -312,6 +300,39 @@ namespace QuanoVio.Tests
             var picture = files.Single(f => f.Id != ct.Id && f.Id != raw.Id);
             Assert.False(picture.FileIpsExpansionVO.Is3d);
             Assert.Equal((int)FileGroup.DCM, picture.FileGroup);
+        }
+
+        [Fact]
+        public void ImportingAFolderAgainFilesItUnderThePatientTheFirstImportMade()
+        {
+            config.SystemConfig.ServerImagePath = Path.Combine(folder, "Images");
+            var source = Path.Combine(folder, "source");
+            var header = Path.Combine(ScanData.Raw(Path.Combine(source, "raw"), QuanoVio.Interface.DataType.ScsDpc.GeneralScanType.CTScan, 2), "header.xml");
+            // A UID with a dot, which the import stores as "P-001".
+            File.WriteAllText(header, File.ReadAllText(header).Replace(">P001<", ">P.001<"));
+            Open(0);
+            ImportFolder(source);
+            ImportFolder(source);
+            Assert.Single(Ok(PatientService.GetPatientByCode("P-001")));
+        }
+
+        /// <summary>The folder import (btnLoadDatafromXmls) of the folder given.</summary>
+        private void ImportFolder(string source)
+        {
+            // The organisation the patients are filed under, then the folder (Mono's dialog, shown again
+            // on a later import: its form's owner is the dialog).
+            var dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            OnForm<FrmChoiseOrganInfo>(organ =>
+            {
+                typeof(FrmChoiseOrganInfo).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(organ, new object[] { null, EventArgs.Empty });
+                ShownWindows.OnShown<Form>(dialog =>
+                {
+                    var browser = (FolderBrowserDialog)dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(browser, source);
+                    dialog.DialogResult = DialogResult.OK;
+                }, f => f.GetType() == dialogForm && f.Modal);
+            });
+            control.btnLoadDatafromXmls_Click(null, EventArgs.Empty);
         }
 
         [Fact]
