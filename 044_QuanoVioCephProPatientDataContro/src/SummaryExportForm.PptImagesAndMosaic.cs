@@ -675,7 +675,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             // type and visit time. Returns null if no stage has one.
             foreach (StageVO record in records.OrderByDescending(r => r.StageType).ThenByDescending(r => r.VisitTime).ToList())
             {
-                FileInfoVO historyImage = FileInfoService.GetHistoryImage(record.Id).ResultInfo.Find(p => p.Type == imageType.GetHashCode());
+                FileInfoVO historyImage = FileInfoService.GetHistoryImage(record.Id).ResultInfo?.Find(p => p.Type == imageType.GetHashCode());
                 if (historyImage != null)
                 {
                     historyImage.RefRecord = record;
