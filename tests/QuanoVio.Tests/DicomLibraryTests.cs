@@ -71,6 +71,23 @@ namespace QuanoVio.Tests
             return path;
         }
 
+        // The folder's volume as DicomReader loads it into unmanaged memory of that many voxels.
+        private short[] LoadVolume(int voxels)
+        {
+            var memory = Marshal.AllocHGlobal(voxels * sizeof(ushort));
+            try
+            {
+                DicomReader.Instance.LoadDcmToPtr(dir, memory);
+                var loaded = new short[voxels];
+                Marshal.Copy(memory, loaded, 0, voxels);
+                return loaded;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(memory);
+            }
+        }
+
         private static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -148,22 +165,12 @@ namespace QuanoVio.Tests
                 image.Add(DicomTag.WindowWidth, "400");
                 Save(image, (n + 1) + ".dcm");
             }
-            var memory = Marshal.AllocHGlobal(3 * 2 * sizeof(ushort));
-            try
-            {
-                DicomReader.Instance.LoadDcmToPtr(dir, memory);
+            var loaded = LoadVolume(6);
 
-                var loaded = new short[6];
-                Marshal.Copy(memory, loaded, 0, 6);
-                // Sorted by slice location (files 2, 3, 1); width/2 - center = 160 is added and
-                // anything below zero is clipped.
-                Assert.Equal(new short[] { 180, 0, 190, 0, 170, 0 }, loaded);
-                Assert.Equal(new[] { "2.dcm", "3.dcm", "1.dcm" }, File.ReadAllLines(Path.Combine(dir, "slice.index")));
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(memory);
-            }
+            // Sorted by slice location (files 2, 3, 1); width/2 - center = 160 is added and
+            // anything below zero is clipped.
+            Assert.Equal(new short[] { 180, 0, 190, 0, 170, 0 }, loaded);
+            Assert.Equal(new[] { "2.dcm", "3.dcm", "1.dcm" }, File.ReadAllLines(Path.Combine(dir, "slice.index")));
         }
 
         [Fact]
@@ -195,20 +202,8 @@ namespace QuanoVio.Tests
                 image.Add(DicomTag.SliceLocation, n.ToString());
                 Save(image, (n + 1) + ".dcm");
             }
-            var memory = Marshal.AllocHGlobal(2 * 2 * sizeof(ushort));
-            try
-            {
-                DicomReader.Instance.LoadDcmToPtr(dir, memory);
-
-                var loaded = new short[4];
-                Marshal.Copy(memory, loaded, 0, 4);
-                // The first slice's minimum, -100, becomes zero.
-                Assert.Equal(new short[] { 0, 150, 0, 160 }, loaded);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(memory);
-            }
+            // The first slice's minimum, -100, becomes zero.
+            Assert.Equal(new short[] { 0, 150, 0, 160 }, LoadVolume(4));
         }
 
         [Fact]
@@ -227,19 +222,7 @@ namespace QuanoVio.Tests
             }
             image.Add(frames);
             Save(image, "volume.dcm");
-            var memory = Marshal.AllocHGlobal(3 * sizeof(ushort));
-            try
-            {
-                DicomReader.Instance.LoadDcmToPtr(dir, memory);
-
-                var loaded = new short[3];
-                Marshal.Copy(memory, loaded, 0, 3);
-                Assert.Equal(new short[] { 7, 6, 5 }, loaded);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(memory);
-            }
+            Assert.Equal(new short[] { 7, 6, 5 }, LoadVolume(3));
         }
 
         [Fact]

@@ -187,6 +187,20 @@ namespace QuanoVio.Tests
             grid.FocusedRowHandle = Row(grid, r => NameOf(r) == name);
         }
 
+        // Exports every method through the manager's save dialog, into methods.json.
+        private string ExportAll(FrmMeasurementMethod form)
+        {
+            string file = Path.Combine(folder, "methods.json");
+            Field<SaveFileDialog>(form, "saveFileDialog1").FileName = file;
+            OnNextDialog(save =>
+            {
+                Answer(DialogResult.OK);
+                All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            Click(form, "btnExportAll");
+            return file;
+        }
+
         private static T Ok<T>(CephNex.Common.Result.Result<T> result)
         {
             Assert.True(result.Success, result.Error?.message);
@@ -296,14 +310,7 @@ namespace QuanoVio.Tests
             Click(itemEdit, "btnConfirm");
             AddMethod(form, false, "Downs", "SNMe");
 
-            string file = Path.Combine(folder, "methods.json");
-            Field<SaveFileDialog>(form, "saveFileDialog1").FileName = file;
-            OnNextDialog(save =>
-            {
-                Answer(DialogResult.OK);
-                All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            });
-            Click(form, "btnExportAll");
+            string file = ExportAll(form);
             Assert.True(File.Exists(file));
             form.Close();
 
@@ -331,14 +338,7 @@ namespace QuanoVio.Tests
             var itemEdit = BeginAddItem(form, false);
             FillItem(itemEdit, "S-N", CephItemType.PointToPointDistance, "S", "N");
             Click(itemEdit, "btnConfirm");
-            string file = Path.Combine(folder, "methods.json");
-            Field<SaveFileDialog>(form, "saveFileDialog1").FileName = file;
-            OnNextDialog(save =>
-            {
-                Answer(DialogResult.OK);
-                All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            });
-            Click(form, "btnExportAll");
+            string file = ExportAll(form);
             form.Close();
 
             // Another database holds its own S elsewhere; the user keeps it.
