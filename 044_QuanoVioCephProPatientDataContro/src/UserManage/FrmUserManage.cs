@@ -355,12 +355,12 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
         {
             Type sourceType = typeof(T);
             Type targetType = typeof(U);
-            PropertyInfo[] targetProperties = sourceType.GetProperties();
-            PropertyInfo[] souceProperties = targetType.GetProperties();
+            PropertyInfo[] sourceProperties = sourceType.GetProperties();
+            PropertyInfo[] targetProperties = targetType.GetProperties();
 
-            foreach (PropertyInfo property in targetProperties)
+            foreach (PropertyInfo property in sourceProperties)
             {
-                if (souceProperties.Where(i => i.Name == property.Name) != null)
+                if (targetProperties.Where(i => i.Name == property.Name) != null)
                 {
                     try
                     {
