@@ -87,8 +87,8 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
             // The handlers are attached after the data is loaded. Every CheckEdit in tablePanel4
             // is treated as a permission box, so its name must fit the rule in
             // PermissionCheckedChanged.
-            var ces = tablePanel4.Controls.OfType<CheckEdit>();
-            foreach (var item in ces)
+            var checkEdits = tablePanel4.Controls.OfType<CheckEdit>();
+            foreach (var item in checkEdits)
             {
                 item.CheckedChanged += new EventHandler(PermissionCheckedChanged);
             }
@@ -329,7 +329,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
             }
             List<RolesLocalVO> roleListInfo = roleResult.ResultInfo;
 
-            List<DisplayUser> upu = new List<DisplayUser>();
+            List<DisplayUser> displayUsers = new List<DisplayUser>();
             foreach (var item in user)
             {
                 // RefRole stays null when no role matches the user's RoleId, and the
@@ -339,9 +339,9 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 DisplayUser du = new DisplayUser();
                 ObjectAssignment(item, du);
                 du.Icon = Resources.删除1;
-                upu.Add(du);
+                displayUsers.Add(du);
             }
-            return upu;
+            return displayUsers;
         }
 
         //轻量级解决方案
