@@ -30,7 +30,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 XtraMessageBox.Show(I18N.I18N._(result.Error.message), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            List<RolesLocalVO> list = result.ResultInfo.Cast<RolesLocalVO>().ToList();
+            List<RolesLocalVO> list = result.ResultInfo.ToList();
             if (list != null)
             {
                 cbeRole.Properties.Items.AddRange(list);
@@ -129,7 +129,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UserManage
                 // Each check box name without "ce" must equal a PermissionEnum member, e.g.
                 // "ceEditPatient" gives EditPatient. Enum.Parse throws on a name that matches
                 // none, so renaming a box or adding one without its enum member breaks this.
-                PermissionEnum permission = (PermissionEnum)Enum.Parse(typeof(PermissionEnum), (item as CheckEdit).Name.Replace("ce", ""));
+                PermissionEnum permission = (PermissionEnum)Enum.Parse(typeof(PermissionEnum), item.Name.Replace("ce", ""));
                 // Copying is a full overwrite, so boxes for permissions the chosen role lacks are
                 // cleared.
                 item.Checked = permissions.Count(i => i == permission) > 0;
