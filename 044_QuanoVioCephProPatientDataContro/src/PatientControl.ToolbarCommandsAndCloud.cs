@@ -148,19 +148,19 @@ namespace QuanoVio.CephPro.PatientDataControl
                         // export leaves the grid's row object unchanged.
                         var patient = GetPatientByRowHandle(index).Clone();
                         patient.Records = new List<StageVO>();
-                        List<StageVO> cd = new List<StageVO>();
+                        List<StageVO> records = new List<StageVO>();
                         // With no stageId, every record of each patient is exported. Otherwise
                         // only the single stage with that id is exported, for each selected
                         // patient.
                         if (string.IsNullOrEmpty(stageId))
                         {
-                            cd = StageService.GetRecords(patient.Id).ResultInfo?.ToList();
-                            if (cd == null)
+                            records = StageService.GetRecords(patient.Id).ResultInfo?.ToList();
+                            if (records == null)
                             {
                                 continue;
                             }
 
-                            if (cd.Count == 0)
+                            if (records.Count == 0)
                             {
                                 continue;
                             }
@@ -170,9 +170,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                             StageVO stage = StageService.GetRecordById(stageId).ResultInfo;
                             if (stage != null)
                             {
-                                cd.Add(stage);
+                                records.Add(stage);
                             }
-                            if (cd == null || cd.Count == 0)
+                            if (records == null || records.Count == 0)
                             {
                                 continue;
                             }
@@ -185,7 +185,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                             Directory.CreateDirectory(patientFilePath);
                         }
 
-                        foreach (var item in cd)
+                        foreach (var item in records)
                         {
                             List<FileInfoVO> fils = FileInfoService.GetImagesByRecordID(item.Id).ResultInfo?.ToList();
                             item.Images = fils;
