@@ -645,7 +645,7 @@ namespace QuanoVio.CephPro.PatientDataControl
 
                         // The progress bar works in whole units, so fractional amounts are dropped
                         // when the values are converted to int.
-                        progressBarSpace.Properties.Maximum = (int)(Convert.ToInt32(total));
+                        progressBarSpace.Properties.Maximum = Convert.ToInt32(total);
                         progressBarSpace.Position = Convert.ToInt32(used);
                     }));
                 }
