@@ -469,7 +469,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             var patient = GetPatientByRowHandle(bandedGridMain.FocusedRowHandle);
             // Export takes parallel lists of patient Ids and row handles. Here each list has
             // exactly one entry, for the focused row.
-            ImportPatientEmrDocInfo(new List<string> { patient.Id }, new int[] { bandedGridMain.FocusedRowHandle });
+            ExportPatientEmrDocInfo(new List<string> { patient.Id }, new int[] { bandedGridMain.FocusedRowHandle });
         }
 
         /// <summary>

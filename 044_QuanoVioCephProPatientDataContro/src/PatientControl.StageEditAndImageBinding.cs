@@ -358,7 +358,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 if (recordList.Count > currentRecordIndex)
                 {
                     var patient = GetPatientByRowHandle(bandedGridMain.FocusedRowHandle);
-                    ImportPatientEmrDocInfo(new List<string> { patient.Id }, new int[] { bandedGridMain.FocusedRowHandle }, recordList[currentRecordIndex].Id);
+                    ExportPatientEmrDocInfo(new List<string> { patient.Id }, new int[] { bandedGridMain.FocusedRowHandle }, recordList[currentRecordIndex].Id);
                 }
             }
         }

@@ -128,7 +128,7 @@ namespace QuanoVio.CephPro.PatientDataControl
 
         #region 导出病历
 
-        private void ImportPatientEmrDocInfo(List<string> patientsID, int[] indexes, string stageId = null)
+        private void ExportPatientEmrDocInfo(List<string> patientsID, int[] indexes, string stageId = null)
         {
             // The folder dialog is shown only if at least one of the selected patients has a
             // record.
@@ -318,7 +318,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 patientsID.Add(GetPatientByRowHandle(index).Id);
             }
 
-            ImportPatientEmrDocInfo(patientsID, indexes);
+            ExportPatientEmrDocInfo(patientsID, indexes);
         }
 
         #endregion
