@@ -451,19 +451,19 @@ namespace QuanoVio.CephPro.PatientDataControl
             //行填充
             try
             {
-                // Each output row spans Stride bytes, which GDI+ pads beyond width * 3, so ss is
-                // the per-row padding. For example, width 5 gives 15 data bytes, Stride 16 and ss
-                // 1.
-                int ss = BitmapData.Stride - width * 3;
+                // Each output row spans Stride bytes, which GDI+ pads beyond width * 3, so rowPadding
+                // is the per-row padding. For example, width 5 gives 15 data bytes, Stride 16 and
+                // rowPadding 1.
+                int rowPadding = BitmapData.Stride - width * 3;
                 // The buffer is sized to exactly Stride * height bytes, so the Marshal.Copy below
                 // fills the locked area without running past it.
-                byte[] newByte = new byte[bytes.Length + ss * height]; // 适应新的Bitmap的stride
+                byte[] newByte = new byte[bytes.Length + rowPadding * height]; // 适应新的Bitmap的stride
                 for (int i = 0; i < height; ++i)
                 {
                     // This copies one packed source row of width * 3 bytes to the start of its
                     // padded destination row. Copying the whole buffer in one block would shear
-                    // every row after the first whenever ss is above zero.
-                    Buffer.BlockCopy(bytes, i * width * 3, newByte, i * (width * 3 + ss), width * 3);
+                    // every row after the first whenever rowPadding is above zero.
+                    Buffer.BlockCopy(bytes, i * width * 3, newByte, i * (width * 3 + rowPadding), width * 3);
                 }
 
                 Marshal.Copy(newByte, 0, BitmapData.Scan0, newByte.Length);
