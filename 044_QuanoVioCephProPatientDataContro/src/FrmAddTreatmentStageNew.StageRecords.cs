@@ -318,9 +318,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                 for (var i = 0; i < di; i++)
                 {
                     tpPhaseRecords.Rows.Add(new DevExpress.Utils.Layout.TablePanelRow());
-                    var x = tpPhaseRecords.Rows.Count();
-                    tpPhaseRecords.Rows[x - 1].Style = DevExpress.Utils.Layout.TablePanelEntityStyle.Relative;
-                    tpPhaseRecords.Rows[x - 1].Height = 100f;
+                    var rowCount = tpPhaseRecords.Rows.Count();
+                    tpPhaseRecords.Rows[rowCount - 1].Style = DevExpress.Utils.Layout.TablePanelEntityStyle.Relative;
+                    tpPhaseRecords.Rows[rowCount - 1].Height = 100f;
                 }
                 for (var i = 0; i < di; i++)
                 {
@@ -363,19 +363,19 @@ namespace QuanoVio.CephPro.PatientDataControl
                 tpPhaseRecords.Rows.Add(new DevExpress.Utils.Layout.TablePanelRow());
             }
 
-            // tp scales the height for the screen width and DPI. height is the per-card height in
-            // pixels and dr is the resolution rate. For example, on a 1366-wide screen at 1.25
-            // DPI, 3 cards with dr=1 give 3*130*1*0.78+20 = 324.
-            var tp = 1.0;
-            var dr = LvPrimaryScreen.ResolutionRate;
+            // scale adjusts the height for the screen width and DPI, and height is the per-card
+            // height in pixels. For example, on a 1366-wide screen at 1.25 DPI, 3 cards with
+            // resolutionRate 1 give 3*130*1*0.78+20 = 324.
+            var scale = 1.0;
+            var resolutionRate = LvPrimaryScreen.ResolutionRate;
             var height = 120;
             if (LvPrimaryScreen.WorkingArea.Width > 2560)
             {
-                tp = tp * LvPrimaryScreen.DPIRate * 1.12 / 1.25;
+                scale = scale * LvPrimaryScreen.DPIRate * 1.12 / 1.25;
             }
             else if (LvPrimaryScreen.WorkingArea.Width == 1366)
             {
-                tp = 0.78;
+                scale = 0.78;
                 if (LvPrimaryScreen.DPIRate == 1.25)
                 {
                     height = 130;
@@ -388,7 +388,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             }
             else if (LvPrimaryScreen.WorkingArea.Width == 1440)
             {
-                tp = 0.80;
+                scale = 0.80;
                 if (LvPrimaryScreen.DPIRate == 1.25)
                 {
                     height = 130;
@@ -404,7 +404,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 {
                     // At 1920 width with scaling, the resolution rate is ignored and only height
                     // changes. Between 1.25 and 1.5 it stays at 120.
-                    dr = 1.0;
+                    resolutionRate = 1.0;
                 }
                 if (LvPrimaryScreen.DPIRate <= 1.25)
                 {
@@ -419,19 +419,19 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 if (LvPrimaryScreen.DPIRate == 1.25)
                 {
-                    tp *= LvPrimaryScreen.DPIRate / 1.25;
+                    scale *= LvPrimaryScreen.DPIRate / 1.25;
                 }
                 else if (LvPrimaryScreen.DPIRate == 1.5)
                 {
-                    tp = tp * LvPrimaryScreen.DPIRate * 1.03 / 1.25;
+                    scale = scale * LvPrimaryScreen.DPIRate * 1.03 / 1.25;
                 }
                 else if (LvPrimaryScreen.DPIRate == 1.75)
                 {
-                    tp = tp * LvPrimaryScreen.DPIRate * 1.06 / 1.25;
+                    scale = scale * LvPrimaryScreen.DPIRate * 1.06 / 1.25;
                 }
                 else if (LvPrimaryScreen.DPIRate == 2.0)
                 {
-                    tp = tp * LvPrimaryScreen.DPIRate * 1.09 / 1.25;
+                    scale = scale * LvPrimaryScreen.DPIRate * 1.09 / 1.25;
                 }
 
                 if (LvPrimaryScreen.DPIRate > 1.5)
@@ -443,7 +443,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     height = 120;
                 }
             }
-            tpPhaseRecords.Height = (int)(controlList.Count * height * dr * tp) + 20;
+            tpPhaseRecords.Height = (int)(controlList.Count * height * resolutionRate * scale) + 20;
             lastNum = currentNum;
         }
 
