@@ -476,13 +476,13 @@ namespace QuanoVio.CephPro.PatientDataControl
 
         private void DeCheckTime_Enter(object sender, EventArgs e)
         {
-            DateEdit dtput = sender as DateEdit;
-            int i = (int)(dtput.Parent.Parent.Tag);
-            if (!string.IsNullOrEmpty(dtput.Text))
+            DateEdit dateEdit = sender as DateEdit;
+            int i = (int)(dateEdit.Parent.Parent.Tag);
+            if (!string.IsNullOrEmpty(dateEdit.Text))
             {
                 // The date held at entry is remembered so that a rejected edit can be rolled back
                 // to it.
-                currentDateTime = dtput.DateTime;
+                currentDateTime = dateEdit.DateTime;
             }
             currentRecordIndex = i;
             DoFocus();
@@ -496,15 +496,15 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 return;
             }
-            DateEdit dtput = sender as DateEdit;
+            DateEdit dateEdit = sender as DateEdit;
             // Unlike the other handlers, this one reads the record index from the editor's own
             // Tag, not from its grandparent.
-            int i = (int)(dtput.Tag);
-            if (string.IsNullOrEmpty(dtput.Text))
+            int i = (int)(dateEdit.Tag);
+            if (string.IsNullOrEmpty(dateEdit.Text))
             {
                 return;
             }
-            DateTime newDate = dtput.DateTime;
+            DateTime newDate = dateEdit.DateTime;
             if (newDate > DateTime.Now)
             {
                 // A future date is rolled back to the date held at entry. Setting DateTime
@@ -521,9 +521,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                 (sender as DateEdit).DateTime = newDate;
                 XtraMessageBox.Show(@"治疗阶段日期不可早于出生日期".@_(), @"提示".@_(), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            if (!string.IsNullOrEmpty(dtput.Text))
+            if (!string.IsNullOrEmpty(dateEdit.Text))
             {
-                currentDateTime = dtput.DateTime;
+                currentDateTime = dateEdit.DateTime;
             }
             recordsList[i].VisitTime = newDate;
             // The stage name always mirrors its date; a visit on 5 March 2021 is named
