@@ -59,13 +59,13 @@ namespace QuanoVio.CephPro.PatientDataControl
             // Extraoral types come first and the rest follow, each block ordered by Index.
             // InsertRange at 0 puts the extraoral block ahead of the others.
             List<DictTypeVO> temps = needTypes.FindAll(p => p.Group == ImageTypeGroupEnum.Extraoral.GetHashCode()).OrderBy(p => p.Index).ToList();
-            List<DictTypeVO> add = needTypes.FindAll(p => p.Group != ImageTypeGroupEnum.Extraoral.GetHashCode()).OrderBy(p => p.Index).ToList();
-            add.InsertRange(0, temps);
+            List<DictTypeVO> orderedTypes = needTypes.FindAll(p => p.Group != ImageTypeGroupEnum.Extraoral.GetHashCode()).OrderBy(p => p.Index).ToList();
+            orderedTypes.InsertRange(0, temps);
 
 
             List<FileInfoVO> imgAdds = new List<FileInfoVO>();
 
-            foreach (DictTypeVO type in add)
+            foreach (DictTypeVO type in orderedTypes)
             {
                 // Every photo of a type gets its own editor, so a type with no photos gets no
                 // editor on this page.
