@@ -201,7 +201,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             double scale = 120.0 / LvPrimaryScreen.DpiX;
             // One placeholder entry, so the avatar tile view shows a single tile; its picture
             // comes from GetThumbnailImage, not from this path.
-            imagePath.Add(new ImageClass() { ImagePath = "QuanoVio" });
+            avatarTiles.Add(new ImageClass() { ImagePath = "QuanoVio" });
             tileViewAvatar.OptionsTiles.ItemSize = new Size((int)(gridAvatar.Width * scale * 0.75), (int)(gridAvatar.Height * scale * 0.75));
             tileViewAvatar.GetThumbnailImage += TileViewAvatar_GetBitmap;
             tileViewAvatar.ColumnSet.BackgroundImageColumn = tvcImage;
@@ -480,7 +480,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                   }
                   this.BeginInvoke(new Action(() =>
                   {
-                      this.gridAvatar.DataSource = imagePath;
+                      this.gridAvatar.DataSource = avatarTiles;
                   }));
               });
             }

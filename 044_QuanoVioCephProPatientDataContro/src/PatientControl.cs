@@ -42,7 +42,7 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// <summary>
         /// 病例图片列表
         /// </summary>
-        private readonly List<ImageClass> imagePath = new List<ImageClass>();
+        private readonly List<ImageClass> avatarTiles = new List<ImageClass>();
         private Bitmap imageAvatar;
 
         private const int ShowPatientCount = 30;
