@@ -28,7 +28,7 @@ namespace QuanoVio.CephPro.PatientDataControl
             var recordIDs = new List<string>();
             var removeSlideNodes = new List<int>();
             var slideElements = positionDocument.Element("Summary").Element("PPT").Element("Multiple").Elements("Item");
-            string henaa = "";
+            string checkInfoText = "";
             // Stages are sorted by stage type, then by visit time. recordIDs and stageInfoList
             // share this order, so StageIndex n always means the nth stage in that order.
             List<StageVO> stageInfoList = objs.Cast<StageVO>().OrderBy(r => r.StageType).ThenBy(r => r.VisitTime).ToList();
@@ -37,7 +37,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 recordIDs.Add(stage.Id);
                 // Each stage adds one line ending in '\r'. The trailing '\r' is trimmed before the
                 // text is placed.
-                henaa += $"{PhaseExtend.GetPhaseDescription((PhaseEnum)stage.StageType.Value)}{stage.VisitTime:yyyy/MM/dd}:{stage.CheckInfo}\r";
+                checkInfoText += $"{PhaseExtend.GetPhaseDescription((PhaseEnum)stage.StageType.Value)}{stage.VisitTime:yyyy/MM/dd}:{stage.CheckInfo}\r";
             }
 
             if (chkInformation.Checked)
@@ -45,16 +45,16 @@ namespace QuanoVio.CephPro.PatientDataControl
                 // When the check lines plus medicalRows exceed 11, the check info moves to slide 3
                 // and its label on slide 2 is blanked. For example, 8 medical rows plus 4 check
                 // lines gives 12, so slide 3 is used. Otherwise slide 3 is removed.
-                if (GetMedicalRow(henaa) + medicalRows > 11)
+                if (GetMedicalRow(checkInfoText) + medicalRows > 11)
                 {
                     pptPatientInfoDic["检查信息：\r"] = "";
                     pptPatientInfoDic["{checkinfo}"] = "";
                     pptOperater.ReplaceText(2, pptPatientInfoDic);
-                    pptOperater.ReplaceText(3, new Dictionary<string, string>() { { "{checkinfo}", henaa.Trim('\r') } });
+                    pptOperater.ReplaceText(3, new Dictionary<string, string>() { { "{checkinfo}", checkInfoText.Trim('\r') } });
                 }
                 else
                 {
-                    pptPatientInfoDic["{checkinfo}"] = henaa.Trim('\r');
+                    pptPatientInfoDic["{checkinfo}"] = checkInfoText.Trim('\r');
                     pptOperater.ReplaceText(2, pptPatientInfoDic);
 
                     removeSlideNodes.Add(3);
