@@ -144,8 +144,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                     }
                     // Layout state shared by all InsertWordImage calls of one item, and reset for
                     // each item.
-                    float myDot = 0;
-                    float myLineCount = 0;
+                    float imageHeight = 0;
+                    float imageWidth = 0;
                     // An item with StageIndex needs that stage to be selected. An item without one
                     // spans all stages and needs Compare checked and at least two stages.
                     if ((stageIndex == -1 || (stageIndex + 1) <= recordIDs.Count) && (stageIndex != -1 || (chkCompare.Checked && recordIDs.Count > 1)))
@@ -254,7 +254,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                         Height = Convert.ToSingle(currentPosition.Attribute("Height").Value)
                                     };
                                     List<FileInfoVO> CurrentImages = new List<FileInfoVO> { allStageImages.FirstOrDefault(t => t.Id == stageCustomIps[i].FileId) };
-                                    InsertWordImage(imagePosition, currentPosition.Attribute("IsHorizontal").Value == "true", new List<string> { recordIDs[stageIndex] }, startPagraphIndex, ImageTypeEnum.Custom, CurrentImages, ref myDot, ref myLineCount);
+                                    InsertWordImage(imagePosition, currentPosition.Attribute("IsHorizontal").Value == "true", new List<string> { recordIDs[stageIndex] }, startPagraphIndex, ImageTypeEnum.Custom, CurrentImages, ref imageHeight, ref imageWidth);
                                     // After the third image, e.g. when i is 2, further images go
                                     // into the following paragraph.
                                     if (i == 2) startPagraphIndex++;
@@ -374,7 +374,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                             Width = Convert.ToSingle(positionXE.Attribute("Width").Value),
                                             Height = Convert.ToSingle(positionXE.Attribute("Height").Value)
                                         };
-                                        InsertWordImage(imagePosition, positionXE.Attribute("IsHorizontal").Value == "true", new List<string> { recordIDs[stageIndex] }, startPagraphIndex, ImageType, new List<FileInfoVO> { currentImage }, ref myDot, ref myLineCount);
+                                        InsertWordImage(imagePosition, positionXE.Attribute("IsHorizontal").Value == "true", new List<string> { recordIDs[stageIndex] }, startPagraphIndex, ImageType, new List<FileInfoVO> { currentImage }, ref imageHeight, ref imageWidth);
                                         delTagDic[delTag] = false;
                                     }
                                 }
@@ -394,7 +394,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                             Width = Convert.ToSingle(positionXE.Attribute("Width").Value),
                                             Height = Convert.ToSingle(positionXE.Attribute("Height").Value)
                                         };
-                                        InsertWordImage(imagePosition, positionXE.Attribute("IsHorizontal").Value == "true", recordIDs, startPagraphIndex, ImageType, currentImages, ref myDot, ref myLineCount);
+                                        InsertWordImage(imagePosition, positionXE.Attribute("IsHorizontal").Value == "true", recordIDs, startPagraphIndex, ImageType, currentImages, ref imageHeight, ref imageWidth);
                                         delTagDic[delTag] = false;
                                     }
                                 }
