@@ -355,17 +355,17 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                             }
                             else
                             {
-                                var i297image = edit.Clone();
-                                i297image.Id = newId;
-                                i297image.Path = newPath;
-                                i297image.Md5 = ImageUtils.GetHashString(newPath);
-                                i297image.Thumbnail = thumnPath;
-                                ImageUtils.GetThumbnailImage(newPath, i297image.Thumbnail);
-                                if (i297image.FileIpsExpansionVO != null)
-                                    i297image.FileIpsExpansionVO.Id = null;
-                                var result = FileInfoService.CreateImage(i297image, config.SystemConfig.IsAutoSyncUpload);
+                                var newImage = edit.Clone();
+                                newImage.Id = newId;
+                                newImage.Path = newPath;
+                                newImage.Md5 = ImageUtils.GetHashString(newPath);
+                                newImage.Thumbnail = thumnPath;
+                                ImageUtils.GetThumbnailImage(newPath, newImage.Thumbnail);
+                                if (newImage.FileIpsExpansionVO != null)
+                                    newImage.FileIpsExpansionVO.Id = null;
+                                var result = FileInfoService.CreateImage(newImage, config.SystemConfig.IsAutoSyncUpload);
                                 // The id the service assigns replaces the editor's id.
-                                i297image.Id = result.ResultInfo;
+                                newImage.Id = result.ResultInfo;
                             }
                             //刷新body
                             EditorImageRefreshUiHandler?.Invoke();
