@@ -180,7 +180,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             int span = 6;
             // Only the listed width and DPI pairs change the defaults. Any other screen keeps unit
             // 120 and span 6, and only 1366 and 1440 widths shrink the font to 9.
-            switch ((int)LvPrimaryScreen.WorkingArea.Width)
+            switch (LvPrimaryScreen.WorkingArea.Width)
             {
                 case 1366:
                     wordSize = 9f;
