@@ -2,6 +2,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Commands;
 using QuanoVio.CephNex.Common;
+using QuanoVio.CephNex.Common.Enumeration;
 using QuanoVio.CephNex.Common.Helper;
 using QuanoVio.CephNex.Components;
 using QuanoVio.CephNex.EntityVO;
@@ -88,7 +89,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     {
                         switch (patientSex)
                         {
-                            case 0:
+                            case (int)PatientGender.Unknown:
                                 // Both mean and SD must be present. Convert.ToSingle uses the
                                 // current culture, and a non-numeric entry throws.
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].MeanT) &&
@@ -100,7 +101,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 }
                                 break;
 
-                            case 1:
+                            case (int)PatientGender.Male:
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].MeanTMale) &&
                                     !string.IsNullOrEmpty(itemDic[itemResult.Key].SdTMale))
                                 {
@@ -110,7 +111,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 }
                                 break;
 
-                            case 2:
+                            case (int)PatientGender.Female:
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].MeanTFemale) &&
                                     !string.IsNullOrEmpty(itemDic[itemResult.Key].SdTFemale))
                                 {
@@ -125,7 +126,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     {
                         switch (patientSex)
                         {
-                            case 0:
+                            case (int)PatientGender.Unknown:
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].Mean) &&
                                     !string.IsNullOrEmpty(itemDic[itemResult.Key].Sd))
                                 {
@@ -135,7 +136,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 }
                                 break;
 
-                            case 1:
+                            case (int)PatientGender.Male:
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].MeanMale) &&
                                     !string.IsNullOrEmpty(itemDic[itemResult.Key].SdMale))
                                 {
@@ -145,7 +146,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 }
                                 break;
 
-                            case 2:
+                            case (int)PatientGender.Female:
                                 if (!string.IsNullOrEmpty(itemDic[itemResult.Key].MeanFemale) &&
                                     !string.IsNullOrEmpty(itemDic[itemResult.Key].SdFemale))
                                 {
