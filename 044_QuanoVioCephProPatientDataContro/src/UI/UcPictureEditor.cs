@@ -170,11 +170,11 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
 
         private void BarButtonItemClick(object sender, ItemClickEventArgs e)
         {
-            BarItem item = e.Item as BarItem;
+            BarItem item = e.Item;
             this.dicTypes = item.Tag as DictTypeVO;
             // Counts the files in this stage that already have the chosen type, as the service
             // stores them. With none the label has no number; with two it reads e.g. "Photo2".
-            int sameTypeCount = ((List<FileInfoVO>)FileInfoService.GetImagesByRecordID(cephProImage.StageId).ResultInfo).ToList().FindAll(p => p.Type == this.dicTypes.Key).Count();
+            int sameTypeCount = FileInfoService.GetImagesByRecordID(cephProImage.StageId).ResultInfo.ToList().FindAll(p => p.Type == this.dicTypes.Key).Count();
             if (sameTypeCount == 0)
                 this.lblName.Text = this.dicTypes.Value == null ? string.Empty : this.dicTypes.Value.ToString();
             else
@@ -216,7 +216,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                 this.pictureEdit.Image = ImageUtils.ReadImageFile(this.cephProImage.Thumbnail);
             }
             var images = FileInfoService.GetImagesByRecordID(cephProImage.StageId).ResultInfo;
-            var index = ((List<FileInfoVO>)images).FindAll(p => p.Type == this.dicTypes.Key).Count();
+            var index = images.FindAll(p => p.Type == this.dicTypes.Key).Count();
             this.Invoke(new Action(() =>
             {
                 if (index <= 1)
