@@ -78,7 +78,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 this.Text = "标签选择";
                 btnCreateGroup.Visible = false;
                 lblSaveAndEdit.Text = "标签设置";
-                lblSaveAndEdit.ImageOptions.SvgImage = (DevExpress.Utils.Svg.SvgImage)Properties.Resources.Biaoqianshezhi;
+                lblSaveAndEdit.ImageOptions.SvgImage = Properties.Resources.Biaoqianshezhi;
                 btnSure.Visible = true;
                 btnCancel.Visible = true;
             }
