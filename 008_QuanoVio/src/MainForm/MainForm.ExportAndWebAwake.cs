@@ -576,21 +576,21 @@ namespace MainForm
             PatientVO patient = PatientService.GetPatientById(urlInput.PatientId).ResultInfo;
 
             StageVO stage = new StageVO();
-            var res2 = StageService.GetRecordById(urlInput.StageId);
-            if (res2.Success)
+            var stageResult = StageService.GetRecordById(urlInput.StageId);
+            if (stageResult.Success)
             {
                 // A successful call with no stage still yields an empty StageVO, so the code below
                 // does not hit null. A failed call aborts silently.
-                stage = res2.ResultInfo ?? new StageVO();
+                stage = stageResult.ResultInfo ?? new StageVO();
             }
             else
             {
                 return;
             }
-            var res3 = FileInfoService.GetFileInfoById(urlInput.FileId);
-            if(res3.Success)
+            var fileResult = FileInfoService.GetFileInfoById(urlInput.FileId);
+            if(fileResult.Success)
             {
-                stage.Images = (new List<FileInfoVO>() { res3.ResultInfo ?? new FileInfoVO() });
+                stage.Images = (new List<FileInfoVO>() { fileResult.ResultInfo ?? new FileInfoVO() });
             }
             else
             {
@@ -621,10 +621,10 @@ namespace MainForm
                 patient.IsSynchro = false;
             }
             FileInfoVO fileInfo = null;
-            var res2 = FileInfoService.GetFileInfoById(urlInput.FileId);
-            if (res2.Success)
+            var fileResult = FileInfoService.GetFileInfoById(urlInput.FileId);
+            if (fileResult.Success)
             {
-                fileInfo = res2.ResultInfo;
+                fileInfo = fileResult.ResultInfo;
                 // A file already in synchronized state stops the sync here with no download.
                 if (fileInfo != null && fileInfo.FileSyncState == (int)ResVOSyncStatus.SN)//已同步
                 {
@@ -638,14 +638,14 @@ namespace MainForm
             {
                 string queryUrl = baseUri + "api/CephNEXService/QueryFileById/" + urlInput.FileId;
                 string token = HttpHelper.Instance.GetToken();
-                var resAAA = HttpWebHelper.HttpWebRequestGet<FileInfoVO>(queryUrl, null, token);
-                if (resAAA.Success)
+                var serverFileResult = HttpWebHelper.HttpWebRequestGet<FileInfoVO>(queryUrl, null, token);
+                if (serverFileResult.Success)
                 {
-                    fileInfo = resAAA.ResultInfo;
+                    fileInfo = serverFileResult.ResultInfo;
                 }
                 else
                 {
-                    XtraMessageBox.Show(resAAA.Error.Message);
+                    XtraMessageBox.Show(serverFileResult.Error.Message);
                     return;
                 }
             }
@@ -688,14 +688,14 @@ namespace MainForm
                     d.Add("fileId", fileInfo.Id);
                     string queryUrl = baseUri + "api/CephNEXService/QueryFileDetailInfo";
                     string token = HttpHelper.Instance.GetToken();
-                    var resAAA1 = HttpWebHelper.HttpWebRequestGet<List<FileDetailInfoVO>>(queryUrl, d, token);
-                    if (resAAA1.Success)
+                    var detailResult = HttpWebHelper.HttpWebRequestGet<List<FileDetailInfoVO>>(queryUrl, d, token);
+                    if (detailResult.Success)
                     {
-                        fileDetailInfos = resAAA1.ResultInfo;
+                        fileDetailInfos = detailResult.ResultInfo;
                     }
                     else
                     {
-                        XtraMessageBox.Show(resAAA1.Error.Message);
+                        XtraMessageBox.Show(detailResult.Error.Message);
                         return;
                     }
 
@@ -725,12 +725,12 @@ namespace MainForm
                     d.Add("fileId", fileInfo.Id);
                     string queryUrl = baseUri + "api/CephNEXService/QueryFileDetailInfo";
                     string token = HttpHelper.Instance.GetToken();
-                    var resAAA1 = HttpWebHelper.HttpWebRequestGet<List<FileDetailInfoVO>>(queryUrl, d, token);
+                    var detailResult = HttpWebHelper.HttpWebRequestGet<List<FileDetailInfoVO>>(queryUrl, d, token);
                     // Unlike the pack branch, a failed detail query here is not reported. The work
                     // continues with an empty list, so no records are queued.
-                    if (resAAA1.Success)
+                    if (detailResult.Success)
                     {
-                        fileDetailInfos = resAAA1.ResultInfo;
+                        fileDetailInfos = detailResult.ResultInfo;
                     }
                     var dolist = SyncToTaskCenter.FileDetailToFileSync(
                         fileDetailInfos, patient.Id, (int)QuanoVio.CephNEX.Sync.SyncDirectionEnum.Download);
