@@ -134,10 +134,10 @@ namespace QuanoVio.CephPro.MeasurementMethods
                     int isbuildin = int.Parse(item.GetAttribute("IsBuildIn"));
 
                     //判断点类型决定重建方式
-                    int v = int.Parse(item.GetAttribute("IsCompute"));
+                    int isCompute = int.Parse(item.GetAttribute("IsCompute"));
                     // IsCompute 1 means the point is derived from up to four parent points, so no
                     // coordinates or image are read for it.
-                    if (v == 1) //计算出来的点
+                    if (isCompute == 1) //计算出来的点
                     {
                         point = new CephPoint(name, isbuildin,
                             item.SelectSingleNode("Parent1").InnerText,
@@ -383,13 +383,13 @@ namespace QuanoVio.CephPro.MeasurementMethods
                 //修改重名项目
                 foreach (var celItem in celist)
                 {
-                    string nam = celItem.Attribute_Name;
-                    var u = cephItems.Find(i => i.Attribute_Name == nam);
-                    if (u != null)
+                    string name = celItem.Attribute_Name;
+                    var cachedItem = cephItems.Find(i => i.Attribute_Name == name);
+                    if (cachedItem != null)
                     {
-                        if (!u.Equals(celItem))
+                        if (!cachedItem.Equals(celItem))
                         {
-                            cephItems[cephItems.IndexOf(u)] = celItem;
+                            cephItems[cephItems.IndexOf(cachedItem)] = celItem;
                         }
                     }
                 }
@@ -532,13 +532,13 @@ namespace QuanoVio.CephPro.MeasurementMethods
                 // database write waits for the prompt below.
                 foreach (var item in melist)
                 {
-                    string nam = item.Attribute_Name;
-                    var u = cephMethods.Find(i => i.Attribute_Name == nam);
-                    if (u != null)
+                    string name = item.Attribute_Name;
+                    var cachedMethod = cephMethods.Find(i => i.Attribute_Name == name);
+                    if (cachedMethod != null)
                     {
-                        if (!u.Equals(item))
+                        if (!cachedMethod.Equals(item))
                         {
-                            cephMethods[cephMethods.IndexOf(u)] = item;
+                            cephMethods[cephMethods.IndexOf(cachedMethod)] = item;
                         }
                     }
 
