@@ -63,7 +63,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
         public void LoadFocusedMethodInfo(MethodVO method)
         {
             this.thisMethod = method;
-            string stringRefID = _("自定义");
+            string stringRefName = _("自定义");
             if (!string.IsNullOrEmpty(method.RefMethodID))
             {
                 // A reference ID whose method cannot be found keeps the "custom" label instead of
@@ -71,10 +71,10 @@ namespace QuanoVio.CephPro.MeasurementMethods
                 var baseMethodInfo = MethodService.GetMethodById(method.RefMethodID).ResultInfo;
                 if (baseMethodInfo != null)
                 {
-                    stringRefID = baseMethodInfo.NameStr;
+                    stringRefName = baseMethodInfo.NameStr;
                 }
             }
-            this.labelMethodNormalInfo.Text = _("名称  ") + method.NameStr + _("     基于  ") + stringRefID;
+            this.labelMethodNormalInfo.Text = _("名称  ") + method.NameStr + _("     基于  ") + stringRefName;
             // Items are ordered by NameStr so the list matches the single NameStr column. Focus
             // may land on a different row after the rebinding, so the detail panel is refreshed
             // explicitly below.
