@@ -36,10 +36,10 @@ namespace QuanoVio.CephPro.MeasurementMethods
         private void simpleButton2_Click(object sender, EventArgs e)
         {
             //新建一个文件夹浏览器
-            var shangchuan = new FolderBrowserDialog();
-            if (shangchuan.ShowDialog() == DialogResult.OK)
+            var folderDialog = new FolderBrowserDialog();
+            if (folderDialog.ShowDialog() == DialogResult.OK)
             {
-                var path = shangchuan.SelectedPath;
+                var path = folderDialog.SelectedPath;
                 var diInfo = new DirectoryInfo(path);
                 // The export only goes into an empty folder, so CopyTo, which is called without
                 // overwrite, never meets a file that already has the same name.
