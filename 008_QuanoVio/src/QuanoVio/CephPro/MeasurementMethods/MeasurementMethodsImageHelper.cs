@@ -510,7 +510,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
             else
             {
                 //前面像
-                if (point.BusinessType == 1)
+                if (point.BusinessType == (int)IprsBusinessType.CephFace)
                 {
                     image = QuanoVio.CephPro.Properties.Resources.frontfacenavimage;
                 }
@@ -696,7 +696,7 @@ namespace QuanoVio.CephPro.MeasurementMethods
                 else
                 {
                     //前面像
-                    if (item.BusinessType == 1)
+                    if (item.BusinessType == (int)IprsBusinessType.CephFace)
                     {
                         image = QuanoVio.CephPro.Properties.Resources.frontfacenavimage;
                     }
