@@ -269,20 +269,20 @@ namespace QuanoVio.CephPro.MeasurementMethods
             // value, including 0 and types 12 and 13, gets #00B4F0.
             switch (itemType)
             {
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 5:
-                case 6:
+                case (int)CephItemType.Angle3P:
+                case (int)CephItemType.Angle3PII:
+                case (int)CephItemType.Angle4P:
+                case (int)CephItemType.Angle4PII:
+                case (int)CephItemType.Angle5P:
+                case (int)CephItemType.Angle5PII:
                     return ColorTranslator.FromHtml("#FFC000");
-                case 7:
-                case 8:
-                case 9:
-                case 10:
-                case 11:
-                case 14:
-                case 15:
+                case (int)CephItemType.FootDistance:
+                case (int)CephItemType.PointVerticalDistance:
+                case (int)CephItemType.PointToLineDistance:
+                case (int)CephItemType.PointToLineDistanceII:
+                case (int)CephItemType.PointToPointDistance:
+                case (int)CephItemType.FootDistanceII:
+                case (int)CephItemType.FootDistanceIII:
                     return ColorTranslator.FromHtml("#FFFF00");
                 default:
                     return ColorTranslator.FromHtml("#00B4F0");
