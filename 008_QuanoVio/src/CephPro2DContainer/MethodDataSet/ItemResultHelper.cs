@@ -142,11 +142,11 @@ namespace CephPro2DContainer.MethodDataSet
             bool mixed = dentalAge == 1;
             switch (gender)
             {
-                case 1:
+                case (int)PatientGender.Male:
                     mean = mixed ? item.MeanTMale : item.MeanMale;
                     sd = mixed ? item.SdTMale : item.SdMale;
                     break;
-                case 2:
+                case (int)PatientGender.Female:
                     mean = mixed ? item.MeanTFemale : item.MeanFemale;
                     sd = mixed ? item.SdTFemale : item.SdFemale;
                     break;
