@@ -89,8 +89,8 @@ namespace QuanoVio.CephPro.DBRecordLib.OnlineAdapter
                 {
                     finded = ctx.OnlineReplys.Where(r => r.ID == replyId).FirstOrDefault();
 
-                    var cc = new BaseService<OnlineReply>();
-                    finded = cc.GetItem(x => x.ID == replyId, o => o.OrderByDescending(c => c.CreateTime), x => x.Images);
+                    var replyService = new BaseService<OnlineReply>();
+                    finded = replyService.GetItem(x => x.ID == replyId, o => o.OrderByDescending(c => c.CreateTime), x => x.Images);
                 }
                 return finded;
             }
