@@ -122,18 +122,18 @@ namespace QuanoVio.CephPro.MethodDataSet
             float v3X = v3.X - v1.X;
             float v3Y = v3.Y - v1.Y;
 
-            float Water1 = v2X * v1DirX + v2Y * v1DirY;
-            double Water2 =
+            float dotV1V2 = v2X * v1DirX + v2Y * v1DirY;
+            double lengthsV1V2 =
                 Math.Sqrt(v2X * v2X + v2Y * v2Y) * Math.Sqrt(v1DirX * v1DirX + v1DirY * v1DirY);
             // Acos gives 0..180 with no sign, so points above and below p1 give the same value
             // before negation.
-            double angleV1V2 = Math.Acos(Water1 / Water2) * (180 / Math.PI);
+            double angleV1V2 = Math.Acos(dotV1V2 / lengthsV1V2) * (180 / Math.PI);
 
-            float Water3 = v3X * v2X + v3Y * v2Y;
-            double Water4 =
+            float dotV2V3 = v3X * v2X + v3Y * v2Y;
+            double lengthsV2V3 =
                 Math.Sqrt(v3X * v3X + v3Y * v3Y) * Math.Sqrt(v2X * v2X + v2Y * v2Y);
             // Unsigned sweep from ray p1-p2 to ray p1-p3; NaN if either ray has zero length.
-            double angleV2V3 = Math.Abs(Math.Acos(Water3 / Water4) * (180 / Math.PI));
+            double angleV2V3 = Math.Abs(Math.Acos(dotV2V3 / lengthsV2V3) * (180 / Math.PI));
 
             float result1;
             float result2;
