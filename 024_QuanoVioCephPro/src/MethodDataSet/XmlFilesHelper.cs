@@ -1733,7 +1733,7 @@ namespace QuanoVio.CephPro.MethodDataSet
         /// <returns></returns>
         public bool IsChoosedItemIsUsing(string choosemethod,string choosedItem)
         {
-            bool ffi = false;
+            bool isUsed = false;
 
             XmlReader xmlreader = XmlReader.Create(strNewMethodXMLPath);
 
@@ -1757,14 +1757,14 @@ namespace QuanoVio.CephPro.MethodDataSet
                 {
                     if (xmlreader.NodeType == XmlNodeType.Element && xmlreader.Name == "Item" && xmlreader.GetAttribute("Name") == choosedItem)
                     {
-                        ffi = true;
+                        isUsed = true;
 
                         break;
                     }
                 }
             }
             xmlreader.Close();
-            return ffi;
+            return isUsed;
         }
         /// <summary>
         /// Also counts the method currently being edited. Any Item with this name anywhere in the
