@@ -948,9 +948,9 @@ namespace QuanoVio.CephPro.MethodDataSet
             }
             //下面是做标准计算
             PointF temp = new PointF(a.X - b.X, a.Y - b.Y);
-            float wai = (x - c.X) * temp.Y / temp.X + c.Y;//考虑斜率为0的情况
+            float y = (x - c.X) * temp.Y / temp.X + c.Y;//考虑斜率为0的情况
             result.X = x;
-            result.Y = wai;
+            result.Y = y;
 
             deald = true;
             return deald;
@@ -1126,14 +1126,14 @@ namespace QuanoVio.CephPro.MethodDataSet
             PointF footp2 = GetFootPoint(pointf1, f12, pointf2);
             PointF footp3 = GetFootPoint(pointf3, f34, pointf4);
             PointF footp4 = GetFootPoint(pointf3, f12, pointf2);
-            Pen tt = new Pen(Color.Blue, 2);
-            tt.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-            g.DrawLine(tt, footp1, footp3);
-            g.DrawLine(tt, footp2, footp4);
-            g.DrawLine(tt, footp1, footp2);
-            g.DrawLine(tt, footp4, footp3);
-            g.DrawLine(tt, footp1, footp4);
-            g.DrawLine(tt, footp3, footp2);
+            Pen dashPen = new Pen(Color.Blue, 2);
+            dashPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+            g.DrawLine(dashPen, footp1, footp3);
+            g.DrawLine(dashPen, footp2, footp4);
+            g.DrawLine(dashPen, footp1, footp2);
+            g.DrawLine(dashPen, footp4, footp3);
+            g.DrawLine(dashPen, footp1, footp4);
+            g.DrawLine(dashPen, footp3, footp2);
             //draw detail
 
             Font drawFont = new Font(SystemFonts.DefaultFont.Name, fontsize);
