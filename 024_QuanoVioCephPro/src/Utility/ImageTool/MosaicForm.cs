@@ -231,11 +231,11 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             {
                 this.m_baseImage = ImageUtils.ReadImageFile(imagepath);
                 this.m_initImage = m_baseImage.Clone() as Bitmap;
-                // The names are swapped, but the larger of the two image-to-panel ratios is used,
-                // so the whole image fits inside the panel.
-                var screenwidthratio = m_baseImage.Height / (float)imgpanel.Height;
-                var screenheightratio = m_baseImage.Width / (float)imgpanel.Width;
-                this.ratio = screenwidthratio > screenheightratio ? screenwidthratio : screenheightratio;
+                // The larger of the two image-to-panel ratios is used, so the whole image fits
+                // inside the panel.
+                var screenheightratio = m_baseImage.Height / (float)imgpanel.Height;
+                var screenwidthratio = m_baseImage.Width / (float)imgpanel.Width;
+                this.ratio = screenheightratio > screenwidthratio ? screenheightratio : screenwidthratio;
                 // Example: a 2000×1500 image in a 735×646 panel gives ratios 2.32 and 2.72. The
                 // ratio is 2.72, so the image is drawn 735×551 and centred with about 47 px above
                 // and below.
@@ -563,9 +563,9 @@ namespace QuanoVio.CephPro.Utility.ImageTool
             // makes the offsets whole pixels.
             if (m_baseImage != null)
             {
-                var screenwidthratio = m_baseImage.Height / (float)imgpanel.Height;
-                var screenheightratio = m_baseImage.Width / (float)imgpanel.Width;
-                this.ratio = screenwidthratio > screenheightratio ? screenwidthratio : screenheightratio;
+                var screenheightratio = m_baseImage.Height / (float)imgpanel.Height;
+                var screenwidthratio = m_baseImage.Width / (float)imgpanel.Width;
+                this.ratio = screenheightratio > screenwidthratio ? screenheightratio : screenwidthratio;
                 var width = (int)(m_baseImage.Width / ratio);
                 var height = (int)(m_baseImage.Height / ratio);
                 this.m_offsetx = (imgpanel.Width - width) / 2;
