@@ -63,7 +63,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                 // IsCompute == 1 means a derived point defined by four parent names. Otherwise,
                 // HasImage == 0 means a point with stored coordinates and label position, and any
                 // other value means a point shown by an image file.
-                if (int.Parse((string)(xelitem.Attribute("IsCompute").Value)) == 1)
+                if (int.Parse(xelitem.Attribute("IsCompute").Value) == 1)
                 {
                     int buildin = int.Parse(xelitem.Attribute("IsBuildIn").Value);
                     p = new CephPoint(xelitem.Attribute("Name").Value,  //name
