@@ -190,8 +190,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             a = (A * A * x - k * A * y - k * B) / (k * k + A * A);
             b = (-k * A * x + (k) * (k) * y - A * B) / (k * k + A * A);
 
-            PointF pResult = new PointF(a, b);
-            return pResult;
+            return new PointF(a, b);
 
         }
 
