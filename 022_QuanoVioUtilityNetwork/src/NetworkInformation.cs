@@ -8,7 +8,7 @@ namespace QuanoVio.Utility.Network
         /// 检测网络连接状态函数
         /// </summary>
         [DllImport("wininet")]
-        public extern static bool InternetGetConnectedState(out int conState, int reder);
+        public extern static bool InternetGetConnectedState(out int conState, int reserved);
         /// <summary>
         /// 网络Ping
         /// </summary>
