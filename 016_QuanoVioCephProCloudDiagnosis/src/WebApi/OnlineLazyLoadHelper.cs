@@ -100,23 +100,23 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
         {
             try
             {
-                var u = userAdapter.GetOnlineUserById(user.OnLineUserId);
+                var localUser = userAdapter.GetOnlineUserById(user.OnLineUserId);
 
                 // IsActive is cleared before the early return, so it is false on the caller's
                 // object on both paths.
                 user.IsActive = false;
 
-                if (u != null)
+                if (localUser != null)
                 {
                     // Both times are cut to the minute before comparing, so changes within the
                     // same minute count as not newer and the cached avatar paths are kept.
-                    if (DateTime.Parse(u.UpdateTime.ToString("yyyy-MM-dd HH:mm")) >=
+                    if (DateTime.Parse(localUser.UpdateTime.ToString("yyyy-MM-dd HH:mm")) >=
                         DateTime.Parse(user.UpdateTime.ToString("yyyy-MM-dd HH:mm")))
                     {
                         // The local paths replace the server-relative ones, so callers see files
                         // on disk; the database row is left untouched.
-                        user.AvatarImage = u.AvatarImage;
-                        user.UserImage = u.UserImage;
+                        user.AvatarImage = localUser.AvatarImage;
+                        user.UserImage = localUser.UserImage;
                         return;
                     }
                 }
@@ -175,41 +175,41 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                 {
                     return rp;
                 }
-                var p1 = Path.Combine(imageRoot, "image");
-                if (!Directory.Exists(p1))
+                var imageFolder = Path.Combine(imageRoot, "image");
+                if (!Directory.Exists(imageFolder))
                 {
-                    Directory.CreateDirectory(p1);
+                    Directory.CreateDirectory(imageFolder);
                 }
                 // An existing row is reused so its stored paths are only overwritten for the file
                 // kinds handled below.
-                var l = imageAdapter.GetImageById(image.ID);
-                if (l == null)
+                var localImage = imageAdapter.GetImageById(image.ID);
+                if (localImage == null)
                 {
                     // The thumbnail is fetched only when the image is first seen; the row's
                     // Thumbnail field keeps the server value from the clone.
-                    l = image.Clone();
+                    localImage = image.Clone();
                     var fname = Path.GetFileName(image.ImagePath);
-                    var ptd = Path.Combine(p1, "thumbnai" + fname);
+                    var ptd = Path.Combine(imageFolder, "thumbnai" + fname);
                     if (!File.Exists(ptd))
                     {
                         DownloadFileHelper.DownloadFile(BaseUri + image.Thumbnail, ptd);
                     }
                 }
-                // For an existing row l comes from the database, so the paths set below replace
+                // For an existing row localImage comes from the database, so the paths set below replace
                 // its stored values.
                 if (image.DataType == FileGroup.Image)
                 {
                     var fname = Path.GetFileName(image.ImagePath);
-                    rp = Path.Combine(p1, fname);
+                    rp = Path.Combine(imageFolder, fname);
                     if (!File.Exists(rp))
                     {
                         DownloadFileHelper.DownloadFile(BaseUri + image.ImagePath, rp);
                     }
-                    l.ImagePath = rp;
+                    localImage.ImagePath = rp;
                 }
                 else if (image.DataType == FileGroup.DicomThree)
                 {
-                    var fp = CombineWithin(p1, image.ID);
+                    var fp = CombineWithin(imageFolder, image.ID);
                     if (!Directory.Exists(fp))
                     {
                         Directory.CreateDirectory(fp);
@@ -221,11 +221,11 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     {
                         DownloadFileHelper.DownloadFile(BaseUri + image.ImagePath, rp);
                     }
-                    l.ImagePath = rp;
+                    localImage.ImagePath = rp;
                 }
                 else if (image.DataType == FileGroup.Cbct)
                 {
-                    var fp = CombineWithin(p1, image.ID);
+                    var fp = CombineWithin(imageFolder, image.ID);
                     rp = Path.Combine(fp, "single.raw");
                     if (!Directory.Exists(Path.Combine(fp)))
                     {
@@ -239,8 +239,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                         DownloadFileHelper.DownloadFile(BaseUri + image.ImagePath, rp);
                         DownloadFileHelper.DownloadFile(BaseUri + image.HeaderPath, hp);
                     }
-                    l.ImagePath = rp;
-                    l.HeaderPath = hp;
+                    localImage.ImagePath = rp;
+                    localImage.HeaderPath = hp;
                 }
                 if (image.ImageType == ImageTypeEnum.Cbct)
                 {
@@ -256,18 +256,18 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     {
                         var his = Path.Combine(fp, fileName + "his.xml");
                         DownloadFileHelper.DownloadFile(BaseUri + image.HistoryPath, his);
-                        l.HistoryPath = his;
+                        localImage.HistoryPath = his;
                     }
                     if (!string.IsNullOrEmpty(image.AutoSoftline))
                     {
                         var ass = Path.Combine(fp, fileName + "profile.xml");
                         DownloadFileHelper.DownloadFile(BaseUri + image.AutoSoftline, ass);
-                        l.AutoSoftline = ass;
+                        localImage.AutoSoftline = ass;
                     }
                 }
                 // If a download above failed, the row still records the local path even though the
                 // file may not exist.
-                imageAdapter.CreateImageOrUpdate(l);
+                imageAdapter.CreateImageOrUpdate(localImage);
             }
             catch (Exception ex)
             {
