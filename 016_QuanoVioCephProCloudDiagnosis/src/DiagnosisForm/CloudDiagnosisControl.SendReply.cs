@@ -81,9 +81,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                             replyImage.ID = System.Guid.NewGuid().ToString();
                             // Both file names derive from the new image ID; for ID "ab12" the
                             // files are ab12.jpg and thumbnaiab12.jpg in reply_image_path.
-                            string dicom_full_name = Path.Combine(reply_image_path, replyImage.ID + ".jpg");
+                            string image_filename = Path.Combine(reply_image_path, replyImage.ID + ".jpg");
                             string thumbnail_filename = Path.Combine(reply_image_path, "thumbnai" + replyImage.ID + ".jpg");
-                            shape.PictureFormat.Picture.NativeImage.Save(dicom_full_name, ImageFormat.Jpeg);
+                            shape.PictureFormat.Picture.NativeImage.Save(image_filename, ImageFormat.Jpeg);
 
                             // Tag is checked for null before the cast because unboxing null to an
                             // enum throws. Pictures tagged with neither type keep the default
@@ -113,14 +113,14 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                             }
                             // The thumbnail is read from the JPEG saved just above, so the Save
                             // must come first.
-                            Utility.ImageUtils.GetThumbnailImage(dicom_full_name, thumbnail_filename);
+                            Utility.ImageUtils.GetThumbnailImage(image_filename, thumbnail_filename);
                             replyImage.CreateTime = DateTime.Now;
                             replyImage.DataType = QuanoVio.CephPro.Entity.PatientManage.FileGroup.None;
                             replyImage.RefReply = cephReply;
                             replyImage.ReplyID = cephReply.ID;
                             // The local record keeps local paths; only the mapped copy below gets
                             // server paths.
-                            replyImage.ImagePath = dicom_full_name;
+                            replyImage.ImagePath = image_filename;
                             replyImage.OnlinePatientID = currentPatient.ID;
                             replyImage.Thumbnail = thumbnail_filename;
                             replyImages.Add(replyImage);
@@ -252,9 +252,9 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                         {
                             OnlineReplyImage replyImage = new OnlineReplyImage();
                             replyImage.ID = System.Guid.NewGuid().ToString();
-                            string dicom_full_name = Path.Combine(reply_image_path, replyImage.ID + ".jpg");
+                            string image_filename = Path.Combine(reply_image_path, replyImage.ID + ".jpg");
                             string thumbnail_filename = Path.Combine(reply_image_path, "thumbnai" + replyImage.ID + ".jpg");
-                            shape.PictureFormat.Picture.NativeImage.Save(dicom_full_name, ImageFormat.Jpeg);
+                            shape.PictureFormat.Picture.NativeImage.Save(image_filename, ImageFormat.Jpeg);
                             // The null check must come before the unboxing cast, as in the doctor
                             // overload.
                             if (shape.PictureFormat.Picture.NativeImage.Tag != null && (ImageTypeEnum)shape.PictureFormat.Picture.NativeImage.Tag == ImageTypeEnum.汇文头像)
@@ -278,12 +278,12 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                             {
                                 replyImage.ImageType = ImageTypeEnum.照片;
                             }
-                            Utility.ImageUtils.GetThumbnailImage(dicom_full_name, thumbnail_filename);
+                            Utility.ImageUtils.GetThumbnailImage(image_filename, thumbnail_filename);
                             replyImage.CreateTime = DateTime.Now;
                             replyImage.DataType = QuanoVio.CephPro.Entity.PatientManage.FileGroup.None;
                             replyImage.RefReply = cephReply;
                             replyImage.ReplyID = cephReply.ID;
-                            replyImage.ImagePath = dicom_full_name;
+                            replyImage.ImagePath = image_filename;
                             replyImage.OnlinePatientID = currentPatient.ID;
                             replyImage.Thumbnail = thumbnail_filename;
                             replyImages.Add(replyImage);
