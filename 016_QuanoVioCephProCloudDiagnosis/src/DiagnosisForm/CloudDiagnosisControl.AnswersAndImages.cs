@@ -208,8 +208,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 return;
             }
 
-            var openFileDlg = openFileDialog1.ShowDialog();
-            if (openFileDlg == DialogResult.OK)
+            var dialogResult = openFileDialog1.ShowDialog();
+            if (dialogResult == DialogResult.OK)
             {
                 var filePath = openFileDialog1.FileName;
                 if (System.IO.File.Exists(filePath))
@@ -477,8 +477,8 @@ namespace QuanoVio.CephPro.CloudDiagnosis.DiagnosisForm
                 return;
             }
 
-            var openFileDlg = openFileDialog1.ShowDialog();
-            if (openFileDlg == DialogResult.OK)
+            var dialogResult = openFileDialog1.ShowDialog();
+            if (dialogResult == DialogResult.OK)
             {
                 var filePath = openFileDialog1.FileName;
                 if (System.IO.File.Exists(filePath))
