@@ -91,13 +91,13 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
                 panelInfoPage.Controls.Remove(currentUserControl);
             }
 
-            var userControlHelper = userControlList.Find(i => i.Name.Contains(menuName));
-            if (userControlHelper != null)
+            var userControl = userControlList.Find(i => i.Name.Contains(menuName));
+            if (userControl != null)
             {
                 //当前页面
-                userControlHelper.Visible = true;
-                panelInfoPage.Controls.Add(userControlHelper);
-                currentUserControl = userControlHelper;
+                userControl.Visible = true;
+                panelInfoPage.Controls.Add(userControl);
+                currentUserControl = userControl;
             }
         }
 

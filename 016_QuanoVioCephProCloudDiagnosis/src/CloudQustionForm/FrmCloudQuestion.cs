@@ -424,18 +424,18 @@ namespace QuanoVio.CephPro.CloudDiagnosis.CloudQustionForm
             }
             foreach (OnlineUser item in source)
             {
-                LocalExpert item2 = new LocalExpert();
-                ObjectAssignment(item, item2);
-                item2.Thumbnail = ImageUtils.ReadImageFile(item.UserImage);
-                item2.IsShare = null;
-                string text = item2.HospitalName;
+                LocalExpert expert = new LocalExpert();
+                ObjectAssignment(item, expert);
+                expert.Thumbnail = ImageUtils.ReadImageFile(item.UserImage);
+                expert.IsShare = null;
+                string text = expert.HospitalName;
                 // Joins hospital, department and major with " | ", skipping empty parts; for
                 // example "H", "", "M" gives "H | M", but an empty hospital with department "D"
                 // restarts the text as just "D".
-                text = ((!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(item2.Department)) ? (text + " | " + item2.Department) : item2.Department);
-                text = ((!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(item2.Major)) ? (text + " | " + item2.Major) : item2.Major);
-                item2.Introduction = text;
-                expertList.Add(item2);
+                text = ((!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(expert.Department)) ? (text + " | " + expert.Department) : expert.Department);
+                text = ((!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(expert.Major)) ? (text + " | " + expert.Major) : expert.Major);
+                expert.Introduction = text;
+                expertList.Add(expert);
             }
             gridExpertInfo.DataSource = expertList;
             gridExpertInfo.RefreshDataSource();
