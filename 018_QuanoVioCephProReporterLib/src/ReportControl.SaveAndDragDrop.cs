@@ -514,9 +514,9 @@ namespace QuanoVio.CephPro.ReporterLib
                     switch (dragData.Sender.Name)
                     {
                         case "ImageGrid":
-                            ReportImage ud = dragData.Data as ReportImage;
-                            Image image = ud.Screenshot;
-                            string imageName = ud.ImageUid;
+                            ReportImage reportImage = dragData.Data as ReportImage;
+                            Image image = reportImage.Screenshot;
+                            string imageName = reportImage.ImageUid;
                             if (document.Shapes.Count == 0 || !document.Shapes.Any(s => s.Name == imageName))
                             {
                                 var shape = document.Shapes.InsertPicture(document.Selection.Start, image);

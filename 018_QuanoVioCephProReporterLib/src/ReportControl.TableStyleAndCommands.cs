@@ -136,12 +136,12 @@ namespace QuanoVio.CephPro.ReporterLib
             var printForm = new CustomPrintPreviewFormEx();
             using (DevExpress.XtraPrinting.PrintingSystem printingSystem = new DevExpress.XtraPrinting.PrintingSystem())
             {
-                using (DevExpress.XtraPrinting.PrintableComponentLink increaseIndexLink = new DevExpress.XtraPrinting.PrintableComponentLink(printingSystem))
+                using (DevExpress.XtraPrinting.PrintableComponentLink reportLink = new DevExpress.XtraPrinting.PrintableComponentLink(printingSystem))
                 {
-                    increaseIndexLink.Component = richEdit_Report;
+                    reportLink.Component = richEdit_Report;
                     // The document must be built before the preview form is shown. ShowDialog
                     // blocks here, so the printing system is disposed only after the form closes.
-                    increaseIndexLink.CreateDocument();
+                    reportLink.CreateDocument();
                     printForm.PrintingSystem = printingSystem;
                     printForm.ShowDialog();
                 }
