@@ -96,8 +96,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     // throw, so the caller receives the error body as if it were a normal result.
                     Task<HttpResponseMessage> httpRequestMessage = client.PostAsync(url, content);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -133,8 +132,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     }
                     Task<HttpResponseMessage> httpRequestMessage = client.PostAsync(url, content);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -159,8 +157,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + config.AccessToken);
                     Task<HttpResponseMessage> httpRequestMessage = client.PostAsync(url, content);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -180,8 +177,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + config.AccessToken);
                     Task<HttpResponseMessage> httpRequestMessage = client.GetAsync(url);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -205,8 +201,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + config.AccessToken);
                     Task<HttpResponseMessage> httpRequestMessage = client.GetAsync(url);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -241,8 +236,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     client.DefaultRequestHeaders.Add("Authorization", "Bearer " + config.AccessToken);
                     Task<HttpResponseMessage> httpRequestMessage = client.GetAsync(url);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
@@ -343,8 +337,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                     client.QueryString["chunkIndex"] = "1";
                     client.QueryString["totalChunk"] = "1";
                     byte[] result = client.UploadFile(addr, "POST", filePath);
-                    var returnResult = Encoding.GetEncoding("utf-8").GetString(result);
-                    return returnResult;
+                    return Encoding.GetEncoding("utf-8").GetString(result);
                 }
                 else
                 {
@@ -452,8 +445,7 @@ namespace QuanoVio.CephPro.CloudDiagnosis.WebApi
                 {
                     Task<HttpResponseMessage> httpRequestMessage = client.GetAsync(url);
                     httpRequestMessage.Wait();
-                    var response = httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
-                    return response;
+                    return httpRequestMessage.Result.Content.ReadAsStringAsync().Result;
                 }
             }
             catch (Exception ex)
