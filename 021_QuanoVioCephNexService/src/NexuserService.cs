@@ -19,23 +19,23 @@ namespace QuanoVio.CephNex.Service
                 using (var dao = new NexuserDao())
                 {
                     //查询最新登录，更新
-                    var xx = dao.GetLastLogin();
+                    var lastLogin = dao.GetLastLogin();
                     var date = dao.ServerDate();
-                    if (xx != null)
+                    if (lastLogin != null)
                     {
-                        if (xx.UserName != item.UserName)
-                            xx.UserName = item.UserName;
-                        if (xx.Password != item.Password)
-                            xx.Password = item.Password;
-                        if (xx.KeepPassword != item.KeepPassword)
-                            xx.KeepPassword = item.KeepPassword;
-                        xx.Updatetime = date;
-                        xx.UpdateUserId = item.UserId;
-                        xx.UserId = item.UserId;
-                        xx.CreateUserId = item.UserId;
-                        if (dao.Update(xx) > 0)
+                        if (lastLogin.UserName != item.UserName)
+                            lastLogin.UserName = item.UserName;
+                        if (lastLogin.Password != item.Password)
+                            lastLogin.Password = item.Password;
+                        if (lastLogin.KeepPassword != item.KeepPassword)
+                            lastLogin.KeepPassword = item.KeepPassword;
+                        lastLogin.Updatetime = date;
+                        lastLogin.UpdateUserId = item.UserId;
+                        lastLogin.UserId = item.UserId;
+                        lastLogin.CreateUserId = item.UserId;
+                        if (dao.Update(lastLogin) > 0)
                         {
-                            result.ResultSuccess(xx.Id);
+                            result.ResultSuccess(lastLogin.Id);
                         }
                     }
                     else
