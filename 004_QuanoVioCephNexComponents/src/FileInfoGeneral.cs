@@ -155,7 +155,7 @@ namespace QuanoVio.CephNex.Components
                     model.Type = ImageTypeEnum.UNKNOWN_RIGHT.GetHashCode();
                 }
                 var path = model.Path;
-                var tob = model.Thumbnail;
+                var thumbnailPath = model.Thumbnail;
                 if (Convert.ToBoolean(partData["FlipFlag"]))
                 {
                     var flipXList = new List<int>
@@ -173,12 +173,12 @@ namespace QuanoVio.CephNex.Components
                     if (flipXList.Contains(model.Type))
                     {
                         ImageUtils.ImageRotate(path, path, RotateFlipType.RotateNoneFlipX);
-                        ImageUtils.ImageRotate(tob, tob, RotateFlipType.RotateNoneFlipX);
+                        ImageUtils.ImageRotate(thumbnailPath, thumbnailPath, RotateFlipType.RotateNoneFlipX);
                     }
                     else
                     {
                         ImageUtils.ImageRotate(path, path, RotateFlipType.Rotate180FlipX);
-                        ImageUtils.ImageRotate(tob, tob, RotateFlipType.Rotate180FlipX);
+                        ImageUtils.ImageRotate(thumbnailPath, thumbnailPath, RotateFlipType.Rotate180FlipX);
                     }
                     // The hash must be taken after the file has been rewritten, because the stored
                     // Md5 has to describe the flipped bytes. Only the main image is hashed, not

@@ -149,8 +149,8 @@ namespace QuanoVio.CephNex.Components
                     {
                         // The JSON travels as Base64 of its UTF-8 bytes, so quotes and spaces in
                         // paths cannot split the command-line argument.
-                        var testByte = System.Text.Encoding.UTF8.GetBytes(paraString);
-                        ProcessStartInfo startInfo = new ProcessStartInfo(fullName, Convert.ToBase64String(testByte));
+                        var paraBytes = System.Text.Encoding.UTF8.GetBytes(paraString);
+                        ProcessStartInfo startInfo = new ProcessStartInfo(fullName, Convert.ToBase64String(paraBytes));
                         p.StartInfo = startInfo;
                         p.Start();
                     }
