@@ -57,7 +57,7 @@ namespace QuanoVio.CephNex.Common.Helper
 
             string softWareName = "TordaVan";
             string BasePath = AppDomain.CurrentDomain.BaseDirectory;
-            string htmlName = "TordaVanHelper.exe";
+            string helperExeName = "TordaVanHelper.exe";
             string path = string.Empty;
             // The protocol is registered only when the product is found installed.
             if (!CheckHasInstalledSoftWare(softWareName, out path))
@@ -85,7 +85,7 @@ namespace QuanoVio.CephNex.Common.Helper
             // link to the helper executable in the base folder.
             rk.SetValue("URL Protocol", "");
             RegistryKey exe = rk.CreateSubKey(@"shell\open\command");
-            exe.SetValue("", "\"" + System.IO.Path.Combine(BasePath, htmlName) + "\" \"%1\"");
+            exe.SetValue("", "\"" + System.IO.Path.Combine(BasePath, helperExeName) + "\" \"%1\"");
 
             return;
         }
