@@ -579,12 +579,12 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                             }).OrderBy(s=>s.Index).ToList();
                             pointtopoints.ForEach(y =>
                             {
-                                var pointsys = DB.Queryable<FixedPoint>().Where(z => (z.CreateUserId == "admin" || z.CreateUserId == GlobalVariable.CerphNexUserId) && z.Id == y.BasePointID && z.IsDelete == 0)
+                                var basePoints = DB.Queryable<FixedPoint>().Where(z => (z.CreateUserId == "admin" || z.CreateUserId == GlobalVariable.CerphNexUserId) && z.Id == y.BasePointID && z.IsDelete == 0)
                                 .ToList();
-                                var pointsyvo = TransPointVO(pointsys);
+                                var basePointVOs = TransPointVO(basePoints);
                                 // One query runs per link. A deleted or hidden base point adds
                                 // null, which keeps the parent list positions aligned with Index.
-                                m.Parent.Add(pointsyvo.FirstOrDefault());
+                                m.Parent.Add(basePointVOs.FirstOrDefault());
                             });
                         }
                     });
