@@ -73,14 +73,13 @@ namespace QuanoVio.CephNex.Service
                     // Success = true.
                     if (response != null)
                     {
-                       // Loadtime is cast to long for the view object. All other fields are copied
-                       // as they are.
+                       // Every field is copied as it is.
                        var list = response.Select((p) => new ImportRecordVO() {
                             Id = p.Id,
                             Path = p.Path,
                             ImageNumber = p.ImageNumber,
                             IsDelete = p.IsDelete,
-                            Loadtime = (long)p.Loadtime,
+                            Loadtime = p.Loadtime,
                             PatientName = p.PatientName,
                             Status = p.Status,
                             Createtime = p.Createtime,

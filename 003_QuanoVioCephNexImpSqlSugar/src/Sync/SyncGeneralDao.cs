@@ -519,7 +519,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar.Sync
                                     {
                                         // Example: three records of 10, 20 and 30 bytes give a
                                         // folder size of 60.
-                                        double folderSize = (double)fileSyncRecords.Sum(t => t.FileSize);
+                                        double folderSize = fileSyncRecords.Sum(t => t.FileSize);
 
                                         // Zero affected rows counts as failure. The record is
                                         // marked as a write-back failure, and the throw rolls back
