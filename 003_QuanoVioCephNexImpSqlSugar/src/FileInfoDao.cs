@@ -1350,8 +1350,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 List<FileIpsExpansionVO> dataSourceList = new List<FileIpsExpansionVO>();
 
                 // An empty fileIds list yields an empty result through the IN clause.
-                var dataSourceModels = DB.Queryable<FileIpsExpansion>().Where(p => p.IsDelete == 0 && fileIds.Contains(p.FileId)).ToList();
-                return dataSourceModels;
+                return DB.Queryable<FileIpsExpansion>().Where(p => p.IsDelete == 0 && fileIds.Contains(p.FileId)).ToList();
             }
             catch (Exception ex)
             {

@@ -24,7 +24,6 @@ public static class WebTokenHelper
         ClaimsPrincipal? claimsPrincipal = new ClaimsPrincipal(claimsIdentity);
 
         // Returns the first "sub" claim, or null when the token has none.
-        var jwtPayloadSubClam = claimsPrincipal.Claims.FirstOrDefault(r => r.Type == "sub")?.Value;
-        return jwtPayloadSubClam;
+        return claimsPrincipal.Claims.FirstOrDefault(r => r.Type == "sub")?.Value;
     }
 }
