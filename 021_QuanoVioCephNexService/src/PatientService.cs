@@ -941,7 +941,7 @@ namespace QuanoVio.CephNex.Service
                     }
                     //判断文件是否存在
                     FileInfo fileInfo = db.GetFileInfoById(urlInput.FileId);
-                    if (fileInfo == null || fileInfo.FileSyncState != 1 && fileInfo.FileSyncState != 3)
+                    if (fileInfo == null || fileInfo.FileSyncState != (int)FileSyncType.WaitingSync && fileInfo.FileSyncState != 3)
                     {
                         return result.ResultSuccess(3);
                     }
