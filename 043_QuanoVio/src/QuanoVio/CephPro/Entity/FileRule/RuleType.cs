@@ -23,38 +23,38 @@ namespace QuanoVio.CephPro.Entity.FileRule
         public static bool IsSupportAge(int type)
         {
             // Example: type 0x0B (ID, name, age) gives true here.
-            return ((type & 8) == 8);
+            return ((type & RULE_AGE) == RULE_AGE);
         }
 
         public static bool IsSupportBirth(int type)
         {
-            return ((type & 0x10) == 0x10);
+            return ((type & RULE_BIRTH) == RULE_BIRTH);
         }
 
         public static bool IsSupportGender(int type)
         {
-            return ((type & 0x20) == 0x20);
+            return ((type & RULE_GENDER) == RULE_GENDER);
         }
 
         public static bool IsSupportID(int type)
         {
             // Each check tests only its own bit, so other bits set do not matter.
-            return ((type & 1) == 1);
+            return ((type & RULE_ID) == RULE_ID);
         }
 
         public static bool IsSupportName(int type)
         {
-            return ((type & 2) == 2);
+            return ((type & RULE_NAME) == RULE_NAME);
         }
 
         public static bool IsSupportRecord(int type)
         {
-            return ((type & 4) == 4);
+            return ((type & RULE_RECORD) == RULE_RECORD);
         }
 
         public static bool IsSupportRecordTime(int type)
         {
-            return ((type & 0x40) == 0x40);
+            return ((type & RULE_RECORDTIME) == RULE_RECORDTIME);
         }
     }
 }
