@@ -1602,7 +1602,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                         FileSize = fileInfo.FileSize,
                         Md5 = fileInfo.Md5,
                         Expand = fileInfo.Expand,
-                        FileBuesinessType = 1,
+                        FileBuesinessType = (int)FileBusinessType.OriginalFile,
                         FileLibraryId = fileInfo.FileLibraryId,
                         Filename = fileInfo.Filename,
                         FileserviceId = fileInfo.FileserviceId,
@@ -1750,7 +1750,7 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     Path = file.FullName,
                     PhotingTime = fileInfo.PhotingTime,
                     Thumbnail = fileInfo.Thumbnail,
-                    FileBuesinessType = 1,
+                    FileBuesinessType = (int)FileBusinessType.OriginalFile,
                     FileSize = Convert.ToDouble(CommonHelper.GetFileSize(file.FullName)),
                     FileGroup = fileInfo.FileGroup
                 });
