@@ -791,13 +791,13 @@ namespace QuanoVio.DicomLibrary
             var pathStrArray = GetDicomDir(dir, studyUID, seriesUID);
             int currentPointIndex = 0;
             int progress = 1;
-            bool hasRefined = false;
+            bool hasWindow = false;
 
             int mid = pathStrArray.Length / 2;
             DicomDataset dt = DicomFile.Open(pathStrArray[mid]).Dataset;
             int col = dt.Get<int>(DicomTag.Columns, 0);
             int row = dt.Get<int>(DicomTag.Rows, 0);
-            decimal temp = GetOffsetValue(dt, out hasRefined);
+            decimal temp = GetOffsetValue(dt, out hasWindow);
             IPixelData frame = GetPixelData(pathStrArray[0]);
             int min = GetPixelsMin(frame);
             int count = pathStrArray.Length;
@@ -830,7 +830,7 @@ namespace QuanoVio.DicomLibrary
                     short[] pixel1 = ((GrayscalePixelDataS16)pixelData).Data;
                     short[] pixel2 = ((GrayscalePixelDataS16)pixelData2).Data;
                     ushort* p = (ushort*)dcmPtr.ToPointer();
-                    if (hasRefined)
+                    if (hasWindow)
                     {
                         for (int k = 0; k < halfRow; k += 2)
                         {
@@ -838,8 +838,8 @@ namespace QuanoVio.DicomLibrary
                             int index2 = index1 + col;
                             for (int m = 0; m < halfCol; m += 2)
                             {
-                                short index = GetAverage(pixel1, pixel2, index1, index2, m);
-                                p[currentPointIndex++] = (ushort)((index + temp) > 0 ? index + temp : 0);
+                                short average = GetAverage(pixel1, pixel2, index1, index2, m);
+                                p[currentPointIndex++] = (ushort)((average + temp) > 0 ? average + temp : 0);
                             }
                         }
                     }
@@ -877,14 +877,14 @@ namespace QuanoVio.DicomLibrary
         /// <summary>
         /// 计算平均值，降采样
         /// </summary>
-        private short GetAverage(short[] pixels1,short[] pixels2,int p , int s , int w)
+        private short GetAverage(short[] pixels1,short[] pixels2,int rowStart , int nextRowStart , int column)
         {
             try
             {
-                return (short)((pixels1[p + w] + pixels1[p + w + 1]
-                            + pixels1[s + w] + pixels1[s + w + 1]
-                            + pixels2[p + w] + pixels2[p + w + 1]
-                            + pixels2[s + w] + pixels2[s + w + 1]) / 8);
+                return (short)((pixels1[rowStart + column] + pixels1[rowStart + column + 1]
+                            + pixels1[nextRowStart + column] + pixels1[nextRowStart + column + 1]
+                            + pixels2[rowStart + column] + pixels2[rowStart + column + 1]
+                            + pixels2[nextRowStart + column] + pixels2[nextRowStart + column + 1]) / 8);
             }
             catch
             {
@@ -892,14 +892,14 @@ namespace QuanoVio.DicomLibrary
             }
         }
 
-        private ushort GetAverage(ushort[] pixels1, ushort[] pixels2, int p, int s, int w)
+        private ushort GetAverage(ushort[] pixels1, ushort[] pixels2, int rowStart, int nextRowStart, int column)
         {
             try
             {
-                return (ushort)((pixels1[p + w] + pixels1[p + w + 1]
-                            + pixels1[s + w] + pixels1[s + w + 1]
-                            + pixels2[p + w] + pixels2[p + w + 1]
-                            + pixels2[s + w] + pixels2[s + w + 1]) / 8);
+                return (ushort)((pixels1[rowStart + column] + pixels1[rowStart + column + 1]
+                            + pixels1[nextRowStart + column] + pixels1[nextRowStart + column + 1]
+                            + pixels2[rowStart + column] + pixels2[rowStart + column + 1]
+                            + pixels2[nextRowStart + column] + pixels2[nextRowStart + column + 1]) / 8);
             }
             catch
             {
