@@ -438,11 +438,11 @@ namespace QuanoVio.DicomLibrary
         public void LoadDcmToPtr(string dir,IntPtr dcmPtr,int[] sliceSection,int[] coordinates, Action<float> progressCallBack = null)
         {
             var pathStrArray = GetDicomDir(dir, null, null);
-            int hasLoadData = sliceSection[1] - sliceSection[0] + 1; //起始加载点
+            int sliceCount = sliceSection[1] - sliceSection[0] + 1; //起始加载点
             try
             {
-                string[] tempResult = new string[hasLoadData];
-                Array.Copy(pathStrArray, sliceSection[0], tempResult, 0, hasLoadData);
+                string[] tempResult = new string[sliceCount];
+                Array.Copy(pathStrArray, sliceSection[0], tempResult, 0, sliceCount);
                 var indexDict = GetFilesIndexDict(tempResult);
                 int progress = 1;
                 bool hasWindow = false;
@@ -678,11 +678,11 @@ namespace QuanoVio.DicomLibrary
         {
             try
             {
-                int lefTop = coordinates[0];
+                int leftX = coordinates[0];
                 int topY = coordinates[1];
-                int rightBottom = coordinates[2];
+                int rightX = coordinates[2];
                 int bottomY = coordinates[3];
-                int everyPoint = (rightBottom - lefTop + 1) * (bottomY - topY + 1);
+                int everyPoint = (rightX - leftX + 1) * (bottomY - topY + 1);
                 int index = 0;
                 long start = (long)sliceIndex * everyPoint;     //起始位置
                 if (pixelData is GrayscalePixelDataU16)
@@ -692,7 +692,7 @@ namespace QuanoVio.DicomLibrary
 
                     for (int y = topY; y <= bottomY; y++)
                     {
-                        for (int x = lefTop; x <= rightBottom; x++)
+                        for (int x = leftX; x <= rightX; x++)
                         {
                             ptr[start + index++] = pixels[y * col + x];
                         }
@@ -706,7 +706,7 @@ namespace QuanoVio.DicomLibrary
                     {
                         for (int y = topY; y <= bottomY; y++)
                         {
-                            for (int x = lefTop; x <= rightBottom; x++)
+                            for (int x = leftX; x <= rightX; x++)
                             {
                                 decimal s = pixels[y * col + x] + temp;
                                 ptr[start + index++] = (ushort)(s > 0 ? s : 0);
@@ -717,7 +717,7 @@ namespace QuanoVio.DicomLibrary
                     {
                         for (int y = topY; y <= bottomY; y++)
                         {
-                            for (int x = lefTop; x <= rightBottom; x++)
+                            for (int x = leftX; x <= rightX; x++)
                             {
                                 int v = pixels[y * col + x] - min;
                                 ptr[start + index++] = (ushort)(v > 0 ? v : 0);
