@@ -660,7 +660,7 @@ namespace QuanoVio.DicomLibrary
                     int count = Math.Min(pixels.Length, length);
                     for (int i = 0; i < count; i++)
                     {
-                        ptr[(long)index * length + i] = (uint)(pixels[i]);
+                        ptr[(long)index * length + i] = pixels[i];
                     }
                 }
                 else
@@ -941,8 +941,7 @@ namespace QuanoVio.DicomLibrary
             }
             dt.AddOrUpdate(DicomTag.BitsStored, new ushort[] { 16 });
             dt.AddOrUpdate(DicomTag.HighBit, new ushort[] { 15 });
-            DicomPixelData pixelData = DicomPixelData.Create(dt, false);
-            return pixelData;
+            return DicomPixelData.Create(dt, false);
         }
 
         /// <summary>

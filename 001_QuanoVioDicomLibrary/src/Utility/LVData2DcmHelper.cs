@@ -303,7 +303,7 @@ namespace QuanoVio.DicomLibrary.Utility
                     // DataOffset skips any leading bytes in the data file before the pixel data
                     // starts.
                     if (dataFile.DataOffset > 0)
-                        readStream.Seek((long)dataFile.DataOffset, SeekOrigin.Begin);
+                        readStream.Seek(dataFile.DataOffset, SeekOrigin.Begin);
                     var reader = new BinaryReader(readStream);
                     var imageData = (short*)imageDataPtr.ToPointer();
                     long index = 0;
