@@ -194,10 +194,10 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             }
             if (dicomDataset.Contains(DicomTag.ScanType))
             {
-                var data0 = dicomDataset.Get<string>(DicomTag.ScanType, 0);
-                if (!string.IsNullOrWhiteSpace(data0))
+                var scanType = dicomDataset.Get<string>(DicomTag.ScanType, 0);
+                if (!string.IsNullOrWhiteSpace(scanType))
                 {
-                    data.Modality = data0;
+                    data.Modality = scanType;
                 }
             }
 
@@ -293,10 +293,10 @@ namespace QuanoVio.DicomLibrary.LVDicomService
             }
             if (dicomDataset.Contains(DicomTag.ScanType))
             {
-                var data0 = dicomDataset.Get<string>(DicomTag.ScanType, 0);
-                if (!string.IsNullOrWhiteSpace(data0))
+                var scanType = dicomDataset.Get<string>(DicomTag.ScanType, 0);
+                if (!string.IsNullOrWhiteSpace(scanType))
                 {
-                    data.Modality = data0;
+                    data.Modality = scanType;
                 }
             }
 

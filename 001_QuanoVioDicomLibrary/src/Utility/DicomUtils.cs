@@ -465,7 +465,7 @@ namespace QuanoVio.DicomLibrary.Utility
         /// <returns></returns>
         public static string GetDicomTagName(DicomDataset dataset, DicomTag tag)
         {
-            var patientName = "";
+            var tagText = "";
             try
             {
                 // Raw bytes are read so the text can be decoded with the dataset's own character
@@ -481,14 +481,14 @@ namespace QuanoVio.DicomLibrary.Utility
                     catch { }
                     // Person names use '^' between components, so "Li^Ming" becomes "Li Ming"; any
                     // error returns an empty string.
-                    patientName = encoding.GetString(data).Trim(' ').Replace('^', ' ');
+                    tagText = encoding.GetString(data).Trim(' ').Replace('^', ' ');
                 }
             }
             catch
             {
             }
 
-            return patientName;
+            return tagText;
         }
 
         /// <summary>

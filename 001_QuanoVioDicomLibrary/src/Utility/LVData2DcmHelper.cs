@@ -52,8 +52,8 @@ namespace QuanoVio.DicomLibrary.Utility
                 if (dataItem.RefPatient != null)
                 {
                     Encoding enc = Encoding.GetEncoding("GB18030");
-                    var a = new DicomPersonName(DicomTag.PatientName, enc, dataItem.RefPatient.Name);
-                    outdt.Add(a);
+                    var patientName = new DicomPersonName(DicomTag.PatientName, enc, dataItem.RefPatient.Name);
+                    outdt.Add(patientName);
                     outdt.Add(DicomTag.PatientID, new string[] { dataItem.RefPatient.Uid });
                     // Any gender other than Male is written as "F".
                     outdt.Add(DicomTag.PatientSex, new string[] { dataItem.RefPatient.Gender == PatientGender.Male ? "M" : "F" });
@@ -133,8 +133,8 @@ namespace QuanoVio.DicomLibrary.Utility
                 if (header.PatientInfo != null)
                 {
                     Encoding enc = Encoding.GetEncoding("GB18030");
-                    var a = new DicomPersonName(DicomTag.PatientName, enc, header.PatientInfo.PatientName);
-                    outdt.Add(a);
+                    var patientName = new DicomPersonName(DicomTag.PatientName, enc, header.PatientInfo.PatientName);
+                    outdt.Add(patientName);
                     // With no patient UID, today's date stands in as the ID so that the tag is
                     // never empty.
                     outdt.Add(DicomTag.PatientID, string.IsNullOrWhiteSpace(header.PatientInfo.PatientUID) ? DateTime.Now.ToString("yyyyMMdd") : header.PatientInfo.PatientUID);
