@@ -434,8 +434,8 @@ namespace QuanoVio.CephPro.UserCenter
                             var filePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "CertificateImage\\" + GlobalVariable.CerphNexUserId + "\\image.jpg");
                             //从原文存储获取Token
                             var Token = WebApi.HttpHelper.Instance.GetToken();
-                            var r1 = cloudFileTransfer.DownLoadFile(config.FileLibraryConfig.LibraryBucket, filePath, Doctor.Certificate,false,"",Token,false);
-                            if (r1)
+                            var downloaded = cloudFileTransfer.DownLoadFile(config.FileLibraryConfig.LibraryBucket, filePath, Doctor.Certificate,false,"",Token,false);
+                            if (downloaded)
                             {
                                 // The stream is disposed after reading, so the image is copied into
                                 // a Bitmap that does not depend on the stream.
