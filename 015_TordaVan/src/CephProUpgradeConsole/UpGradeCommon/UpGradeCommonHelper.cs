@@ -88,21 +88,21 @@ namespace CephProUpgradeConsole.UpGradeCommon
         {
             // The gateway address from app settings is joined directly to requestApi, so one of
             // the two must supply the separating slash.
-            string url_login = ConfigurationManager.AppSettings["GatewayAddress"] + requestApi;
+            string url = ConfigurationManager.AppSettings["GatewayAddress"] + requestApi;
             try
             {
                 if (dict != null)
                 {
                     // Keys and values are appended without URL encoding, so a value containing
                     // '&', '=' or spaces changes the query.
-                    url_login += "?";
+                    url += "?";
                     foreach (var item in dict)
                     {
-                        url_login += item.Key + "=" + item.Value + "&";
+                        url += item.Key + "=" + item.Value + "&";
                     }
                     // Drops the trailing '&'. An empty dictionary leaves no '&' to find, so
                     // LastIndexOf returns -1, Remove throws, and the catch returns null.
-                    url_login = url_login.Remove(url_login.LastIndexOf("&"));
+                    url = url.Remove(url.LastIndexOf("&"));
                 }
                 WebHeaderCollection headerCollection = new WebHeaderCollection();
                 // The Authorization header is sent only for a non-empty token, so calls made
@@ -111,8 +111,8 @@ namespace CephProUpgradeConsole.UpGradeCommon
                 {
                     headerCollection.Add("Authorization", "Bearer " + token);
                 }
-                logger?.Info("请求得地址为："+ url_login);
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url_login);
+                logger?.Info("请求得地址为："+ url);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "GET";
                 // Assigning a new collection replaces every header already on the request, so any
                 // header needed later has to be added to headerCollection first.
@@ -173,8 +173,8 @@ namespace CephProUpgradeConsole.UpGradeCommon
                 // ContentLength counts the UTF-8 bytes, not the characters; for example "中" is one
                 // character but three bytes.
                 request.ContentLength = data.Length;
-                Stream steam = request.GetRequestStream();
-                steam.Write(data, 0, data.Length);
+                Stream requestStream = request.GetRequestStream();
+                requestStream.Write(data, 0, data.Length);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 Stream stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, Encoding.UTF8);
@@ -182,7 +182,7 @@ namespace CephProUpgradeConsole.UpGradeCommon
                 sr.Close();
                 // The request stream is closed only after the response has been read, and on an
                 // exception it is never closed.
-                steam.Close();
+                requestStream.Close();
                 stream.Close();
                 if (response != null)
                 {
