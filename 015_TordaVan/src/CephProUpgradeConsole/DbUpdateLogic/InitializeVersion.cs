@@ -35,12 +35,12 @@ namespace CephProUpgradeConsole.DbUpdateLogic
         /// <summary>
         ///旧CephPro对应数据库链接地址
         /// </summary>
-        private string preTempConn = "Data Source=";
+        private string connectionPrefix = "Data Source=";
 
         /// <summary>
         ///CephPro对应后缀数据库链接地址
         /// </summary>
-        private string tempConn = ";Pooling=True;BinaryGuid=False";
+        private string connectionSuffix = ";Pooling=True;BinaryGuid=False";
 
         /// <summary>
         ///旧CephPro对应数据库链接地址
@@ -131,9 +131,9 @@ namespace CephProUpgradeConsole.DbUpdateLogic
             // The connection string is built as the prefix plus the directory combined with the
             // file name and suffix. For example, C:\A\CephNEX\App.exe gives "Data
             // Source=C:\A\CephNEX\CephPro.db;Pooling=True;BinaryGuid=False".
-            OldSqliteConnect = Path.Combine(preTempConn + Path.GetDirectoryName(path), "CephPro.db" + tempConn);
+            OldSqliteConnect = Path.Combine(connectionPrefix + Path.GetDirectoryName(path), "CephPro.db" + connectionSuffix);
             logger.Info("旧版数据库链接地址为：" + OldSqliteConnect);
-            MeasurementMethodsSqliteConnect = Path.Combine(preTempConn + Path.GetDirectoryName(path), "MeasurementMethod.db" + tempConn);
+            MeasurementMethodsSqliteConnect = Path.Combine(connectionPrefix + Path.GetDirectoryName(path), "MeasurementMethod.db" + connectionSuffix);
             logger.Info("旧版数据库IPS链接地址为：" + MeasurementMethodsSqliteConnect);
 
             logger.Info("开始获取新版TordaVan软件的安装路径。");
@@ -150,9 +150,9 @@ namespace CephProUpgradeConsole.DbUpdateLogic
 
             newPath = path1;
 
-            DataBaseConnect = Path.Combine(preTempConn + Path.GetDirectoryName(path1),"CephNexDb.db" + tempConn);
+            DataBaseConnect = Path.Combine(connectionPrefix + Path.GetDirectoryName(path1),"CephNexDb.db" + connectionSuffix);
             logger.Info("新版数据库链接地址为：" + DataBaseConnect);
-            LocalDataBaseConnect = Path.Combine(preTempConn + Path.GetDirectoryName(path1), "CephNexLocalDb.db" + tempConn);
+            LocalDataBaseConnect = Path.Combine(connectionPrefix + Path.GetDirectoryName(path1), "CephNexLocalDb.db" + connectionSuffix);
             logger.Info("新版数据库链接地址为：" + LocalDataBaseConnect);
 
             //先进行数据库的备份
@@ -1847,8 +1847,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     // The file ids are read inside the same transaction, after the PatientFiles
                     // update. The id set is the same as before that update, because only the user
                     // columns change.
-                    var pts = sugarClient.Queryable<PatientFiles>().Where(p => p.IsDelete == 0 && p.PatientId == ptId).ToList();
-                    List<string> fileIds = pts.Select(p => p.FileId).ToList();
+                    var patientFiles = sugarClient.Queryable<PatientFiles>().Where(p => p.IsDelete == 0 && p.PatientId == ptId).ToList();
+                    List<string> fileIds = patientFiles.Select(p => p.FileId).ToList();
                     
                     sugarClient.Updateable<FileInfo>().SetColumns(p => p.CreateUserId == userId).SetColumns(p => p.UpdateUserId == userId).Where(p => fileIds.Contains(p.Id) && p.IsDelete == 0).ExecuteCommand();
                     sugarClient.Updateable<StageFiles>().SetColumns(p => p.CreateUserId == userId).SetColumns(p => p.UpdateUserId == userId).Where(p => fileIds.Contains(p.FileId) && p.IsDelete == 0).ExecuteCommand();
@@ -1958,8 +1958,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     sugarClient.Updateable<PatientTags>().SetColumns(p => p.IsSynchro == whetherSync).SetColumns(p => p.Updatetime == dateTime).SetColumns(p => p.UpdateUserId == GlobalVariable.CerphNexUserId).Where(p => p.PatientId == ptId && p.IsDelete == 0).ExecuteCommand();
 
 
-                    var pts = sugarClient.Queryable<PatientFiles>().Where(p => p.IsDelete == 0 && p.PatientId == ptId).ToList();
-                    List<string> fileIds = pts.Select(p => p.FileId).ToList();
+                    var patientFiles = sugarClient.Queryable<PatientFiles>().Where(p => p.IsDelete == 0 && p.PatientId == ptId).ToList();
+                    List<string> fileIds = patientFiles.Select(p => p.FileId).ToList();
 
                     sugarClient.Updateable<FileInfo>().SetColumns(p => p.IsSynchro == whetherSync).SetColumns(p => p.Updatetime == dateTime).SetColumns(p => p.UpdateUserId == GlobalVariable.CerphNexUserId).Where(p => fileIds.Contains(p.Id) && p.IsDelete == 0).ExecuteCommand();
                     sugarClient.Updateable<StageFiles>().SetColumns(p => p.IsSynchro == whetherSync).SetColumns(p => p.Updatetime == dateTime).SetColumns(p => p.UpdateUserId == GlobalVariable.CerphNexUserId).Where(p => fileIds.Contains(p.FileId) && p.IsDelete == 0).ExecuteCommand();
@@ -1984,8 +1984,8 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                     var extension = new MustSyncPatientBusinessInfoDTO();
                     extension.FileIds = null;
                     extension.PatientId = ptId;
-                    var deExtenion = JsonConvert.SerializeObject(extension);
-                    sync.ExtensionInfo = deExtenion;
+                    var extensionJson = JsonConvert.SerializeObject(extension);
+                    sync.ExtensionInfo = extensionJson;
 
                     localDb.SqlSugar.Insertable<QuanoVio.CephNex.LocalEntity.Sync.SyncExtensionInfo>(sync).ExecuteCommand();
                 }
@@ -2090,9 +2090,9 @@ namespace CephProUpgradeConsole.DbUpdateLogic
                                     // comparing it with the cloud path. For example,
                                     // D:\N\img\7\a.dcm with folder D:\N\img\7 compares as a.dcm.
                                     if (Directory.Exists(fileInfo.Path)) {
-                                        var desPtah = fileInfo.Path + "\\";
+                                        var folderPrefix = fileInfo.Path + "\\";
                                         var sql1 = "update file_detail_info set id=@id where replace(path,@prefix,'')=@path and md5=@md5 and filename=@filename and parent_id=@parentId and create_user_id=@createUserId";
-                                        sugarClient.Ado.ExecuteCommand(sql1, Param("@id", fileDetailInfo.Id), Param("@prefix", desPtah), Param("@path", fileDetailInfo.Path), Param("@md5", fileDetailInfo.Md5), Param("@filename", fileDetailInfo.Filename), Param("@parentId", fileDetailInfo.ParentId), Param("@createUserId", fileDetailInfo.CreateUserId));
+                                        sugarClient.Ado.ExecuteCommand(sql1, Param("@id", fileDetailInfo.Id), Param("@prefix", folderPrefix), Param("@path", fileDetailInfo.Path), Param("@md5", fileDetailInfo.Md5), Param("@filename", fileDetailInfo.Filename), Param("@parentId", fileDetailInfo.ParentId), Param("@createUserId", fileDetailInfo.CreateUserId));
                                         logger.Info("文件夹：" + sql1);
                                     }
                                     else {
