@@ -67,12 +67,12 @@ namespace CephNEXToTordaVanMigrationFile
                 // The registry Path is treated as a file path: its parent folder is the install
                 // root. For example "C:\A\CephNEX\x.exe" gives "C:\A\CephNEX".
                 DirectoryInfo oldFolder = new DirectoryInfo(Path.GetDirectoryName(oldPath));//获取源目录
-                DirectoryInfo[] files = oldFolder.GetDirectories();//获取目录下的文件夹
-                foreach (DirectoryInfo file in files)//遍历文件夹
+                DirectoryInfo[] folders = oldFolder.GetDirectories();//获取目录下的文件夹
+                foreach (DirectoryInfo folder in folders)//遍历文件夹
                 {
                     // Only top-level names are checked; ignored names deeper down are still
                     // copied.
-                    if(!IgnoreFolderNames.Contains(file.Name) && !CopyFileFolder(file.FullName, Path.Combine(Path.GetDirectoryName(newPath), file.Name)))
+                    if(!IgnoreFolderNames.Contains(folder.Name) && !CopyFileFolder(folder.FullName, Path.Combine(Path.GetDirectoryName(newPath), folder.Name)))
                     {
                         logger.Error("文件夹移动失败");
                         return false;
@@ -182,14 +182,14 @@ namespace CephNEXToTordaVanMigrationFile
 
             try
             {
-                Configuration config12 = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 // The key is checked in the cached settings but written to the opened file, so
                 // both must agree for the indexer to be non-null.
                 if (ConfigurationManager.AppSettings[key] != null)
-                    config12.AppSettings.Settings[key].Value = value;
+                    configuration.AppSettings.Settings[key].Value = value;
                 else
-                    config12.AppSettings.Settings.Add(key, value);//使用这种方式来保存数据
-                config12.Save(ConfigurationSaveMode.Modified);                      //保存设置
+                    configuration.AppSettings.Settings.Add(key, value);//使用这种方式来保存数据
+                configuration.Save(ConfigurationSaveMode.Modified);                      //保存设置
                 // Without the refresh, AppSettings in this process keeps returning the old value.
                 ConfigurationManager.RefreshSection("appSettings");             //配置文件发生了变化，刷新本应用程序域缓存的配置节点
 
