@@ -164,7 +164,7 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                     }
                 }
 
-                var nexuserVO1 = new NexuserVO
+                var nexuserVO = new NexuserVO
                 {
                     UserId = userInfo.ResultInfo,
                     UserName = teAccount.Text,
@@ -172,10 +172,10 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                 };
                 if (chkRemembPassword.Checked)
                 {
-                    nexuserVO1.Password = password;
+                    nexuserVO.Password = password;
                 }
-                GlobalVariable.CerphNexUserId = nexuserVO1.UserId;
-                GlobalVariable.CerphNexUserName = nexuserVO1.UserName;
+                GlobalVariable.CerphNexUserId = nexuserVO.UserId;
+                GlobalVariable.CerphNexUserName = nexuserVO.UserName;
 
                 #region 统计登录次数
 
@@ -187,12 +187,12 @@ namespace QuanoVio.CephPro.UserCenter.UserAccount
                 var nlogMinLevel = GlobalConfig.GetInstance(false).SystemConfig.NlogMinLevel;
                 Invoke(new System.Action(() => QuanovioNlogManager.UseDefaultConfig("TordaVan", nlogMinLevel)));
 
-                config.CurrentNexUser = nexuserVO1;
+                config.CurrentNexUser = nexuserVO;
                 if (chkRemembPassword.Checked == false)
                 {
                     config.CurrentNexUser.Password = password;
                 }
-                var result = NexuserService.KeepPassword(nexuserVO1);
+                var result = NexuserService.KeepPassword(nexuserVO);
                 if (result.Success == false)
                 {
                     this.btnLogin.Enabled = true;
