@@ -47,11 +47,11 @@ namespace QuanoVio.CephPro.Entity.FileRule
                 // Only the first <StageTime:fmt> tag is captured. Replace then removes every tag
                 // with the same fmt, but a tag with a different fmt stays as literal text.
                 Regex regStage = new Regex(@"<StageTime:([a-zA-Z]+)>");
-                var matchs = regStage.Match(str);
+                var stageMatch = regStage.Match(str);
                 String realStr;
-                if(matchs.Success)
+                if(stageMatch.Success)
                 {
-                    StageFormate = matchs.Groups[1].ToString();
+                    StageFormate = stageMatch.Groups[1].ToString();
                     // The captured date must be made only of word characters, so dates with
                     // separators such as "-" will not match.
                     realStr = str.Replace("<StageTime:" + StageFormate + ">", @"(?<StageTime>[\w]+)");
@@ -65,10 +65,10 @@ namespace QuanoVio.CephPro.Entity.FileRule
                 // Birth is handled the same way as StageTime, with the same first-tag and
                 // word-character limits.
                 Regex regBirth = new Regex(@"<Birth:([a-zA-Z]+)>");
-                var matchsB = regBirth.Match(realStr);
-                if (matchsB.Success)
+                var birthMatch = regBirth.Match(realStr);
+                if (birthMatch.Success)
                 {
-                    BirthFormate = matchsB.Groups[1].ToString();
+                    BirthFormate = birthMatch.Groups[1].ToString();
                     realStr = realStr.Replace("<Birth:" + BirthFormate + ">", @"(?<Birth>[\w]+)");
                 }
                 return realStr;
