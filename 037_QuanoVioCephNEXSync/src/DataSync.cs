@@ -1227,7 +1227,7 @@ namespace QuanoVio.CephNEX.Sync
                     {
                         if (syncTableInfo.Key == "file_info")
                         {
-                            HandleFileInfoRow(ref addDownloadClientDatas, syncDirection: 2);
+                            HandleFileInfoRow(ref addDownloadClientDatas, syncDirection: (int)SyncDirection.CloudSyncToLocal);
                         }
                         else if (syncTableInfo.Key == "file_detail_info")
                         {

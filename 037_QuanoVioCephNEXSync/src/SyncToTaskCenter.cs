@@ -301,7 +301,7 @@ namespace QuanoVio.CephNEX.Sync
                                         tmpFileSyncRecord.SyncState = (int)FileSyncState.没有配置路径;
                                         break;
                                     }
-                                    else if (tmpFileSyncRecord.SyncDirection == 1)
+                                    else if (tmpFileSyncRecord.SyncDirection == (int)SyncDirectionEnum.LocalToCloud)
                                     {
                                         //代表本地路径不存在
                                         if (tmpFileSyncRecord.IsFolder)
@@ -330,7 +330,7 @@ namespace QuanoVio.CephNEX.Sync
 
                                 // Once one upload has failed the quota, later upload groups in
                                 // this pass are neither queued nor given a new state.
-                                if (firstRecord.SyncDirection == 1 && !isSpaceInsufficient)
+                                if (firstRecord.SyncDirection == (int)SyncDirectionEnum.LocalToCloud && !isSpaceInsufficient)
                                 {
                                     //上传
                                     //验证当前用户的剩余空间
@@ -364,7 +364,7 @@ namespace QuanoVio.CephNEX.Sync
 
                                     canAdd.AddRange(tmpFileSyncRecords);
                                 }
-                                else if (firstRecord.SyncDirection == 2)
+                                else if (firstRecord.SyncDirection == (int)SyncDirectionEnum.CloudToLocal)
                                 {
                                     //下载
                                     if (string.IsNullOrWhiteSpace(firstRecord.CloudPath))
@@ -403,7 +403,7 @@ namespace QuanoVio.CephNEX.Sync
                                 // pass is the one refused.
                                 fileSyncRecord.UpdateTime = syncGeneralDao.ServerDate();
                                 fileSyncRecord.TrySyncNumber = fileSyncRecord.TrySyncNumber + 1;
-                                if (fileSyncRecord.SyncDirection == 1)
+                                if (fileSyncRecord.SyncDirection == (int)SyncDirectionEnum.LocalToCloud)
                                 {
                                     //代表本地路径不存在
                                     if (fileSyncRecord.IsFolder)
@@ -424,7 +424,7 @@ namespace QuanoVio.CephNEX.Sync
                                     }
                                 }
 
-                                if (fileSyncRecord.SyncDirection == 1 && !isSpaceInsufficient)
+                                if (fileSyncRecord.SyncDirection == (int)SyncDirectionEnum.LocalToCloud && !isSpaceInsufficient)
                                 {
                                     //上传
                                     //验证当前用户的剩余空间
@@ -458,7 +458,7 @@ namespace QuanoVio.CephNEX.Sync
 
                                     canAdd.Add(fileSyncRecord);
                                 }
-                                else if (fileSyncRecord.SyncDirection == 2)
+                                else if (fileSyncRecord.SyncDirection == (int)SyncDirectionEnum.CloudToLocal)
                                 {
                                     //下载
                                     if (string.IsNullOrWhiteSpace(fileSyncRecord.CloudPath))
@@ -484,7 +484,7 @@ namespace QuanoVio.CephNEX.Sync
                         // those accepted before the failure. Downloads are kept.
                         if (isSpaceInsufficient)
                         {
-                            canAdd.RemoveAll(t => t.SyncDirection == 1);
+                            canAdd.RemoveAll(t => t.SyncDirection == (int)SyncDirectionEnum.LocalToCloud);
                             tmpSize = 0M;
                         }
                     }
@@ -505,7 +505,7 @@ namespace QuanoVio.CephNEX.Sync
                 canAdd.ForEach(t=> TaskCenterSyncFileCache.TryAdd(t.Id, t));  
                 if (remaining != -1)
                 {
-                    canAdd.Where(t => t.SyncDirection == 1 && t.IsOccupiedSpace).ToList().ForEach(t => AdvanceSpaceRecordCache.TryAdd(t.Id, (decimal)t.FileSize));
+                    canAdd.Where(t => t.SyncDirection == (int)SyncDirectionEnum.LocalToCloud && t.IsOccupiedSpace).ToList().ForEach(t => AdvanceSpaceRecordCache.TryAdd(t.Id, (decimal)t.FileSize));
                 }
                 // The reservation stays until RemoveTaskCenterSyncCache subtracts the file sizes
                 // when the task completes, fails or is deleted.
@@ -559,7 +559,7 @@ namespace QuanoVio.CephNEX.Sync
                 mainWindow = CreateApp(null);
             }
 
-            List<FileSyncRecord> uploadFileRecords = syncFileRecords.Where(t => t.SyncDirection == 1).ToList();
+            List<FileSyncRecord> uploadFileRecords = syncFileRecords.Where(t => t.SyncDirection == (int)SyncDirectionEnum.LocalToCloud).ToList();
             // Uploads whose state already says they exist in the cloud are not sent to the gateway
             // again.
             List<string> cloudExistFileDetailIds = uploadFileRecords.Where(t => SyncCommon.FileCloudExistStats.Contains(t.SyncState)).Select(t => t.DataId).ToList();
@@ -617,7 +617,7 @@ namespace QuanoVio.CephNEX.Sync
                 UploadFile(tmpUploadFileRecords, taskId, taskName, cloudExistFileDetailIds, ref taskInfos, ref taskAndFiles);
             }
 
-            List<FileSyncRecord> downloadFileRecords = syncFileRecords.Where(t => t.SyncDirection == 2).ToList();
+            List<FileSyncRecord> downloadFileRecords = syncFileRecords.Where(t => t.SyncDirection == (int)SyncDirectionEnum.CloudToLocal).ToList();
             List<string> existFileDetailIds = new List<string>();
             foreach (FileSyncRecord fileSyncRecord in downloadFileRecords)
             {
@@ -1694,7 +1694,7 @@ namespace QuanoVio.CephNEX.Sync
             if (isFolderChildFile)
             {
                 //凡是是文件夹下的子文件，本地路径或云端路径均至少存在一端；若云端和本地类型不一致，强制转成相同的格式。
-                if (syncDirection == 1)
+                if (syncDirection == (int)SyncDirectionEnum.LocalToCloud)
                 {
                     fileSyncRecord.localPath = fileDetail.Path;
                     fileSyncRecord.LocalThumbnail = fileDetail.Thumbnail;
@@ -1705,7 +1705,7 @@ namespace QuanoVio.CephNEX.Sync
                     fileSyncRecord.CloudThumbnail = CloudFileTransfer.LocalPathToCloudPath(fileDetail.Thumbnail, folderPath, tmpCloudPath);
                     fileSyncRecord.FolderRoot=tmpCloudPath;
                 }
-                else if (syncDirection == 2)
+                else if (syncDirection == (int)SyncDirectionEnum.CloudToLocal)
                 {
                     fileSyncRecord.CloudPath = fileDetail.Path;
                     fileSyncRecord.CloudThumbnail = fileDetail.Thumbnail;
@@ -1731,7 +1731,7 @@ namespace QuanoVio.CephNEX.Sync
             }
             else
             {
-                if(syncDirection==1)
+                if(syncDirection==(int)SyncDirectionEnum.LocalToCloud)
                 {
                     //上传
                     //删除非法字符
@@ -1749,7 +1749,7 @@ namespace QuanoVio.CephNEX.Sync
                     fileSyncRecord.CloudPath = tmpCloudPath + "/" + fileDetail.Md5 + extension;  //注意扩展名在客户端商，云端没有扩展名概念
                     fileSyncRecord.CloudThumbnail = tmpCloudPath + "/thumbnail" + fileSyncRecord.DataId + ".jpg";
                 }
-                else if (syncDirection == 2)
+                else if (syncDirection == (int)SyncDirectionEnum.CloudToLocal)
                 {
                     fileSyncRecord.CloudPath = fileDetail.Path;
                     fileSyncRecord.CloudThumbnail = fileDetail.Thumbnail;
