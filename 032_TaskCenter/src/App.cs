@@ -194,13 +194,13 @@ namespace TaskCenter
         /// <summary>
         /// 批量添加任务
         /// </summary>
-        /// <param name="v"></param>
-        private void AddTaskList(string v)
+        /// <param name="taskListJson"></param>
+        private void AddTaskList(string taskListJson)
         {
-            CommonTools.Helper.LogHelper.WriteLog("批量添加任务：" + v);
+            CommonTools.Helper.LogHelper.WriteLog("批量添加任务：" + taskListJson);
             // Expects a JSON array of task objects. Each item is added separately, so an exception
             // part way through keeps the tasks already added.
-            List<TaskCenter.Data.Tasks.TaskInfo> taskList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TaskCenter.Data.Tasks.TaskInfo>>(v);
+            List<TaskCenter.Data.Tasks.TaskInfo> taskList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TaskCenter.Data.Tasks.TaskInfo>>(taskListJson);
 
             //创建任务
             foreach (TaskCenter.Data.Tasks.TaskInfo item in taskList)
