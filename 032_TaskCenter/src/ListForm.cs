@@ -307,26 +307,26 @@ namespace TaskCenter
                     else if (record.Status == TaskStatusEnum.Progress)
                     {
                         //剩余时间计算                        
-                        int hour = 0;
+                        int secondsLeft = 0;
                         // This default stays when the rate is 0, which avoids dividing by zero,
                         // and also when more than 86400 seconds remain.
                         string leaveTime = "剩余时间:>1天";
                         if (record.Speed / 3 != 0){
                             // For example, 30 MB left at Speed / 3 = 1 MB gives 30, which is shown
                             // as "剩余时间:30秒". 7200 gives ">2小时", and 150 gives "2分钟 30秒".
-                            hour = (int)((record.Total - record.Current) / (record.Speed / 3));
-                            if (hour > 86400)
+                            secondsLeft = (int)((record.Total - record.Current) / (record.Speed / 3));
+                            if (secondsLeft > 86400)
                             {                                
-                            }else if (hour > 3600)
+                            }else if (secondsLeft > 3600)
                             {
-                                leaveTime = string.Format("剩余时间:>{0}小时", hour / 3600);
-                            }else if (hour > 60)
+                                leaveTime = string.Format("剩余时间:>{0}小时", secondsLeft / 3600);
+                            }else if (secondsLeft > 60)
                             {
-                                leaveTime = string.Format("剩余时间:{0}分钟 {1}秒", hour / 60, hour % 60);
+                                leaveTime = string.Format("剩余时间:{0}分钟 {1}秒", secondsLeft / 60, secondsLeft % 60);
                             }
                             else
                             {
-                                leaveTime = string.Format("剩余时间:{0}秒", hour);
+                                leaveTime = string.Format("剩余时间:{0}秒", secondsLeft);
                             }
                         }
                      
