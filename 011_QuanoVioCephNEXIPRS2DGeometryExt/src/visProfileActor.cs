@@ -1730,7 +1730,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                     {
                         int ipx = 0;
                         int bpy = 0;
-                        CoordWorldToViewport((float)m_fNewControlPointsX[i], (float)m_fNewControlPointsY[i], ref ipx, ref bpy);
+                        CoordWorldToViewport(m_fNewControlPointsX[i], m_fNewControlPointsY[i], ref ipx, ref bpy);
                         // GL viewport y runs upward from the bottom, while GDI+ y runs downward
                         // from the top, so the value is flipped against the viewport height.
                         bpy = m_nViewportRect[3] - bpy;
@@ -1791,7 +1791,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                     {
                         int ipx = 0;
                         int bpy = 0;
-                        CoordWorldToViewport((float)m_fNewControlPointsX[i], (float)m_fNewControlPointsY[i], ref ipx, ref bpy);
+                        CoordWorldToViewport(m_fNewControlPointsX[i], m_fNewControlPointsY[i], ref ipx, ref bpy);
                         bpy = m_nViewportRect[3] - bpy;
                         pts[i] = new PointF((float)ipx, (float)bpy);
 

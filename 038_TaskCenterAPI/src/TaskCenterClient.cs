@@ -163,7 +163,7 @@ namespace TaskCenterAPI
                 {
                     throw new Exception("任务中心通道启动失败");
                 }
-                Thread.Sleep((int)1000);
+                Thread.Sleep(1000);
                 index = index + 1;
             }
 
@@ -194,7 +194,7 @@ namespace TaskCenterAPI
                 {
                     throw new Exception("任务中心通道启动失败");
                 }
-                Thread.Sleep((int)1000);
+                Thread.Sleep(1000);
                 index = index + 1;
             }
 
