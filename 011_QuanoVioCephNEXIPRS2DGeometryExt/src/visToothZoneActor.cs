@@ -1688,8 +1688,7 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             OpenTK.Vector2 b = p2 - p0;
             OpenTK.Vector2 c = 2 * p0 - 5 * p1 + 4 * p2 - p3;
             OpenTK.Vector2 d = -p0 + 3 * p1 - 3 * p2 + p3;
-            Vector2 pos = 0.5f * (a + (b * t) + (c * t * t) + (d * t * t * t));
-            return pos;
+            return 0.5f * (a + (b * t) + (c * t * t) + (d * t * t * t));
         }
         #endregion
     }

@@ -480,8 +480,7 @@ namespace QuanoVio.IPRS.CephPro2DContainer.Geometry
         /// <returns></returns>
         private OpenTK.Vector2 GetCenterPointOfSegment(OpenTK.Vector2 p1, OpenTK.Vector2 p2)
         {
-            OpenTK.Vector2 retpoint = new OpenTK.Vector2((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);
-            return retpoint;
+            return new OpenTK.Vector2((p1.X + p2.X) / 2, (p1.Y + p2.Y) / 2);
         }
 
         /// <summary>
