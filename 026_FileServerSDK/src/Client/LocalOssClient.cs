@@ -507,7 +507,7 @@ namespace FileServer.SDK.Client
                     http.Method = HttpMethod.Post;
                     http.RequestUri = new Uri(path);
                     HttpResponseMessage response = client.SendAsync(http).Result;
-                    if (response.IsSuccessStatusCode&&response.Content.ToString()!= "The File Is Error")
+                    if (response.IsSuccessStatusCode&&response.Content.ReadAsStringAsync().Result!= "The File Is Error")
                     {
 
                         HttpContent res = response.Content;
