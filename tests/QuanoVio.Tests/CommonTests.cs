@@ -148,5 +148,16 @@ namespace QuanoVio.Tests
             Assert.Equal("y", DirectoryHelper.GetLastDirectoryName(dir));
             Assert.Equal("a/b", DirectoryHelper.GetDirectoryByFileName("\\a\\b\\c.png"));
         }
+
+        [Fact]
+        public void XmlSettingsFileIsCreatedWithDefaultsWhenMissing()
+        {
+            var file = Path.Combine(TempDir(), "states.xml");
+            var type = typeof(CommonTools.Win32.PortHelper).Assembly.GetType("CommonTools.Xml.XmlOpt");
+
+            var states = (System.Xml.XmlDocument)type.GetField("xDoc").GetValue(Activator.CreateInstance(type, file, "States"));
+
+            Assert.Equal("4", states.SelectSingleNode("States/iBreathTime").InnerText);
+        }
     }
 }

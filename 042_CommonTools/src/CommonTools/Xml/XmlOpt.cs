@@ -30,11 +30,10 @@ namespace CommonTools.Xml
                 xDoc.XmlResolver = null;
                 xDoc.Load(strFilePath);
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any load failure, including a malformed existing file, replaces the file with an
-                // empty root. The exception is still rethrown, so the caller gets no instance even
-                // though the file has been rebuilt.
+                // empty root, and the instance works on the rebuilt file.
                 xDoc = new XmlDocument();
                 CreateXml(strFilePath, strRootName);
                 if (strRootName == "States")
@@ -43,7 +42,6 @@ namespace CommonTools.Xml
                     // used there start at that root.
                     AddDefultNodeStates();
                 }
-                throw e;
             }
         }
 
