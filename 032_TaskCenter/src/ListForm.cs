@@ -234,11 +234,7 @@ namespace TaskCenter
                     svgImageBox.Dock = DockStyle.None;
                     svgImageBox.TabIndex = 0;
                     svgImageBox.TabStop = false;
-                    // The task Id in Tag is what the click handlers use to find the task.
                     svgImageBox.Tag = record.Id;
-                    // This is the same handler as the delete icon, so clicking the type icon also
-                    // removes the task.
-                    svgImageBox.Click += svgImageBox_Click;
 
                     tablePanel.Rows.Add(new TablePanelRow(TablePanelEntityStyle.Relative, 200));
                     tablePanel.Controls.Add(svgImageBox);
