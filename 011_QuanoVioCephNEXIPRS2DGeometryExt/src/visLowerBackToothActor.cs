@@ -93,9 +93,6 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             // No rotate or move handles are offered in the VTOStage3 module.
             if (ModuleType != "VTOStage3")
             {
-                controllist.Add(rotatePoint);
-                controllist.Add(translationPoint);
-
                 if (rotatePoint == null)
                 {
                     // The rotate handle sits at the fraction ratio of the way from the first key Y
@@ -123,6 +120,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                     translationPoint.CoordX = (m_finaldrawLine[75].X + m_finaldrawLine[135].X) / 2;
                     translationPoint.CoordY = FirstKeyPoint.CoordY - (FirstKeyPoint.CoordY - SecondKeyPoint.CoordY) * ratio * 2;
                 }
+                controllist.Add(rotatePoint);
+                controllist.Add(translationPoint);
             }
             return controllist;
         }

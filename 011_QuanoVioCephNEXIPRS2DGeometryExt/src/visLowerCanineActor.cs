@@ -76,9 +76,6 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
             // No rotate or move handles are offered in the VTOStage3 module.
             if (ModuleType != "VTOStage3")
             {
-                controllist.Add(rotatePoint);
-                controllist.Add(translationPoint);
-
                 if (rotatePoint == null)
                 {
                     // The rotate handle sits one third of the way from LIA to LI. For example,
@@ -104,6 +101,8 @@ namespace QuanoVio.CephNEX.IPRS2D.GeometryExtLib.Geometry
                     translationPoint.CoordX = (FirstKeyPoint.CoordX + (SecondKeyPoint.CoordX - FirstKeyPoint.CoordX) / 3f * 2f);
                     translationPoint.CoordY = (FirstKeyPoint.CoordY + (SecondKeyPoint.CoordY - FirstKeyPoint.CoordY) / 3f * 2f);
                 }
+                controllist.Add(rotatePoint);
+                controllist.Add(translationPoint);
             }
 
             return controllist;

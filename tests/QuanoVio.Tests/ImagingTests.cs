@@ -114,6 +114,16 @@ namespace QuanoVio.Tests
             Assert.Equal(once.Outline, actor.Outline);
         }
 
+        [Fact]
+        public void LowerBackToothActorHandsBackTheHandlesItMakesOnItsFirstCall()
+        {
+            var actor = new visLowerBackToothActor();
+            actor.ComputeBoundingBox();
+            actor.InitAllPoints();
+
+            Assert.Equal(new[] { "rotate", "translation" }, actor.AddControlPoint().Select(p => p?.PointName));
+        }
+
         static List<visCephPoint> LowerJaw() => new List<visCephPoint>
         {
             Landmark("R1", -0.30f, 0.10f), Landmark("R3", -0.32f, 0.30f), Landmark("Co", -0.35f, 0.55f),
