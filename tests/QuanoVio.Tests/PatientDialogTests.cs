@@ -366,6 +366,15 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void FileWithoutAnExtensionGetsATileWithItsThumbnail()
+        {
+            var image = NewImage(NewStage("2021-03-05", new DateTime(2021, 3, 5)), "scan", ImageTypeEnum.AI_Unclassified);
+            image.Expand = null;
+
+            Assert.Equal(new Size(60, 40), MainTile(image).BackgroundImage.Size);
+        }
+
+        [Fact]
         public void FileIsDeletedFromItsTileOnceConfirmed()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));

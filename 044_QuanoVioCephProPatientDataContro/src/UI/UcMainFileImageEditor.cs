@@ -492,8 +492,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             // 状态信息
             RefreshFileStatus(cephProImage.FileInfoStatus);
 
-            // Intraoral and STL types get a fixed icon and never download a thumbnail. Expand is
-            // lower-cased here, so a null Expand throws at this point.
+            // Intraoral and STL types get a fixed icon and never download a thumbnail.
             if (!BindStlImage())
             {
                 DownloadCloudThumbnailImages(cephProImage);
@@ -537,7 +536,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
             }
             // This is the catch-all for 3D models: any extension containing "stl", as well as the
             // two listed types.
-            if (cephProImage.Type == ImageTypeEnum.FASTORAL.GetHashCode() || cephProImage.Type == ImageTypeEnum.MANUALRCST.GetHashCode() || cephProImage.Expand.ToLower().Contains("stl"))
+            if (cephProImage.Type == ImageTypeEnum.FASTORAL.GetHashCode() || cephProImage.Type == ImageTypeEnum.MANUALRCST.GetHashCode() || cephProImage.Expand?.ToLower().Contains("stl") == true)
             {
                 this.BackgroundImage = Properties.Resources.cephpro浅色皮肤_26;
                 return true;
@@ -725,7 +724,7 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
 
                     // Editing is offered only for known image types that are not STL or folder
                     // groups. The status switch below can hide it again.
-                    if (FileInfoGeneral.GetImageTypes(imageTypes).Contains(cephProImage.Type) && cephProImage.Expand.ToLower() != ".stl" && cephProImage.FileGroup != FileGroup.FACEIPS.GetHashCode() && cephProImage.FileGroup != FileGroup.STIPS.GetHashCode())
+                    if (FileInfoGeneral.GetImageTypes(imageTypes).Contains(cephProImage.Type) && cephProImage.Expand?.ToLower() != ".stl" && cephProImage.FileGroup != FileGroup.FACEIPS.GetHashCode() && cephProImage.FileGroup != FileGroup.STIPS.GetHashCode())
                     {
                         barBtnEditorImage.Visibility = BarItemVisibility.Always;
                     }

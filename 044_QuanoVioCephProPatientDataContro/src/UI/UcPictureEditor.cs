@@ -307,13 +307,12 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                 if (e.Button == MouseButtons.Left)
                 {
                     // Only photo/image and file/folder types, plus the three types added below,
-                    // open the editor. STL files and lateral groups never do. Expand must be
-                    // non-null here.
+                    // open the editor. STL files and lateral groups never do.
                     List<int> ModifyTypes = this.imageTypes.FindAll(p => p.Group == ImageTypeGroupEnum.PhotoAndImage.GetHashCode() || p.Group == ImageTypeGroupEnum.FileAndFolder.GetHashCode()).Select(p => p.Key).ToList();
                     ModifyTypes.Add(ImageTypeEnum.IpsStlTwoInOne.GetHashCode());
                     ModifyTypes.Add(ImageTypeEnum.Other.GetHashCode());
                     ModifyTypes.Add(ImageTypeEnum.IpsStlFile.GetHashCode());
-                    if (!ModifyTypes.Contains(cephProImage.Type) || cephProImage.Expand.ToLower() == ".stl" || cephProImage.FileGroup == FileGroup.LateralSubsection.GetHashCode() || cephProImage.FileGroup == FileGroup.Lateral.GetHashCode())
+                    if (!ModifyTypes.Contains(cephProImage.Type) || cephProImage.Expand?.ToLower() == ".stl" || cephProImage.FileGroup == FileGroup.LateralSubsection.GetHashCode() || cephProImage.FileGroup == FileGroup.Lateral.GetHashCode())
                     {
                         return;
                     }
