@@ -134,11 +134,11 @@ namespace QuanoVio.CephPro.PatientDataControl
         }
         private void TagControlChoiseFocusData(CephNEXSeachItemVO item)
         {
-            ChoisePatient = item;
+            ChoiseTag = item;
         }
         private void PatientControlChoiseFocusData(CephNEXSeachItemVO item)
         {
-            ChoiseTag = item;
+            ChoisePatient = item;
         }
         /// <summary>
         /// Passing true selects the patient grid and false selects the tag grid. Only the first

@@ -298,6 +298,8 @@ namespace QuanoVio.Tests
             var patients = (List<CephNEXSeachItemVO>)groups.Single(g => g.WhetherPatient).gridControl.DataSource;
             Assert.Equal(new[] { local, cloud }, patients.Select(p => p.Id));
             Assert.Equal(new[] { "Wang Local", "Wang Cloud" }, patients.Select(p => p.Name));
+            // The focused (first) row of the patient list is the chosen patient.
+            Assert.Equal(local, search.ChoisePatient?.Id);
             Assert.True(groups.Single(g => g.WhetherPatient).Visible);
             Assert.False(groups.Single(g => !g.WhetherPatient).Visible);
         }
