@@ -199,13 +199,13 @@ namespace QuanoVio.CephPro.PatientDataControl
                 gridImage.DataSource = null;
                 // For a 2D DICOM series whose path names a file, the path is changed to its parent
                 // folder so the whole series folder is the target.
-                if (selected.FileIpsExpansionVO.Is3d != true) //排除3d
+                if (selected.FileIpsExpansionVO?.Is3d != true) //排除3d
                 {
                     try
                     {
                         if (selected.FileGroup == FileGroup.DcmSeries.GetHashCode() || selected.FileGroup == FileGroup.DcmSeriesDirect.GetHashCode())
                         {
-                            if (selected.FileIpsExpansionVO.Is3d != true &&
+                            if (selected.FileIpsExpansionVO?.Is3d != true &&
                             !string.IsNullOrEmpty(Path.GetExtension(selected.Path)))
                             {
                                 selected.Path = Path.GetDirectoryName(selected.Path); //dicom不为空删除dicom整个父目录

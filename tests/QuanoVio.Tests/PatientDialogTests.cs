@@ -314,6 +314,30 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnUnsortedImageWithoutItsExpansionRowIsDeletedFromTheStageDialog()
+        {
+            var image = NewImage("", "loose.png", ImageTypeEnum.Uncategorized);
+            // A file whose expansion row is missing: its record reads back without one.
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(folder, "CephNexDb.db")))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DELETE FROM file_ips_expansion WHERE file_id = @id";
+                command.Parameters.AddWithValue("@id", image.Id);
+                command.ExecuteNonQuery();
+            }
+            var form = OpenStages();
+            Field<DevExpress.XtraGrid.Views.Tile.TileView>(form, "tileViewImage").FocusedRowHandle = 0;
+            OnForm<Form>(box => box.Controls.OfType<Button>().First(b => b.Text == DialogResult.Yes.ToString()).PerformClick());
+
+            // What the Delete key in the unsorted images does.
+            Call(form, "DeleteUncateImage");
+
+            Assert.Empty(Ok(FileInfoService.GetUncategorizedImages(patient.Id)));
+            Assert.Empty((List<FileInfoVO>)Field<DevExpress.XtraGrid.GridControl>(form, "gridImage").DataSource);
+        }
+
+        [Fact]
         public void TheProgressClosesAndTheErrorIsShownWhenAnImportIntoAStageFails()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
