@@ -100,6 +100,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 this.btnLoadDatafromXmls.Visible = true;
                 this.btnSmartLoadData.Visible = true;
                 this.btnEdit.Visible = true;
+                this.btnQRCode.Visible = true;
                 this.barBtnDelete.Visibility = BarItemVisibility.Always;
                 barBtnDeleteCloud.Visibility = BarItemVisibility.Always;
                 // The tablePanelSpace area is shown only to members.

@@ -255,6 +255,17 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void TheQrCodeButtonIsShownAgainWhenTheRestrictedModeEnds()
+        {
+            Open(0);
+            config.AuthorityManagement = AuthorityManagementType.AuthorityMax;
+            control.SetAuthorityManagement();
+            config.AuthorityManagement = AuthorityManagementType.TordaVan;
+            control.SetAuthorityManagement();
+            Assert.True(Field<SimpleButton>("btnQRCode").Visible);
+        }
+
+        [Fact]
         public void ExportsAPatientsDocumentsToAFolder()
         {
             var id = NewPatient("A-2", "张三");
