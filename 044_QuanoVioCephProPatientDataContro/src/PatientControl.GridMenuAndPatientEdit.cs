@@ -589,9 +589,6 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// </summary>
         public void DoDeletePatient()
         {
-            // The cached selection is cleared first because the selected patients are about to be
-            // deleted and must not be reused by other handlers while deletion runs.
-            selectPatient = null;
             // When focus is in another view rather than the patient grid, the press means deleting
             // a record, not a patient.
             if (bandedGridMain.IsFocusedView == false)
@@ -661,6 +658,10 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 return;
             }
+            // The cached selection is cleared once the delete is confirmed because the selected
+            // patients are about to be deleted and must not be reused by other handlers while
+            // deletion runs.
+            selectPatient = null;
             using (LvProgressBar progressForm = new LvProgressBar())
             {
                 // The work runs off the UI thread while the modal progress form is shown. The
