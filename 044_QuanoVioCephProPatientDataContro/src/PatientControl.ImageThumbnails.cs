@@ -100,7 +100,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
-            localFiles.AddRange(result.ResultInfo);
+            localFiles.AddRange(result.ResultInfo ?? new List<FileInfoVO>());
 
             #endregion
             return true;

@@ -754,10 +754,8 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 XtraMessageBox.Show(I18N.I18N._(localRes.Error.message), I18N.I18N._("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            // ResultInfo is added even when the local query failed, after the message box;
-            // AddRange throws on a null list, and the exception is caught and logged in
-            // BindPatientImages.
-            localDatas.AddRange(localRes.ResultInfo);
+            // A failed local query adds nothing, so the cloud images are still shown.
+            localDatas.AddRange(localRes.ResultInfo ?? new List<FileInfoVO>());
 
             #endregion                   
             #endregion
