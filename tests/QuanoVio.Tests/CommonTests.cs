@@ -24,7 +24,7 @@ namespace QuanoVio.Tests
         }
 
         /// <summary>Serves one request on 127.0.0.1 and hands it to the test.</summary>
-        private static string Serve(Func<HttpListenerContext, string> handle, Func<string, string> call, int status = 200)
+        internal static T Serve<T>(Func<HttpListenerContext, string> handle, Func<string, T> call, int status = 200)
         {
             var port = CommonTools.Win32.PortHelper.FindNextAvailableTCPPort(18100);
             var listener = new HttpListener();

@@ -318,14 +318,7 @@ namespace QuanoVio.Tests
         {
             var image = NewImage("", "loose.png", ImageTypeEnum.Uncategorized);
             // A file whose expansion row is missing: its record reads back without one.
-            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(folder, "CephNexDb.db")))
-            {
-                connection.Open();
-                var command = connection.CreateCommand();
-                command.CommandText = "DELETE FROM file_ips_expansion WHERE file_id = @id";
-                command.Parameters.AddWithValue("@id", image.Id);
-                command.ExecuteNonQuery();
-            }
+            new QuanoVio.CephNex.SqlSuagr.DataBaseContext().DB.Deleteable<TordaVan.Entity.FileIpsExpansion>().Where(e => e.FileId == image.Id).ExecuteCommand();
             var form = OpenStages();
             Field<DevExpress.XtraGrid.Views.Tile.TileView>(form, "tileViewImage").FocusedRowHandle = 0;
             OnForm<Form>(box => box.Controls.OfType<Button>().First(b => b.Text == DialogResult.Yes.ToString()).PerformClick());

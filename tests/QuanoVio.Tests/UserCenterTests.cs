@@ -463,23 +463,13 @@ namespace QuanoVio.Tests
         public void CloudFileWithAnUnknownIdIsNotDownloaded()
         {
             // The file server answers an unknown id with a success status and an error text.
-            var port = CommonTools.Win32.PortHelper.FindNextAvailableTCPPort(18200);
-            var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
-            var answer = System.Threading.Tasks.Task.Run(() =>
-            {
-                var ctx = listener.GetContext();
-                var body = System.Text.Encoding.UTF8.GetBytes("The File Is Error");
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            });
-            config.FileLibraryConfig.LibraryRoot = $"http://127.0.0.1:{port}";
             var copy = Path.Combine(folder, "unknown.png");
 
-            Assert.False(new CloudFileTransfer().DownLoadFile(Bucket, copy, "unknown.png", false, "unknown-id", "token", true));
-            answer.Wait(5000);
-            listener.Stop();
+            Assert.False(CommonTests.Serve(_ => "The File Is Error", url =>
+            {
+                config.FileLibraryConfig.LibraryRoot = url.TrimEnd('/');
+                return new CloudFileTransfer().DownLoadFile(Bucket, copy, "unknown.png", false, "unknown-id", "token", true);
+            }));
         }
 
         [Fact]
