@@ -462,7 +462,7 @@ namespace QuanoVio.CephPro.PatientDataControl
                 this.gridAvatar.DataSource = null;//先刷空再刷数据
                 // The image load runs on a pool thread. imageAvatar is written there and read by
                 // TileViewAvatar_GetBitmap, and the grid is rebound only on the UI thread through
-                // BeginInvoke.
+                // BeginInvoke, skipped once the control has closed.
                 ThreadPool.QueueUserWorkItem((p) =>
               {
                   var loadAvatarResponse = PatientService.GetPatientSmileImage(currentPatient.Id).ResultInfo;
@@ -479,10 +479,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                   {
                       imageAvatar = new Bitmap(currentPatient.Sex == ((int)PatientGender.Male) ? Properties.Resources.MaleAvatar : Properties.Resources.FemaleAvatar);
                   }
-                  this.BeginInvoke(new Action(() =>
-                  {
-                      this.gridAvatar.DataSource = avatarTiles;
-                  }));
+                  if (!this.IsDisposed && !this.Disposing && this.IsHandleCreated)
+                      this.BeginInvoke(new Action(() =>
+                      {
+                          this.gridAvatar.DataSource = avatarTiles;
+                      }));
               });
             }
         }
