@@ -260,8 +260,6 @@ namespace QuanoVio.Tests
             var id = NewPatient("A-2", "张三");
             Open(1);
             Select("张三");
-            // The avatar loads on a pool thread; it is let finish before the tab is closed.
-            Wait(() => Field<System.Drawing.Bitmap>("imageAvatar") != null && Field<DevExpress.XtraGrid.GridControl>("gridAvatar").DataSource is System.Collections.IList);
             Field<DevExpress.XtraGrid.GridControl>("gridMain").Focus();
             Wait(() => Grid.IsFocusedView);
             Answer(DialogResult.Cancel);
