@@ -460,11 +460,12 @@ namespace QuanoVio.CephPro.PatientDataControl
             {
                 // The grid is emptied first so the tiles are rebuilt once the new image is ready.
                 this.gridAvatar.DataSource = null;//先刷空再刷数据
-                // The image load runs on a pool thread. imageAvatar is written there and read by
-                // TileViewAvatar_GetBitmap, and the grid is rebound only on the UI thread through
-                // BeginInvoke, skipped once the control has closed.
+                // The image loads on a pool thread. imageAvatar, read by TileViewAvatar_GetBitmap,
+                // is set and the grid rebound only on the UI thread through BeginInvoke, skipped
+                // once the control has closed or another patient has been selected since.
                 ThreadPool.QueueUserWorkItem((p) =>
               {
+                  Bitmap avatar;
                   var loadAvatarResponse = PatientService.GetPatientSmileImage(currentPatient.Id).ResultInfo;
                   // The stored smile image is used only when its key is set and the file exists;
                   // otherwise a default avatar picked by Sex is used, with anything other than
@@ -472,16 +473,19 @@ namespace QuanoVio.CephPro.PatientDataControl
                   if (!string.IsNullOrEmpty(loadAvatarResponse.Key) 
                   && File.Exists(loadAvatarResponse.Value))
                   {
-                      imageAvatar = ImageUtils.ReadImageFile(loadAvatarResponse.Value);
+                      avatar = ImageUtils.ReadImageFile(loadAvatarResponse.Value);
                       currentPatient.Avatar = loadAvatarResponse.Key;
                   }
                   else
                   {
-                      imageAvatar = new Bitmap(currentPatient.Sex == ((int)PatientGender.Male) ? Properties.Resources.MaleAvatar : Properties.Resources.FemaleAvatar);
+                      avatar = new Bitmap(currentPatient.Sex == ((int)PatientGender.Male) ? Properties.Resources.MaleAvatar : Properties.Resources.FemaleAvatar);
                   }
                   if (!this.IsDisposed && !this.Disposing && this.IsHandleCreated)
                       this.BeginInvoke(new Action(() =>
                       {
+                          if (selectPatient?.Id != currentPatient.Id)
+                              return;
+                          imageAvatar = avatar;
                           this.gridAvatar.DataSource = avatarTiles;
                       }));
               });
