@@ -345,7 +345,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                     var res = new List<FileInfoVO>();
                     // The whole list is fetched again for every thumbnail request, and
                     // e.DataSourceIndex indexes into that fresh list. The index is only valid if
-                    // the list has the same order and length as the list the view was bound to.
+                    // the list has the same order and length as the list the view was bound to;
+                    // past its end (a failed query leaves it empty) no thumbnail is set.
                     if (IsLocalForSelectRow())
                     {
                         /*区分云端本地*/
@@ -445,6 +446,8 @@ namespace QuanoVio.CephPro.PatientDataControl
                         } 
                     }
 
+                    if (e.DataSourceIndex >= res.Count)
+                        return true;
                     var data = res[e.DataSourceIndex];
                     var path = data.Thumbnail;
                     // Dicom, raw, marker, mosaic and IOS types always get a fixed icon. Only the
