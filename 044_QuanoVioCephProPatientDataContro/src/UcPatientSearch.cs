@@ -225,10 +225,9 @@ namespace QuanoVio.CephPro.PatientDataControl
                 return;
             }
             string receiveText = text;
-            // IndexOfAny finds the first character of the text that occurs anywhere in SearchText.
-            // It is not a search for the whole keyword. The branches below then treat
-            // SearchText.Length characters from that index as the match.
-            int index = text.IndexOfAny(SearchText.ToCharArray());
+            // The first occurrence of the whole keyword; the branches below draw SearchText.Length
+            // characters from that index as the match.
+            int index = text.IndexOf(SearchText, StringComparison.Ordinal);
 
             // When nothing matches, the whole text is drawn in black at the label's padding
             // origin.
