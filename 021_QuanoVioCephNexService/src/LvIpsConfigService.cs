@@ -86,8 +86,8 @@ namespace QuanoVio.CephNex.Service
             }
             catch (Exception ex)
             {
-                // The exception is rethrown to the caller. Public methods that call this outside a
-                // try let it escape.
+                // The exception is rethrown to the caller. The public methods below call this inside
+                // their try, so it becomes their failure result.
                 throw ex;
             }
         }
@@ -126,15 +126,14 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(entity.Id);
                     }
                 }
+                // The cache reload runs unless the save threw. It sits inside the try, so a
+                // database error here becomes the failure result.
+                _Singleton = GetIpsConfigFromDB();//刷新配置单例
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message, "");
             }
-
-            // The cache reload runs whether the save succeeded, failed or threw. It sits outside
-            // the try, so a database error here is thrown to the caller.
-            _Singleton = GetIpsConfigFromDB();//刷新配置单例
 
             return result;
         }
@@ -169,14 +168,13 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(entity.Id);
                     }
                 }
+                // The cache is reloaded after every update that did not throw, inside the try.
+                _Singleton = GetIpsConfigFromDB();//刷新配置单例
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message, "");
             }
-
-            // The cache is reloaded after every update attempt, outside the try.
-            _Singleton = GetIpsConfigFromDB();//刷新配置单例
 
             return result;
         }
@@ -203,14 +201,13 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(true);
                     }
                 }
+                // After a delete the reload may find no row, which leaves the cache null.
+                _Singleton = GetIpsConfigFromDB();//刷新配置单例
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message, "");
             }
-
-            // After a delete the reload may find no row, which leaves the cache null.
-            _Singleton = GetIpsConfigFromDB();//刷新配置单例
 
             return result;
         }
@@ -281,14 +278,13 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(true);
                     }
                 }
+                // The configuration is reloaded so the cached copy reflects the saved template choice.
+                _Singleton = GetIpsConfigFromDB();//刷新配置单例
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message, "");
             }
-
-            // The configuration is reloaded so the cached copy reflects the saved template choice.
-            _Singleton = GetIpsConfigFromDB();//刷新配置单例
 
             return result;
         }

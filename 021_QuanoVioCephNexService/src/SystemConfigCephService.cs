@@ -107,15 +107,15 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(systemConfigCeph.Id);
                     }
                 }
+                // The reload runs unless the save threw. An exception from the reload becomes the
+                // failure result.
+                _Singleton = GetSystemConfigFromDb();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
 
-            // The reload runs after the try, even when the save failed. An exception from the
-            // reload is not caught and reaches the caller.
-            _Singleton = GetSystemConfigFromDb();
             return result;
         }
         /// <summary>
@@ -143,14 +143,14 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(systemConfigCeph.Id);
                     }
                 }
+                // Refreshes the cache after an update attempt that did not throw, whether it
+                // changed a row or not.
+                _Singleton = GetSystemConfigFromDb();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
-
-            // Refreshes the cache after an update attempt, whether it succeeded or not.
-            _Singleton = GetSystemConfigFromDb();
 
             return result;
         }
@@ -170,15 +170,15 @@ namespace QuanoVio.CephNex.Service
                     var success = Ceph.UpdateOperatorInfo();
                     result.ResultSuccess(success);
                 }
+                // Operator info is stored in the configuration row, so the cache must be reloaded to
+                // reflect it.
+                _Singleton = GetSystemConfigFromDb();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
 
-            // Operator info is stored in the configuration row, so the cache must be reloaded to
-            // reflect it.
-            _Singleton = GetSystemConfigFromDb();
             return result;
         }
         /// <summary>
@@ -199,14 +199,14 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(true);
                     }
                 }
+                // After deleting the only row, the reload sets the cache to null.
+                _Singleton = GetSystemConfigFromDb();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
 
-            // After deleting the only row, the reload sets the cache to null.
-            _Singleton = GetSystemConfigFromDb();
             return result;
         }
     }

@@ -108,15 +108,14 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(systemConfig.Id);
                     }
                 }
+                // The reload sits inside the try, so a reload failure becomes a failed result.
+                _Singleton = GetSystemConfigFromDB();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
 
-            // The reload sits outside the try, so a reload failure reaches the caller instead of
-            // the result.
-            _Singleton = GetSystemConfigFromDB();
             return result;
         }
         /// <summary>
@@ -144,7 +143,7 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(systemConfig.Id);
                     }
                 }
-                // Unlike Create and Delete, the reload here is inside the try. A reload error
+                // As in Create and Delete, the reload here is inside the try. A reload error
                 // becomes a failed result.
                 _Singleton = GetSystemConfigFromDB();
             }
@@ -172,14 +171,14 @@ namespace QuanoVio.CephNex.Service
                         result.ResultSuccess(true);
                     }
                 }
+                // Reloads even if Delete affected no rows.
+                _Singleton = GetSystemConfigFromDB();
             }
             catch (Exception ex)
             {
                 result.ResultFail(ex.Message);
             }
 
-            // Reloads even if Delete affected no rows.
-            _Singleton = GetSystemConfigFromDB();
             return result;
         }
     }
