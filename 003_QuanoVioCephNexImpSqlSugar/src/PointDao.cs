@@ -137,7 +137,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                         foreach (PointVO pointVO in pointVo.Parent)
                         {
                             FixedPoint parentPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
-            && p.IsDelete == 0 && p.Name == pointVO.NameStr || p.NameUS == pointVO.NameStr || p.NameHant == pointVO.NameStr).First();
+            && p.IsDelete == 0 && (p.Name == pointVO.NameStr || p.NameUS == pointVO.NameStr || p.NameHant == pointVO.NameStr)).First();
                             if (parentPoint != null)
                             {
                                 PointToPoint pointToPoint = new PointToPoint();
@@ -196,7 +196,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                         foreach (PointVO pointVO in pointVo.Parent)
                         {
                             FixedPoint parentPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
-&& p.IsDelete == 0 && p.Name == pointVO.NameStr || p.NameUS == pointVO.NameStr || p.NameHant == pointVO.NameStr).First();
+&& p.IsDelete == 0 && (p.Name == pointVO.NameStr || p.NameUS == pointVO.NameStr || p.NameHant == pointVO.NameStr)).First();
                             if (parentPoint != null)
                             {
                                 // An existing link is reused by base point id, so re-importing
@@ -416,7 +416,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 foreach (PointVO point in cephPoint.Parent)
                 {
                     FixedPoint parentPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
-                   && p.IsDelete == 0 && p.Name == point.NameStr || p.NameUS == point.NameStr || p.NameHant == point.NameStr).First();
+                   && p.IsDelete == 0 && (p.Name == point.NameStr || p.NameUS == point.NameStr || p.NameHant == point.NameStr)).First();
                     if (parentPoint != null)
                     {
                         PointToPoint pointToPoint = existRelations.Find(p => p.BasePointID == parentPoint.Id);

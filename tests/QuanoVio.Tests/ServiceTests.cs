@@ -379,6 +379,24 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void ComputedPointIsLinkedToTheLiveBasePointAndNotToADeletedOneOfTheSameName()
+        {
+            var old = new PointVO { BusinessType = 0, NameStr = "Go" };
+            old.Id = Ok(PointService.CreatePoint(old));
+            Assert.True(Ok(PointService.DeletePoint(old)));
+            var bases = new[] { "Po", "Or", "Go", "Me" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
+            foreach (var point in bases) Assert.True(Ok(PointService.ImportPoint(point)));
+            var hc = new PointVO { Id = "idHC", BusinessType = 0, NameStr = "HC", IsCompute = true, Parent = bases };
+
+            Assert.True(Ok(PointService.ImportPoint(hc)));
+            Assert.Equal(bases.Select(p => p.Id), Ok(PointService.GetParentPoints("idHC")).Select(p => p.Id));
+            Assert.True(Ok(PointService.ImportPoint(hc)));
+            Assert.Equal(bases.Select(p => p.Id), Ok(PointService.GetParentPoints("idHC")).Select(p => p.Id));
+            Ok(PointService.BindingPoints(hc));
+            Assert.Equal(bases.Select(p => p.Id), Ok(PointService.GetParentPoints("idHC")).Select(p => p.Id));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
