@@ -129,6 +129,19 @@ namespace QuanoVio.Tests
             Assert.Equal(new[] { 100, 300, 100, 300 }, ItemXMLHelper.QueryByName("ANGLE").GetPointsList().Select(p => p.X));
         }
 
+        [Fact]
+        public void SettingTheImageFlagToItsOwnValueKeepsThePoint()
+        {
+            File.WriteAllText(MethodBasicInfo.PointXMLFullPath, File.ReadAllText(MethodBasicInfo.PointXMLFullPath).Replace("<Points>",
+                "<Points><Point Name=\"H\" IsBuildIn=\"0\" HasImage=\"1\" IsCompute=\"0\"><Describe>H</Describe><ImagePath>H.jpg</ImagePath><FullName>Point H</FullName></Point>"));
+            Load();
+
+            Assert.Equal(0, PointXMLHelper.Update("H", "Attribute_HasImage", "1"));
+            Load();
+
+            Assert.Equal(("H.jpg", 1), (PointXMLHelper.QueryByName("H").ImagePath, PointXMLHelper.QueryByName("H").Attribute_HasImage));
+        }
+
         static visPoint P(float x, float y) => new visPoint { CoordX = x, CoordY = y };
 
         [Fact]

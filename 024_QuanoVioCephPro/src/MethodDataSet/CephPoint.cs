@@ -938,6 +938,10 @@ namespace QuanoVio.CephPro.MethodDataSet
                     if (hasimg != 0 && hasimg != 1)
                         return ret = 2;
 
+                    // A point that has an image and is set to image again stays as it is.
+                    if (Attribute_HasImage == 1 && hasimg == 1)
+                        break;
+
                     // Going from no image to image is refused here with 3.
                     if (Attribute_HasImage == 0 && hasimg == 1)
                     {
@@ -946,7 +950,7 @@ namespace QuanoVio.CephPro.MethodDataSet
                         break;
                     }
 
-                    // Any other accepted value clears the image flag and resets position, text
+                    // Setting no image clears the image flag and resets position, text
                     // offsets and text location to their defaults.
                     Attribute_HasImage = 0;
                     X = 0;
