@@ -66,6 +66,15 @@ namespace QuanoVio.Tests
             Assert.DoesNotContain(upper, p => p.PointName == "Cm");
         }
 
+        [Fact]
+        public void PointPickingReachesAsFarAsTheCallersSensitivity()
+        {
+            // Viewport pixels equal world units here; the landmark lies 4 pixels from the mouse.
+            var points = new List<visCephPoint> { Landmark("G", 4, 0) };
+            Assert.Equal(0, UtilityOperationClass.DetectWhichPointIsSelected(0, 0, points, 4, (float x, float y, ref int px, ref int py) => { px = (int)x; py = (int)y; }));
+            Assert.Equal(0, QuanoVio.IPRS.CephPro2DContainer.Base.UtilityOperationClass.DetectWhichPointIsSelected(0, 0, points, 4, (float x, float y, ref int px, ref int py) => { px = (int)x; py = (int)y; }));
+        }
+
         // Exposes the outline the tooth actor fits onto its key points.
         class UpperCanine : visUpperCanineActor
         {

@@ -98,12 +98,12 @@ namespace QuanoVio.CephNEX.IPRS2D.CommonLib.Base
             }
             #endregion
             //鼠标灵敏度像素
-            double sensiVal = 3;
-            //记录离鼠标距离在三个像素以内的项的索引值
+            double sensiVal = sensibility;
+            //记录离鼠标距离在灵敏度像素以内的项的索引值
             int selectField = -1;
-            // The first point within 3 pixels wins, not the nearest one, so list order settles
-            // overlaps. Returns -1 when nothing is that close or the list is empty. Example: a
-            // point 3 px away counts as a hit, one 3.1 px away does not.
+            // The first point within sensibility pixels wins, not the nearest one, so list order
+            // settles overlaps. Returns -1 when nothing is that close or the list is empty. Example:
+            // with sensibility 3, a point 3 px away counts as a hit, one 3.1 px away does not.
             for (int i = 0; i <= listMouseScrPoints.Count - 1; i++)
             {
                 //listMouseScrPoints中的特定点和当前鼠标坐标的距离

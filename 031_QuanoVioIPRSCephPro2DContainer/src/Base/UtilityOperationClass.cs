@@ -67,15 +67,15 @@ namespace  QuanoVio.IPRS.CephPro2DContainer.Base
             }
 
             //灵敏度：检测点击的点是否与当前点集中的某点相近
-            double sen = 3.0;
+            double sen = sensibility;
             // Stays -1 when the list is empty or no point is close enough.
             int PointIndex = -1;
             for (int i = 0; i < ptViewPointList.Count; i++)
             {
                 // Euclidean distance in viewport pixels.
                 double dist = System.Math.Sqrt(System.Math.Pow(nViewportX - ptViewPointList[i].X, 2) + System.Math.Pow(nViewportY - ptViewPointList[i].Y, 2));
-                // Inclusive radius of 3 pixels. The first point within range wins, so when points
-                // overlap, the one earlier in the list is selected.
+                // Inclusive radius of sensibility pixels. The first point within range wins, so when
+                // points overlap, the one earlier in the list is selected.
                 if (dist < sen||dist==sen)
                 {
                     PointIndex = i;
