@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using QuanoVio.CephPro.MethodDataSet;
 using Xunit;
 
@@ -140,6 +142,29 @@ namespace QuanoVio.Tests
             Load();
 
             Assert.Equal(("H.jpg", 1), (PointXMLHelper.QueryByName("H").ImagePath, PointXMLHelper.QueryByName("H").Attribute_HasImage));
+        }
+
+        [Fact]
+        public void DerivedPointsWithTwoParentsAreCheckedAgainstTheChosenPoints()
+        {
+            // XmlFilesHelper reads XMLFile's points file, the English one outside Chinese.
+            var culture = Thread.CurrentThread.CurrentUICulture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFile", "Points_En.XML");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "<Points><Point Name=\"M\" Desc=\"M\" Type=\"\" CaluMethod=\"Rectangular\" Flag=\"New\"><CaluPoint Name=\"A\" /><CaluPoint Name=\"B\" /></Point>" +
+                "<Point Name=\"N\" Desc=\"N\" Type=\"\" CaluMethod=\"Rectangular\" Flag=\"New\"><CaluPoint Name=\"C\" /><CaluPoint Name=\"D\" /></Point></Points>");
+            try
+            {
+                var helper = new XmlFilesHelper();
+                Assert.True(helper.SetCaluPointInfo(new List<string> { "M", "N", "E" }, ""));
+                Assert.False(helper.SetCaluPointInfo(new List<string> { "M", "N", "D" }, ""));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+                File.Delete(path);
+            }
         }
 
         static visPoint P(float x, float y) => new visPoint { CoordX = x, CoordY = y };

@@ -1306,16 +1306,17 @@ namespace QuanoVio.CephPro.MethodDataSet
                 allcaluallpoints.Clear();
                 SelectALLCaluPointsInfo(pointname, allcaluallpoints);
 
-                // Walks SelectALLCaluPointsInfo output as fixed 8-wide blocks, starting at offset
-                // 4 (the first CaluPoint). This assumes each calculated point has exactly 4
-                // dependencies: [Name, Desc, CaluMethod, Flag, p1, p2, p3, p4]. With other counts
-                // the stride misaligns or goes out of range.
-                for (int i = 4; i < allcaluallpoints.Count; i += 8)
+                // Walks SelectALLCaluPointsInfo output block by block, starting at offset 4 (the
+                // first CaluPoint). Each block is [Name, Desc, CaluMethod, Flag, deps...], and
+                // SelectCaluPoints gives [Name, CaluMethod, deps...] for its point, so the block's
+                // dependencies are checked and the next block starts after them.
+                List<string> calupoints = new List<string>();
+                for (int i = 4; i < allcaluallpoints.Count; i += calupoints.Count + 2)
                 {
+                    SelectCaluPoints(allcaluallpoints[i - 4], calupoints);
                     for (int j = 0; j < pointname.Count; j++)
                     {
-                        if (allcaluallpoints[i] == pointname[j] || allcaluallpoints[i + 1] == pointname[j] ||
-                            allcaluallpoints[i + 2] == pointname[j] || allcaluallpoints[i + 3] == pointname[j])
+                        if (calupoints.IndexOf(pointname[j], 2) >= 0)
                         {
                             isExist = false;
                             break;
