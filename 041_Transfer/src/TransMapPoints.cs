@@ -417,27 +417,28 @@ namespace Transfer
                         data[(i - numOfFirst + 3) * 4 + 2] = listPointData[i].Blue;
                         data[(i - numOfFirst + 3) * 4 + 3] = listPointData[i].Alpha;
                     }
-                    // The right edge colour is interpolated between startPo and endPo. It is not
-                    // interpolated between the last inner key and endPo.
-                    data[(sum + 6 - 3) * 4] = listPointData[startPo].Red
-                                + (thresRightReserve - listPointData[startPo].Position)
-                                / (listPointData[endPo].Position - listPointData[startPo].Position)
-                                * (listPointData[endPo].Red - listPointData[startPo].Red);
+                    // The right edge colour is interpolated between the last inner key and endPo;
+                    // where both sit at one place (4095), from startPo, which gives endPo's colour.
+                    int lastPo = listPointData[numOfFirst + sum - 1].Position < listPointData[endPo].Position ? numOfFirst + sum - 1 : startPo;
+                    data[(sum + 6 - 3) * 4] = listPointData[lastPo].Red
+                                + (thresRightReserve - listPointData[lastPo].Position)
+                                / (listPointData[endPo].Position - listPointData[lastPo].Position)
+                                * (listPointData[endPo].Red - listPointData[lastPo].Red);
 
-                    data[(sum + 6 - 3) * 4 + 1] = listPointData[startPo].Green
-                                + (thresRightReserve - listPointData[startPo].Position)
-                                / (listPointData[endPo].Position - listPointData[startPo].Position)
-                                * (listPointData[endPo].Green - listPointData[startPo].Green);
+                    data[(sum + 6 - 3) * 4 + 1] = listPointData[lastPo].Green
+                                + (thresRightReserve - listPointData[lastPo].Position)
+                                / (listPointData[endPo].Position - listPointData[lastPo].Position)
+                                * (listPointData[endPo].Green - listPointData[lastPo].Green);
 
-                    data[(sum + 6 - 3) * 4 + 2] = listPointData[startPo].Blue
-                                + (thresRightReserve - listPointData[startPo].Position)
-                                / (listPointData[endPo].Position - listPointData[startPo].Position)
-                                * (listPointData[endPo].Blue - listPointData[startPo].Blue);
+                    data[(sum + 6 - 3) * 4 + 2] = listPointData[lastPo].Blue
+                                + (thresRightReserve - listPointData[lastPo].Position)
+                                / (listPointData[endPo].Position - listPointData[lastPo].Position)
+                                * (listPointData[endPo].Blue - listPointData[lastPo].Blue);
 
-                    data[(sum + 6 - 3) * 4 + 3] = listPointData[startPo].Alpha
-                                + (thresRightReserve - listPointData[startPo].Position)
-                                / (listPointData[endPo].Position - listPointData[startPo].Position)
-                                * (listPointData[endPo].Alpha - listPointData[startPo].Alpha);
+                    data[(sum + 6 - 3) * 4 + 3] = listPointData[lastPo].Alpha
+                                + (thresRightReserve - listPointData[lastPo].Position)
+                                / (listPointData[endPo].Position - listPointData[lastPo].Position)
+                                * (listPointData[endPo].Alpha - listPointData[lastPo].Alpha);
                 }
                 else
                 {

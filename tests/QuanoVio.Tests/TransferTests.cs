@@ -122,6 +122,20 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void MapColoursTheRightThresholdFromTheKeysEitherSideOfIt()
+        {
+            var map = NewMap();
+            float[] colors = null;
+            map.OnTFUpdate += (s, e) => { var intensity = map.Intensity; colors = map.Colors; };
+            map.SetParams(3000, 1000);
+
+            // Black at 1000 inside the window, white at 3000 above it: grey half way, at 2000.
+            ((DomainUpDown)map.Controls.Find("dudMax", true)[0]).SelectedIndex = 4095 - 2000;
+
+            Assert.Equal(new[] { 127.5f, 127.5f, 127.5f, 2047.5f }, colors.Skip(colors.Length - 12).Take(4));
+        }
+
+        [Fact]
         public void MapSavesAStateAndLoadsItBackFromItsFile()
         {
             var map = NewMap();
