@@ -355,6 +355,36 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnImportedMethodKeepsItsReferenceToAnotherMethodOfTheFile()
+        {
+            var form = OpenManager();
+            AddPoint(form, false, "S", 0.3f, 0.3f);
+            AddPoint(form, false, "N", 0.7f, 0.3f);
+            var itemEdit = BeginAddItem(form, false);
+            FillItem(itemEdit, "S-N", CephItemType.PointToPointDistance, "S", "N");
+            Click(itemEdit, "btnConfirm");
+            AddMethod(form, false, "Downs", "S-N");
+            AddMethod(form, false, "Tweed", "S-N");
+            // Downs, written first in the file, refers to Tweed, written after it.
+            Focus(form, "viewMeasurementMethod", "Downs");
+            Click(form, "btnEditMethods");
+            var edit = Field<MeasurementMethodEditControl>(form, "methodEditControl");
+            Field<ComboBoxEdit>(edit, "cbeRefMethod").SelectedItem = "Tweed";
+            Click(edit, "btnConfirm");
+            string file = ExportAll(form);
+            form.Close();
+
+            UseDatabase("db2");
+            var fresh = OpenManager();
+            Field<OpenFileDialog>(fresh, "openFileDialog1").FileName = file;
+            PressOnNextDialog("Open");
+            Click(fresh, "btnImportMethods");
+
+            var methods = Ok(MethodService.GetMethods((int)IprsBusinessType.CephProMesure));
+            Assert.Equal(methods.Single(m => m.NameStr == "Tweed").Id, methods.Single(m => m.NameStr == "Downs").RefMethodID);
+        }
+
+        [Fact]
         public void CurveTemplateIsEditedAndSaved()
         {
             var form = OpenManager();

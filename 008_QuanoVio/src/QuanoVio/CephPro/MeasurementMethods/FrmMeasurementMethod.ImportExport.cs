@@ -309,9 +309,10 @@ namespace QuanoVio.CephPro.MeasurementMethods
                                     obj.Items.Add(selectItem);
                                 }
                             }
-                            // A reference to a method that does not exist locally is cleared
-                            // rather than saved as a dangling Id.
-                            if (!String.IsNullOrEmpty(obj.RefMethodID) && !methods.Any(x => x.Id == obj.RefMethodID))
+                            // A reference to a method that is neither local nor in the file is
+                            // cleared rather than saved as a dangling Id. One to a method in the
+                            // file is set to its local Id below, once every method is stored.
+                            if (!String.IsNullOrEmpty(obj.RefMethodID) && !methods.Any(x => x.Id == obj.RefMethodID) && !parentObj.Methods.Any(x => x.Id == obj.RefMethodID))
                             {
                                 obj.RefMethodID = String.Empty;
                             }
@@ -349,6 +350,19 @@ namespace QuanoVio.CephPro.MeasurementMethods
                             #endregion
                             MethodService.CreateorUpdateMethod(obj);
 
+                        }
+                    }
+                    // A method stored with a reference to a method in the file takes the local
+                    // method of the referenced one's name and type.
+                    methods = MethodService.GetMethods(IprsBusinessType.CephBusiness.GetHashCode()).ResultInfo;
+                    foreach (var obj in parentObj.Methods.Where(x => !x.IsBuildIn))
+                    {
+                        var fileRef = parentObj.Methods.Find(x => x.Id == obj.RefMethodID);
+                        var current = methods.Find(x => x.NameStr == obj.NameStr && x.Type == obj.Type && x.RefMethodID == obj.RefMethodID);
+                        if (fileRef != null && current != null)
+                        {
+                            current.RefMethodID = methods.Find(x => x.NameStr == fileRef.NameStr && x.Type == fileRef.Type)?.Id ?? String.Empty;
+                            MethodService.UpdateMethodReference(current);
                         }
                     }
                     #endregion
