@@ -388,26 +388,29 @@ namespace Transfer
                 {
                     // Linear interpolation at thresLeftReserve between the key before the window
                     // and the first key inside it. For example, keys at 1000 (Red 0) and 2000 (Red
-                    // 200) with the threshold at 1500 give Red 100.
-                    data[8] = listPointData[startPo].Red
-                               + (thresLeftReserve - listPointData[startPo].Position)
-                               / (listPointData[numOfFirst].Position - listPointData[startPo].Position)
-                               * (listPointData[numOfFirst].Red - listPointData[startPo].Red);
+                    // 200) with the threshold at 1500 give Red 100. Where the key before the window
+                    // sits at the first inner key (both at 0 in the Default state), the line runs
+                    // from endPo instead, which gives the first inner key's colour.
+                    int leftPo = listPointData[startPo].Position < listPointData[numOfFirst].Position ? startPo : endPo;
+                    data[8] = listPointData[leftPo].Red
+                               + (thresLeftReserve - listPointData[leftPo].Position)
+                               / (listPointData[numOfFirst].Position - listPointData[leftPo].Position)
+                               * (listPointData[numOfFirst].Red - listPointData[leftPo].Red);
 
-                    data[9] = listPointData[startPo].Green
-                               + (thresLeftReserve - listPointData[startPo].Position)
-                               / (listPointData[numOfFirst].Position - listPointData[startPo].Position)
-                               * (listPointData[numOfFirst].Green - listPointData[startPo].Green);
+                    data[9] = listPointData[leftPo].Green
+                               + (thresLeftReserve - listPointData[leftPo].Position)
+                               / (listPointData[numOfFirst].Position - listPointData[leftPo].Position)
+                               * (listPointData[numOfFirst].Green - listPointData[leftPo].Green);
 
-                    data[10] = listPointData[startPo].Blue
-                               + (thresLeftReserve - listPointData[startPo].Position)
-                               / (listPointData[numOfFirst].Position - listPointData[startPo].Position)
-                               * (listPointData[numOfFirst].Blue - listPointData[startPo].Blue);
+                    data[10] = listPointData[leftPo].Blue
+                               + (thresLeftReserve - listPointData[leftPo].Position)
+                               / (listPointData[numOfFirst].Position - listPointData[leftPo].Position)
+                               * (listPointData[numOfFirst].Blue - listPointData[leftPo].Blue);
 
-                    data[11] = listPointData[startPo].Alpha
-                               + (thresLeftReserve - listPointData[startPo].Position)
-                               / (listPointData[numOfFirst].Position - listPointData[startPo].Position)
-                               * (listPointData[numOfFirst].Alpha - listPointData[startPo].Alpha);
+                    data[11] = listPointData[leftPo].Alpha
+                               + (thresLeftReserve - listPointData[leftPo].Position)
+                               / (listPointData[numOfFirst].Position - listPointData[leftPo].Position)
+                               * (listPointData[numOfFirst].Alpha - listPointData[leftPo].Alpha);
 
                     for (int i = numOfFirst; i < numOfFirst + sum; i++)
                     {

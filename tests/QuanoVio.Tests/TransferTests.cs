@@ -119,6 +119,7 @@ namespace QuanoVio.Tests
 
             Assert.Equal(3000, intensity[intensity.Length - 3], 2);
             Assert.Equal(0, colors[colors.Length - 1]);
+            Assert.DoesNotContain(colors, float.IsNaN);
         }
 
         [Fact]
