@@ -609,6 +609,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                                 SplashScreenManager.Default.SetWaitFormDescription(I18N.I18N._("正在生成病例总结..."));
                                 GenerateWord();
                                 result = wordOperater.SaveAs(txtSavePath.Text, DocumentFormat.OpenXml);
+                                if (string.IsNullOrEmpty(result))
+                                {
+                                    SaveSummaryReport(txtSavePath.Text, out string errMsg);
+                                }
                             }
                             catch (Exception ex)
                             {
@@ -686,6 +690,10 @@ namespace QuanoVio.CephPro.PatientDataControl
                                     {
                                         result = pptOperater.SaveAs(txtSavePath.Text, SaveFormat.Pdf);
                                     }
+                                }
+                                if (string.IsNullOrEmpty(result))
+                                {
+                                    SaveSummaryReport(txtSavePath.Text, out string errMsg);
                                 }
                             }
                             catch (Exception ex)

@@ -303,6 +303,24 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void SummaryExportedWithAWatermarkNotYetPreviewedIsRecordedWithThePatientsFiles()
+        {
+            BecomeMember();
+            var path = Path.Combine(folder, "watermarked.docx");
+            Open(Patient(), Docx, form =>
+            {
+                // The watermark is typed but not applied, so no preview was made with it.
+                Field<CheckEdit>(form, "chkWatermark").Checked = true;
+                Field<TextEdit>(form, "txtWatermark").Text = "draft";
+                Field<TextEdit>(form, "txtSavePath").Text = path;
+                Field<SimpleButton>(form, "btnOK").PerformClick();
+            });
+
+            Assert.True(File.Exists(path));
+            Assert.Single(FileInfoService.GetImagesByPatientID(patientId).ResultInfo, f => f.FileGroup == (int)FileGroup.Summary);
+        }
+
+        [Fact]
         public void ExportIsRefusedWithTheRenewalReminderUntilTheUserIsAMember()
         {
             var path = Path.Combine(folder, "refused.docx");
