@@ -424,11 +424,17 @@ namespace QuanoVio.CephPro.PatientDataControl
         public void queueHanle()
         {
             isHandleQueue = true;
-            while (aiResultQueue.Count > 0)
+            try
             {
-                HandleImage();
+                while (aiResultQueue.Count > 0)
+                {
+                    HandleImage();
+                }
             }
-            isHandleQueue = false;
+            finally
+            {
+                isHandleQueue = false;
+            }
         }
 
         public void HandleImage()

@@ -782,11 +782,17 @@ namespace QuanoVio.CephPro.PatientDataControl
         public void queueHanle()
         {
             isHandleQueue = true;
-            while (aiResultQueue.Count > 0)
+            try
             {
-                this.HandleImage();
+                while (aiResultQueue.Count > 0)
+                {
+                    this.HandleImage();
+                }
             }
-            isHandleQueue = false;
+            finally
+            {
+                isHandleQueue = false;
+            }
         }
 
         /// <summary>

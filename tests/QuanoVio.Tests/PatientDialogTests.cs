@@ -59,6 +59,8 @@ namespace QuanoVio.Tests
             // here, on this test's forms and patient, not in a later test.
             Wait(() => false, 500);
             server.SetMember(ServerFixture.UserId, null);
+            // A member left signed in would have the next test's import sorted (and asked about) too.
+            if (UserCenterHelper.Instance.IsMember) UserCenterHelper.Instance.Init();
             // The hub connection is the program's one: left closed for the next user.
             SignalRHelper.GetInstrance().connection?.StopAsync().Wait();
             config.SystemConfig.IsAutoSyncUpload = autoUpload;
@@ -465,6 +467,37 @@ namespace QuanoVio.Tests
             Field<System.Timers.Timer>(form, "timer").Stop();
             Assert.Equal((int)ImageTypeEnum.CEPH, Ok(FileInfoService.GetImageById(image.Id)).Type);
             Assert.Equal(new[] { image.Id }, Field<List<string>>(form, "callBackDatas"));
+        }
+
+        [Fact]
+        public void ClassifierAnswersArrivingAfterTheStageDialogClosedAreAllStored()
+        {
+            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
+            var userId = SignIn();
+            patient = NewPatient("P002", "李四");
+            server.SetMember(userId, JObject.FromObject(new
+            {
+                id = "member-1", memberName = "Pro", expirationTime = DateTime.Now.AddDays(30),
+                permissionInfoVOs = new[] { new { id = "p-sort", permissionKey = (int)JurisdictionEnum.勾选存储, permissionName = "勾选存储", isEnable = true, expansionInfoVOs = new object[0] } }
+            }));
+            UserCenterHelper.Instance.Init();
+            SignalRHelper.GetInstrance().connection?.StopAsync().Wait();
+            SignalRHelper.GetInstrance().Connect(server.BaseUrl + "socket?userId=" + userId);
+            var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
+            var form = OpenStages(stageId);
+            // A classifier that answers only after the dialog is closed.
+            typeof(FrmAddTreatmentStageNew).GetField("classifyServiceAddress", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, server.BaseUrl + "ai/later");
+            Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
+            Field<System.Timers.Timer>(form, "timer").Stop();
+            form.Close();
+
+            var images = Ok(FileInfoService.GetImagesByPatientID(patient.Id));
+            foreach (var image in images)
+                server.Push("socket", userId, "message", new JObject { ["QueryString"] = "recId=" + image.Id + "&AiType=classifyCephNEX", ["Result"] = "{\"type\":14,\"FlipFlag\":false}" }.ToString());
+
+            Wait(() => images.All(i => Ok(FileInfoService.GetImageById(i.Id)).Type == (int)ImageTypeEnum.CEPH), 5000);
+            Assert.Equal(2, images.Count);
+            Assert.All(images, i => Assert.Equal((int)ImageTypeEnum.CEPH, Ok(FileInfoService.GetImageById(i.Id)).Type));
         }
 
         [Fact]
