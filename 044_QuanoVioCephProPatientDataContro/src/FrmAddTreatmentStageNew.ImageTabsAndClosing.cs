@@ -464,9 +464,9 @@ namespace QuanoVio.CephPro.PatientDataControl
         /// <param name="flipFlag"></param>
         private void RefreshImageLabel(FileInfoVO image, bool flipFlag)
         {
-            // Only editors on the selected tab page are refreshed. With no page selected, the
-            // uncategorized grid is not reloaded either.
-            if (tabPictureInfo.SelectedTabPage == null)
+            // Only editors on the selected tab page are refreshed. With no page selected, or once
+            // the form is disposed, the uncategorized grid is not reloaded either.
+            if (this.IsDisposed || tabPictureInfo.SelectedTabPage == null)
                 return;
             //设置图像类型
             foreach (UcPictureEditor c in tabPictureInfo.SelectedTabPage.Controls[0].Controls)

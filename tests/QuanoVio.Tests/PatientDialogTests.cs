@@ -492,12 +492,16 @@ namespace QuanoVio.Tests
             form.Close();
 
             var images = Ok(FileInfoService.GetImagesByPatientID(patient.Id));
+            var refreshed = new List<object>();
+            MessageCenter.Messenger.Register(refreshed, "RefreshFileType", m => { lock (refreshed) refreshed.Add(m); });
             foreach (var image in images)
                 server.Push("socket", userId, "message", new JObject { ["QueryString"] = "recId=" + image.Id + "&AiType=classifyCephNEX", ["Result"] = "{\"type\":14,\"FlipFlag\":false}" }.ToString());
 
             Wait(() => images.All(i => Ok(FileInfoService.GetImageById(i.Id)).Type == (int)ImageTypeEnum.CEPH), 5000);
             Assert.Equal(2, images.Count);
             Assert.All(images, i => Assert.Equal((int)ImageTypeEnum.CEPH, Ok(FileInfoService.GetImageById(i.Id)).Type));
+            Wait(() => refreshed.Count == 2, 5000);
+            Assert.Equal(images.Select(i => (object)i.Id).OrderBy(i => i), refreshed.OrderBy(i => i));
         }
 
         [Fact]
