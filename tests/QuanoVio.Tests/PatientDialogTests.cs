@@ -439,11 +439,12 @@ namespace QuanoVio.Tests
             Assert.NotEqual(image.Md5, QuanoVio.CephPro.Utility.ImageUtils.GetHashString(stored.LocalMosaicPath));
         }
 
-        [Fact]
-        public void ImportedImageIsClassifiedThroughTheAiService()
+        // The stage dialog of a new patient's stage, opened by a member with the sorting right
+        // and sorting through the stand-in's classifier at the given path.
+        private FrmAddTreatmentStageNew OpenStagesAsSortingMember(string classifier, out string userId)
         {
             System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
-            var userId = SignIn();
+            userId = SignIn();
             patient = NewPatient("P002", "李四");
             // The sorting is a member's right: this test's own member, with it.
             server.SetMember(userId, JObject.FromObject(new
@@ -457,8 +458,14 @@ namespace QuanoVio.Tests
             SignalRHelper.GetInstrance().Connect(server.BaseUrl + "socket?userId=" + userId);
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
             var form = OpenStages(stageId);
-            typeof(FrmAddTreatmentStageNew).GetField("classifyServiceAddress", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, server.BaseUrl + "ai/classify");
+            typeof(FrmAddTreatmentStageNew).GetField("classifyServiceAddress", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, server.BaseUrl + classifier);
+            return form;
+        }
 
+        [Fact]
+        public void ImportedImageIsClassifiedThroughTheAiService()
+        {
+            var form = OpenStagesAsSortingMember("ai/classify", out _);
             Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300) });
 
             var image = Ok(FileInfoService.GetImagesByPatientID(patient.Id)).Single();
@@ -472,21 +479,8 @@ namespace QuanoVio.Tests
         [Fact]
         public void ClassifierAnswersArrivingAfterTheStageDialogClosedAreAllStored()
         {
-            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
-            var userId = SignIn();
-            patient = NewPatient("P002", "李四");
-            server.SetMember(userId, JObject.FromObject(new
-            {
-                id = "member-1", memberName = "Pro", expirationTime = DateTime.Now.AddDays(30),
-                permissionInfoVOs = new[] { new { id = "p-sort", permissionKey = (int)JurisdictionEnum.勾选存储, permissionName = "勾选存储", isEnable = true, expansionInfoVOs = new object[0] } }
-            }));
-            UserCenterHelper.Instance.Init();
-            SignalRHelper.GetInstrance().connection?.StopAsync().Wait();
-            SignalRHelper.GetInstrance().Connect(server.BaseUrl + "socket?userId=" + userId);
-            var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
-            var form = OpenStages(stageId);
             // A classifier that answers only after the dialog is closed.
-            typeof(FrmAddTreatmentStageNew).GetField("classifyServiceAddress", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, server.BaseUrl + "ai/later");
+            var form = OpenStagesAsSortingMember("ai/later", out var userId);
             Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
             Field<System.Timers.Timer>(form, "timer").Stop();
             form.Close();
