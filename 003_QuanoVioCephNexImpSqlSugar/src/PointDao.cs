@@ -143,8 +143,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                 PointToPoint pointToPoint = new PointToPoint();
                                 pointToPoint.Id = SnowIdHelper.SnowId;
                                 pointToPoint.BasePointID = parentPoint.Id;
-                                // An imported point keeps the id it was exported with, so its links and the items that name it still find it.
-                                pointToPoint.CalcPointID = pointVo.Id;
+                                // The link takes the stored point's id: the one it was exported with, or the fresh one when it came without.
+                                pointToPoint.CalcPointID = point.Id;
                                 pointToPoint.Createtime = DateTime.Now;
                                 pointToPoint.Updatetime = DateTime.Now;
                                 pointToPoint.IsDelete = 0;
@@ -208,7 +208,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                     pointToPoint = new PointToPoint();
                                     pointToPoint.Id = SnowIdHelper.SnowId;
                                     pointToPoint.BasePointID = parentPoint.Id;
-                                    pointToPoint.CalcPointID = pointVo.Id;
+                                    pointToPoint.CalcPointID = point.Id;
                                     pointToPoint.Createtime = DateTime.Now;
                                     pointToPoint.Updatetime = DateTime.Now;
                                     pointToPoint.IsDelete = 0;

@@ -397,6 +397,21 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void ComputedPointImportedWithoutAnIdOrUnderAnotherIdIsLinkedToItsStoredPoint()
+        {
+            var bases = new[] { "Po", "Or", "Go", "Me" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
+            foreach (var point in bases) Assert.True(Ok(PointService.ImportPoint(point)));
+
+            Assert.True(Ok(PointService.ImportPoint(new PointVO { BusinessType = 0, NameStr = "HC", IsCompute = true, Parent = bases.Take(3).ToList() })));
+            string id = Ok(PointService.GetPoints(0)).Single(p => p.Name == "HC").Id;
+            Assert.Equal(new[] { "Po", "Or", "Go" }, Ok(PointService.GetParentPoints(id)).Select(p => p.Name));
+
+            // The same point from a file that knows it under another id, now with a fourth base point.
+            Assert.True(Ok(PointService.ImportPoint(new PointVO { Id = "fileHC", BusinessType = 0, NameStr = "HC", IsCompute = true, Parent = bases })));
+            Assert.Equal(new[] { "Po", "Or", "Go", "Me" }, Ok(PointService.GetParentPoints(id)).Select(p => p.Name));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
