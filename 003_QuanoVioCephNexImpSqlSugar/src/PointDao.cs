@@ -760,11 +760,11 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 foreach (ItemToPoint item in DB.Queryable<ItemToPoint>().Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId)
                  && x.IsDelete == 0 && x.PointID == cephPoint.Id).ToList())
                 {
-                    ItemToPoint nextItem = DB.Queryable<ItemToPoint>().Where(i => (i.CreateUserId == "admin" || i.CreateUserId == GlobalVariable.CerphNexUserId)
-                    && i.IsDelete == 0 && i.ItemID == item.ItemID && i.Index > item.Index).First();
-                    if (nextItem != null)
+                    foreach (ItemToPoint nextItem in DB.Queryable<ItemToPoint>().Where(i => (i.CreateUserId == "admin" || i.CreateUserId == GlobalVariable.CerphNexUserId)
+                    && i.IsDelete == 0 && i.ItemID == item.ItemID && i.Index > item.Index).ToList())
                     {
                         nextItem.Index--;
+                        DB.Updateable<ItemToPoint>(nextItem).ExecuteCommand();
                     }
                 }
 
@@ -782,11 +782,11 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 foreach (PointToPoint point in DB.Queryable<PointToPoint>().Where(i => (i.CreateUserId == "admin" || i.CreateUserId == GlobalVariable.CerphNexUserId)
                       && i.IsDelete == 0 && i.BasePointID == cephPoint.Id).ToList())
                 {
-                    PointToPoint nextPoint = DB.Queryable<PointToPoint>().Where(i => (i.CreateUserId == "admin" || i.CreateUserId == GlobalVariable.CerphNexUserId)
-                    && i.IsDelete == 0 && i.CalcPointID == point.CalcPointID && i.Index > point.Index).First();
-                    if (nextPoint != null)
+                    foreach (PointToPoint nextPoint in DB.Queryable<PointToPoint>().Where(i => (i.CreateUserId == "admin" || i.CreateUserId == GlobalVariable.CerphNexUserId)
+                    && i.IsDelete == 0 && i.CalcPointID == point.CalcPointID && i.Index > point.Index).ToList())
                     {
                         nextPoint.Index--;
+                        DB.Updateable<PointToPoint>(nextPoint).ExecuteCommand();
                     }
                 }
 

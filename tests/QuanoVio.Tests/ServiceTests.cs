@@ -412,6 +412,20 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void DeletingAPointRenumbersTheItemAndComputedPointLinksAfterIt()
+        {
+            var bases = new[] { "A", "B", "C", "D" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
+            foreach (var point in bases) Assert.True(Ok(PointService.ImportPoint(point)));
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { NameStr = "A-B-C-D", Points = bases })));
+            string item = Ok(ItemService.GetItems(0)).Single().Id;
+            Assert.True(Ok(PointService.ImportPoint(new PointVO { Id = "idX", BusinessType = 0, NameStr = "X", IsCompute = true, Parent = bases })));
+
+            Assert.True(Ok(PointService.DeletePoint(bases[1])));
+            Assert.Equal(new[] { 0, 1, 2 }, Ok(ItemService.GetItemRelations(item, false)).Select(r => r.Index));
+            Assert.Equal(new[] { 0, 1, 2 }, Ok(PointService.GetPointRelations("idX")).Select(r => r.Index).OrderBy(i => i));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
