@@ -333,7 +333,11 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                     {
                         FixedPoint fixedPoint = DB.Queryable<FixedPoint>().Where(p => (p.CreateUserId == "admin" || p.CreateUserId == GlobalVariable.CerphNexUserId)
                         && p.IsDelete == 0 && p.Id == item.BasePointID).First();
-                        parentPoints.AddRange(TransPointVO(new List<FixedPoint> { fixedPoint }));
+                        // A link whose base point is deleted or not visible is skipped, as in GetPointsWithParent.
+                        if (fixedPoint != null)
+                        {
+                            parentPoints.AddRange(TransPointVO(new List<FixedPoint> { fixedPoint }));
+                        }
                     }
                 }
                 return parentPoints;
@@ -671,10 +675,14 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 {
                     FixedPoint childPoint = DB.Queryable<FixedPoint>().Where(x => (x.CreateUserId == "admin" || x.CreateUserId == GlobalVariable.CerphNexUserId)
                     && x.IsDelete == 0 && x.Id == relation.BasePointID).First();
-                    PointVO childPointVO = TransPointVO(new List<FixedPoint> { childPoint }).FirstOrDefault();
-                    // Each name is wrapped in 【】 and followed by a space, so two base points A and
-                    // B give "【A】 【B】 ".
-                    result = result + "【" + childPointVO.NameStr + "】 ";
+                    // A link whose base point is deleted or not visible adds no name.
+                    if (childPoint != null)
+                    {
+                        PointVO childPointVO = TransPointVO(new List<FixedPoint> { childPoint }).FirstOrDefault();
+                        // Each name is wrapped in 【】 and followed by a space, so two base points A and
+                        // B give "【A】 【B】 ".
+                        result = result + "【" + childPointVO.NameStr + "】 ";
+                    }
                 }
                 return result;
             }

@@ -426,6 +426,20 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void ParentsOfAComputedPointLeaveOutABasePointDeletedAfterItsListWasRead()
+        {
+            var bases = new[] { "A", "B" }.Select(n => new PointVO { Id = "id" + n, BusinessType = 0, NameStr = n }).ToList();
+            foreach (var point in bases) Assert.True(Ok(PointService.ImportPoint(point)));
+            Assert.True(Ok(PointService.ImportPoint(new PointVO { Id = "idX", BusinessType = 0, NameStr = "X", IsCompute = true, Parent = bases.Take(1).ToList() })));
+
+            // B deleted while an edit of X still lists it, which then adds it to X's base points.
+            Assert.True(Ok(PointService.DeletePoint(bases[1])));
+            Ok(PointService.BeParentAdd("idX", "idB"));
+            Assert.Equal(new[] { "A" }, Ok(PointService.GetParentPoints("idX")).Select(p => p.Name));
+            Assert.Equal("【A】 ", Ok(PointService.GetComputeChildNameListstring("idX")));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
