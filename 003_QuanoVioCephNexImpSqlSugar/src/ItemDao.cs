@@ -77,7 +77,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 base.DB.BeginTran();
                 if (oldItem == null)
                 {
-                    itemEo.Id = itemVO.Id ?? SnowIdHelper.SnowId;
+                    // The id it was exported with is kept unless a stored row (a deleted one, or another user's) holds it.
+                    itemEo.Id = itemVO.Id != null && DB.Queryable<Item>().Where(p => p.Id == itemVO.Id).First() == null ? itemVO.Id : SnowIdHelper.SnowId;
                     itemEo.CreateTime = DateTime.Now;
                     itemEo.UpdateTime = DateTime.Now;
                     itemEo.CreateUserId = GlobalVariable.CerphNexUserId;

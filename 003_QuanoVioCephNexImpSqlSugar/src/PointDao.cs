@@ -120,7 +120,8 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                 if (fixedPoint == null)
                 {
 
-                    point.Id = pointVo.Id ?? SnowIdHelper.SnowId;
+                    // The id it was exported with is kept unless a stored row (a deleted one, or another user's) holds it.
+                    point.Id = pointVo.Id != null && DB.Queryable<FixedPoint>().Where(p => p.Id == pointVo.Id).First() == null ? pointVo.Id : SnowIdHelper.SnowId;
                     point.CreateTime = DateTime.Now;
                     point.UpdateTime = DateTime.Now;
                     point.CreateUserId = GlobalVariable.CerphNexUserId;
@@ -143,7 +144,7 @@ namespace QuanoVio.CephNex.ImpSqlSugar
                                 PointToPoint pointToPoint = new PointToPoint();
                                 pointToPoint.Id = SnowIdHelper.SnowId;
                                 pointToPoint.BasePointID = parentPoint.Id;
-                                // The link takes the stored point's id: the one it was exported with, or the fresh one when it came without.
+                                // The link takes the stored point's id, which need not be the one it came with.
                                 pointToPoint.CalcPointID = point.Id;
                                 pointToPoint.Createtime = DateTime.Now;
                                 pointToPoint.Updatetime = DateTime.Now;

@@ -440,6 +440,23 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void PointAndItemDeletedAndImportedAgainFromTheirFileAreStoredAgain()
+        {
+            var a = new PointVO { Id = "idA", BusinessType = 0, NameStr = "A" };
+            Assert.True(Ok(PointService.ImportPoint(a)));
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { Id = "idI", NameStr = "A-", Points = new List<PointVO> { a } })));
+            Assert.True(Ok(ItemService.DeleteItem("idI")));
+            Assert.True(Ok(PointService.DeletePoint(a)));
+
+            // The same file imported again: the item takes the point as now stored.
+            Assert.True(Ok(PointService.ImportPoint(a)));
+            var points = Ok(PointService.GetPoints(0));
+            Assert.Equal(new[] { "A" }, points.Select(p => p.Name));
+            Assert.True(Ok(ItemService.CreateOrUpdateItemWithPoints(new ItemVO { Id = "idI", NameStr = "A-", Points = points })));
+            Assert.Equal(new[] { "A" }, Ok(ItemService.GetPointsList(Ok(ItemService.GetItems(0)).Single().Id)).Select(p => p.Name));
+        }
+
+        [Fact]
         public void CephMeasurementIsStoredOncePerFileAndKindAndTheManualOnePrevails()
         {
             Assert.False(IpsCephMeasureService.QueryNewAnalysisData("f1").Success);
