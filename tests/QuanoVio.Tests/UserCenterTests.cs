@@ -473,6 +473,22 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void CloudFileWithAnAmpersandHashAndPlusInItsNameIsDownloadedByItsId()
+        {
+            SignIn();
+            var token = HttpHelper.Instance.GetToken();
+            var local = Path.Combine(folder, "note.txt");
+            File.WriteAllText(local, "note");
+            var cloudPath = Guid.NewGuid().ToString("N") + "/a&b #1+2.txt";
+            long bytes = 0;
+            var uploaded = new CloudFileTransfer().UploadFile(Bucket, local, cloudPath, null, ref bytes, false, 0, token);
+            var copy = Path.Combine(folder, "copy.txt");
+
+            Assert.True(new CloudFileTransfer().DownLoadFile(Bucket, copy, cloudPath, false, uploaded.ResultInfo.Id, token, true));
+            Assert.Equal("note", File.ReadAllText(copy));
+        }
+
+        [Fact]
         public void CloudFolderKeepsItsLayoutBothWays()
         {
             SignIn();

@@ -308,7 +308,7 @@ namespace FileServer.SDK.Client
 
             string APILink = "fileApi/FileService/DownLoadObjectById";
             string path = _clientConfig.LibraryRoot + "/" + APILink + "?bucketName=" + _clientConfig.LibraryBucket +
-                          "&fileId=" + fileId;
+                          "&fileId=" + Uri.EscapeDataString(fileId);
             bool flag = false;
             try
             {
@@ -487,7 +487,7 @@ namespace FileServer.SDK.Client
 
 
             string APILink = "fileApi/FileService/DownLoadObjectById";
-            string path = _clientConfig.LibraryRoot + "/" + APILink + "?fileId=" + fileId;
+            string path = _clientConfig.LibraryRoot + "/" + APILink + "?fileId=" + Uri.EscapeDataString(fileId);
 
             // The out values are preset so they hold an empty stream and an empty name until a
             // success replaces them.
