@@ -145,6 +145,22 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void APointTurnedFromItsImageToCoordinatesKeepsTheGivenPlaceAndLabel()
+        {
+            File.WriteAllText(MethodBasicInfo.PointXMLFullPath, File.ReadAllText(MethodBasicInfo.PointXMLFullPath).Replace("<Points>",
+                "<Points><Point Name=\"H\" IsBuildIn=\"0\" HasImage=\"1\" IsCompute=\"0\"><Describe>H</Describe><ImagePath>H.jpg</ImagePath><FullName>Point H</FullName></Point>"));
+            Load();
+
+            Assert.Equal(0, PointXMLHelper.UpdateToNoImage("H", 150, 250, 170, 230, QuanoVio.CephNex.Common.Enumeration.TextLocation.Top));
+            Load();
+
+            var point = PointXMLHelper.QueryByName("H");
+            Assert.Equal(0, point.Attribute_HasImage);
+            Assert.Equal(new[] { 150, 250, 170, 230 }, new[] { point.X, point.Y, point.TextX, point.TextY });
+            Assert.Equal(QuanoVio.CephNex.Common.Enumeration.TextLocation.Top, point.PointTextLoc);
+        }
+
+        [Fact]
         public void DerivedPointsWithTwoParentsAreCheckedAgainstTheChosenPoints()
         {
             // XmlFilesHelper reads XMLFile's points file, the English one outside Chinese.

@@ -837,6 +837,11 @@ namespace QuanoVio.CephPro.MethodDataSet
                 try
                 {
                     cp.UpdateNoImage();
+                    cp.X = x;
+                    cp.Y = y;
+                    cp.TextX = textx;
+                    cp.TextY = texty;
+                    cp.PointTextLoc = tl;
                     XDocument xdoc = XDocument.Load(MethodBasicInfo.PointXMLFullPath);
                     XElement who = xdoc.Root.Elements("Point").Where(xp => xp.Attribute("Name").Value == name).Single();
                     who.SetAttributeValue("HasImage", cp.Attribute_HasImage);
