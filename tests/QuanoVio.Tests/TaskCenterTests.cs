@@ -152,6 +152,26 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void AnAliyunFolderOfMoreThanAThousandObjectsIsSizedAndDownloadedWhole()
+        {
+            var dir = TempDir();
+            var scan = Path.Combine(dir, "oss", "bucket", "scan");
+            Directory.CreateDirectory(scan);
+            for (var i = 0; i < 1001; i++) File.WriteAllText(Path.Combine(scan, i.ToString("D4") + ".dcm"), "slice");
+            var file = new TaskCenter.Entities.OssTaskFile
+            {
+                IsDirectory = true, CloudFullPath = "scan/", Path = Path.Combine(dir, "back"),
+                OssClient = new TaskCenter.Entities.AliOss { Endpoint = Path.Combine(dir, "oss"), BucketName = "bucket" }
+            };
+            var task = new TaskCenter.Entities.OssTask { Type = TaskCenter.Entities.TaskTypeEnum.Download, TaskFiles = { file } };
+            task.Calculation();
+
+            Assert.True(TaskCenter.Util.OssFileHelper.DownLoadFile(file, task));
+            Assert.Equal(1 + 1001 * 5, task.Total);
+            Assert.Equal(1001, Directory.GetFiles(file.Path).Length);
+        }
+
+        [Fact]
         public void APausedFileWaitsForTheRestartAndADeletedTaskLeavesTheStore()
         {
             var dir = TempDir();

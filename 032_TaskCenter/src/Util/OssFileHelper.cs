@@ -152,9 +152,8 @@ namespace TaskCenter.Util
         /// <returns></returns>
         public static bool DownLoadFile(Entities.OssTaskFile ossTaskFile, Entities.OssTask ossTask)
         {
-            // Downloads every object whose key starts with CloudFullPath. This is one ListObjects
-            // page of at most 1000 keys, so any further keys are not downloaded. It returns true
-            // when the listing is empty.
+            // Downloads every object whose key starts with CloudFullPath, listed 1000 keys a page
+            // until the listing is no longer truncated. It returns true when the listing is empty.
             ossTaskFile.Status = FileStatusEnum.Progress;
             var isSucc = true;
             try
@@ -165,12 +164,19 @@ namespace TaskCenter.Util
                 var bucket = cloud.BucketName;
                 var listObjectsRequest = new ListObjectsRequest(bucket) { MaxKeys = 1000 };
                 listObjectsRequest.Prefix = ossTaskFile.CloudFullPath;
-                var result = client.ListObjects(listObjectsRequest);
-                if (result.ObjectSummaries.Count() > 0)
+                var summaries = new List<OssObjectSummary>();
+                ObjectListing result;
+                do
+                {
+                    result = client.ListObjects(listObjectsRequest);
+                    summaries.AddRange(result.ObjectSummaries);
+                    listObjectsRequest.Marker = result.NextMarker;
+                } while (result.IsTruncated);
+                if (summaries.Count() > 0)
                 {
                     var index = 0;
                     var path = string.Empty;
-                    foreach (var objectSummary in result.ObjectSummaries)
+                    foreach (var objectSummary in summaries)
                     {
                         if (ossTask.Status == TaskStatusEnum.Stop)
                         {
@@ -271,9 +277,9 @@ namespace TaskCenter.Util
         /// <returns></returns>
         public static long GetOssFileSize(Entities.OssTaskFile ossTaskFile)
         {
-            // Returns the byte count to add to a task's total. A directory sums one listing page
-            // of at most 1000 objects. On error it returns what was summed so far, or 0, and marks
-            // the file as Fail.
+            // Returns the byte count to add to a task's total. A directory sums every listing page
+            // of 1000 objects. On error it returns what was summed so far, or 0, and marks the
+            // file as Fail.
             long size = 0;
             try
             {
@@ -285,10 +291,17 @@ namespace TaskCenter.Util
                 {
                     var listObjectsRequest = new ListObjectsRequest(bucket) { MaxKeys = 1000 };
                     listObjectsRequest.Prefix = ossTaskFile.CloudFullPath;
-                    var result = client.ListObjects(listObjectsRequest);
-                    if (result.ObjectSummaries.Count() > 0)
+                    var summaries = new List<OssObjectSummary>();
+                    ObjectListing result;
+                    do
                     {
-                        foreach (var objectSummary in result.ObjectSummaries)
+                        result = client.ListObjects(listObjectsRequest);
+                        summaries.AddRange(result.ObjectSummaries);
+                        listObjectsRequest.Marker = result.NextMarker;
+                    } while (result.IsTruncated);
+                    if (summaries.Count() > 0)
+                    {
+                        foreach (var objectSummary in summaries)
                         {
                             size += objectSummary.Size;
                         }
