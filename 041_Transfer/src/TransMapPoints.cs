@@ -289,12 +289,9 @@ namespace Transfer
                             }
                             datatemp[i] = data[i] + 0.001f * num;
                         }
-                        else if (data[i] >= 4094.5f)
+                        else
                         {
-                            if (i == data.Length - 1)
-                            {
-                                datatemp[i] = data[i];
-                            }
+                            datatemp[i] = data[i];
                             int num = 1;
                             for (int j = i; j > 1; j--)
                             {

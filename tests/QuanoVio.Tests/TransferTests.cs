@@ -123,6 +123,19 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void MapExportsAnIncreasingTableWithTheRightThresholdAt4094()
+        {
+            var map = NewMap();
+            float[] intensity = null;
+            map.OnTFUpdate += (s, e) => intensity = map.Intensity;
+
+            ((DomainUpDown)map.Controls.Find("dudMax", true)[0]).SelectedIndex = 4095 - 4094;
+
+            Assert.Equal(4094, intensity[intensity.Length - 2], 2);
+            Assert.All(intensity.Skip(1).Zip(intensity, (b, a) => b - a), step => Assert.True(step > 0));
+        }
+
+        [Fact]
         public void MapColoursTheRightThresholdFromTheKeysEitherSideOfIt()
         {
             var map = NewMap();
