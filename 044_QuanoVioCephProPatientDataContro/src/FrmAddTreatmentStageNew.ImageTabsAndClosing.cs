@@ -184,18 +184,21 @@ namespace QuanoVio.CephPro.PatientDataControl
 
         private void DeleteUncateImage()
         {
-            // The focused row handle is used as an index into the list fetched again after
-            // confirmation, so it assumes that list is in the same order as the grid.
+            // The focused row's image is taken before the question, as the list can change while
+            // it is open (an AI sorting answer reorders it), and found again by its id after it.
             int currentIndex = tileViewImage.FocusedRowHandle;
+            var focused = tileViewImage.GetRow(currentIndex) as FileInfoVO;
             if (XtraMessageBox.Show(I18N.I18N._("是否删除图像？"), I18N.I18N._("提示"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // A null result is treated as an empty list, and nothing is deleted.
                 var images = FileInfoService.GetUncategorizedImages(this.thisPatient.Id).ResultInfo ?? new List<FileInfoVO>();
                 if (!images.Any())
                     return;
-                var selected = images[currentIndex];
-                var imgPath = images[currentIndex].Thumbnail;
-                FileInfoService.DeleteImage(images[currentIndex].Id);
+                var selected = images.Find(p => p.Id == focused?.Id);
+                if (selected == null)
+                    return;
+                var imgPath = selected.Thumbnail;
+                FileInfoService.DeleteImage(selected.Id);
                 gridImage.DataSource = null;
                 // For a 2D DICOM series whose path names a file, the path is changed to its parent
                 // folder so the whole series folder is the target.

@@ -499,6 +499,38 @@ namespace QuanoVio.Tests
         }
 
         [Fact]
+        public void TheUnsortedImageChosenIsDeletedThoughASortingAnswerReordersTheListWhileAsked()
+        {
+            // Two pictures sent for sorting (the classifier answers only when told), left unsorted
+            // as their stage is removed and its images kept.
+            var form = OpenStagesAsSortingMember("ai/later", out var userId);
+            Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
+            // The sending goes on after the import's progress has closed.
+            Wait(() => Field<System.Timers.Timer>(form, "timer") != null);
+            Field<System.Timers.Timer>(form, "timer").Stop();
+            OnForm<QuanoVio.CephPro.PatientDataControl.Bonus.FrmDeletePhaseConfirm>(confirm => Field<SimpleButton>(confirm, "btnDeleteOnly").PerformClick());
+            Call(form, "PeClose_Click", Cards(form)[0].peClose, EventArgs.Empty);
+            var tiles = Field<DevExpress.XtraGrid.Views.Tile.TileView>(form, "tileViewImage");
+            Assert.Equal(2, tiles.RowCount);
+            tiles.FocusedRowHandle = 0;
+            var chosen = (FileInfoVO)tiles.GetRow(0);
+            var other = (FileInfoVO)tiles.GetRow(1);
+            // While the question is open the other picture's answer comes: a cephalogram, which
+            // the unsorted list puts first.
+            OnForm<Form>(box =>
+            {
+                server.Push("socket", userId, "message", new JObject { ["QueryString"] = "recId=" + other.Id + "&AiType=classifyCephNEX", ["Result"] = "{\"type\":14,\"FlipFlag\":false}" }.ToString());
+                Wait(() => Ok(FileInfoService.GetImageById(other.Id)).Type == (int)ImageTypeEnum.CEPH, 5000);
+                box.Controls.OfType<Button>().First(b => b.Text == DialogResult.Yes.ToString()).PerformClick();
+            });
+
+            // What the Delete key in the unsorted images does.
+            Call(form, "DeleteUncateImage");
+
+            Assert.Equal(new[] { other.Id }, Ok(FileInfoService.GetUncategorizedImages(patient.Id)).Select(i => i.Id));
+        }
+
+        [Fact]
         public void DicomSeriesAndRawDataAreImportedIntoAStage()
         {
             var stageId = NewStage("2021-03-05", new DateTime(2021, 3, 5));
