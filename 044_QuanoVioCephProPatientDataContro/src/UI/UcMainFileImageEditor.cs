@@ -375,10 +375,15 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                         }
                         var cachePath = Path.Combine(folderPath, "thumbnail.jpg");
                         // A zero-length or undecodable stream throws at this point. The task then
-                        // returns with imgThumbnail still null, and nothing is cached.
+                        // returns with imgThumbnail still null, and nothing is cached. The image
+                        // reads from its stream while it lives, so it is decoded from a copy that
+                        // stays open, and the download stream is closed.
                         try
                         {
-                            imgThumbnail =Image.FromStream(stream);
+                            var imageStream = new MemoryStream();
+                            stream.CopyTo(imageStream);
+                            imageStream.Position = 0;
+                            imgThumbnail =Image.FromStream(imageStream);
                             stream.Close();
                         }
                         catch (Exception ex)
