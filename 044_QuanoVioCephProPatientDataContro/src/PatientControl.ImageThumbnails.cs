@@ -583,6 +583,12 @@ namespace QuanoVio.CephPro.PatientDataControl
                             newFileInfo.FileIpsExpansionVO.Id = null;
                         }
                         var createResult = FileInfoService.CreateImage(newFileInfo, config.SystemConfig.IsAutoSyncUpload);
+                        if (!createResult.Success)
+                        {
+                            XtraMessageBox.Show(I18N.I18N._(createResult.Error.message), I18N.I18N._("提示"),
+                                MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            return;
+                        }
                         newFileInfo.Id = createResult.ResultInfo;
                         BindPatientImages();
                     };

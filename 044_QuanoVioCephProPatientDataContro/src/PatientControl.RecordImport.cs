@@ -339,6 +339,11 @@ namespace QuanoVio.CephPro.PatientDataControl
                 if (tmpImagInfo.FileIpsExpansionVO != null)
                     tmpImagInfo.FileIpsExpansionVO.Id = null;
                 var ret = FileInfoService.CreateImage(tmpImagInfo, config.SystemConfig.IsAutoSyncUpload);
+                if (!ret.Success)
+                {
+                    XtraMessageBox.Show(I18N.I18N.@_(ret.Error.message), I18N.I18N.@_("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
 
                 tmpImagInfo.Id = ret.ResultInfo;
             }

@@ -363,6 +363,11 @@ namespace QuanoVio.CephPro.PatientDataControl.UI
                                 if (newImage.FileIpsExpansionVO != null)
                                     newImage.FileIpsExpansionVO.Id = null;
                                 var result = FileInfoService.CreateImage(newImage, config.SystemConfig.IsAutoSyncUpload);
+                                if (!result.Success)
+                                {
+                                    XtraMessageBox.Show(_(result.Error.message), _("提示"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    return;
+                                }
                                 // The id the service assigns replaces the editor's id.
                                 newImage.Id = result.ResultInfo;
                             }
