@@ -482,6 +482,7 @@ namespace QuanoVio.Tests
             // A classifier that answers only after the dialog is closed.
             var form = OpenStagesAsSortingMember("ai/later", out var userId);
             Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
+            Wait(() => Field<System.Timers.Timer>(form, "timer") != null);
             Field<System.Timers.Timer>(form, "timer").Stop();
             form.Close();
 
