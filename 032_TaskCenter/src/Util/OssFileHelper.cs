@@ -162,16 +162,7 @@ namespace TaskCenter.Util
                 var cancellationToken = new CancellationTokenSource().Token;
                 var client = new OssClient(ossTaskFile.OssClient.Endpoint, cloud.AccessKeyId, cloud.AccessKeySecret);
                 var bucket = cloud.BucketName;
-                var listObjectsRequest = new ListObjectsRequest(bucket) { MaxKeys = 1000 };
-                listObjectsRequest.Prefix = ossTaskFile.CloudFullPath;
-                var summaries = new List<OssObjectSummary>();
-                ObjectListing result;
-                do
-                {
-                    result = client.ListObjects(listObjectsRequest);
-                    summaries.AddRange(result.ObjectSummaries);
-                    listObjectsRequest.Marker = result.NextMarker;
-                } while (result.IsTruncated);
+                var summaries = ListObjects(client, bucket, ossTaskFile.CloudFullPath);
                 if (summaries.Count() > 0)
                 {
                     var index = 0;
@@ -271,6 +262,25 @@ namespace TaskCenter.Util
 
 
         /// <summary>
+        /// Every object whose key starts with prefix, listed 1000 keys a page until the listing
+        /// is no longer truncated.
+        /// </summary>
+        private static List<OssObjectSummary> ListObjects(OssClient client, string bucket, string prefix)
+        {
+            var listObjectsRequest = new ListObjectsRequest(bucket) { MaxKeys = 1000 };
+            listObjectsRequest.Prefix = prefix;
+            var summaries = new List<OssObjectSummary>();
+            ObjectListing result;
+            do
+            {
+                result = client.ListObjects(listObjectsRequest);
+                summaries.AddRange(result.ObjectSummaries);
+                listObjectsRequest.Marker = result.NextMarker;
+            } while (result.IsTruncated);
+            return summaries;
+        }
+
+        /// <summary>
         /// 获取oss云上文件大小
         /// </summary>
         /// <param name="ossTaskFile"></param>
@@ -289,16 +299,7 @@ namespace TaskCenter.Util
                 var bucket = cloud.BucketName;
                 if (ossTaskFile.IsDirectory)
                 {
-                    var listObjectsRequest = new ListObjectsRequest(bucket) { MaxKeys = 1000 };
-                    listObjectsRequest.Prefix = ossTaskFile.CloudFullPath;
-                    var summaries = new List<OssObjectSummary>();
-                    ObjectListing result;
-                    do
-                    {
-                        result = client.ListObjects(listObjectsRequest);
-                        summaries.AddRange(result.ObjectSummaries);
-                        listObjectsRequest.Marker = result.NextMarker;
-                    } while (result.IsTruncated);
+                    var summaries = ListObjects(client, bucket, ossTaskFile.CloudFullPath);
                     if (summaries.Count() > 0)
                     {
                         foreach (var objectSummary in summaries)
