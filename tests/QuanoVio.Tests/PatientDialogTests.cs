@@ -462,6 +462,18 @@ namespace QuanoVio.Tests
             return form;
         }
 
+        // The stage dialog with two pictures imported and sent to a classifier that answers only
+        // when told, its sending stopped.
+        private FrmAddTreatmentStageNew ImportTwoPicturesSortedLater(out string userId)
+        {
+            var form = OpenStagesAsSortingMember("ai/later", out userId);
+            Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
+            // The sending goes on after the import's progress has closed.
+            Wait(() => Field<System.Timers.Timer>(form, "timer") != null);
+            Field<System.Timers.Timer>(form, "timer").Stop();
+            return form;
+        }
+
         [Fact]
         public void ImportedImageIsClassifiedThroughTheAiService()
         {
@@ -480,10 +492,7 @@ namespace QuanoVio.Tests
         public void ClassifierAnswersArrivingAfterTheStageDialogClosedAreAllStored()
         {
             // A classifier that answers only after the dialog is closed.
-            var form = OpenStagesAsSortingMember("ai/later", out var userId);
-            Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
-            Wait(() => Field<System.Timers.Timer>(form, "timer") != null);
-            Field<System.Timers.Timer>(form, "timer").Stop();
+            var form = ImportTwoPicturesSortedLater(out var userId);
             form.Close();
 
             var images = Ok(FileInfoService.GetImagesByPatientID(patient.Id));
@@ -502,13 +511,8 @@ namespace QuanoVio.Tests
         [Fact]
         public void TheUnsortedImageChosenIsDeletedThoughASortingAnswerReordersTheListWhileAsked()
         {
-            // Two pictures sent for sorting (the classifier answers only when told), left unsorted
-            // as their stage is removed and its images kept.
-            var form = OpenStagesAsSortingMember("ai/later", out var userId);
-            Field<FlowLayoutPanel>(form, "flpAll").Controls.OfType<UcPictureEditor>().First().ImportDataInfo(new List<string> { Png("ceph.png", 400, 300), Png("side.png", 400, 300) });
-            // The sending goes on after the import's progress has closed.
-            Wait(() => Field<System.Timers.Timer>(form, "timer") != null);
-            Field<System.Timers.Timer>(form, "timer").Stop();
+            // Two pictures left unsorted as their stage is removed and its images kept.
+            var form = ImportTwoPicturesSortedLater(out var userId);
             OnForm<QuanoVio.CephPro.PatientDataControl.Bonus.FrmDeletePhaseConfirm>(confirm => Field<SimpleButton>(confirm, "btnDeleteOnly").PerformClick());
             Call(form, "PeClose_Click", Cards(form)[0].peClose, EventArgs.Empty);
             var tiles = Field<DevExpress.XtraGrid.Views.Tile.TileView>(form, "tileViewImage");
