@@ -866,6 +866,7 @@ namespace QuanoVio.CephPro.MethodDataSet
         }
         /// <summary>
         /// 更新关联点，5个参数所指向的点都应该存在否则返回4.
+        /// 读写点文件失败时返回5.
         /// </summary>
         /// <param name="name"></param>
         /// <param name="parentname1"></param>
@@ -920,7 +921,7 @@ namespace QuanoVio.CephPro.MethodDataSet
             }
             catch (Exception ex)
             {
-
+                result = 5;
             }
             return result;
         }
